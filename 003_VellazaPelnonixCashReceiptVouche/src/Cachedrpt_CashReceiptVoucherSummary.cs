@@ -1,0 +1,61 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using CrystalDecisions.ReportSource;
+using CrystalDecisions.Shared;
+
+
+namespace Vellaza.Pelnonix.CashReceiptVoucher
+{
+    /// <summary>
+    /// The toolbox icon is the "report.bmp" resource in the assembly containing ExportOptions.
+    /// </summary>
+    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    public class Cachedrpt_CashReceiptVoucherSummary : Component, ICachedReport
+    {
+        public Cachedrpt_CashReceiptVoucherSummary()
+        {
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsCacheable
+        {
+            // Always cacheable. The empty setters here and below discard assignments.
+            get { return true; }
+            set { }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool ShareDBLogonInfo
+        {
+            // False, so cached instances keep separate database logon information.
+            get { return false; }
+            set { }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual TimeSpan CacheTimeOut
+        {
+            get { return CachedReportConstants.DEFAULT_TIMEOUT; }
+            set { }
+        }
+
+        public virtual CrystalDecisions.CrystalReports.Engine.ReportDocument CreateReport()
+        {
+            rpt_CashReceiptVoucherSummary rptObj = new rpt_CashReceiptVoucherSummary();
+            // Copies this component's Site so the report is hosted in the same container.
+            rptObj.Site = this.Site;
+            return rptObj;
+        }
+
+        public virtual string GetCustomizedCacheKey(RequestContext request)
+        {
+            // Returns null, so no custom cache key is given.
+            string key = null;
+            return key;
+        }
+    }
+}

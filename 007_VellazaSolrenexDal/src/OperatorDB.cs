@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using Vellaza.Solrenex.BusinessEntities;
+
+namespace Vellaza.Solrenex.Dal
+{
+	public class OperatorDB
+    	{
+		public static Operator GetItem(int producttrackingId)
+		{
+			Operator _operator = null;
+            		using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			{
+				dbCommand.CommandType = CommandType.StoredProcedure;
+				dbCommand.CommandText = "syBa_spOperatorSelectSingleItem";
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", producttrackingId);
+
+				dbCommand.Connection.Open();
+				using (DbDataReader dataDataReader = dbCommand.ExecuteReader())
+				{
+					if (dataDataReader.Read()) _operator = FillDataRecord(dataDataReader);
+					dataDataReader.Close();
+				}
+				dbCommand.Connection.Close();
+			}
+			return _operator;
+		}
+		
+		public static OperatorCollection GetList(OperatorCriteria producttrackingCriteria)
+		{
+			OperatorCollection producttrackings = new OperatorCollection();
+            		using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			{
+				dbCommand.CommandType = CommandType.StoredProcedure;
+				dbCommand.CommandText = "syBa_spOperatorSearchList";
+				dbCommand.Connection.Open();
+				using (DbDataReader dataDataReader = dbCommand.ExecuteReader())
+				{
+					if (dataDataReader.HasRows)
+					{
+						producttrackings = new OperatorCollection();
+						while (dataDataReader.Read()) producttrackings.Add(FillDataRecord(dataDataReader));
+						dataDataReader.Close();
+					}
+				}
+				dbCommand.Connection.Close();
+			}
+			return producttrackings;
+		}
+		
+		public static int SelectCountForGetList(OperatorCriteria producttrackingCriteria)
+		{
+			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			{
+				dbCommand.CommandType = CommandType.StoredProcedure;
+				dbCommand.CommandText = "syBa_spOperatorSearchList";
+				DbParameter countParameter = dbCommand.CreateParameter();
+				countParameter.DbType = DbType.Int32;
+				countParameter.Direction = ParameterDirection.InputOutput;
+				countParameter.ParameterName = "@record_count";
+				countParameter.Value = 0;
+				dbCommand.Parameters.Add(countParameter);
+				if (!String.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", producttrackingCriteria.mCode);
+				if (!String.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", producttrackingCriteria.mName);
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", producttrackingCriteria.mId);
+				
+				dbCommand.Connection.Open();
+				dbCommand.ExecuteNonQuery();
+				dbCommand.Connection.Close();
+				return (int) dbCommand.Parameters["@record_count"].Value;
+			}
+		}
+		
+		public static int Save(Operator myOperator)
+		{
+			if (!myOperator.Validate()) 
+			{
+				throw new Validation.InvalidSaveOperationException(
+					"Can't save a producttracking in an Invalid state. Make sure that IsValid() returns true before you call Save().");
+			}
+			int rv = 0;
+			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			{
+				dbCommand.CommandType = CommandType.StoredProcedure;
+				dbCommand.CommandText = "syBa_spOperatorInsertUpdateSingleItem";
+				Helpers.CreateParameter(dbCommand, DbType.String, "@code", myOperator.mCode);
+				Helpers.CreateParameter(dbCommand, DbType.String, "@name", myOperator.mName);
+				Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", myOperator.mPost);
+				Helpers.SetSaveParameters(dbCommand, myOperator);
+				dbCommand.Connection.Open();
+				int rowsAffected = dbCommand.ExecuteNonQuery();
+				if (rowsAffected == 0) throw new DBConcurrencyException("Can't update producttracking as it has been updated by someone else");
+				rv = Helpers.GetBusinessBaseId(dbCommand);
+				dbCommand.Connection.Close();
+			}
+			return rv;
+		}				
+		
+		public static Boolean Delete(int id)
+		{
+			int returnValue = 0;			
+			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			{
+				dbCommand.CommandType = CommandType.StoredProcedure;
+				dbCommand.CommandText = "syBa_spOperatorDeleteSingleItem";
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", id);
+				dbCommand.Connection.Open();
+				returnValue = dbCommand.ExecuteNonQuery();
+				dbCommand.Connection.Close();
+			}
+			return (returnValue > 0);
+		}
+		
+		private static Operator FillDataRecord(IDataRecord myDataRecord)
+		{
+			Operator producttracking = new Operator();
+			producttracking.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+			producttracking.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
+			producttracking.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+			producttracking.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+			producttracking.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+			return producttracking;
+		}		
+		
+    	}
+}

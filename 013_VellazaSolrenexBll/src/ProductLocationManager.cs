@@ -1,0 +1,217 @@
+using Vellaza.Solrenex.Bll;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel;
+using Vellaza.Solrenex.BusinessEntities;
+using Vellaza.Solrenex.Dal;
+using System.Transactions;
+using Vellaza.Solrenex.Audit;
+
+
+namespace Vellaza.Solrenex.Bll
+{
+    /// <summary>
+    /// Data-source manager for product locations; the DataObject attributes let designer
+    /// data-source controls find the select, update and delete methods.
+    /// </summary>
+    [DataObject]
+    public static class ProductLocationManager
+    {
+        [DataObjectMethod(DataObjectMethodType.Select, true)]
+        public static ProductLocationCollection GetList()
+        {
+            ProductLocationCriteria productlocationCriteria = new ProductLocationCriteria();
+            return GetList(productlocationCriteria, string.Empty, -1, -1);
+        }
+
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static ProductLocationCollection GetList(string sortExpression)
+        {
+            ProductLocationCriteria productlocationCriteria = new ProductLocationCriteria();
+            return GetList(productlocationCriteria, sortExpression, -1, -1);
+        }
+
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static ProductLocationCollection GetList(int startRowIndex, int maximumRows)
+        {
+            ProductLocationCriteria productlocationCriteria = new ProductLocationCriteria();
+            return GetList(productlocationCriteria, string.Empty, startRowIndex, maximumRows);
+        }
+        
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static ProductLocationCollection GetList(ProductLocationCriteria productlocationCriteria)
+        {
+            return GetList(productlocationCriteria, string.Empty, -1, -1);
+        }
+        
+        /// <summary>
+        /// Loads every row matching the criteria, then sorts and pages in memory, so paging never
+        /// reduces what the data layer reads.
+        /// </summary>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static ProductLocationCollection GetList(ProductLocationCriteria productlocationCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        {
+            ProductLocationCollection productlocations = ProductLocationDB.GetList(productlocationCriteria);
+
+            // A null or empty sort expression keeps the order returned by the data layer.
+            if (!string.IsNullOrEmpty(sortExpression))
+            {
+                productlocations.Sort(new ProductLocationComparer(sortExpression));
+            }
+
+            // Paging needs both a non-negative start and a positive size; the -1 defaults used by
+            // the overloads return the full list. A start past the end gives an empty collection,
+            // e.g. start 40, size 20 on 30 rows.
+            if (startRowIndex >= 0 && maximumRows > 0)
+            {
+                return new ProductLocationCollection(productlocations.Skip(startRowIndex).Take(maximumRows).ToList <ProductLocation>());
+            }
+            else
+                return productlocations;
+        }
+
+        /// <summary>
+        /// Counts with the same criteria as GetList, so a pager can size itself without the rows
+        /// being loaded.
+        /// </summary>
+        public static int SelectCountForGetList(ProductLocationCriteria productlocationCriteria)
+        {
+            return ProductLocationDB.SelectCountForGetList(productlocationCriteria);
+        }
+
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public static ProductLocation GetItem(int id)
+        {
+            ProductLocation productlocation = ProductLocationDB.GetItem(id);
+            
+            return productlocation;
+        }
+
+        /// <summary>
+        /// A zero mId means a new row; any other value updates the existing one. Returns the id the
+        /// data layer reports and writes it back into the entity.
+        /// </summary>
+        [DataObjectMethod(DataObjectMethodType.Update, true)]
+        public static int Save(ProductLocation myProductLocation)
+        {
+            if (!myProductLocation.Validate())
+			{
+				throw new Vellaza.Solrenex.Validation.InvalidSaveOperationException("Can't save an invalid productlocation. Please make sure Validate() returns true before you call Save.");
+			}
+
+            // Suppress runs the save and its audit entries outside any ambient transaction, so a
+            // caller's rollback does not undo them.
+            using (TransactionScope myScope = new TransactionScope(TransactionScopeOption.Suppress))
+            {
+                // Update auditing must run before the save, because it reads the stored row to
+                // compare old and new values.
+                if (myProductLocation.mId != 0) AuditUpdate(myProductLocation);
+                int id = ProductLocationDB.Save(myProductLocation);
+                // Insert auditing runs after the save to get the new id, and still sees the
+                // original zero mId because the id is assigned on the next line.
+                if (myProductLocation.mId == 0) AuditInsert(myProductLocation, id);
+                myProductLocation.mId = id;
+                myScope.Complete();
+                return id;
+            }
+        }
+
+        /// <summary>
+        /// Returns the deleted id, or 0 when the data layer reports nothing was deleted; the audit
+        /// entry is written only on success.
+        /// </summary>
+        [DataObjectMethod(DataObjectMethodType.Delete, true)]
+        public static int Delete(ProductLocation myProductLocation)
+        {
+            if (ProductLocationDB.Delete(myProductLocation.mId))
+            {
+                AuditDelete(myProductLocation);
+                return myProductLocation.mId;
+            }
+            else
+                return 0;
+        }
+
+        /// <summary>
+        /// Table code 25 must match AuditDelete so both entries refer to the same table.
+        /// </summary>
+        static void AuditInsert(ProductLocation myProductLocation, int id)
+        {
+            Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
+            audit.mUserId = myProductLocation.mUserId;
+            audit.mTableId = (short)25;
+            audit.mRowId = id;
+            audit.mActionId = (byte)1;
+            AuditDB.Save(audit);
+        }
+
+        static void AuditDelete(ProductLocation myProductLocation)
+        {
+            Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
+            audit.mUserId = myProductLocation.mUserId;
+            audit.mTableId = (short)25;
+            audit.mRowId = myProductLocation.mId;
+            audit.mActionId = (byte)3;
+            AuditDB.Save(audit);
+        }
+
+        static void AuditUpdate(ProductLocation myProductLocation)
+        {
+            // Fetches the stored version to compare against the unsaved one; a null result from
+            // the audit builder means no entries are written.
+            ProductLocation productlocationOld = GetItem(myProductLocation.mId);
+            AuditCollection audits = ProductLocationAudit.Audit(myProductLocation, productlocationOld);
+            if (audits != null)
+            {
+                foreach(Vellaza.Solrenex.BusinessEntities.Audit audit in audits)
+                {
+                    AuditManager.AuditSave(false, audit);
+                }
+            }
+        }
+
+        private class ProductLocationComparer : System.Collections.Generic.IComparer<ProductLocation>
+        {
+            string _sortColumn = null;
+            bool _reverse;
+            public ProductLocationComparer(string sortExpression)
+            {
+                if (string.IsNullOrEmpty(sortExpression))
+                {
+                  sortExpression = "field_name desc";
+                }
+
+                // Only a trailing " desc" marks descending order; e.g. "Name desc" reverses and
+                // "Name" does not.
+                _reverse = sortExpression.ToUpperInvariant().EndsWith(" desc", StringComparison.OrdinalIgnoreCase);
+
+                if (_reverse)
+                {
+                    // Strips the five characters of " desc", so "Name desc" leaves "Name".
+                    _sortColumn = sortExpression.Substring(0, sortExpression.Length - 5);
+                }
+                else
+                {
+                    _sortColumn = sortExpression;
+                }
+            }
+
+            /// <summary>
+            /// The result is multiplied by -1 when the expression ended in " desc".
+            /// </summary>
+            public int Compare(ProductLocation x, ProductLocation y)
+            {
+                int ret = 0;
+                int reverse = 1;
+
+                if (_reverse)
+                {
+                    reverse = -1;
+                }
+
+                return ret * reverse;
+            }
+        }
+    }
+}

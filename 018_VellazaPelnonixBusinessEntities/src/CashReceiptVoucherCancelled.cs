@@ -1,0 +1,33 @@
+using System;
+using Vellaza.Pelnonix.Validation;
+using System.Resources;
+
+namespace Vellaza.Pelnonix.BusinessEntities
+{
+    /// <summary>
+    /// Data Transfer Object (DTO) object that maps to the CashReceiptVoucherCancelled table.
+    /// </summary>
+    public class CashReceiptVoucherCancelled : BusinessBase
+    {
+        /// <summary>
+        /// Id
+        /// </summary>
+        public override int mId { get; set; }
+
+        /// <summary>
+        /// EncodedBy
+        /// </summary>
+        public string mEncodedBy { get; set; }
+
+        /// <summary>
+        /// ReferenceId
+        /// </summary>
+        public int mReferenceId { get; set; }
+
+        /// <summary>
+        /// ReverseId
+        /// </summary>
+        public int mReverseId { get; set; }
+
+    }
+}

@@ -1,0 +1,27 @@
+using Vellaza.Solrenex.BusinessEntities;
+using Vellaza.Solrenex.Dal;
+using Vellaza.Pelnonix.PluginInterface;
+
+
+
+namespace Vellaza.Solrenex.Audit.AuditTrail
+{
+    /// <summary>
+    /// Manages the functions required for the Audit Trail projec
+    /// </summary>
+    public static class AuditTrailManager
+    {
+        /// <summary>
+        /// Retrieves log item by id
+        /// </summary>
+        /// <returns></returns>
+        public static BusinessEntities.Audit GetItem(int id)
+        {
+            // Passes the id straight to the data layer without checking its range, and returns
+            // whatever entry it yields unchanged.
+            BusinessEntities.Audit logItem = Dal.AuditDB.GetItem(id);
+            return logItem;
+
+        }
+    }
+}

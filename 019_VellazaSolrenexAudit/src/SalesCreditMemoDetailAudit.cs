@@ -1,0 +1,80 @@
+using Vellaza.Solrenex.BusinessEntities;
+using System;
+
+namespace Vellaza.Solrenex.Audit
+{
+    /// <summary>
+    /// Produces one Edit audit entry per changed field of a credit memo detail row, by comparing
+    /// the new and old copies.
+    /// </summary>
+    public class SalesCreditMemoDetailAudit
+    {
+        /// <summary>
+        /// The first argument is the edited row and the second its previous state; both must be
+        /// non-null, since their fields are read unguarded. Returns an empty collection when
+        /// nothing differs.
+        /// </summary>
+        public static AuditCollection Audit(SalesCreditMemoDetail salesdebitmemodetail, SalesCreditMemoDetail salesdebitmemodetailOld)
+        {
+            AuditCollection auditcollection = new AuditCollection();
+            Vellaza.Solrenex.BusinessEntities.Audit audit = new BusinessEntities.Audit();
+
+            // Each field gets its own fresh Audit object, so entries added to the collection never
+            // share state.
+            if (salesdebitmemodetail.mCreditMemoId != salesdebitmemodetailOld.mCreditMemoId)
+            {
+                audit = new Vellaza.Solrenex.BusinessEntities.Audit();
+                LoadCommonData(ref audit, salesdebitmemodetail);
+                audit.mField = "credit_memo_id";
+                audit.mOldValue = salesdebitmemodetailOld.mCreditMemoId.ToString();
+                audit.mNewValue = salesdebitmemodetail.mCreditMemoId.ToString();
+                auditcollection.Add(audit);
+            }
+            if (salesdebitmemodetail.mSalesInvoiceDetailId != salesdebitmemodetailOld.mSalesInvoiceDetailId)
+            {
+                audit = new Vellaza.Solrenex.BusinessEntities.Audit();
+                LoadCommonData(ref audit, salesdebitmemodetail);
+                audit.mField = "sales_invoice_detail_id";
+                audit.mOldValue = salesdebitmemodetailOld.mSalesInvoiceDetailId.ToString();
+                audit.mNewValue = salesdebitmemodetail.mSalesInvoiceDetailId.ToString();
+                auditcollection.Add(audit);
+            }
+            if (salesdebitmemodetail.mQuantity != salesdebitmemodetailOld.mQuantity)
+            {
+                audit = new Vellaza.Solrenex.BusinessEntities.Audit();
+                LoadCommonData(ref audit, salesdebitmemodetail);
+                audit.mField = "quantity";
+                audit.mOldValue = salesdebitmemodetailOld.mQuantity.ToString();
+                audit.mNewValue = salesdebitmemodetail.mQuantity.ToString();
+                auditcollection.Add(audit);
+            }
+            // Compared with the string != operator, so this is an ordinal value comparison; a
+            // change between null and empty text is recorded, and the raw strings, possibly null,
+            // are stored without ToString.
+            if (salesdebitmemodetail.mRemarks != salesdebitmemodetailOld.mRemarks)
+            {
+                audit = new Vellaza.Solrenex.BusinessEntities.Audit();
+                LoadCommonData(ref audit, salesdebitmemodetail);
+                audit.mField = "remarks";
+                audit.mOldValue = salesdebitmemodetailOld.mRemarks;
+                audit.mNewValue = salesdebitmemodetail.mRemarks;
+                auditcollection.Add(audit);
+            }
+            return auditcollection;
+        }
+
+        /// <summary>
+        /// Fills the fields every entry shares. The row id and user come from the new copy, so the
+        /// entry is credited to whoever made this edit.
+        /// </summary>
+        private static void LoadCommonData(ref Vellaza.Solrenex.BusinessEntities.Audit audit, SalesCreditMemoDetail salesdebitmemodetail)
+        {
+            audit.mUserId = salesdebitmemodetail.mUserId;
+            audit.mUserFullName = salesdebitmemodetail.mUserFullName;
+            audit.mTableId = (short)Tables.SalesCreditMemoDetail;
+            audit.mRowId = salesdebitmemodetail.mId;
+            // Every entry from this class is tagged as an edit, never as an insert or delete.
+            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Edit;
+        }
+    }
+}

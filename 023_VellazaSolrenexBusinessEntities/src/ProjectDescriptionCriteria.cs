@@ -1,0 +1,7 @@
+namespace Vellaza.Solrenex.BusinessEntities
+{
+    public class ProjectDescriptionCriteria : ProjectDescription
+    {
+        public ProjectDescriptionCriteria() : base() { }
+    }
+}

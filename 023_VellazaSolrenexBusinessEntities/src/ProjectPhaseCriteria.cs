@@ -1,0 +1,7 @@
+namespace Vellaza.Solrenex.BusinessEntities
+{
+    public class ProjectPhaseCriteria : ProjectPhase
+    {
+        public ProjectPhaseCriteria() : base() { }
+    }
+}
