@@ -14,13 +14,12 @@ namespace Vellaza.Solrenex.BusinessEntities
         public string mNumber { get; set; }
         public DateTime mDate { get; set; }
         public DateTime mExpiryDate { get; set; }
+        public bool mIsExpiryDate { get; set; }
         /// <summary>
-        /// The customer attributes sit on mIsExpiryDate, a bool, so the rule that rejects "0" is
-        /// applied to that field.
+        /// Rejects a customer id of 0, meaning none was picked.
         /// </summary>
         [Display(Name = "Customer")]
         [NotEqualTo(Message = "Please select customer", mValue = "0")]
-        public bool mIsExpiryDate { get; set; }
         public int mCustomerId { get; set; }
         public string mScope { get; set; }
         public string mTechnologies { get; set; }
