@@ -1,8 +1,6 @@
 namespace Vellaza.Pelnonix.Audit
 {
-  using Procurement = Vellaza.Pelnonix.BusinessEntities.Procurement;
   using Inventory = Vellaza.Pelnonix.BusinessEntities.Inventory;
-  using Utilities= Vellaza.Pelnonix.BusinessEntities.Utilities;
   using BusinessEntities= Vellaza.Pelnonix.BusinessEntities;
   
   /// <summary>

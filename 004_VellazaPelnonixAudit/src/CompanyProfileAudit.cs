@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Vellaza.Pelnonix.Utilities;
 using Vellaza.Pelnonix.BusinessEntities;
 
 namespace Vellaza.Pelnonix.Audit
