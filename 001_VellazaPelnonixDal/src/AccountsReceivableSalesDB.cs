@@ -295,7 +295,7 @@ namespace Vellaza.Pelnonix.Dal
 
             // Fields are read by column name, and a NULL in any typed read throws.
             accountsreceivablesales.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            accountsreceivablesales.mAccountsReceivableId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("accounts_payable_id"));
+            accountsreceivablesales.mAccountsReceivableId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("accounts_receivable_id"));
             accountsreceivablesales.mReceivingId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("receiving_id"));
             accountsreceivablesales.mReceivingDetailId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("receiving_detail_id"));
             accountsreceivablesales.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));

@@ -69,10 +69,10 @@ namespace Vellaza.Pelnonix.Dal
                 // DateTime.MinValue leaves that side of the date range open in the stored
                 // procedure. The company and transaction book are always sent, including a value
                 // of 0.
-                if( paymentvoucherCriteria.StartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", paymentvoucherCriteria.StartDate);
-                if( paymentvoucherCriteria.EndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", paymentvoucherCriteria.EndDate);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", paymentvoucherCriteria.CompanyNamesId);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@transaction_book_id", paymentvoucherCriteria.TransactionBookId);
+                if( paymentvoucherCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", paymentvoucherCriteria.mStartDate);
+                if( paymentvoucherCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", paymentvoucherCriteria.mEndDate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", paymentvoucherCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@transaction_book_id", paymentvoucherCriteria.mTransactionBookId);
 
                 myCommand.Connection.Open();
                 using (IDataReader myDataReader = myCommand.ExecuteReader())
@@ -174,10 +174,10 @@ namespace Vellaza.Pelnonix.Dal
 
                 // The date range follows the same open-ended rule as GetListSummary. Unlike the
                 // summary, the search also sends the option type.
-                if( paymentvoucherCriteria.StartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", paymentvoucherCriteria.StartDate);
-                if( paymentvoucherCriteria.EndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", paymentvoucherCriteria.EndDate);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", paymentvoucherCriteria.CompanyNamesId);
-                Helpers.CreateParameter(myCommand, DbType.String, "@option_type", paymentvoucherCriteria.OptionType);
+                if( paymentvoucherCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", paymentvoucherCriteria.mStartDate);
+                if( paymentvoucherCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", paymentvoucherCriteria.mEndDate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", paymentvoucherCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(myCommand, DbType.String, "@option_type", paymentvoucherCriteria.mOptionType);
 
                 myCommand.Connection.Open();
                 using (IDataReader myDataReader = myCommand.ExecuteReader())
@@ -245,48 +245,48 @@ namespace Vellaza.Pelnonix.Dal
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherInsertUpdateSingleItem";
 
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", myPaymentVoucher.CompanyNamesId);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@branch_id", myPaymentVoucher.BranchId);
-                Helpers.CreateParameter(myCommand, DbType.DateTime, "@transaction_date", myPaymentVoucher.TransactionDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@trx_no", myPaymentVoucher.TrxNo);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@payment_type_id", myPaymentVoucher.PaymentTypeId);
-                Helpers.CreateParameter(myCommand, DbType.String, "@or_number", myPaymentVoucher.OrNumber);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@payee_information", myPaymentVoucher.PayeeInformation);
-                Helpers.CreateParameter(myCommand, DbType.String, "@ap_no", myPaymentVoucher.ApNo);
-                Helpers.CreateParameter(myCommand, DbType.String, "@invoice_no", myPaymentVoucher.InvoiceNo);
-                Helpers.CreateParameter(myCommand, DbType.String, "@remarks", myPaymentVoucher.Remarks);
-                Helpers.CreateParameter(myCommand, DbType.String, "@check_no", myPaymentVoucher.CheckNo);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@check_bank", myPaymentVoucher.CheckBank);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", myPaymentVoucher.mCompanyNamesId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@branch_id", myPaymentVoucher.mBranchId);
+                Helpers.CreateParameter(myCommand, DbType.DateTime, "@transaction_date", myPaymentVoucher.mTransactionDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@trx_no", myPaymentVoucher.mTrxNo);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@payment_type_id", myPaymentVoucher.mPaymentTypeId);
+                Helpers.CreateParameter(myCommand, DbType.String, "@or_number", myPaymentVoucher.mOrNumber);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@payee_information", myPaymentVoucher.mPayeeInformation);
+                Helpers.CreateParameter(myCommand, DbType.String, "@ap_no", myPaymentVoucher.mApNo);
+                Helpers.CreateParameter(myCommand, DbType.String, "@invoice_no", myPaymentVoucher.mInvoiceNo);
+                Helpers.CreateParameter(myCommand, DbType.String, "@remarks", myPaymentVoucher.mRemarks);
+                Helpers.CreateParameter(myCommand, DbType.String, "@check_no", myPaymentVoucher.mCheckNo);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@check_bank", myPaymentVoucher.mCheckBank);
                 // DateTime.MinValue means the date is not set. Leaving the parameter out lets the
                 // stored procedure use its own default, normally NULL, so a year-0001 date is
                 // never sent. The same rule applies to every optional date below.
-                if( myPaymentVoucher.CheckDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@check_date", myPaymentVoucher.CheckDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@validate_by", myPaymentVoucher.ValidateBy);
+                if( myPaymentVoucher.mCheckDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@check_date", myPaymentVoucher.mCheckDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@validate_by", myPaymentVoucher.mValidateBy);
                 // This mirrors FillDataRecord, which leaves the property at DateTime.MinValue when
                 // the column is DBNull. A voucher read and saved again therefore keeps its NULL
                 // dates.
-                if( myPaymentVoucher.ValidateByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@validate_by_date", myPaymentVoucher.ValidateByDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@cancelled_by", myPaymentVoucher.CancelledBy);
-                if( myPaymentVoucher.CancelledDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@cancelled_date", myPaymentVoucher.CancelledDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@cancelled_remarks", myPaymentVoucher.CancelledRemarks);
-                Helpers.CreateParameter(myCommand, DbType.String, "@pay_source", myPaymentVoucher.PaySource);
-                Helpers.CreateParameter(myCommand, DbType.String, "@prepared_by", myPaymentVoucher.PreparedBy);
-                Helpers.CreateParameter(myCommand, DbType.String, "@prepared_by_designation", myPaymentVoucher.PreparedByDesignation);
-                if( myPaymentVoucher.PreparedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@prepared_by_date", myPaymentVoucher.PreparedByDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@posted_by", myPaymentVoucher.PostedBy);
-                Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_designation", myPaymentVoucher.PostedByDesignation);
-                if( myPaymentVoucher.PostedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_date", myPaymentVoucher.PostedByDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@checked_by", myPaymentVoucher.CheckedBy);
-                Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_designation", myPaymentVoucher.CheckedByDesignation);
-                if( myPaymentVoucher.CheckedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_date", myPaymentVoucher.CheckedByDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@approved_by", myPaymentVoucher.ApprovedBy);
-                Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_designation", myPaymentVoucher.ApprovedByDesignation);
-                if( myPaymentVoucher.ApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_date", myPaymentVoucher.ApprovedByDate);
-                Helpers.CreateParameter(myCommand, DbType.Double, "@tax_rate", myPaymentVoucher.TaxRate);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@atc_code_id", myPaymentVoucher.AtcCodeId);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@currency_id", myPaymentVoucher.CurrencyId);
-                Helpers.CreateParameter(myCommand, DbType.Double, "@currency_rate", myPaymentVoucher.CurrencyRate);
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@transaction_book_id", myPaymentVoucher.TransactionBookId);
+                if( myPaymentVoucher.mValidateByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@validate_by_date", myPaymentVoucher.mValidateByDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@cancelled_by", myPaymentVoucher.mCancelledBy);
+                if( myPaymentVoucher.mCancelledDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@cancelled_date", myPaymentVoucher.mCancelledDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@cancelled_remarks", myPaymentVoucher.mCancelledRemarks);
+                Helpers.CreateParameter(myCommand, DbType.String, "@pay_source", myPaymentVoucher.mPaySource);
+                Helpers.CreateParameter(myCommand, DbType.String, "@prepared_by", myPaymentVoucher.mPreparedBy);
+                Helpers.CreateParameter(myCommand, DbType.String, "@prepared_by_designation", myPaymentVoucher.mPreparedByDesignation);
+                if( myPaymentVoucher.mPreparedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@prepared_by_date", myPaymentVoucher.mPreparedByDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@posted_by", myPaymentVoucher.mPostedBy);
+                Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_designation", myPaymentVoucher.mPostedByDesignation);
+                if( myPaymentVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_date", myPaymentVoucher.mPostedByDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@checked_by", myPaymentVoucher.mCheckedBy);
+                Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_designation", myPaymentVoucher.mCheckedByDesignation);
+                if( myPaymentVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_date", myPaymentVoucher.mCheckedByDate);
+                Helpers.CreateParameter(myCommand, DbType.String, "@approved_by", myPaymentVoucher.mApprovedBy);
+                Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_designation", myPaymentVoucher.mApprovedByDesignation);
+                if( myPaymentVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_date", myPaymentVoucher.mApprovedByDate);
+                Helpers.CreateParameter(myCommand, DbType.Double, "@tax_rate", myPaymentVoucher.mTaxRate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@atc_code_id", myPaymentVoucher.mAtcCodeId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@currency_id", myPaymentVoucher.mCurrencyId);
+                Helpers.CreateParameter(myCommand, DbType.Double, "@currency_rate", myPaymentVoucher.mCurrencyRate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@transaction_book_id", myPaymentVoucher.mTransactionBookId);
 
                 // This must come after the field parameters and before ExecuteNonQuery, because it
                 // adds the id, the concurrency value and the output parameters that are read back
@@ -309,7 +309,7 @@ namespace Vellaza.Pelnonix.Dal
                 // that Helpers.SetSaveParameters registers. It is copied back onto the entity so
                 // that a second Save of the same object passes the version check instead of
                 // failing as a conflict.
-                myPaymentVoucher.ConcurrencyId = Helpers.GetConcurrencyId(myCommand);
+                myPaymentVoucher.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);
                 // For an insert this is the id the database assigned. For an update it is expected
                 // to equal the voucher's existing id. Save returns it either way.
                 id = Helpers.GetBusinessBaseId(myCommand);
@@ -352,83 +352,83 @@ namespace Vellaza.Pelnonix.Dal
         {
             PaymentVoucher myPaymentVoucher = new PaymentVoucher();
 
-            myPaymentVoucher.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myPaymentVoucher.CompanyNamesId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("company_names_id"));
-            myPaymentVoucher.BranchId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("branch_id"));
-            myPaymentVoucher.DateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
-            myPaymentVoucher.TransactionDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("transaction_date"));
+            myPaymentVoucher.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myPaymentVoucher.mCompanyNamesId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("company_names_id"));
+            myPaymentVoucher.mBranchId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("branch_id"));
+            myPaymentVoucher.mDateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
+            myPaymentVoucher.mTransactionDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("transaction_date"));
             // The "PV" prefix is added only when the voucher is loaded for display or editing. For
             // example, a stored trx_no of "000123" becomes "PV000123". Save sends TrxNo back
             // unchanged, so a voucher that was loaded here carries the prefix into @trx_no.
-            myPaymentVoucher.TrxNo = "PV" + myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
-            myPaymentVoucher.PaymentTypeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("payment_type_id"));
-            myPaymentVoucher.OrNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("or_number"));
-            myPaymentVoucher.PayeeInformation = myDataRecord.GetInt32(myDataRecord.GetOrdinal("payee_information"));
-            myPaymentVoucher.ApNo = myDataRecord.GetString(myDataRecord.GetOrdinal("ap_no"));
-            myPaymentVoucher.InvoiceNo = myDataRecord.GetString(myDataRecord.GetOrdinal("invoice_no"));
-            myPaymentVoucher.Remarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
-            myPaymentVoucher.CheckNo = myDataRecord.GetString(myDataRecord.GetOrdinal("check_no"));
-            myPaymentVoucher.CheckBank = myDataRecord.GetInt32(myDataRecord.GetOrdinal("check_bank"));
-            myPaymentVoucher.CheckBankName = myDataRecord.GetString(myDataRecord.GetOrdinal("check_bank_name"));
+            myPaymentVoucher.mTrxNo = "PV" + myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
+            myPaymentVoucher.mPaymentTypeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("payment_type_id"));
+            myPaymentVoucher.mOrNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("or_number"));
+            myPaymentVoucher.mPayeeInformation = myDataRecord.GetInt32(myDataRecord.GetOrdinal("payee_information"));
+            myPaymentVoucher.mApNo = myDataRecord.GetString(myDataRecord.GetOrdinal("ap_no"));
+            myPaymentVoucher.mInvoiceNo = myDataRecord.GetString(myDataRecord.GetOrdinal("invoice_no"));
+            myPaymentVoucher.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            myPaymentVoucher.mCheckNo = myDataRecord.GetString(myDataRecord.GetOrdinal("check_no"));
+            myPaymentVoucher.mCheckBank = myDataRecord.GetInt32(myDataRecord.GetOrdinal("check_bank"));
+            myPaymentVoucher.mCheckBankName = myDataRecord.GetString(myDataRecord.GetOrdinal("check_bank_name"));
             // Only these date columns may be NULL. They are tested against DBNull before
             // GetDateTime, which would throw on NULL, and the property keeps DateTime.MinValue
             // instead. Every other column read here is assumed non-null, so a NULL in one of them
             // throws during the read.
-            if (myDataRecord["check_date"] != DBNull.Value) myPaymentVoucher.CheckDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("check_date"));
-            myPaymentVoucher.ValidateBy = myDataRecord.GetString(myDataRecord.GetOrdinal("validate_by"));
-            if (myDataRecord["validate_by_date"] != DBNull.Value) myPaymentVoucher.ValidateByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("validate_by_date"));
-            myPaymentVoucher.CancelledBy = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_by"));
-            if (myDataRecord["cancelled_date"] != DBNull.Value) myPaymentVoucher.CancelledDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("cancelled_date"));
-            myPaymentVoucher.CancelledRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_remarks"));
-            myPaymentVoucher.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            if (myDataRecord["check_date"] != DBNull.Value) myPaymentVoucher.mCheckDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("check_date"));
+            myPaymentVoucher.mValidateBy = myDataRecord.GetString(myDataRecord.GetOrdinal("validate_by"));
+            if (myDataRecord["validate_by_date"] != DBNull.Value) myPaymentVoucher.mValidateByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("validate_by_date"));
+            myPaymentVoucher.mCancelledBy = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_by"));
+            if (myDataRecord["cancelled_date"] != DBNull.Value) myPaymentVoucher.mCancelledDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("cancelled_date"));
+            myPaymentVoucher.mCancelledRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_remarks"));
+            myPaymentVoucher.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
             // The concurrency value is an opaque byte array. It must survive unchanged until Save,
             // which sends it back for the conflict check.
-            myPaymentVoucher.ConcurrencyId = (byte[])myDataRecord.GetValue(myDataRecord.GetOrdinal("concurrency_id"));
-            myPaymentVoucher.PayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("payee_information_name"));
-            myPaymentVoucher.PayeeInformationPayableTo = myDataRecord.GetString(myDataRecord.GetOrdinal("payee_information_payable_to"));
-            myPaymentVoucher.CompanyNamesIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("company_names_id_name"));
-            myPaymentVoucher.BranchIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("branch_id_name"));
-            myPaymentVoucher.PaymentTypeIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("payment_type_id_name"));
-            myPaymentVoucher.PaySource = myDataRecord.GetString(myDataRecord.GetOrdinal("pay_source"));
-            myPaymentVoucher.PreparedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by"));
-            myPaymentVoucher.PreparedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by_designation"));
-            if (myDataRecord["prepared_by_date"] != DBNull.Value) myPaymentVoucher.PreparedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("prepared_by_date"));
-            myPaymentVoucher.PostedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by"));
-            myPaymentVoucher.PostedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by_designation"));
+            myPaymentVoucher.mConcurrencyId = (byte[])myDataRecord.GetValue(myDataRecord.GetOrdinal("concurrency_id"));
+            myPaymentVoucher.mPayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("payee_information_name"));
+            myPaymentVoucher.mPayeeInformationPayableTo = myDataRecord.GetString(myDataRecord.GetOrdinal("payee_information_payable_to"));
+            myPaymentVoucher.mCompanyNamesIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("company_names_id_name"));
+            myPaymentVoucher.mBranchIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("branch_id_name"));
+            myPaymentVoucher.mPaymentTypeIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("payment_type_id_name"));
+            myPaymentVoucher.mPaySource = myDataRecord.GetString(myDataRecord.GetOrdinal("pay_source"));
+            myPaymentVoucher.mPreparedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by"));
+            myPaymentVoucher.mPreparedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by_designation"));
+            if (myDataRecord["prepared_by_date"] != DBNull.Value) myPaymentVoucher.mPreparedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("prepared_by_date"));
+            myPaymentVoucher.mPostedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by"));
+            myPaymentVoucher.mPostedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by_designation"));
             // The display text is cleared first so that a NULL posted_by_date gives an empty
             // string rather than a formatted DateTime.MinValue such as "01-01-01".
-            myPaymentVoucher.PostedByDateName = string.Empty;
+            myPaymentVoucher.mPostedByDateName = string.Empty;
             if (myDataRecord["posted_by_date"] != DBNull.Value)
             {
-                myPaymentVoucher.PostedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("posted_by_date"));
+                myPaymentVoucher.mPostedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("posted_by_date"));
                 // The two-digit year format turns a date of 2 March 2024 into "03-02-24".
-                myPaymentVoucher.PostedByDateName = myPaymentVoucher.PostedByDate.ToString("MM-dd-yy");
+                myPaymentVoucher.mPostedByDateName = myPaymentVoucher.mPostedByDate.ToString("MM-dd-yy");
             }
 
-            myPaymentVoucher.CheckedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by"));
-            myPaymentVoucher.CheckedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_designation"));
-            myPaymentVoucher.CheckedByDateName = string.Empty;
+            myPaymentVoucher.mCheckedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by"));
+            myPaymentVoucher.mCheckedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_designation"));
+            myPaymentVoucher.mCheckedByDateName = string.Empty;
             if (myDataRecord["checked_by_date"] != DBNull.Value)
             {
-                myPaymentVoucher.CheckedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("checked_by_date"));
-                myPaymentVoucher.CheckedByDateName = myPaymentVoucher.CheckedByDate.ToString("MM-dd-yy");
+                myPaymentVoucher.mCheckedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("checked_by_date"));
+                myPaymentVoucher.mCheckedByDateName = myPaymentVoucher.mCheckedByDate.ToString("MM-dd-yy");
             }
 
-            myPaymentVoucher.ApprovedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by"));
-            myPaymentVoucher.ApprovedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by_designation"));
-            myPaymentVoucher.ApprovedByDateName = string.Empty;
+            myPaymentVoucher.mApprovedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by"));
+            myPaymentVoucher.mApprovedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by_designation"));
+            myPaymentVoucher.mApprovedByDateName = string.Empty;
             if (myDataRecord["approved_by_date"] != DBNull.Value)
             {
-                myPaymentVoucher.ApprovedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("approved_by_date"));
-                myPaymentVoucher.ApprovedByDateName = myPaymentVoucher.ApprovedByDate.ToString("MM-dd-yy");
+                myPaymentVoucher.mApprovedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("approved_by_date"));
+                myPaymentVoucher.mApprovedByDateName = myPaymentVoucher.mApprovedByDate.ToString("MM-dd-yy");
             }
-            myPaymentVoucher.TaxRate = myDataRecord.GetDouble(myDataRecord.GetOrdinal("tax_rate"));
-            myPaymentVoucher.AtcCodeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("atc_code_id"));
-            myPaymentVoucher.DebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
-            myPaymentVoucher.CreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
-            myPaymentVoucher.CurrencyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("currency_id"));
-            myPaymentVoucher.CurrencyRate = myDataRecord.GetDouble(myDataRecord.GetOrdinal("currency_rate"));
-            myPaymentVoucher.TransactionBookId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("transaction_book_id"));
+            myPaymentVoucher.mTaxRate = myDataRecord.GetDouble(myDataRecord.GetOrdinal("tax_rate"));
+            myPaymentVoucher.mAtcCodeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("atc_code_id"));
+            myPaymentVoucher.mDebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
+            myPaymentVoucher.mCreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
+            myPaymentVoucher.mCurrencyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("currency_id"));
+            myPaymentVoucher.mCurrencyRate = myDataRecord.GetDouble(myDataRecord.GetOrdinal("currency_rate"));
+            myPaymentVoucher.mTransactionBookId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("transaction_book_id"));
 
             return myPaymentVoucher;
         }
@@ -442,42 +442,42 @@ namespace Vellaza.Pelnonix.Dal
         {
             PaymentVoucher myPaymentVoucher = new PaymentVoucher();
 
-            myPaymentVoucher.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myPaymentVoucher.DateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
-            myPaymentVoucher.PayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("supplier_name"));
-            myPaymentVoucher.PayeeInformationPayableTo = myDataRecord.GetString(myDataRecord.GetOrdinal("payable_to"));
-            myPaymentVoucher.Address = myDataRecord.GetString(myDataRecord.GetOrdinal("address_1"));
-            myPaymentVoucher.TinNo = myDataRecord.GetString(myDataRecord.GetOrdinal("tin_no"));
-            myPaymentVoucher.ContactNo = myDataRecord.GetString(myDataRecord.GetOrdinal("contact_no"));
-            myPaymentVoucher.TrxNo = myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
-            myPaymentVoucher.CompanyNamesIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("company_names_id_name"));
-            myPaymentVoucher.BranchIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("branch_id_name"));
-            myPaymentVoucher.Remarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
-            myPaymentVoucher.Remarks2 = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks2"));
-            myPaymentVoucher.ChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
-            myPaymentVoucher.ChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
-            myPaymentVoucher.NormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("normal_balance"));
-            myPaymentVoucher.DebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
-            myPaymentVoucher.CreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
+            myPaymentVoucher.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myPaymentVoucher.mDateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
+            myPaymentVoucher.mPayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("supplier_name"));
+            myPaymentVoucher.mPayeeInformationPayableTo = myDataRecord.GetString(myDataRecord.GetOrdinal("payable_to"));
+            myPaymentVoucher.mAddress = myDataRecord.GetString(myDataRecord.GetOrdinal("address_1"));
+            myPaymentVoucher.mTinNo = myDataRecord.GetString(myDataRecord.GetOrdinal("tin_no"));
+            myPaymentVoucher.mContactNo = myDataRecord.GetString(myDataRecord.GetOrdinal("contact_no"));
+            myPaymentVoucher.mTrxNo = myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
+            myPaymentVoucher.mCompanyNamesIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("company_names_id_name"));
+            myPaymentVoucher.mBranchIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("branch_id_name"));
+            myPaymentVoucher.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            myPaymentVoucher.mRemarks2 = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks2"));
+            myPaymentVoucher.mChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
+            myPaymentVoucher.mChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
+            myPaymentVoucher.mNormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("normal_balance"));
+            myPaymentVoucher.mDebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
+            myPaymentVoucher.mCreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
             // The currency sign is fixed to the peso for every printed row. No currency column is
             // read in this method.
-            myPaymentVoucher.PesoSign = "₱";
-            myPaymentVoucher.CheckNo = myDataRecord.GetString(myDataRecord.GetOrdinal("check_no"));
-            myPaymentVoucher.CheckBank = myDataRecord.GetInt32(myDataRecord.GetOrdinal("check_bank"));
-            myPaymentVoucher.CheckBankName = myDataRecord.GetString(myDataRecord.GetOrdinal("check_bank_name"));
+            myPaymentVoucher.mPesoSign = "₱";
+            myPaymentVoucher.mCheckNo = myDataRecord.GetString(myDataRecord.GetOrdinal("check_no"));
+            myPaymentVoucher.mCheckBank = myDataRecord.GetInt32(myDataRecord.GetOrdinal("check_bank"));
+            myPaymentVoucher.mCheckBankName = myDataRecord.GetString(myDataRecord.GetOrdinal("check_bank_name"));
             // On the printed voucher the check date arrives already as text. It fills
             // CheckDateName, not CheckDate, so a NULL or non-string check_date column throws here.
-            myPaymentVoucher.CheckDateName = myDataRecord.GetString(myDataRecord.GetOrdinal("check_date"));
-            myPaymentVoucher.PreparedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by"));
-            myPaymentVoucher.PreparedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by_designation"));
+            myPaymentVoucher.mCheckDateName = myDataRecord.GetString(myDataRecord.GetOrdinal("check_date"));
+            myPaymentVoucher.mPreparedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by"));
+            myPaymentVoucher.mPreparedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by_designation"));
 
-            myPaymentVoucher.CheckedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by"));
-            myPaymentVoucher.CheckedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_designation"));
-            myPaymentVoucher.ApprovedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by"));
-            myPaymentVoucher.ApprovedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by_designation"));
-            myPaymentVoucher.PostedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by"));
-            myPaymentVoucher.PostedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by_designation"));
-            myPaymentVoucher.IsCancelled = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_cancelled"));
+            myPaymentVoucher.mCheckedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by"));
+            myPaymentVoucher.mCheckedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_designation"));
+            myPaymentVoucher.mApprovedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by"));
+            myPaymentVoucher.mApprovedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by_designation"));
+            myPaymentVoucher.mPostedBy = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by"));
+            myPaymentVoucher.mPostedByDesignation = myDataRecord.GetString(myDataRecord.GetOrdinal("posted_by_designation"));
+            myPaymentVoucher.mIsCancelled = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_cancelled"));
 
             return myPaymentVoucher;
         }
@@ -491,16 +491,16 @@ namespace Vellaza.Pelnonix.Dal
         {
             PaymentVoucher myPaymentVoucher = new PaymentVoucher();
 
-            myPaymentVoucher.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myPaymentVoucher.ChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
-            myPaymentVoucher.ChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
-            myPaymentVoucher.NormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("normal_balance"));
+            myPaymentVoucher.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myPaymentVoucher.mChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
+            myPaymentVoucher.mChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
+            myPaymentVoucher.mNormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("normal_balance"));
             // Convert.ToBoolean suggests NormalBalance may be a non-bool type on the entity. True
             // is shown as "Debit" and false as "Credit".
-            myPaymentVoucher.NormalBalanceName = Convert.ToBoolean(myPaymentVoucher.NormalBalance) ? "Debit" : "Credit";
-            myPaymentVoucher.Amount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("amount"));
-            myPaymentVoucher.DebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
-            myPaymentVoucher.CreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
+            myPaymentVoucher.mNormalBalanceName = Convert.ToBoolean(myPaymentVoucher.mNormalBalance) ? "Debit" : "Credit";
+            myPaymentVoucher.mAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("amount"));
+            myPaymentVoucher.mDebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
+            myPaymentVoucher.mCreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
 
             return myPaymentVoucher;
         }
@@ -513,11 +513,11 @@ namespace Vellaza.Pelnonix.Dal
         {
             PaymentVoucher myPaymentVoucher = new PaymentVoucher();
 
-            myPaymentVoucher.ChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
-            myPaymentVoucher.ChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
-            myPaymentVoucher.NormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("normal_balance"));
-            myPaymentVoucher.DebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
-            myPaymentVoucher.CreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
+            myPaymentVoucher.mChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
+            myPaymentVoucher.mChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
+            myPaymentVoucher.mNormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("normal_balance"));
+            myPaymentVoucher.mDebitAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("debit_amount"));
+            myPaymentVoucher.mCreditAmount = myDataRecord.GetDouble(myDataRecord.GetOrdinal("credit_amount"));
 
             return myPaymentVoucher;
         }

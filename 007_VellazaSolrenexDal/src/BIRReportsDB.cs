@@ -346,5 +346,119 @@ namespace Vellaza.Solrenex.Dal
 
       return lnkReports;
     }
+
+    public static BIRReportsCollection GetListBIRAccountingSeries(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRAccountingSeries", criteria, FillDataGeneralJournal);
+    }
+
+    public static BIRReportsCollection GetListBIRAccountingSeriesBOA(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRAccountingSeriesBOA", criteria, FillDataGeneralJournal);
+    }
+
+    public static BIRReportsCollection GetListBIRGeneralLedgerBOA(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRGeneralLedgerBOA", criteria, FillDataRecordGeneralLedger);
+    }
+
+    public static BIRReportsCollection GetListBIRGeneralJournalBOA(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRGeneralJournalBOA", criteria, FillDataGeneralJournal);
+    }
+
+    public static BIRReportsCollection GetListBIRSalesJournalBOA(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRSalesJournalBOA", criteria, FillDataSalesBook);
+    }
+
+    public static BIRReportsCollection GetListBIRPurchaseJournalBOA(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRPurchaseJournalBOA", criteria, FillDataPurchaseBookLocal);
+    }
+
+    public static BIRReportsCollection GetListBIRInventoryBookBOA(BIRReportsCriteria criteria)
+    {
+      return GetListBIR("syBa_spBIRInventoryBookBOA", criteria, FillDataInventoryBook);
+    }
+
+    /// <summary>
+    /// The DT methods load the same books as the GetList methods above into a DataTable.
+    /// </summary>
+    public static DataTable GetListGeneralLedgerDT(BIRReportsCriteria criteria)
+    {
+      return GetTable("syBa_spBIRGeneralLedger", criteria);
+    }
+
+    public static DataTable GetListGeneralJournalDT(BIRReportsCriteria criteria)
+    {
+      return GetTable("syBa_spBIRGeneralJournal", criteria);
+    }
+
+    public static DataTable GetListSalesBookDT(BIRReportsCriteria criteria)
+    {
+      return GetTable("syBa_spBIRSalesJournal", criteria);
+    }
+
+    public static DataTable GetListPurchaseBookLocalDT(BIRReportsCriteria criteria)
+    {
+      return GetTable("syBa_spBIRPurchaseJournal", criteria);
+    }
+
+    public static DataTable GetListInventoryBookDT(BIRReportsCriteria criteria)
+    {
+      return GetTable("syBa_spBIRInventoryBook", criteria);
+    }
+
+    /// <summary>
+    /// Runs a book procedure over the criteria's dates; an unset date (DateTime.MinValue) is not
+    /// sent.
+    /// </summary>
+    private static DbCommand CreateBookCommand(string procedureName, BIRReportsCriteria criteria)
+    {
+      DbCommand oCmd = AppConfiguration.CreateCommand();
+      oCmd.CommandType = CommandType.StoredProcedure;
+      oCmd.CommandText = procedureName;
+      if (criteria.mStartDate != DateTime.MinValue)
+        Helpers.CreateParameter(oCmd, DbType.DateTime, "@start_date", criteria.mStartDate);
+      if (criteria.mEndDate != DateTime.MinValue)
+        Helpers.CreateParameter(oCmd, DbType.DateTime, "@end_date", criteria.mEndDate);
+      return oCmd;
+    }
+
+    private static BIRReportsCollection GetListBIR(string procedureName, BIRReportsCriteria criteria, Func<IDataRecord, BIRReports> fill)
+    {
+      BIRReportsCollection lnkReports = new BIRReportsCollection();
+
+      using (DbCommand oCmd = CreateBookCommand(procedureName, criteria))
+      {
+        oCmd.Connection.Open();
+        using (DbDataReader oReader = oCmd.ExecuteReader())
+        {
+          while (oReader.Read())
+          {
+            lnkReports.Add(fill(oReader));
+          }
+          oReader.Close();
+        }
+        oCmd.Connection.Close();
+      }
+
+      return lnkReports;
+    }
+
+    private static DataTable GetTable(string procedureName, BIRReportsCriteria criteria)
+    {
+      DataTable myTable = new DataTable();
+
+      using (DbCommand oCmd = CreateBookCommand(procedureName, criteria))
+      {
+        oCmd.Connection.Open();
+        myTable.Load(oCmd.ExecuteReader());
+        oCmd.Connection.Close();
+      }
+
+      return myTable;
+    }
   }
 }

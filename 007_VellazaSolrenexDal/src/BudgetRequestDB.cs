@@ -279,6 +279,54 @@ namespace Vellaza.Solrenex.Dal
 
         #region Fill Methods
         /// <summary>
+        /// The next transaction number for the user, module and project; "" when the procedure
+        /// gives none.
+        /// </summary>
+        public static string NewTransactionNo(int user_id, int module_id, int project_id)
+        {
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "syBa_spBudgetRequestNewTransactionNo";
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@user_id", user_id);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@module_id", module_id);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@project_id", project_id);
+
+                myCommand.Connection.Open();
+                string transactionNo = Convert.ToString(myCommand.ExecuteScalar());
+                myCommand.Connection.Close();
+
+                return transactionNo;
+            }
+        }
+
+        /// <summary>
+        /// Budget requests that wait for a signatory, from the procedure named after this method.
+        /// </summary>
+        public static BudgetRequestCollection GetListBudgetRequestSignatories()
+        {
+            BudgetRequestCollection myBudgetRequestCollection = new BudgetRequestCollection();
+
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "syBa_GetListBudgetRequestSignatories";
+
+                myCommand.Connection.Open();
+                using (DbDataReader myReader = myCommand.ExecuteReader())
+                {
+                    while (myReader.Read())
+                    {
+                        myBudgetRequestCollection.Add(FillDataRecord(myReader));
+                    }
+                    myReader.Close();
+                }
+                myCommand.Connection.Close();
+            }
+            return myBudgetRequestCollection;
+        }
+
+        /// <summary>
         /// Columns are looked up by name, so the procedure's column order may change but its column
         /// names may not. A NULL in any column read without a DBNull check throws.
         /// </summary>

@@ -152,6 +152,33 @@ namespace Vellaza.Solrenex.Dal
             return myCanvassDetailCollection;
         }
 
+        /// <summary>
+        /// The canvass lines with each supplier's price, mapped like the browse list.
+        /// </summary>
+        public static CanvassDetailCollection GetListPricePerSupplier(CanvassDetailCriteria canvassdetailCriteria)
+        {
+            CanvassDetailCollection myCanvassDetailCollection = new CanvassDetailCollection();
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "syBa_spCanvassDetailSearchListPricePerSupplier";
+
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@canvass_id", canvassdetailCriteria.mCanvassId);
+
+                myCommand.Connection.Open();
+                using (DbDataReader myDataReader = myCommand.ExecuteReader())
+                {
+                    while (myDataReader.Read())
+                    {
+                        myCanvassDetailCollection.Add(FillDataRecordBrowse(myDataReader));
+                    }
+                    myDataReader.Close();
+                }
+                myCommand.Connection.Close();
+            }
+            return myCanvassDetailCollection;
+        }
+
         public static int SelectCountForGetList(CanvassDetailCriteria canvassdetailCriteria)
         {
             using (DbCommand myCommand = AppConfiguration.CreateCommand())

@@ -58,7 +58,7 @@ namespace Vellaza.Solrenex.Dal
                 cmdGetCustomerAddressesDetail.CommandType = CommandType.StoredProcedure;
                 cmdGetCustomerAddressesDetail.CommandText = "syBa_spCustomerAddressesDetailSearchList";
                 //Create the parameters
-                Helpers.CreateParameter(cmdGetCustomerAddressesDetail, DbType.Int32, "@customer_id", customeraddressesdetailCriteria.CustomerId);
+                Helpers.CreateParameter(cmdGetCustomerAddressesDetail, DbType.Int32, "@customer_id", customeraddressesdetailCriteria.mCustomerId);
                 cmdGetCustomerAddressesDetail.Connection.Open();
 
                 using (DbDataReader DataReaderCustomerAddressesDetail = cmdGetCustomerAddressesDetail.ExecuteReader())
@@ -99,7 +99,7 @@ namespace Vellaza.Solrenex.Dal
                 // the procedure.
                 cmdParam.Value = 0;
                 cmdGet.Parameters.Add(cmdParam);
-                Helpers.CreateParameter(cmdGet, DbType.Int32, "@customer_id", customeraddressesdetailCriteria.CustomerId);
+                Helpers.CreateParameter(cmdGet, DbType.Int32, "@customer_id", customeraddressesdetailCriteria.mCustomerId);
 
                 cmdGet.Connection.Open();
                 // ExecuteNonQuery is enough because only the output parameter is read afterwards.
@@ -127,21 +127,21 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmdSave.CommandType = CommandType.StoredProcedure;
                 cmdSave.CommandText = "syBa_spCustomerAddressesDetailInsertUpdateSingleItem";
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@customer_id", myCustomerAddressesDetail.CustomerId);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@customer_id", myCustomerAddressesDetail.mCustomerId);
                 // Null text is sent as an empty string, so these columns store "" rather than
                 // NULL.
-                Helpers.CreateParameter(cmdSave, DbType.String, "@name", myCustomerAddressesDetail.Name != null? myCustomerAddressesDetail.Name : String.Empty);
-                Helpers.CreateParameter(cmdSave, DbType.String, "@contact_address", myCustomerAddressesDetail.ContactAddress != null? myCustomerAddressesDetail.ContactAddress : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@email_address", myCustomerAddressesDetail.EmailAddress != null? myCustomerAddressesDetail.EmailAddress : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@lot_no", myCustomerAddressesDetail.LotNo != null? myCustomerAddressesDetail.LotNo : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@street", myCustomerAddressesDetail.Street != null? myCustomerAddressesDetail.Street : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@subdivision", myCustomerAddressesDetail.Subdivision != null? myCustomerAddressesDetail.Subdivision : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@barangay", myCustomerAddressesDetail.Barangay != null? myCustomerAddressesDetail.Barangay : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@city", myCustomerAddressesDetail.City != null? myCustomerAddressesDetail.City : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@province", myCustomerAddressesDetail.Province != null? myCustomerAddressesDetail.Province : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@zip_code", myCustomerAddressesDetail.ZipCode != null? myCustomerAddressesDetail.ZipCode : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.String, "@country", myCustomerAddressesDetail.Country != null? myCustomerAddressesDetail.Country : String.Empty);                
-                Helpers.CreateParameter(cmdSave, DbType.Boolean, "@is_default", myCustomerAddressesDetail.IsDefault);
+                Helpers.CreateParameter(cmdSave, DbType.String, "@name", myCustomerAddressesDetail.mName != null? myCustomerAddressesDetail.mName : String.Empty);
+                Helpers.CreateParameter(cmdSave, DbType.String, "@contact_address", myCustomerAddressesDetail.mContactAddress != null? myCustomerAddressesDetail.mContactAddress : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@email_address", myCustomerAddressesDetail.mEmailAddress != null? myCustomerAddressesDetail.mEmailAddress : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@lot_no", myCustomerAddressesDetail.mLotNo != null? myCustomerAddressesDetail.mLotNo : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@street", myCustomerAddressesDetail.mStreet != null? myCustomerAddressesDetail.mStreet : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@subdivision", myCustomerAddressesDetail.mSubdivision != null? myCustomerAddressesDetail.mSubdivision : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@barangay", myCustomerAddressesDetail.mBarangay != null? myCustomerAddressesDetail.mBarangay : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@city", myCustomerAddressesDetail.mCity != null? myCustomerAddressesDetail.mCity : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@province", myCustomerAddressesDetail.mProvince != null? myCustomerAddressesDetail.mProvince : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@zip_code", myCustomerAddressesDetail.mZipCode != null? myCustomerAddressesDetail.mZipCode : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.String, "@country", myCustomerAddressesDetail.mCountry != null? myCustomerAddressesDetail.mCountry : String.Empty);                
+                Helpers.CreateParameter(cmdSave, DbType.Boolean, "@is_default", myCustomerAddressesDetail.mIsDefault);
                 //Create all the other parameters
                 Helpers.SetSaveParameters(cmdSave, myCustomerAddressesDetail);
                 cmdSave.Connection.Open();
@@ -185,22 +185,22 @@ namespace Vellaza.Solrenex.Dal
             // Every column except the booleans is read with GetString or GetInt32, so a NULL in
             // any of them throws instead of giving null.
             CustomerAddressesDetail customeraddressesdetail = new CustomerAddressesDetail();
-            customeraddressesdetail.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            customeraddressesdetail.CustomerId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_id"));
-            customeraddressesdetail.Name = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
-            customeraddressesdetail.ContactAddress = myDataRecord.GetString(myDataRecord.GetOrdinal("contact_address"));
+            customeraddressesdetail.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            customeraddressesdetail.mCustomerId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_id"));
+            customeraddressesdetail.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+            customeraddressesdetail.mContactAddress = myDataRecord.GetString(myDataRecord.GetOrdinal("contact_address"));
             // Disable is loaded here but never sent by Save, so it can only be changed elsewhere.
-            customeraddressesdetail.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
-            customeraddressesdetail.EmailAddress = myDataRecord.GetString(myDataRecord.GetOrdinal("email_address"));
-            customeraddressesdetail.LotNo = myDataRecord.GetString(myDataRecord.GetOrdinal("lot_no"));
-            customeraddressesdetail.Street = myDataRecord.GetString(myDataRecord.GetOrdinal("street"));
-            customeraddressesdetail.Subdivision = myDataRecord.GetString(myDataRecord.GetOrdinal("subdivision"));
-            customeraddressesdetail.Barangay = myDataRecord.GetString(myDataRecord.GetOrdinal("barangay"));
-            customeraddressesdetail.City = myDataRecord.GetString(myDataRecord.GetOrdinal("city"));
-            customeraddressesdetail.Province = myDataRecord.GetString(myDataRecord.GetOrdinal("province"));
-            customeraddressesdetail.ZipCode = myDataRecord.GetString(myDataRecord.GetOrdinal("zip_code"));
-            customeraddressesdetail.Country = myDataRecord.GetString(myDataRecord.GetOrdinal("country"));
-            customeraddressesdetail.IsDefault = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_default"));
+            customeraddressesdetail.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            customeraddressesdetail.mEmailAddress = myDataRecord.GetString(myDataRecord.GetOrdinal("email_address"));
+            customeraddressesdetail.mLotNo = myDataRecord.GetString(myDataRecord.GetOrdinal("lot_no"));
+            customeraddressesdetail.mStreet = myDataRecord.GetString(myDataRecord.GetOrdinal("street"));
+            customeraddressesdetail.mSubdivision = myDataRecord.GetString(myDataRecord.GetOrdinal("subdivision"));
+            customeraddressesdetail.mBarangay = myDataRecord.GetString(myDataRecord.GetOrdinal("barangay"));
+            customeraddressesdetail.mCity = myDataRecord.GetString(myDataRecord.GetOrdinal("city"));
+            customeraddressesdetail.mProvince = myDataRecord.GetString(myDataRecord.GetOrdinal("province"));
+            customeraddressesdetail.mZipCode = myDataRecord.GetString(myDataRecord.GetOrdinal("zip_code"));
+            customeraddressesdetail.mCountry = myDataRecord.GetString(myDataRecord.GetOrdinal("country"));
+            customeraddressesdetail.mIsDefault = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_default"));
             return customeraddressesdetail;
         }
 

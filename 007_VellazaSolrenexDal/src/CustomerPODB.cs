@@ -51,14 +51,14 @@ namespace Vellaza.Solrenex.Dal
                 cmdGetCustomerPO.CommandType = CommandType.StoredProcedure;
                 cmdGetCustomerPO.CommandText = "syBa_spCustomerPOSearchList";
                 //Create the parameters
-                Helpers.CreateParameter(cmdGetCustomerPO, DbType.Boolean, "@for_dr", customerpoCriteria.ForDr);
+                Helpers.CreateParameter(cmdGetCustomerPO, DbType.Boolean, "@for_dr", customerpoCriteria.mForDr);
 
                 // DateTime.MinValue means "no bound"; the parameter is left out so the procedure
                 // uses its own default.
-                if (customerpoCriteria.StartDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@start_date", customerpoCriteria.StartDate);
-                if (customerpoCriteria.EndDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@end_date", customerpoCriteria.EndDate);
+                if (customerpoCriteria.mStartDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@start_date", customerpoCriteria.mStartDate);
+                if (customerpoCriteria.mEndDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@end_date", customerpoCriteria.mEndDate);
                 
                 cmdGetCustomerPO.Connection.Open();
 
@@ -98,10 +98,10 @@ namespace Vellaza.Solrenex.Dal
 
               
                  
-                if (customerpoCriteria.StartDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmdGet, DbType.DateTime, "@start_date", customerpoCriteria.StartDate);
-                if (customerpoCriteria.EndDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmdGet, DbType.DateTime, "@end_date", customerpoCriteria.EndDate);
+                if (customerpoCriteria.mStartDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmdGet, DbType.DateTime, "@start_date", customerpoCriteria.mStartDate);
+                if (customerpoCriteria.mEndDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmdGet, DbType.DateTime, "@end_date", customerpoCriteria.mEndDate);
                  
                 cmdGet.Connection.Open();
                 cmdGet.ExecuteNonQuery();
@@ -155,8 +155,8 @@ namespace Vellaza.Solrenex.Dal
                 cmdGetCustomerPO.CommandText = @"SELECT * FROM syBa_fnGetListCustomerPOTransactionCount(@start_date, @end_date)";
 
                 //Create the parameters
-                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@start_date", (purchaseRequestCriteria.StartDate != DateTime.MinValue) ? (object)purchaseRequestCriteria.StartDate : DBNull.Value);
-                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@end_date", (purchaseRequestCriteria.EndDate != DateTime.MinValue) ? (object)purchaseRequestCriteria.EndDate : DBNull.Value);
+                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@start_date", (purchaseRequestCriteria.mStartDate != DateTime.MinValue) ? (object)purchaseRequestCriteria.mStartDate : DBNull.Value);
+                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@end_date", (purchaseRequestCriteria.mEndDate != DateTime.MinValue) ? (object)purchaseRequestCriteria.mEndDate : DBNull.Value);
 
                 cmdGetCustomerPO.Connection.Open();
 
@@ -197,26 +197,26 @@ namespace Vellaza.Solrenex.Dal
                 cmdSave.CommandText = "syBa_spCustomerPOInsertUpdateSingleItem";
                 // Unlike the address save, Number and Remarks are passed as they are, with no
                 // null-to-empty step.
-                Helpers.CreateParameter(cmdSave, DbType.DateTime, "@date", myCustomerPO.Date);
-                Helpers.CreateParameter(cmdSave, DbType.String, "@number", myCustomerPO.Number);
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@customer_id", myCustomerPO.CustomerId);
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@received_by_id", myCustomerPO.ReceivedById);
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@checked_by_id", myCustomerPO.CheckedById);
-                Helpers.CreateParameter(cmdSave, DbType.Boolean, "@vat_prices", myCustomerPO.VAT);
-                Helpers.CreateParameter(cmdSave, DbType.String, "@remarks", myCustomerPO.Remarks);
-                Helpers.CreateParameter(cmdSave, DbType.Boolean, "@post", myCustomerPO.Post);
-                Helpers.CreateParameter(cmdSave, DbType.String, "@category_type", myCustomerPO.CategoryType);
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@prepared_by_id", myCustomerPO.PreparedById);
+                Helpers.CreateParameter(cmdSave, DbType.DateTime, "@date", myCustomerPO.mDate);
+                Helpers.CreateParameter(cmdSave, DbType.String, "@number", myCustomerPO.mNumber);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@customer_id", myCustomerPO.mCustomerId);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@received_by_id", myCustomerPO.mReceivedById);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@checked_by_id", myCustomerPO.mCheckedById);
+                Helpers.CreateParameter(cmdSave, DbType.Boolean, "@vat_prices", myCustomerPO.mVAT);
+                Helpers.CreateParameter(cmdSave, DbType.String, "@remarks", myCustomerPO.mRemarks);
+                Helpers.CreateParameter(cmdSave, DbType.Boolean, "@post", myCustomerPO.mPost);
+                Helpers.CreateParameter(cmdSave, DbType.String, "@category_type", myCustomerPO.mCategoryType);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@prepared_by_id", myCustomerPO.mPreparedById);
                 // DBNull.Value.ToString() gives an empty string, so a null CancelledBy is stored
                 // as "" and not as NULL.
-                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_by", myCustomerPO.CancelledBy ?? ((Object)DBNull.Value).ToString());
+                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_by", myCustomerPO.mCancelledBy ?? ((Object)DBNull.Value).ToString());
                 // An unset cancel date (MinValue) is stored as NULL, since MinValue falls outside
                 // the SQL Server datetime range.
-                if (myCustomerPO.CancelledDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmdSave, DbType.DateTime, "@cancelled_date", myCustomerPO.CancelledDate);
+                if (myCustomerPO.mCancelledDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmdSave, DbType.DateTime, "@cancelled_date", myCustomerPO.mCancelledDate);
                 else
                     Helpers.CreateParameter(cmdSave, DbType.DateTime, "@cancelled_date", DBNull.Value);
-                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_remarks", myCustomerPO.CancelledRemarks ?? ((Object)DBNull.Value).ToString());
+                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_remarks", myCustomerPO.mCancelledRemarks ?? ((Object)DBNull.Value).ToString());
                 //Create all the other parameters
                 Helpers.SetSaveParameters(cmdSave, myCustomerPO);
                 cmdSave.Connection.Open();
@@ -257,33 +257,33 @@ namespace Vellaza.Solrenex.Dal
         private static CustomerPO FillDataRecord(IDataRecord myDataRecord)
         {
             CustomerPO customerpo = new CustomerPO();
-            customerpo.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            customerpo.Number = myDataRecord.GetString(myDataRecord.GetOrdinal("number"));
-            customerpo.Date = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date"));
-            customerpo.CustomerId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_id"));
-            customerpo.CustomerName = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_name"));
-            customerpo.ReceivedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("received_by_id"));
-            customerpo.ReceivedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("received_by_name"));
-            customerpo.CheckedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("checked_by_id"));
-            customerpo.CheckedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_name"));
-            customerpo.VAT = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("vat_prices"));
-            customerpo.Remarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            customerpo.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            customerpo.mNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("number"));
+            customerpo.mDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date"));
+            customerpo.mCustomerId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_id"));
+            customerpo.mCustomerName = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_name"));
+            customerpo.mReceivedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("received_by_id"));
+            customerpo.mReceivedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("received_by_name"));
+            customerpo.mCheckedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("checked_by_id"));
+            customerpo.mCheckedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_name"));
+            customerpo.mVAT = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("vat_prices"));
+            customerpo.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
             // Terms is read from the row but never passed back by Save.
-            customerpo.Terms = myDataRecord.GetInt32(myDataRecord.GetOrdinal("terms"));
-            customerpo.Post = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-            customerpo.CategoryType = myDataRecord.GetString(myDataRecord.GetOrdinal("category_type"));
-            customerpo.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            customerpo.mTerms = myDataRecord.GetInt32(myDataRecord.GetOrdinal("terms"));
+            customerpo.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+            customerpo.mCategoryType = myDataRecord.GetString(myDataRecord.GetOrdinal("category_type"));
+            customerpo.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
             // These columns may be NULL, so each is checked first; otherwise the property keeps
             // its default.
             if (myDataRecord["address"] != DBNull.Value)
-                customerpo.Address = myDataRecord.GetString(myDataRecord.GetOrdinal("address"));
-            customerpo.PreparedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("prepared_by_id"));
+                customerpo.mAddress = myDataRecord.GetString(myDataRecord.GetOrdinal("address"));
+            customerpo.mPreparedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("prepared_by_id"));
             if (myDataRecord["cancelled_by"] != DBNull.Value)
-                customerpo.CancelledBy = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_by"));
+                customerpo.mCancelledBy = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_by"));
             if (myDataRecord["cancelled_date"] != DBNull.Value)
-                customerpo.CancelledDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("cancelled_date"));
+                customerpo.mCancelledDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("cancelled_date"));
             if (myDataRecord["cancelled_remarks"] != DBNull.Value)
-                customerpo.CancelledRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_remarks"));
+                customerpo.mCancelledRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_remarks"));
             return customerpo;
         }
 
@@ -294,11 +294,11 @@ namespace Vellaza.Solrenex.Dal
         private static CustomerPO FillDataRecordOfTransactionCount(IDataRecord myDataRecord)
         {
             CustomerPO customerpo = new CustomerPO();
-            customerpo.ForChecking = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForChecking"));
-            customerpo.Checked = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Checked"));
-            customerpo.Cancelled = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Cancelled"));
-            customerpo.Ordered = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Ordered"));
-            customerpo.Total = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Total"));
+            customerpo.mForChecking = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForChecking"));
+            customerpo.mChecked = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Checked"));
+            customerpo.mCancelled = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Cancelled"));
+            customerpo.mOrdered = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Ordered"));
+            customerpo.mTotal = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Total"));
             return customerpo;
         }
         #endregion

@@ -51,9 +51,9 @@ namespace Vellaza.Solrenex.Dal
                 cmdGetCustomerPODetail.CommandType = CommandType.StoredProcedure;
                 cmdGetCustomerPODetail.CommandText = "syBa_spCustomerPODetailSearchList";
                 //Create the parameters
-                Helpers.CreateParameter(cmdGetCustomerPODetail, DbType.Int32, "@customer_po_id", customerpodetailCriteria.CustomerPOId);
-                Helpers.CreateParameter(cmdGetCustomerPODetail, DbType.Int32, "@product_id", customerpodetailCriteria.ProductId);
-                Helpers.CreateParameter(cmdGetCustomerPODetail, DbType.Int32, "@id", customerpodetailCriteria.Id);
+                Helpers.CreateParameter(cmdGetCustomerPODetail, DbType.Int32, "@customer_po_id", customerpodetailCriteria.mCustomerPOId);
+                Helpers.CreateParameter(cmdGetCustomerPODetail, DbType.Int32, "@product_id", customerpodetailCriteria.mProductId);
+                Helpers.CreateParameter(cmdGetCustomerPODetail, DbType.Int32, "@id", customerpodetailCriteria.mId);
                 cmdGetCustomerPODetail.Connection.Open();
 
                 using (DbDataReader DataReaderCustomerPODetail = cmdGetCustomerPODetail.ExecuteReader())
@@ -90,9 +90,9 @@ namespace Vellaza.Solrenex.Dal
                 cmdParam.Value = 0;
                 cmdGet.Parameters.Add(cmdParam);
 
-              Helpers.CreateParameter(cmdGet, DbType.Int32, "@customer_po_id", customerpodetailCriteria.CustomerPOId);
-              Helpers.CreateParameter(cmdGet, DbType.Int32, "@product_id", customerpodetailCriteria.ProductId);
-              Helpers.CreateParameter(cmdGet, DbType.Int32, "@id", customerpodetailCriteria.Id);
+              Helpers.CreateParameter(cmdGet, DbType.Int32, "@customer_po_id", customerpodetailCriteria.mCustomerPOId);
+              Helpers.CreateParameter(cmdGet, DbType.Int32, "@product_id", customerpodetailCriteria.mProductId);
+              Helpers.CreateParameter(cmdGet, DbType.Int32, "@id", customerpodetailCriteria.mId);
                 cmdGet.Connection.Open();
                 cmdGet.ExecuteNonQuery();
                 cmdGet.Connection.Close();
@@ -118,13 +118,13 @@ namespace Vellaza.Solrenex.Dal
                 //Specify the name of the stored procedure to be used
                 cmdSave.CommandType = CommandType.StoredProcedure;
                 cmdSave.CommandText = "syBa_spCustomerPODetailInsertUpdateSingleItem"; 
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@customer_po_id", myCustomerPODetail.CustomerPOId);
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@product_id", myCustomerPODetail.ProductId);
-                Helpers.CreateParameter(cmdSave, DbType.Int32, "@quantity", myCustomerPODetail.Quantity);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@customer_po_id", myCustomerPODetail.mCustomerPOId);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@product_id", myCustomerPODetail.mProductId);
+                Helpers.CreateParameter(cmdSave, DbType.Int32, "@quantity", myCustomerPODetail.mQuantity);
                 // The price goes out as @price and is read back from the "price" column into
                 // UnitPrice.
-                Helpers.CreateParameter(cmdSave, DbType.Decimal, "@price", myCustomerPODetail.UnitPrice);
-                Helpers.CreateParameter(cmdSave, DbType.Decimal, "@vat_on_prices", myCustomerPODetail.VatOnPrices);
+                Helpers.CreateParameter(cmdSave, DbType.Decimal, "@price", myCustomerPODetail.mUnitPrice);
+                Helpers.CreateParameter(cmdSave, DbType.Decimal, "@vat_on_prices", myCustomerPODetail.mVatOnPrices);
                 //Create all the other parameters
                 Helpers.SetSaveParameters(cmdSave, myCustomerPODetail);
                 cmdSave.Connection.Open();
@@ -165,27 +165,27 @@ namespace Vellaza.Solrenex.Dal
         private static CustomerPODetail FillDataRecord(IDataRecord myDataRecord)
         {
             CustomerPODetail customerpodetail = new CustomerPODetail();
-            customerpodetail.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            customerpodetail.CustomerPOId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_po_id"));
+            customerpodetail.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            customerpodetail.mCustomerPOId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_po_id"));
             // Columns filled from joined tables may be NULL, so they are checked before reading.
             if (myDataRecord["product_code"] != DBNull.Value)
-                customerpodetail.Code = myDataRecord.GetString(myDataRecord.GetOrdinal("product_code"));
-            customerpodetail.ProductId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id"));
+                customerpodetail.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("product_code"));
+            customerpodetail.mProductId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id"));
             if (myDataRecord["unit_name"] != DBNull.Value)
-                customerpodetail.UnitName = myDataRecord.GetString(myDataRecord.GetOrdinal("unit_name"));
-            customerpodetail.ProductName = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name"));
+                customerpodetail.mUnitName = myDataRecord.GetString(myDataRecord.GetOrdinal("unit_name"));
+            customerpodetail.mProductName = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name"));
             if (myDataRecord["price"] != DBNull.Value)
-                customerpodetail.UnitPrice = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("price"));
+                customerpodetail.mUnitPrice = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("price"));
             if (myDataRecord["vat_on_prices"] != DBNull.Value)
-                customerpodetail.VatOnPrices = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("vat_on_prices"));
-            customerpodetail.Quantity = myDataRecord.GetInt32(myDataRecord.GetOrdinal("quantity"));
+                customerpodetail.mVatOnPrices = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("vat_on_prices"));
+            customerpodetail.mQuantity = myDataRecord.GetInt32(myDataRecord.GetOrdinal("quantity"));
             if (myDataRecord["currency_name"] != DBNull.Value)
-                customerpodetail.Currency = myDataRecord.GetString(myDataRecord.GetOrdinal("currency_name"));
+                customerpodetail.mCurrency = myDataRecord.GetString(myDataRecord.GetOrdinal("currency_name"));
             // Amount and NetAmount are read without a NULL check, so the procedure must always
             // return them.
-            customerpodetail.Amount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("amount"));
-            customerpodetail.NetAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_amount"));
-            customerpodetail.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            customerpodetail.mAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("amount"));
+            customerpodetail.mNetAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_amount"));
+            customerpodetail.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
             return customerpodetail;
         }
 

@@ -110,7 +110,7 @@ namespace Vellaza.Solrenex.Dal
 			return rv;
 		}
 		
-		public static int SaveNotif(int current_user_id, int transaction_id, string transaction_no, string table_name, string grouping)
+		public static int SaveNotif(int mUserId, int mTransactId, string mTransactNumber, string mFormName, string mTransactionType)
 		{
 			int rv = 0;
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
@@ -118,11 +118,11 @@ namespace Vellaza.Solrenex.Dal
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "solrenexVellazaLog_db.dbo.syBa_spNotificationLogsInsertUpdateSingleItem";
 				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", 0);
-                        	Helpers.CreateParameter(dbCommand, DbType.Int32, "@current_user_id", current_user_id);
-				Helpers.CreateParameter(dbCommand, DbType.Int32, "@transaction_ref_id", transaction_id);
-                        	Helpers.CreateParameter(dbCommand, DbType.String, "@notif_msg", transaction_no);
-                        	Helpers.CreateParameter(dbCommand, DbType.String, "@ref_table", table_name);
-                        	Helpers.CreateParameter(dbCommand, DbType.String, "@grouping", grouping);
+                        	Helpers.CreateParameter(dbCommand, DbType.Int32, "@current_user_id", mUserId);
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@transaction_ref_id", mTransactId);
+                        	Helpers.CreateParameter(dbCommand, DbType.String, "@notif_msg", mTransactNumber);
+                        	Helpers.CreateParameter(dbCommand, DbType.String, "@ref_table", mFormName);
+                        	Helpers.CreateParameter(dbCommand, DbType.String, "@grouping", mTransactionType);
 				dbCommand.Connection.Open();
 				rv = dbCommand.ExecuteNonQuery();
 				dbCommand.Connection.Close();

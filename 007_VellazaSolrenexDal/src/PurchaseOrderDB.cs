@@ -373,6 +373,54 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
+        /// The next transaction number for the user, module and project; "" when the procedure
+        /// gives none.
+        /// </summary>
+        public static string NewTransactionNo(int user_id, int module_id, int project_id)
+        {
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "syBa_spPurchaseOrderNewTransactionNo";
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@user_id", user_id);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@module_id", module_id);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@project_id", project_id);
+
+                myCommand.Connection.Open();
+                string transactionNo = Convert.ToString(myCommand.ExecuteScalar());
+                myCommand.Connection.Close();
+
+                return transactionNo;
+            }
+        }
+
+        /// <summary>
+        /// Purchase orders that wait for a signatory, from the procedure named after this method.
+        /// </summary>
+        public static PurchaseOrderCollection GetListPurchaseOrderSignatories()
+        {
+            PurchaseOrderCollection myPurchaseOrderCollection = new PurchaseOrderCollection();
+
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "syBa_GetListPurchaseOrderSignatories";
+
+                myCommand.Connection.Open();
+                using (DbDataReader myReader = myCommand.ExecuteReader())
+                {
+                    while (myReader.Read())
+                    {
+                        myPurchaseOrderCollection.Add(FillDataRecord(myReader));
+                    }
+                    myReader.Close();
+                }
+                myCommand.Connection.Close();
+            }
+            return myPurchaseOrderCollection;
+        }
+
+        /// <summary>
         /// Maps one search or single-item row to a PurchaseOrder. Every column read without a
         /// DBNull check must be non-null in the result set, or GetString, GetInt32 or GetDateTime
         /// throws.

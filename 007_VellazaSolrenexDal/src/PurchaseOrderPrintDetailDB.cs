@@ -168,21 +168,21 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandText = "syBa_spPurchaseOrderPrintDetailInsertUpdateSingleItem";
 
                 // When PurchaseOrderId more than Zero, Add Increment 1 to the PrintedCount
-                if (myPurchaseOrderPrintDetail.PurchaseOrderId > 0)
+                if (myPurchaseOrderPrintDetail.mPurchaseOrderId > 0)
                 {
                     // This lookup runs on its own connection and commits nothing, so two saves for
                     // the same order at the same moment can both read the same maximum.
-                    var purchasePrintedCount = GetCurrentPrintedCount(myPurchaseOrderPrintDetail.PurchaseOrderId);
+                    var purchasePrintedCount = GetCurrentPrintedCount(myPurchaseOrderPrintDetail.mPurchaseOrderId);
                     // This overwrites the PrintedCount on the object the caller passed in, so the
                     // caller sees the new value after Save.
-                    myPurchaseOrderPrintDetail.PrintedCount = purchasePrintedCount + 1;
+                    myPurchaseOrderPrintDetail.mPrintedCount = purchasePrintedCount + 1;
                 }
 
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@purchase_order_id", myPurchaseOrderPrintDetail.PurchaseOrderId);
-                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@datetime_printed", myPurchaseOrderPrintDetail.DatetimePrinted);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@printed_count", myPurchaseOrderPrintDetail.PrintedCount);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@printed_by", myPurchaseOrderPrintDetail.PrintedBy);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@status", myPurchaseOrderPrintDetail.Status);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@purchase_order_id", myPurchaseOrderPrintDetail.mPurchaseOrderId);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@datetime_printed", myPurchaseOrderPrintDetail.mDatetimePrinted);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@printed_count", myPurchaseOrderPrintDetail.mPrintedCount);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@printed_by", myPurchaseOrderPrintDetail.mPrintedBy);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@status", myPurchaseOrderPrintDetail.mStatus);
                 // Adds the shared save parameters, including the id that GetBusinessBaseId reads
                 // back afterwards.
                 Helpers.SetSaveParameters(myCommand: dbCommand, myBaseObject: myPurchaseOrderPrintDetail);
@@ -277,12 +277,12 @@ namespace Vellaza.Solrenex.Dal
             // procedures must return non-null values for all six columns.
             PurchaseOrderPrintDetail myPurchaseOrderPrintDetail = new PurchaseOrderPrintDetail
                         {
-				            Id = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "id")),
-				            PurchaseOrderId = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "purchase_order_id")),
-				            DatetimePrinted = myDataRecord.GetDateTime(i: myDataRecord.GetOrdinal(name: "datetime_printed")),
-				            PrintedCount = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "printed_count")),
-				            PrintedBy = myDataRecord.GetString(i: myDataRecord.GetOrdinal(name: "printed_by")),
-				            Status = myDataRecord.GetString(i: myDataRecord.GetOrdinal(name: "status"))
+				            mId = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "id")),
+				            mPurchaseOrderId = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "purchase_order_id")),
+				            mDatetimePrinted = myDataRecord.GetDateTime(i: myDataRecord.GetOrdinal(name: "datetime_printed")),
+				            mPrintedCount = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "printed_count")),
+				            mPrintedBy = myDataRecord.GetString(i: myDataRecord.GetOrdinal(name: "printed_by")),
+				            mStatus = myDataRecord.GetString(i: myDataRecord.GetOrdinal(name: "status"))
                         };
 
             return myPurchaseOrderPrintDetail;

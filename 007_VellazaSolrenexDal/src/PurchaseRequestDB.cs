@@ -312,6 +312,32 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
+        /// Purchase requests that wait for a signatory, from the procedure named after this method.
+        /// </summary>
+        public static PurchaseRequestCollection GetListPurchaseRequestSignatories()
+        {
+            PurchaseRequestCollection myPurchaseRequestCollection = new PurchaseRequestCollection();
+
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "syBa_GetListPurchaseRequestSignatories";
+
+                myCommand.Connection.Open();
+                using (DbDataReader myReader = myCommand.ExecuteReader())
+                {
+                    while (myReader.Read())
+                    {
+                        myPurchaseRequestCollection.Add(FillDataRecord(myReader));
+                    }
+                    myReader.Close();
+                }
+                myCommand.Connection.Close();
+            }
+            return myPurchaseRequestCollection;
+        }
+
+        /// <summary>
         /// Columns read with GetString or GetInt32 must be non-null in every row, otherwise the
         /// read throws; only the cancellation fields and the three signatures are checked for
         /// DBNull first.

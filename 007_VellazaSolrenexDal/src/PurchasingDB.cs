@@ -121,14 +121,14 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.Parameters.Add(outputParameter);
 
                 // Search Parameters
-                if (!string.IsNullOrEmpty(purchasingCriteria.Code)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", purchasingCriteria.Code);
+                if (!string.IsNullOrEmpty(purchasingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", purchasingCriteria.mCode);
                 // Code and Name are sent only when non-empty, so the procedure's own defaults
                 // apply to empty filters.
-                if (!string.IsNullOrEmpty(purchasingCriteria.Name)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", purchasingCriteria.Name);
+                if (!string.IsNullOrEmpty(purchasingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", purchasingCriteria.mName);
                 
                 // Id is always sent, even when it is 0; purchasingCriteria must not be null or
                 // this method throws before it reaches the database.
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", purchasingCriteria.Id);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", purchasingCriteria.mId);
                 
                 // Open the database connection
                 dbCommand.Connection.Open();
@@ -164,9 +164,9 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spPurchasingInsertUpdateSingleItem";
 
-                Helpers.CreateParameter(dbCommand, DbType.String, "@code", myPurchasing.Code);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@name", myPurchasing.Name);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", myPurchasing.Post);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@code", myPurchasing.mCode);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@name", myPurchasing.mName);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", myPurchasing.mPost);
                
                 // Adds the shared id and audit parameters; the id returned below is read back from
                 // them.
@@ -231,11 +231,11 @@ namespace Vellaza.Solrenex.Dal
             // because the typed getters throw on a database NULL.
             var myPurchaseOrder = new Purchasing
                         {
-                            Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id")),
-                            Code = myDataRecord.GetString(myDataRecord.GetOrdinal("code")),
-                            Name = myDataRecord.GetString(myDataRecord.GetOrdinal("name")),                          
-                            Post = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post")),
-                            Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"))
+                            mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id")),
+                            mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code")),
+                            mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name")),                          
+                            mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post")),
+                            mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"))
                         };
             return myPurchaseOrder;
         }

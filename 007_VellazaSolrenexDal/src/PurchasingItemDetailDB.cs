@@ -34,11 +34,11 @@ namespace Vellaza.Solrenex.Dal
 
                 // The criteria object is dereferenced here, so passing null throws before the
                 // database is called.
-                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", purchasingitemdetailtableCriteria.StartDate);
-                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", purchasingitemdetailtableCriteria.EndDate);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", purchasingitemdetailtableCriteria.mStartDate);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", purchasingitemdetailtableCriteria.mEndDate);
                 // StoreProcedureFilter is passed as @browse_from, which lets the procedure choose
                 // which source to browse.
-                Helpers.CreateParameter(dbCommand, DbType.String, "@browse_from", purchasingitemdetailtableCriteria.StoreProcedureFilter);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@browse_from", purchasingitemdetailtableCriteria.mStoreProcedureFilter);
 
                 // Open the database connection
                 dbCommand.Connection.Open();
@@ -123,19 +123,19 @@ namespace Vellaza.Solrenex.Dal
             // each getter throws if the column holds a database NULL or a value of another type.
             var myPurchasingItemDetail = new PurchasingItemDetail
                                              {
-                                                 Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id")),
-                                                 SupplierId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("supplier_id")),
-                                                 SupplierName = myDataRecord.GetString(myDataRecord.GetOrdinal("supplier_name")),
-                                                 TransactionId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("transaction_id")),
-                                                 TransactionNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("transaction_no")),
-                                                 ProductId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id")),
-                                                 ProductCode = myDataRecord.GetString(myDataRecord.GetOrdinal("product_code")),
-                                                 ProductName = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name")),
-                                                 UnitName = myDataRecord.GetString(myDataRecord.GetOrdinal("unit_name")),
-                                                 Quantity = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("quantity")),
-                                                 PoQuantity = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("po_quantity")),
-                                                 CanvassDetailSupplierId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("canvass_detail_supplier_id")),
-                                                 CanvassDetailCurrencyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("canvass_detail_currency_id"))
+                                                 mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id")),
+                                                 mSupplierId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("supplier_id")),
+                                                 mSupplierName = myDataRecord.GetString(myDataRecord.GetOrdinal("supplier_name")),
+                                                 mTransactionId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("transaction_id")),
+                                                 mTransactionNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("transaction_no")),
+                                                 mProductId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id")),
+                                                 mProductCode = myDataRecord.GetString(myDataRecord.GetOrdinal("product_code")),
+                                                 mProductName = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name")),
+                                                 mUnitName = myDataRecord.GetString(myDataRecord.GetOrdinal("unit_name")),
+                                                 mQuantity = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("quantity")),
+                                                 mPoQuantity = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("po_quantity")),
+                                                 mCanvassDetailSupplierId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("canvass_detail_supplier_id")),
+                                                 mCanvassDetailCurrencyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("canvass_detail_currency_id"))
                                              };
 
             return myPurchasingItemDetail;

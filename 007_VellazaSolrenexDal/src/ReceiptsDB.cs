@@ -617,6 +617,77 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
+        /// The product beginning entries for the period, one item per row.
+        /// </summary>
+        public static ReceiptsCollection GetListBeginningEntry(ReceiptsCriteria criteria)
+        {
+            ReceiptsCollection myReceipts = new ReceiptsCollection();
+
+            using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+            {
+                dbCommand.CommandType = CommandType.StoredProcedure;
+                dbCommand.CommandText = "syBa_GetListBeginningEntry";
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", criteria.mStartDate);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", criteria.mEndDate);
+                dbCommand.Connection.Open();
+
+                using (DbDataReader dataReader = dbCommand.ExecuteReader())
+                {
+                    while (dataReader.Read())
+                    {
+                        myReceipts.Add(FillReceiptsInventoryDataRecord(dataReader));
+                    }
+                    dataReader.Close();
+                }
+                dbCommand.Connection.Close();
+            }
+            return myReceipts;
+        }
+
+        /// <summary>
+        /// The material inspection with this id (see GetItem).
+        /// </summary>
+        public static Receipts GetMaterialInspectionMonitoringItem(int id)
+        {
+            return GetItem(id);
+        }
+
+        /// <summary>
+        /// Saves the material inspection (see Save).
+        /// </summary>
+        public static int SaveMaterialInspection(Receipts myReceipts)
+        {
+            return Save(myReceipts);
+        }
+
+        /// <summary>
+        /// Logs an inventory movement of the item and returns the log id.
+        /// </summary>
+        public static int SaveInventoryTrackingLogs(Receipts myReceipts)
+        {
+            int id = 0;
+
+            using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+            {
+                dbCommand.CommandType = CommandType.StoredProcedure;
+                dbCommand.CommandText = "syBa_spInventoryTrackingLogsInsertUpdateSingleItem";
+                Helpers.CreateParameter(dbCommand, DbType.String, "@code", myReceipts.mCode);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@quantity", myReceipts.mQuantity);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@inventory_data", myReceipts.mInventoryData);
+                Helpers.SetSaveParameters(dbCommand, myReceipts);
+                dbCommand.Connection.Open();
+                int rowsAffected = dbCommand.ExecuteNonQuery();
+                if (rowsAffected == 0)
+                {
+                    throw new DBConcurrencyException("Can't update inventorytrackinglogs as it has been updated by someone else");
+                }
+                id = Helpers.GetBusinessBaseId(dbCommand);
+                dbCommand.Connection.Close();
+            }
+            return id;
+        }
+
+        /// <summary>
         /// Maps a monitoring row. The row's receiving_id goes into mId here, whereas the inspection
         /// mapper puts it in mReceivingId, so mId means different things depending on which list
         /// produced the object.

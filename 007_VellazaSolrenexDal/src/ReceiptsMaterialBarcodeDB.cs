@@ -193,6 +193,27 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
+        /// The quantity of the product still left on the receiving; 0 when the procedure gives
+        /// none.
+        /// </summary>
+        public static int GetRemainingQuantity(int productId, int receivingId)
+        {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "syBa_GetRemainingQuantity";
+                Helpers.CreateParameter(cmd, DbType.Int32, "@product_id", productId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@receiving_id", receivingId);
+
+                cmd.Connection.Open();
+                object quantity = cmd.ExecuteScalar();
+                cmd.Connection.Close();
+
+                return quantity == null || quantity == DBNull.Value ? 0 : Convert.ToInt32(quantity);
+            }
+        }
+
+        /// <summary>
         /// Despite the name, this returns the total quantity already issued for the product code,
         /// counting only issuance detail rows whose disable flag is 0.
         /// </summary>

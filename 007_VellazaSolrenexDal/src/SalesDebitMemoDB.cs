@@ -134,8 +134,8 @@ namespace Vellaza.Solrenex.Dal
 				dbCommand.CommandText = "SELECT * FROM syBa_fnGetListSalesDebitMemoTransactionCount(@start_date, @end_date)";
 				// A null bound is sent as DBNull so the function gets SQL NULL; the cast to object
 				// is needed for ?? to join a nullable date with DBNull.
-				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", mySalesDebitMemoCriteria.mStartDate ?? (object)DBNull.Value);
-				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", mySalesDebitMemoCriteria.mEndDate ?? (object)DBNull.Value);
+				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", mySalesDebitMemoCriteria.mStartDate != DateTime.MinValue ? (object)mySalesDebitMemoCriteria.mStartDate : DBNull.Value);
+				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", mySalesDebitMemoCriteria.mEndDate != DateTime.MinValue ? (object)mySalesDebitMemoCriteria.mEndDate : DBNull.Value);
 				dbCommand.Connection.Open();
 
 				using (DbDataReader dataReader = dbCommand.ExecuteReader())

@@ -57,6 +57,33 @@ namespace Vellaza.Solrenex.Dal
 			return salesinvoicedetail;
 		}
 	
+		/// <summary>
+		/// Same as GetItem, through the browse procedure.
+		/// </summary>
+		public static SalesInvoiceDetail GetItemBrowse(int salesinvoicedetailId)
+		{
+			SalesInvoiceDetail salesinvoicedetail = null;
+			const string spName = "syBa_spSalesInvoiceDetailBrowseSelectSingleItem";
+
+			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			{
+				cmd.CommandType = CommandType.StoredProcedure;
+				cmd.CommandText = spName;
+				Helpers.CreateParameter(cmd, DbType.Int32, "@id", salesinvoicedetailId);
+				cmd.Connection.Open();
+				using (DbDataReader dataReader = cmd.ExecuteReader())
+				{
+					if (dataReader.Read())
+					{
+						salesinvoicedetail = FillDataRecord(dataReader);
+					}
+					dataReader.Close();
+				}
+				cmd.Connection.Close();
+			}
+			return salesinvoicedetail;
+		}
+
         /// <summary>
 		/// Returns a collection of SalesInvoiceDetail
 		/// </summary>

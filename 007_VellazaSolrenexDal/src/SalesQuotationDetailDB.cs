@@ -54,9 +54,9 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandText = "syBa_spSalesQuotationDetailSearchList";
                 // All three criteria are always sent, including zero values; how zero is treated
                 // as a filter is left to the stored procedure.
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@sales_quotation_id", salesquotationdetailCriteria.SalesQuotationId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@product_id", salesquotationdetailCriteria.ProductId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", salesquotationdetailCriteria.Id);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@sales_quotation_id", salesquotationdetailCriteria.mSalesQuotationId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@product_id", salesquotationdetailCriteria.mProductId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", salesquotationdetailCriteria.mId);
               
 
                 dbCommand.Connection.Open();
@@ -99,9 +99,9 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.Parameters.Add(dbParameter);
 
                 // Pass the rest of input parameters to the Stored Procedure
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@sales_quotation_id", salesquotationdetailCriteria.SalesQuotationId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@product_id", salesquotationdetailCriteria.ProductId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", salesquotationdetailCriteria.Id);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@sales_quotation_id", salesquotationdetailCriteria.mSalesQuotationId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@product_id", salesquotationdetailCriteria.mProductId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", salesquotationdetailCriteria.mId);
                 
 
                 dbCommand.Connection.Open();
@@ -129,14 +129,14 @@ namespace Vellaza.Solrenex.Dal
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spSalesQuotationDetailInsertUpdateSingleItem";
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@sales_quotation_id", mySalesQuotationDetail.SalesQuotationId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@product_id", mySalesQuotationDetail.ProductId);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@quantity", mySalesQuotationDetail.Quantity);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@price", mySalesQuotationDetail.Price);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@discount", mySalesQuotationDetail.Discount);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@sales_quotation_id", mySalesQuotationDetail.mSalesQuotationId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@product_id", mySalesQuotationDetail.mProductId);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@quantity", mySalesQuotationDetail.mQuantity);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@price", mySalesQuotationDetail.mPrice);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@discount", mySalesQuotationDetail.mDiscount);
                 // Null remarks are sent as an empty string, so the procedure always receives a
                 // value for @remarks.
-                Helpers.CreateParameter(dbCommand, DbType.String, "@remarks", mySalesQuotationDetail.Remarks ?? "");
+                Helpers.CreateParameter(dbCommand, DbType.String, "@remarks", mySalesQuotationDetail.mRemarks ?? "");
                 
               
                 // Adds the shared save parameters for the entity; must come before execution so
@@ -188,15 +188,15 @@ namespace Vellaza.Solrenex.Dal
             SalesQuotationDetail salesquotationdetail = new SalesQuotationDetail();
             // Columns are looked up by name, so the procedures must return these exact column
             // names; a NULL in any column makes the Get call throw.
-            salesquotationdetail.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            salesquotationdetail.SalesQuotationId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("sales_quotation_id"));
-            salesquotationdetail.ProductId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id"));
-            salesquotationdetail.Quantity = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("quantity"));
-            salesquotationdetail.Price = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("price"));
-            salesquotationdetail.Discount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("discount"));
-            salesquotationdetail.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
-            salesquotationdetail.ProductName = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name"));
-            salesquotationdetail.Remarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            salesquotationdetail.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            salesquotationdetail.mSalesQuotationId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("sales_quotation_id"));
+            salesquotationdetail.mProductId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id"));
+            salesquotationdetail.mQuantity = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("quantity"));
+            salesquotationdetail.mPrice = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("price"));
+            salesquotationdetail.mDiscount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("discount"));
+            salesquotationdetail.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            salesquotationdetail.mProductName = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name"));
+            salesquotationdetail.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
             return salesquotationdetail;
         }
     }

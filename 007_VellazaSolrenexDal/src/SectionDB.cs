@@ -54,9 +54,9 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandText = "syBa_spSectionSearchList";
                 // Code and name are only sent when non-empty, leaving the procedure's own default
                 // for those parameters, whereas @id is always sent.
-                if (!string.IsNullOrEmpty(sectionCriteria.Code)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", sectionCriteria.Code);
-                if (!string.IsNullOrEmpty(sectionCriteria.Name)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", sectionCriteria.Name);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", sectionCriteria.Id);
+                if (!string.IsNullOrEmpty(sectionCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", sectionCriteria.mCode);
+                if (!string.IsNullOrEmpty(sectionCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", sectionCriteria.mName);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", sectionCriteria.mId);
 
                 dbCommand.Connection.Open();
                 using (DbDataReader dataReader = dbCommand.ExecuteReader())
@@ -98,9 +98,9 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.Parameters.Add(dbParameter);
 
                 // Pass the rest of input parameters to the Stored Procedure
-                if (!string.IsNullOrEmpty(sectionCriteria.Code)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", sectionCriteria.Code);
-                if (!string.IsNullOrEmpty(sectionCriteria.Name)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", sectionCriteria.Name);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", sectionCriteria.Id);
+                if (!string.IsNullOrEmpty(sectionCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", sectionCriteria.mCode);
+                if (!string.IsNullOrEmpty(sectionCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", sectionCriteria.mName);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", sectionCriteria.mId);
 
                 dbCommand.Connection.Open();
                 dbCommand.ExecuteNonQuery();
@@ -123,9 +123,9 @@ namespace Vellaza.Solrenex.Dal
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spSectionInsertUpdateSingleItem";
-                Helpers.CreateParameter(dbCommand, DbType.String, "@code", mySection.Code);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@name", mySection.Name);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", mySection.Post);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@code", mySection.mCode);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@name", mySection.mName);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", mySection.mPost);
                 
 
                 // Shared save parameters must be added before execution so the procedure can
@@ -176,11 +176,11 @@ namespace Vellaza.Solrenex.Dal
             Section section = new Section();
             // Columns are read by name and a NULL value in any of them makes the matching Get call
             // throw.
-            section.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            section.Code = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
-            section.Name = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
-            section.Post = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-            section.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            section.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            section.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
+            section.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+            section.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+            section.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
             return section;
         }
     }

@@ -62,8 +62,8 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandText = "syBa_spServiceInvoiceSearchList";
                 // The start date parameter is added only when it differs from DateTime.MinValue.
                 // Sending MinValue would fall outside the SQL Server datetime range.
-                if (serviceinvoiceCriteria.StartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", serviceinvoiceCriteria.StartDate);
-                if (serviceinvoiceCriteria.EndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", serviceinvoiceCriteria.EndDate);
+                if (serviceinvoiceCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", serviceinvoiceCriteria.mStartDate);
+                if (serviceinvoiceCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", serviceinvoiceCriteria.mEndDate);
 
                 dbCommand.Connection.Open();
 
@@ -108,8 +108,8 @@ namespace Vellaza.Solrenex.Dal
 
                 // The same MinValue-means-unset rule as GetList applies, so GetList and this count
                 // see the same date filter.
-                if (serviceinvoiceCriteria.StartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", serviceinvoiceCriteria.StartDate);
-                if (serviceinvoiceCriteria.EndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", serviceinvoiceCriteria.EndDate);
+                if (serviceinvoiceCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", serviceinvoiceCriteria.mStartDate);
+                if (serviceinvoiceCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", serviceinvoiceCriteria.mEndDate);
 
                 dbCommand.Connection.Open();
                 // ExecuteNonQuery is enough here because only the output parameter is read, never
@@ -140,8 +140,8 @@ namespace Vellaza.Solrenex.Dal
 
                 // Both parameters are always added. A MinValue date becomes DBNull instead of
                 // being left out, because a function call cannot skip positional arguments.
-                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", serviceInvoiceCriteria.StartDate != DateTime.MinValue ? serviceInvoiceCriteria.StartDate : (object)DBNull.Value );
-                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", serviceInvoiceCriteria.EndDate != DateTime.MinValue ? serviceInvoiceCriteria.EndDate : (object)DBNull.Value);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", serviceInvoiceCriteria.mStartDate != DateTime.MinValue ? serviceInvoiceCriteria.mStartDate : (object)DBNull.Value );
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", serviceInvoiceCriteria.mEndDate != DateTime.MinValue ? serviceInvoiceCriteria.mEndDate : (object)DBNull.Value);
 
                 dbCommand.Connection.Open();
 
@@ -238,34 +238,34 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spServiceInvoiceInsertUpdateSingleItem";
 
-                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@date", myServiceInvoice.Date);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@customer_id", myServiceInvoice.CustomerId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@company_id", myServiceInvoice.CompanyId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@mode_of_payment_id", myServiceInvoice.ModeOfPaymentId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@prepared_by_id", myServiceInvoice.PreparedById);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@checked_by_id", myServiceInvoice.CheckedById);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@approved_by_id", myServiceInvoice.ApprovedById);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@date", myServiceInvoice.mDate);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@customer_id", myServiceInvoice.mCustomerId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@company_id", myServiceInvoice.mCompanyId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@mode_of_payment_id", myServiceInvoice.mModeOfPaymentId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@prepared_by_id", myServiceInvoice.mPreparedById);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@checked_by_id", myServiceInvoice.mCheckedById);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@approved_by_id", myServiceInvoice.mApprovedById);
                 // A null CancelledBy is sent as DBNull.Value.ToString(), which is a string value,
                 // not a database NULL.
-                Helpers.CreateParameter(dbCommand, DbType.String, "@cancelled_by", myServiceInvoice.CancelledBy != null ? myServiceInvoice.CancelledBy : System.DBNull.Value.ToString());
+                Helpers.CreateParameter(dbCommand, DbType.String, "@cancelled_by", myServiceInvoice.mCancelledBy != null ? myServiceInvoice.mCancelledBy : System.DBNull.Value.ToString());
                 // Unlike the string fields beside it, a MinValue CancelledDate is sent as a real
                 // DBNull.
-                if (myServiceInvoice.CancelledDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@cancelled_date", myServiceInvoice.CancelledDate); else Helpers.CreateParameter(dbCommand, DbType.DateTime, "@cancelled_date", System.DBNull.Value);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@cancelled_remarks", myServiceInvoice.CancelledRemarks != null ? myServiceInvoice.CancelledRemarks : System.DBNull.Value.ToString());
-                Helpers.CreateParameter(dbCommand, DbType.String, "@remarks", myServiceInvoice.Remarks);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", myServiceInvoice.Post);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@discount_type", myServiceInvoice.DiscountType);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@discount_value", myServiceInvoice.DiscountValue);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_vat_inclusive", myServiceInvoice.IsVatInclusive);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_vat", myServiceInvoice.IsVat);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@vat_value", myServiceInvoice.VatValue);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_exempt", myServiceInvoice.IsExempt);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@with_quote", myServiceInvoice.WithQuote);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@subject_for_email", myServiceInvoice.SubjectForEmail);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@notes", myServiceInvoice.Notes);
-                Helpers.CreateParameter(dbCommand, DbType.String, "@payment_terms", myServiceInvoice.PaymentTerms);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_browse_ap", myServiceInvoice.IsBrowseAp);
-                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_reprinted", myServiceInvoice.IsReprinted);
+                if (myServiceInvoice.mCancelledDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@cancelled_date", myServiceInvoice.mCancelledDate); else Helpers.CreateParameter(dbCommand, DbType.DateTime, "@cancelled_date", System.DBNull.Value);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@cancelled_remarks", myServiceInvoice.mCancelledRemarks != null ? myServiceInvoice.mCancelledRemarks : System.DBNull.Value.ToString());
+                Helpers.CreateParameter(dbCommand, DbType.String, "@remarks", myServiceInvoice.mRemarks);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@post", myServiceInvoice.mPost);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@discount_type", myServiceInvoice.mDiscountType);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@discount_value", myServiceInvoice.mDiscountValue);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_vat_inclusive", myServiceInvoice.mIsVatInclusive);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_vat", myServiceInvoice.mIsVat);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@vat_value", myServiceInvoice.mVatValue);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_exempt", myServiceInvoice.mIsExempt);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@with_quote", myServiceInvoice.mWithQuote);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@subject_for_email", myServiceInvoice.mSubjectForEmail);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@notes", myServiceInvoice.mNotes);
+                Helpers.CreateParameter(dbCommand, DbType.String, "@payment_terms", myServiceInvoice.mPaymentTerms);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_browse_ap", myServiceInvoice.mIsBrowseAp);
+                Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_reprinted", myServiceInvoice.mIsReprinted);
 
                 // Helpers.SetSaveParameters adds the shared parameters for the business entity.
                 // GetBusinessBaseId later reads the id back from this same command.
@@ -324,48 +324,48 @@ namespace Vellaza.Solrenex.Dal
         {
             ServiceInvoice myServiceInvoice = new ServiceInvoice();
 
-            myServiceInvoice.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myServiceInvoice.Number = myDataRecord.GetString(myDataRecord.GetOrdinal("number"));
-            myServiceInvoice.Date = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date"));
-            myServiceInvoice.CustomerId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_id"));
-            myServiceInvoice.CompanyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("company_id"));
-            myServiceInvoice.ModeOfPaymentId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("mode_of_payment_id"));
-            myServiceInvoice.PreparedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("prepared_by_id"));
-            myServiceInvoice.CheckedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("checked_by_id"));
-            myServiceInvoice.ApprovedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("approved_by_id"));
+            myServiceInvoice.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myServiceInvoice.mNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("number"));
+            myServiceInvoice.mDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date"));
+            myServiceInvoice.mCustomerId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("customer_id"));
+            myServiceInvoice.mCompanyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("company_id"));
+            myServiceInvoice.mModeOfPaymentId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("mode_of_payment_id"));
+            myServiceInvoice.mPreparedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("prepared_by_id"));
+            myServiceInvoice.mCheckedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("checked_by_id"));
+            myServiceInvoice.mApprovedById = myDataRecord.GetInt32(myDataRecord.GetOrdinal("approved_by_id"));
             // When the column is DBNull, the property keeps its default: null for the strings and
             // DateTime.MinValue for the date. Save depends on these defaults.
-            if (myDataRecord["cancelled_by"] != System.DBNull.Value) myServiceInvoice.CancelledBy = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_by"));
-            if (myDataRecord["cancelled_date"] != System.DBNull.Value) myServiceInvoice.CancelledDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("cancelled_date")); 
-            if (myDataRecord["cancelled_remarks"] != System.DBNull.Value) myServiceInvoice.CancelledRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_remarks"));
-            myServiceInvoice.Remarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
-            myServiceInvoice.Post = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-            myServiceInvoice.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
-            myServiceInvoice.DiscountType = myDataRecord.GetString(myDataRecord.GetOrdinal("discount_type"));
-            myServiceInvoice.DiscountValue = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("discount_value"));
-            myServiceInvoice.IsVatInclusive = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_vat_inclusive"));
-            myServiceInvoice.IsVat = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_vat"));
-            myServiceInvoice.VatValue = myDataRecord.GetInt32(myDataRecord.GetOrdinal("vat_value"));
-            myServiceInvoice.IsExempt = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_exempt"));
-            myServiceInvoice.WithQuote = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("with_quote"));
-            myServiceInvoice.SubjectForEmail = myDataRecord.GetString(myDataRecord.GetOrdinal("subject_for_email"));
-            myServiceInvoice.Notes = myDataRecord.GetString(myDataRecord.GetOrdinal("notes"));
+            if (myDataRecord["cancelled_by"] != System.DBNull.Value) myServiceInvoice.mCancelledBy = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_by"));
+            if (myDataRecord["cancelled_date"] != System.DBNull.Value) myServiceInvoice.mCancelledDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("cancelled_date")); 
+            if (myDataRecord["cancelled_remarks"] != System.DBNull.Value) myServiceInvoice.mCancelledRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("cancelled_remarks"));
+            myServiceInvoice.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            myServiceInvoice.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+            myServiceInvoice.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            myServiceInvoice.mDiscountType = myDataRecord.GetString(myDataRecord.GetOrdinal("discount_type"));
+            myServiceInvoice.mDiscountValue = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("discount_value"));
+            myServiceInvoice.mIsVatInclusive = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_vat_inclusive"));
+            myServiceInvoice.mIsVat = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_vat"));
+            myServiceInvoice.mVatValue = myDataRecord.GetInt32(myDataRecord.GetOrdinal("vat_value"));
+            myServiceInvoice.mIsExempt = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_exempt"));
+            myServiceInvoice.mWithQuote = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("with_quote"));
+            myServiceInvoice.mSubjectForEmail = myDataRecord.GetString(myDataRecord.GetOrdinal("subject_for_email"));
+            myServiceInvoice.mNotes = myDataRecord.GetString(myDataRecord.GetOrdinal("notes"));
             // The *_list columns are mapped to single-value properties, WacNumber and
             // ProjectByName for example.
-            myServiceInvoice.WacNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("wac_no_list"));
-            myServiceInvoice.ProjectByName = myDataRecord.GetString(myDataRecord.GetOrdinal("project_list"));
-            myServiceInvoice.ProjectTitle = myDataRecord.GetString(myDataRecord.GetOrdinal("project_title_list"));
-            myServiceInvoice.ContractDuration = myDataRecord.GetString(myDataRecord.GetOrdinal("contract_duration_list"));
-            myServiceInvoice.PaymentTerms = myDataRecord.GetString(myDataRecord.GetOrdinal("payment_terms"));
-            myServiceInvoice.IsBrowseAp = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_browse_ap"));
-            myServiceInvoice.PreparedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by_name"));
-            myServiceInvoice.CheckedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_name"));
-            myServiceInvoice.ApprovedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by_name"));
-            myServiceInvoice.CustomerName = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_name"));
-            myServiceInvoice.CustomerAddress  = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_address"));
-            myServiceInvoice.CustomerTin = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_tin_no"));
-            myServiceInvoice.CustomerTelNo = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_tel_no"));
-            myServiceInvoice.IsReprinted = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_reprinted"));
+            myServiceInvoice.mWacNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("wac_no_list"));
+            myServiceInvoice.mProjectByName = myDataRecord.GetString(myDataRecord.GetOrdinal("project_list"));
+            myServiceInvoice.mProjectTitle = myDataRecord.GetString(myDataRecord.GetOrdinal("project_title_list"));
+            myServiceInvoice.mContractDuration = myDataRecord.GetString(myDataRecord.GetOrdinal("contract_duration_list"));
+            myServiceInvoice.mPaymentTerms = myDataRecord.GetString(myDataRecord.GetOrdinal("payment_terms"));
+            myServiceInvoice.mIsBrowseAp = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_browse_ap"));
+            myServiceInvoice.mPreparedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("prepared_by_name"));
+            myServiceInvoice.mCheckedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("checked_by_name"));
+            myServiceInvoice.mApprovedByName = myDataRecord.GetString(myDataRecord.GetOrdinal("approved_by_name"));
+            myServiceInvoice.mCustomerName = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_name"));
+            myServiceInvoice.mCustomerAddress  = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_address"));
+            myServiceInvoice.mCustomerTin = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_tin_no"));
+            myServiceInvoice.mCustomerTelNo = myDataRecord.GetString(myDataRecord.GetOrdinal("customer_tel_no"));
+            myServiceInvoice.mIsReprinted = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("is_reprinted"));
 
             return myServiceInvoice;
         }
@@ -377,13 +377,13 @@ namespace Vellaza.Solrenex.Dal
         private static ServiceInvoice FillDataRecordOfTransactionCount(IDataRecord myDataRecord)
         {
             ServiceInvoice myServiceInvoice = new ServiceInvoice();
-            myServiceInvoice.ForChecking = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForChecking"));
-            myServiceInvoice.ForApproval = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForApproval"));
-            myServiceInvoice.Approved = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Approved"));
+            myServiceInvoice.mForChecking = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForChecking"));
+            myServiceInvoice.mForApproval = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForApproval"));
+            myServiceInvoice.mApproved = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Approved"));
             // The column and property names differ here on purpose. Rename both sides together.
-            myServiceInvoice.Ordered = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Journalized"));
-            myServiceInvoice.Cancelled = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Cancelled"));
-            myServiceInvoice.Total = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Total"));
+            myServiceInvoice.mOrdered = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Journalized"));
+            myServiceInvoice.mCancelled = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Cancelled"));
+            myServiceInvoice.mTotal = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Total"));
 
             return myServiceInvoice;
         }

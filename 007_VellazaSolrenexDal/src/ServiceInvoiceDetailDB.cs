@@ -57,8 +57,8 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spServiceInvoiceDetailSearchList";
 
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@service_invoice_id", serviceinvoicedetailCriteria.ServiceInvoiceId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", serviceinvoicedetailCriteria.Id);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@service_invoice_id", serviceinvoicedetailCriteria.mServiceInvoiceId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", serviceinvoicedetailCriteria.mId);
 
                 dbCommand.Connection.Open();
 
@@ -99,8 +99,8 @@ namespace Vellaza.Solrenex.Dal
                 objparam.Value = 0;
                 dbCommand.Parameters.Add(objparam);
 
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@service_invoice_id", serviceinvoicedetailCriteria.ServiceInvoiceId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", serviceinvoicedetailCriteria.Id);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@service_invoice_id", serviceinvoicedetailCriteria.mServiceInvoiceId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", serviceinvoicedetailCriteria.mId);
 
                 dbCommand.Connection.Open();
                 dbCommand.ExecuteNonQuery();
@@ -123,19 +123,19 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spServiceInvoiceDetailInsertUpdateSingleItem";
 
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@service_invoice_id", myServiceInvoiceDetail.ServiceInvoiceId);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@work_accomplishment_id", myServiceInvoiceDetail.WorkAccomplishmentId);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@gross_amount", myServiceInvoiceDetail.GrossAmount);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_of_recoupment", myServiceInvoiceDetail.NetOfRecoupment);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_of_vat", myServiceInvoiceDetail.NetOfVat);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@discount", myServiceInvoiceDetail.Discount);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_of_discount", myServiceInvoiceDetail.NetOfDiscount);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@vat", myServiceInvoiceDetail.Vat);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@retention", myServiceInvoiceDetail.Retention);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@recoupment", myServiceInvoiceDetail.Recoupment);
-                Helpers.CreateParameter(dbCommand, DbType.Int32, "@atc_code_id", myServiceInvoiceDetail.AtcCodeId);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@ewt", myServiceInvoiceDetail.Ewt);
-                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_amount", myServiceInvoiceDetail.NetAmount);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@service_invoice_id", myServiceInvoiceDetail.mServiceInvoiceId);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@work_accomplishment_id", myServiceInvoiceDetail.mWorkAccomplishmentId);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@gross_amount", myServiceInvoiceDetail.mGrossAmount);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_of_recoupment", myServiceInvoiceDetail.mNetOfRecoupment);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_of_vat", myServiceInvoiceDetail.mNetOfVat);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@discount", myServiceInvoiceDetail.mDiscount);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_of_discount", myServiceInvoiceDetail.mNetOfDiscount);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@vat", myServiceInvoiceDetail.mVat);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@retention", myServiceInvoiceDetail.mRetention);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@recoupment", myServiceInvoiceDetail.mRecoupment);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@atc_code_id", myServiceInvoiceDetail.mAtcCodeId);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@ewt", myServiceInvoiceDetail.mEwt);
+                Helpers.CreateParameter(dbCommand, DbType.Decimal, "@net_amount", myServiceInvoiceDetail.mNetAmount);
 
                 // Adds the shared entity parameters that GetBusinessBaseId reads after execution.
                 Helpers.SetSaveParameters(dbCommand, myServiceInvoiceDetail);
@@ -190,24 +190,24 @@ namespace Vellaza.Solrenex.Dal
         {
             ServiceInvoiceDetail myServiceInvoiceDetail = new ServiceInvoiceDetail();
 
-            myServiceInvoiceDetail.Id = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myServiceInvoiceDetail.ServiceInvoiceId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("service_invoice_id"));
-            myServiceInvoiceDetail.WorkAccomplishmentId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("work_accomplishment_id"));
-            myServiceInvoiceDetail.GrossAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("gross_amount"));
-            myServiceInvoiceDetail.NetOfRecoupment = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_of_recoupment"));
-            myServiceInvoiceDetail.NetOfVat = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_of_vat"));
-            myServiceInvoiceDetail.Discount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("discount"));
-            myServiceInvoiceDetail.NetOfDiscount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_of_discount"));
-            myServiceInvoiceDetail.Vat = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("vat"));
-            myServiceInvoiceDetail.Retention = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("retention"));
-            myServiceInvoiceDetail.Recoupment = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("recoupment"));
-            myServiceInvoiceDetail.AtcCodeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("atc_code_id"));
-            myServiceInvoiceDetail.Ewt = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("ewt"));
-            myServiceInvoiceDetail.NetAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_amount"));
-            myServiceInvoiceDetail.Disable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
-            myServiceInvoiceDetail.WacNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("wac_no"));
-            myServiceInvoiceDetail.AccomplishmentDescription = myDataRecord.GetString(myDataRecord.GetOrdinal("accomplishment_description"));
-            myServiceInvoiceDetail.AccomplishmentPeriod = myDataRecord.GetString(myDataRecord.GetOrdinal("accomplishment_period"));
+            myServiceInvoiceDetail.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myServiceInvoiceDetail.mServiceInvoiceId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("service_invoice_id"));
+            myServiceInvoiceDetail.mWorkAccomplishmentId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("work_accomplishment_id"));
+            myServiceInvoiceDetail.mGrossAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("gross_amount"));
+            myServiceInvoiceDetail.mNetOfRecoupment = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_of_recoupment"));
+            myServiceInvoiceDetail.mNetOfVat = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_of_vat"));
+            myServiceInvoiceDetail.mDiscount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("discount"));
+            myServiceInvoiceDetail.mNetOfDiscount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_of_discount"));
+            myServiceInvoiceDetail.mVat = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("vat"));
+            myServiceInvoiceDetail.mRetention = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("retention"));
+            myServiceInvoiceDetail.mRecoupment = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("recoupment"));
+            myServiceInvoiceDetail.mAtcCodeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("atc_code_id"));
+            myServiceInvoiceDetail.mEwt = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("ewt"));
+            myServiceInvoiceDetail.mNetAmount = myDataRecord.GetDecimal(myDataRecord.GetOrdinal("net_amount"));
+            myServiceInvoiceDetail.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            myServiceInvoiceDetail.mWacNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("wac_no"));
+            myServiceInvoiceDetail.mAccomplishmentDescription = myDataRecord.GetString(myDataRecord.GetOrdinal("accomplishment_description"));
+            myServiceInvoiceDetail.mAccomplishmentPeriod = myDataRecord.GetString(myDataRecord.GetOrdinal("accomplishment_period"));
 
             return myServiceInvoiceDetail;
         }

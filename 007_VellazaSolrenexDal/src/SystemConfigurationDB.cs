@@ -124,6 +124,7 @@ namespace Vellaza.Solrenex.Dal
                 {
                     throw new DBConcurrencyException("Can't update system configuration as it has been updated by someone else.");
                 }
+                rc = Helpers.GetBusinessBaseId(cmd);
                 cmd.Connection.Close();
             }
             return rc;

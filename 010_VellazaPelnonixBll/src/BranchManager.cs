@@ -234,7 +234,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             // The id passed in is the one returned by the save, because mId is still 0 at this
             // point.
-            AuditManager.AuditInsert(false, myBranch.mUserFullName, (int)Modules.Module.Branch, id, "Insert");
+            AuditManager.AuditInsert(false, myBranch.mUserFullName, (int)Tables.qaQt_Branch, id, "Insert");
         }
 
 
@@ -245,7 +245,7 @@ namespace Vellaza.Pelnonix.Bll
         /// <param name="myBranch">Branch class</param>
         static void AuditDelete(Branch myBranch)
         {
-            AuditManager.AuditDelete(false, myBranch.mUserFullName, (int)Modules.Module.Branch, myBranch.mId, "Delete");
+            AuditManager.AuditDelete(false, myBranch.mUserFullName, (int)Tables.qaQt_Branch, myBranch.mId, "Delete");
         }
 
         /// <summary>

@@ -231,7 +231,7 @@ namespace Vellaza.Pelnonix.Bll
         static void AuditInsert(DefaultModuleSettings myDefaultModuleSettings, int id)
         {
             // The audit uses the id returned by the save, since mId is still 0 here.
-            AuditManager.AuditInsert(false, myDefaultModuleSettings.mUserFullName, (int)Modules.Module.DefaultModule, id, "Insert");
+            AuditManager.AuditInsert(false, myDefaultModuleSettings.mUserFullName, (int)Tables.qaQt_DefaultModuleSettings, id, "Insert");
         }
 
 
@@ -242,7 +242,7 @@ namespace Vellaza.Pelnonix.Bll
         /// <param name="myDefaultModuleSettings">DefaultModuleSettings class</param>
         static void AuditDelete(DefaultModuleSettings myDefaultModuleSettings)
         {
-            AuditManager.AuditDelete(false, myDefaultModuleSettings.mUserFullName, (int)Modules.Module.DefaultModule, myDefaultModuleSettings.mId, "Delete");
+            AuditManager.AuditDelete(false, myDefaultModuleSettings.mUserFullName, (int)Tables.qaQt_DefaultModuleSettings, myDefaultModuleSettings.mId, "Delete");
         }
 
         /// <summary>

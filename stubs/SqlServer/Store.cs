@@ -55,7 +55,7 @@ namespace Vellaza.SqlServerStandIn
         private Store(string path)
         {
             this.path = path;
-            Load(File.Exists(path) ? path : Path.Combine(Path.GetDirectoryName(typeof(Store).Assembly.Location), "seed.xml"));
+            Load(File.Exists(path) ? path : Path.Combine(Path.GetDirectoryName(new Uri(typeof(Store).Assembly.CodeBase).LocalPath), "seed.xml"));
         }
 
         public Result Execute(CommandType type, string text, IList<DbParameter> parameters)

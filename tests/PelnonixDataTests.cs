@@ -1,0 +1,109 @@
+using System.Data;
+using System.Linq;
+using Vellaza.Pelnonix.Bll;
+using Vellaza.Pelnonix.BusinessEntities;
+using Vellaza.Pelnonix.Dal;
+using Xunit;
+
+namespace Vellaza.Tests
+{
+    /// <summary>
+    /// The Pelnonix data layer and managers on the SQL Server stand-in.
+    /// </summary>
+    public class PelnonixDataTests : FreshStore
+    {
+        [Fact]
+        public void RecordIsSavedReadUpdatedAndDeleted()
+        {
+            var accountType = new AccountType { mName = "Assets", mRemarks = "current", mSortBy = 1 };
+            int id = AccountTypeDB.Save(accountType);
+            Assert.True(id > 0);
+
+            AccountType stored = AccountTypeDB.GetItem(id);
+            Assert.Equal("Assets", stored.mName);
+            Assert.Equal(8, stored.mConcurrencyId.Length);
+            Assert.Contains(AccountTypeDB.GetList(new AccountTypeCriteria()), a => a.mId == id);
+
+            stored.mName = "Fixed assets";
+            Assert.Equal(id, AccountTypeDB.Save(stored));
+            Assert.Equal("Fixed assets", AccountTypeDB.GetItem(id).mName);
+            Assert.Equal(1, AccountTypeDB.SelectCountForGetList(new AccountTypeCriteria()));
+
+            Assert.True(AccountTypeDB.Delete(id));
+            Assert.Null(AccountTypeDB.GetItem(id));
+        }
+
+        [Fact]
+        public void StaleConcurrencyIdIsRefused()
+        {
+            int id = AccountTypeDB.Save(new AccountType { mName = "Liabilities" });
+            AccountType first = AccountTypeDB.GetItem(id);
+            AccountType second = AccountTypeDB.GetItem(id);
+
+            first.mName = "Current liabilities";
+            AccountTypeDB.Save(first);
+
+            second.mName = "Other";
+            Assert.Throws<DBConcurrencyException>(() => AccountTypeDB.Save(second));
+            Assert.Equal("Current liabilities", AccountTypeDB.GetItem(id).mName);
+        }
+
+        [Fact]
+        public void SignInFindsTheSeededUserOnlyWithTheRightPassword()
+        {
+            Assert.Single(UserDB.GetList(new UserCriteria { mUserName = "admin", mPassword = "admin" }));
+            Assert.Empty(UserDB.GetList(new UserCriteria { mUserName = "admin", mPassword = "wrong" }));
+        }
+
+        [Fact]
+        public void VoucherLinesComeBackWithTheirHeaderOnly()
+        {
+            var voucher = new AccountsPayable { mUserFullName = "System Administrator" };
+            voucher.mAccountsPayableDetailsCollection = new AccountsPayableDetailsCollection
+            {
+                new AccountsPayableDetails { mAmount = 100, mRemarks = "freight" },
+                new AccountsPayableDetails { mAmount = 250, mRemarks = "materials" },
+                new AccountsPayableDetails { mAmount = 0, mRemarks = "skipped: zero amount" },
+            };
+            int id = AccountsPayableManager.Save(voucher);
+            AccountsPayableManager.Save(new AccountsPayable
+            {
+                mAccountsPayableDetailsCollection = new AccountsPayableDetailsCollection { new AccountsPayableDetails { mAmount = 5 } }
+            });
+
+            var lines = AccountsPayableDetailsManager.GetList(new AccountsPayableDetailsCriteria { mAccountsPayableId = id });
+            Assert.Equal(new[] { 100.0, 250.0 }, lines.Select(l => l.mAmount).OrderBy(a => a));
+            Assert.All(lines, l => Assert.Equal(id, l.mAccountsPayableId));
+        }
+
+        [Fact]
+        public void SaveWritesAuditRows()
+        {
+            var accountType = new AccountType { mName = "Equity", mRemarks = "owner", mUserFullName = "System Administrator" };
+            int id = AccountTypeManager.Save(accountType);
+            DataTable inserted = Rows("SELECT * FROM qaQt_Audit WHERE row_id = " + id);
+            Assert.Equal(1, inserted.Rows.Count);
+            Assert.Equal(1, inserted.Rows[0]["action"]);
+            Assert.Equal((int)Tables.qaQt_AccountType, inserted.Rows[0]["table_id"]);
+
+            AccountType stored = AccountTypeManager.GetItem(id);
+            stored.mName = "Owner's equity";
+            stored.mRemarks = "capital";
+            stored.mUserFullName = "System Administrator";
+            AccountTypeManager.Save(stored);
+
+            var changes = Rows("SELECT * FROM qaQt_Audit WHERE row_id = " + id + " AND action = 2").Rows.Cast<DataRow>()
+                .ToDictionary(r => (string)r["field"], r => (string)r["old_value"] + " -> " + (string)r["new_value"]);
+            Assert.Equal(2, changes.Count);
+            Assert.Equal("Equity -> Owner's equity", changes["name"]);
+            Assert.Equal("owner -> capital", changes["remarks"]);
+        }
+
+        [Fact]
+        public void DeleteOfUnknownIdReturnsZeroAndWritesNoAudit()
+        {
+            Assert.Equal(0, AccountTypeManager.Delete(new AccountType { mId = 4242 }));
+            Assert.Equal(0, Rows("SELECT * FROM qaQt_Audit").Rows.Count);
+        }
+    }
+}
