@@ -1,3 +1,6 @@
+using System.Data;
+using System.Linq;
+using Vellaza.Solrenex.Bll;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Solrenex.Validation;
@@ -24,8 +27,29 @@ namespace Vellaza.Tests
         [Fact]
         public void EntityBreakingARuleNeverReachesTheStore()
         {
-            Assert.Throws<InvalidSaveOperationException>(() => WarehouseDB.Save(new Warehouse { mCode = "", mName = "No code" }));
+            Assert.Throws<InvalidSaveOperationException>(() => WarehouseManager.Save(new Warehouse { mCode = "", mName = "No code" }));
             Assert.Equal(0, WarehouseDB.SelectCountForGetList(new WarehouseCriteria()));
+            Assert.Equal(0, Rows("SELECT * FROM syBa_Audit").Rows.Count);
+        }
+
+        [Fact]
+        public void PurchaseOrderIsSavedWithItsLinesAndAudited()
+        {
+            var order = new PurchaseOrder { mUserId = 1, mUserFullName = "System Administrator" };
+            order.mPurchaseOrderDetailCollection = new PurchaseOrderDetailCollection
+            {
+                new PurchaseOrderDetail { mProductId = 7, mQuantity = 3m, mPrice = 10m },
+                new PurchaseOrderDetail { mProductId = 8, mQuantity = 1m, mPrice = 99.5m },
+            };
+            int id = ClosingDialogs(() => PurchaseOrderManager.Save(order));
+
+            var lines = PurchaseOrderDetailManager.GetList(new PurchaseOrderDetailCriteria { mPurchaseOrderId = id });
+            Assert.Equal(new[] { 7, 8 }, lines.Select(l => l.mProductId).OrderBy(p => p));
+
+            var audits = Rows("SELECT * FROM syBa_Audit").Rows.Cast<DataRow>()
+                .Select(r => (table: (int)r["table_id"], action: (int)r["action_id"], row: (int)r["row_id"])).ToList();
+            Assert.Contains(((int)Tables.syBa_PurchaseOrder, (int)Actions.Insert, id), audits);
+            Assert.Equal(2, audits.Count(a => a.table == (int)Tables.syBa_PurchaseOrderDetail && a.action == (int)Actions.Insert));
         }
     }
 }

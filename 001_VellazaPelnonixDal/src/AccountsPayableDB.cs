@@ -451,6 +451,40 @@ namespace Vellaza.Pelnonix.Dal
 
         #endregion
 
+        /// <summary>
+        /// The dates from start to end that recur by the given type (and day number).
+        /// </summary>
+        public static AccountsPayableCollection GetRecurringDateByRange(AccountsPayableCriteria criteria)
+        {
+            AccountsPayableCollection accountspayables = new AccountsPayableCollection();
+
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = "qaQt_spAccountsPayableRecurringDateByRange";
+
+                Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", criteria.mStartDate);
+                Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date", criteria.mEndDate);
+                Helpers.CreateParameter(cmd, DbType.String, "@option_type", criteria.mOptionType);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@day_ages", criteria.mDayAges);
+
+                cmd.Connection.Open();
+
+                using (DbDataReader myDataReader = cmd.ExecuteReader())
+                {
+                    while (myDataReader.Read())
+                    {
+                        accountspayables.Add(new AccountsPayable { mDateCreated = myDataReader.GetDateTime(myDataReader.GetOrdinal("date_created")) });
+                    }
+                    myDataReader.Close();
+                }
+
+                cmd.Connection.Close();
+            }
+
+            return accountspayables;
+        }
+
         #region PrinVoucher1
 
         /// <summary>

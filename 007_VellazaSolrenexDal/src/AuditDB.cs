@@ -39,6 +39,35 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
+        /// The audit rows written from the criteria's start date to its end date.
+        /// </summary>
+        public static AuditCollection GetList(AuditCriteria criteria)
+        {
+            AuditCollection items = new AuditCollection();
+
+            using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+            {
+                dbCommand.CommandType = CommandType.StoredProcedure;
+                dbCommand.CommandText = "syBa_spAuditSearchList";
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", criteria.mStartDate);
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", criteria.mEndDate);
+
+                dbCommand.Connection.Open();
+                using (DbDataReader dataReader = dbCommand.ExecuteReader())
+                {
+                    while (dataReader.Read())
+                    {
+                        items.Add(FillDataRecord(dataReader));
+                    }
+                    dataReader.Close();
+                }
+                dbCommand.Connection.Close();
+            }
+
+            return items;
+        }
+
+        /// <summary>
         /// Inserts the audit row and returns its id.
         /// </summary>
         public static int Save(Audit myAudit)
@@ -49,6 +78,7 @@ namespace Vellaza.Solrenex.Dal
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spAuditInsertUpdateSingleItem";
+                Helpers.CreateParameter(dbCommand, DbType.DateTime, "@date", DateTime.Now);
                 Helpers.CreateParameter(dbCommand, DbType.Int32, "@user_id", myAudit.mUserId);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@user_full_name", myAudit.mUserFullName);
                 Helpers.CreateParameter(dbCommand, DbType.Int32, "@table_id", myAudit.mTableId);
@@ -76,6 +106,7 @@ namespace Vellaza.Solrenex.Dal
         {
             Audit item = new Audit();
             item.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            item.mDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date"));
             item.mUserId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("user_id"));
             // Text columns are NULL on insert and delete rows, which read back as null.
             item.mUserFullName = myDataRecord["user_full_name"] as string;

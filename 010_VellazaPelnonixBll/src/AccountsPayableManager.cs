@@ -71,6 +71,11 @@ namespace Vellaza.Pelnonix.Bll
 
         #region "ManageTransactionAP"
 
+        public static AccountsPayableCollection GetRecurringDateByRange(AccountsPayableCriteria criteria)
+        {
+            return AccountsPayableDB.GetRecurringDateByRange(criteria);
+        }
+
         public static AccountsPayableCollection GetListOpen(int id, int transaction_book_id)
         {
             return AccountsPayableDB.GetListOpen(id, transaction_book_id);

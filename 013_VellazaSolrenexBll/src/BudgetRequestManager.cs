@@ -223,7 +223,7 @@ namespace Vellaza.Solrenex.Bll
                 // in, because mId is not updated until later.
                 if (!string.IsNullOrEmpty(myBudgetRequest.mCancelledBy))
                 {
-                    NotificationLogsDB.SaveNotif(myBudgetRequest.mUserId, myBudgetRequest.mId, string.Format("{0} {1}", myBudgetRequest.mNumber, Solrenex.Audit.NotificationLogsMessages.transaction_cancelled), Modules.ChartofAccount.ToString(), Solrenex.Audit.NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myBudgetRequest.mUserId, myBudgetRequest.mId, string.Format("{0} {1}", myBudgetRequest.mNumber, Solrenex.Audit.NotificationLogsMessages.transaction_cancelled), Modules.BudgetRequest.ToString(), Solrenex.Audit.NotificationLogsMessages.transaction);
                 }
                 // mId is still the incoming value here, so this branch covers new requests only.
                 if (myBudgetRequest.mId == 0)
@@ -235,7 +235,7 @@ namespace Vellaza.Solrenex.Bll
                     BudgetRequest budgetrequest = GetItem(result);
                     Vellaza.Pelnonix.Utilities.MessageUtil.TransactSaved(budgetrequest.mNumber);
 
-                    NotificationLogsDB.SaveNotif(myBudgetRequest.mUserId, result, string.Format("{0} {1}", budgetrequest.mNumber, Solrenex.Audit.NotificationLogsMessages.transaction_posted), Modules.ChartofAccount.ToString(), Solrenex.Audit.NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myBudgetRequest.mUserId, result, string.Format("{0} {1}", budgetrequest.mNumber, Solrenex.Audit.NotificationLogsMessages.transaction_posted), Modules.BudgetRequest.ToString(), Solrenex.Audit.NotificationLogsMessages.transaction);
                 }
 				// Written back last because the checks above depend on the original mId.
 				myBudgetRequest.mId = result;

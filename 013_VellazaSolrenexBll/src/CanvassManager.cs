@@ -8,7 +8,6 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Solrenex.Audit;
-using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.Utilities;
 
@@ -105,7 +104,7 @@ namespace Vellaza.Solrenex.Bll
                 // sheet again posts another cancellation notice.
                 if (!string.IsNullOrEmpty(myCanvass.mCancelledBy))
                 {
-                    NotificationLogsDB.SaveNotif(myCanvass.mUserId, id, Convert.ToString(myCanvass.mNumber) + " " + NotificationLogsMessages.transaction_cancelled, Modules.SOLRENEX.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myCanvass.mUserId, id, Convert.ToString(myCanvass.mNumber) + " " + NotificationLogsMessages.transaction_cancelled, Modules.Canvass.ToString(), NotificationLogsMessages.transaction);
                 }
                 // Quotes saved here keep the line id they already carry. Only the user id is
                 // copied from the sheet.
@@ -135,7 +134,7 @@ namespace Vellaza.Solrenex.Bll
                     var starTransaction = GetItem(id);
                     MessageUtil.TransactSaved(starTransaction.mNumber);
                     //save notification
-                    NotificationLogsDB.SaveNotif(myCanvass.mUserId, id, Convert.ToString(starTransaction.mNumber) + " " + NotificationLogsMessages.transaction_posted, Modules.SOLRENEX.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myCanvass.mUserId, id, Convert.ToString(starTransaction.mNumber) + " " + NotificationLogsMessages.transaction_posted, Modules.Canvass.ToString(), NotificationLogsMessages.transaction);
                 }
                 // mId is written back only after every insert check above has used its original
                 // value.

@@ -150,12 +150,12 @@ namespace Vellaza.Solrenex.Bll
             {
                 // The update audit must run before the save. It reads the stored row through
                 // GetItem to compare with the new values, and after the save both would match.
-                if (myCollectionReceiptsDetail.Id != 0) AuditUpdate(myCollectionReceiptsDetail);
+                if (myCollectionReceiptsDetail.mId != 0) AuditUpdate(myCollectionReceiptsDetail);
                 int _Id = CollectionReceiptsDetailDB.Save(myCollectionReceiptsDetail);
                 // Id still holds the caller's value here because it is assigned only on the next
                 // line. The insert audit needs the id returned by the save, so it follows it.
-                if (myCollectionReceiptsDetail.Id == 0) AuditInsert(myCollectionReceiptsDetail, _Id);
-                myCollectionReceiptsDetail.Id = _Id;
+                if (myCollectionReceiptsDetail.mId == 0) AuditInsert(myCollectionReceiptsDetail, _Id);
+                myCollectionReceiptsDetail.mId = _Id;
                 _TransactionScope.Complete();
                 return _Id;
             }
@@ -173,10 +173,10 @@ namespace Vellaza.Solrenex.Bll
 		{
 			// The delete audit is written only when the row was removed; a false result writes no
 			// audit and returns 0.
-			if (CollectionReceiptsDetailDB.Delete(myCollectionReceiptsDetail.Id) == true)
+			if (CollectionReceiptsDetailDB.Delete(myCollectionReceiptsDetail.mId) == true)
             {
                 AuditDelete(myCollectionReceiptsDetail);
-                return myCollectionReceiptsDetail.Id;
+                return myCollectionReceiptsDetail.mId;
             }
             else
                 return 0;
@@ -192,10 +192,10 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditInsert(CollectionReceiptsDetail myCollectionReceiptsDetail, int id)
         {
             Audit myAudit = new Audit();
-            myAudit.UserId = myCollectionReceiptsDetail.UserId;
-            myAudit.TableId = (short)Tables.COLLECTION_RECEIPTS_DETAIL;
-            myAudit.RowId = id; // Use new id                          
-            myAudit.ActionId = (byte)DataActions.Insert;
+            myAudit.mUserId = myCollectionReceiptsDetail.mUserId;
+            myAudit.mTableId = (short)Tables.COLLECTION_RECEIPTS_DETAIL;
+            myAudit.mRowId = id; // Use new id                          
+            myAudit.mActionId = (byte)DataActions.Insert;
 
             AuditDB.Save(myAudit);
         }
@@ -207,10 +207,10 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditDelete(CollectionReceiptsDetail myCollectionReceiptsDetail)
         {
             Audit myAudit = new Audit();
-            myAudit.UserId = myCollectionReceiptsDetail.UserId;
-            myAudit.TableId = (short)Tables.COLLECTION_RECEIPTS_DETAIL;
-            myAudit.RowId = myCollectionReceiptsDetail.Id; // Use original id                          
-            myAudit.ActionId = (byte)DataActions.Delete;
+            myAudit.mUserId = myCollectionReceiptsDetail.mUserId;
+            myAudit.mTableId = (short)Tables.COLLECTION_RECEIPTS_DETAIL;
+            myAudit.mRowId = myCollectionReceiptsDetail.mId; // Use original id                          
+            myAudit.mActionId = (byte)DataActions.Delete;
 
             AuditDB.Save(myAudit);
         }
@@ -222,7 +222,7 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditUpdate(CollectionReceiptsDetail myCollectionReceiptsDetail)
         {
             // check if there are any changed fields
-            CollectionReceiptsDetail _myCollectionReceiptsDetailOriginal = GetItem(myCollectionReceiptsDetail.Id);
+            CollectionReceiptsDetail _myCollectionReceiptsDetailOriginal = GetItem(myCollectionReceiptsDetail.mId);
 
             // Compares the incoming entity with the stored one; a null result writes no audit
             // records.
@@ -282,7 +282,7 @@ namespace Vellaza.Solrenex.Bll
                     case "FIELD":
                         // Ordinal comparison ignoring case; String.Compare puts a null Remarks
                         // before any non-null value.
-                        _result = String.Compare(x.Remarks, y.Remarks, StringComparison.OrdinalIgnoreCase);
+                        _result = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;
 				}
 

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Transactions;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Pelnonix.Bll;
 
 namespace Vellaza.Solrenex.Bll
@@ -148,9 +148,9 @@ namespace Vellaza.Solrenex.Bll
             {
                 // For an existing receipt this work runs before the save, because AuditUpdate
                 // reads the stored row to compare with the new values.
-                if (myCollectionReceipts.Id != 0)
+                if (myCollectionReceipts.mId != 0)
                 {
-                    MessageUtil.TransactChanged(myCollectionReceipts.Number);
+                    MessageUtil.TransactChanged(myCollectionReceipts.mNumber);
                     AuditUpdate(myCollectionReceipts);
                 }
                 // The header is saved first so that its id is known before details and attachments
@@ -158,45 +158,45 @@ namespace Vellaza.Solrenex.Bll
                 int _Id = CollectionReceiptsDB.Save(myCollectionReceipts);
             
             
-                if (myCollectionReceipts.CollectionReceiptsDetailCollection != null)
+                if (myCollectionReceipts.mCollectionReceiptsDetailCollection != null)
                 {
-                    foreach (CollectionReceiptsDetail _CollectionReceiptsDetail in myCollectionReceipts.CollectionReceiptsDetailCollection)
+                    foreach (CollectionReceiptsDetail _CollectionReceiptsDetail in myCollectionReceipts.mCollectionReceiptsDetailCollection)
                     {
                         // Links each detail to the saved header; for a new receipt this is the id
                         // just created.
-                        _CollectionReceiptsDetail.CollectionReceiptsId = _Id;
+                        _CollectionReceiptsDetail.mCollectionReceiptsId = _Id;
                         // Copies the header's user so the detail's own audit records name the same
                         // user.
-                        _CollectionReceiptsDetail.UserId = myCollectionReceipts.UserId;
+                        _CollectionReceiptsDetail.mUserId = myCollectionReceipts.mUserId;
                         CollectionReceiptsDetailManager.Save(_CollectionReceiptsDetail);
                     }
                 } 
                 
                 
-                if (myCollectionReceipts.DeletedCollectionReceiptsDetailCollection != null)
+                if (myCollectionReceipts.mDeletedCollectionReceiptsDetailCollection != null)
                 {
-                    foreach (CollectionReceiptsDetail _CollectionReceiptsDetail in myCollectionReceipts.DeletedCollectionReceiptsDetailCollection)
+                    foreach (CollectionReceiptsDetail _CollectionReceiptsDetail in myCollectionReceipts.mDeletedCollectionReceiptsDetailCollection)
                     {
                         // The user is set before deleting so that the detail's delete audit
                         // records it.
-                        _CollectionReceiptsDetail.UserId = myCollectionReceipts.UserId;
+                        _CollectionReceiptsDetail.mUserId = myCollectionReceipts.mUserId;
                         CollectionReceiptsDetailManager.Delete(_CollectionReceiptsDetail);
                     }
                 }
                 
-                if (myCollectionReceipts.AttachedFilesCollection != null)
+                if (myCollectionReceipts.mAttachedFilesCollection != null)
                 {
-                    foreach (AttachedFiles _AttachedFiles in myCollectionReceipts.AttachedFilesCollection)
+                    foreach (AttachedFiles _AttachedFiles in myCollectionReceipts.mAttachedFilesCollection)
                     {
                         // Links each attachment to the receipt by the saved id.
-                        _AttachedFiles.RowId = _Id;
+                        _AttachedFiles.mRowId = _Id;
                         AttachedFilesManager.Save(_AttachedFiles);
                     }
                 }
 
-                if (myCollectionReceipts.DeletedAttachedFilesCollection != null)
+                if (myCollectionReceipts.mDeletedAttachedFilesCollection != null)
                 {
-                    foreach (AttachedFiles _AttachedFiles in myCollectionReceipts.DeletedAttachedFilesCollection)
+                    foreach (AttachedFiles _AttachedFiles in myCollectionReceipts.mDeletedAttachedFilesCollection)
                     {
                         AttachedFilesManager.Delete(_AttachedFiles);
                     }
@@ -205,31 +205,31 @@ namespace Vellaza.Solrenex.Bll
 				
                 // Written on every save where CancelledBy is non-empty, for new and existing
                 // receipts alike, using the Number held in memory.
-                if (!string.IsNullOrEmpty(myCollectionReceipts.CancelledBy))
+                if (!string.IsNullOrEmpty(myCollectionReceipts.mCancelledBy))
                 {
-                    NotificationLogsDB.SaveNotif(myCollectionReceipts.UserId, _Id,
-                            string.Format("{0} {1}", myCollectionReceipts.Number, NotificationLogsMessages.transaction_cancelled),
-                            Modules.ApCollectionReceipts.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myCollectionReceipts.mUserId, _Id,
+                            string.Format("{0} {1}", myCollectionReceipts.mNumber, NotificationLogsMessages.transaction_cancelled),
+                            Modules.CollectionReceipts.ToString(), NotificationLogsMessages.transaction);
                 }
                 
                 // Id still holds the caller's value because it is assigned only after this block,
                 // so this branch runs only for new receipts.
-                if (myCollectionReceipts.Id == 0)
+                if (myCollectionReceipts.mId == 0)
                 {
                     AuditInsert(myCollectionReceipts, _Id);
                     // Reloaded so the posted message uses the Number as stored after the save
                     // rather than the in-memory one.
                     CollectionReceipts _CollectionReceipts = GetItem(_Id);
 
-                    MessageUtil.TransactSaved(_CollectionReceipts.Number);
+                    MessageUtil.TransactSaved(_CollectionReceipts.mNumber);
 
-                    NotificationLogsDB.SaveNotif(myCollectionReceipts.UserId, _Id,
-                        string.Format("{0} {1}", _CollectionReceipts.Number, NotificationLogsMessages.transaction_posted),
-                        Modules.ApCollectionReceipts.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myCollectionReceipts.mUserId, _Id,
+                        string.Format("{0} {1}", _CollectionReceipts.mNumber, NotificationLogsMessages.transaction_posted),
+                        Modules.CollectionReceipts.ToString(), NotificationLogsMessages.transaction);
                 }
                 // Must stay after every Id == 0 check. Assigning it earlier would skip the insert
                 // audit and the posted notification.
-                myCollectionReceipts.Id = _Id;
+                myCollectionReceipts.mId = _Id;
                 _TransactionScope.Complete();
                 return _Id;
             }
@@ -247,10 +247,10 @@ namespace Vellaza.Solrenex.Bll
 		{
 			// Only the header row is removed here, and the audit is written only on success; a
 			// false result returns 0.
-			if (CollectionReceiptsDB.Delete(myCollectionReceipts.Id) == true)
+			if (CollectionReceiptsDB.Delete(myCollectionReceipts.mId) == true)
             {
                 AuditDelete(myCollectionReceipts);
-                return myCollectionReceipts.Id;
+                return myCollectionReceipts.mId;
             }
             else
                 return 0;
@@ -266,10 +266,10 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditInsert(CollectionReceipts myCollectionReceipts, int id)
         {
             Audit myAudit = new Audit();
-            myAudit.UserId = myCollectionReceipts.UserId;
-            myAudit.TableId = (short)Tables.COLLECTION_RECEIPTS;
-            myAudit.RowId = id; // Use new id                          
-            myAudit.ActionId = (byte)DataActions.Insert;
+            myAudit.mUserId = myCollectionReceipts.mUserId;
+            myAudit.mTableId = (short)Tables.COLLECTION_RECEIPTS;
+            myAudit.mRowId = id; // Use new id                          
+            myAudit.mActionId = (byte)DataActions.Insert;
 
             AuditDB.Save(myAudit);
         }
@@ -281,10 +281,10 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditDelete(CollectionReceipts myCollectionReceipts)
         {
             Audit myAudit = new Audit();
-            myAudit.UserId = myCollectionReceipts.UserId;
-            myAudit.TableId = (short)Tables.COLLECTION_RECEIPTS;
-            myAudit.RowId = myCollectionReceipts.Id; // Use original id                          
-            myAudit.ActionId = (byte)DataActions.Delete;
+            myAudit.mUserId = myCollectionReceipts.mUserId;
+            myAudit.mTableId = (short)Tables.COLLECTION_RECEIPTS;
+            myAudit.mRowId = myCollectionReceipts.mId; // Use original id                          
+            myAudit.mActionId = (byte)DataActions.Delete;
 
             AuditDB.Save(myAudit);
         }
@@ -296,7 +296,7 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditUpdate(CollectionReceipts myCollectionReceipts)
         {
             // check if there are any changed fields
-            CollectionReceipts _myCollectionReceiptsOriginal = GetItem(myCollectionReceipts.Id);
+            CollectionReceipts _myCollectionReceiptsOriginal = GetItem(myCollectionReceipts.mId);
 
             // Compares the incoming receipt with the stored one; a null result writes no audit
             // records.
@@ -353,7 +353,7 @@ namespace Vellaza.Solrenex.Bll
 				switch(_sortColumn.ToUpperInvariant())
 				{ 
                     case "FIELD":
-                        _result = String.Compare(x.Remarks, y.Remarks, StringComparison.OrdinalIgnoreCase);
+                        _result = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;
 				}
 

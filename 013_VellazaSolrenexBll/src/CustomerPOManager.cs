@@ -8,7 +8,7 @@ using System.Transactions;
 using System.Data.SqlClient;
 
 using Vellaza.Pelnonix.Utilities;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;

@@ -10,6 +10,7 @@ using Vellaza.Solrenex.Validation;
 
 namespace Vellaza.Solrenex.Bll
 {
+	using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
 	/// <summary>
 	/// A static controller class to manage inventory.
 	/// </summary>

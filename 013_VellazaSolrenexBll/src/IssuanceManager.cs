@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Bll
 
         public static int SelectCountForGetList(IssuanceCriteria issuanceCriteria)
         {
-            return IssuanceDB.SelectCountForGetList((Issuance)issuanceCriteria);
+            return IssuanceDB.SelectCountForGetList(issuanceCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]

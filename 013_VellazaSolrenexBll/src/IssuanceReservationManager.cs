@@ -129,7 +129,7 @@ namespace Vellaza.Solrenex.Bll {
             _Audit.mUserId = myIssuanceReservation.mUserId;
             _Audit.mTableId = (short)BusinessEntities.Tables.IssuanceReservation;
             _Audit.mRowId = id;
-            _Audit.mActionId = (byte)BusinessEntities.Action.Created;
+            _Audit.mActionId = (byte)BusinessEntities.Actions.Created;
             AuditDB.Save(_Audit);
         }
 
@@ -138,7 +138,7 @@ namespace Vellaza.Solrenex.Bll {
             _Audit.mUserId = myIssuanceReservation.mUserId;
             _Audit.mTableId = (short)BusinessEntities.Tables.IssuanceReservation;
             _Audit.mRowId = myIssuanceReservation.mId;
-            _Audit.mActionId = (byte)BusinessEntities.Action.Deleted;
+            _Audit.mActionId = (byte)BusinessEntities.Actions.Deleted;
             AuditDB.Save(_Audit);
         }
 

@@ -126,7 +126,7 @@ namespace Vellaza.Solrenex.Bll {
             _Audit.mUserId = myLandedCostDetail.mUserId;
             _Audit.mTableId = (short)BusinessEntities.Tables.LandedCostDetail;
             _Audit.mRowId = id;
-            _Audit.mActionId = (byte)BusinessEntities.Action.Created;
+            _Audit.mActionId = (byte)BusinessEntities.Actions.Created;
             AuditDB.Save(_Audit);
         }
 
@@ -135,7 +135,7 @@ namespace Vellaza.Solrenex.Bll {
             _Audit.mUserId = myLandedCostDetail.mUserId;
             _Audit.mTableId = (short)BusinessEntities.Tables.LandedCostDetail;
             _Audit.mRowId = myLandedCostDetail.mId;
-            _Audit.mActionId = (byte)BusinessEntities.Action.Deleted;
+            _Audit.mActionId = (byte)BusinessEntities.Actions.Deleted;
             AuditDB.Save(_Audit);
         }
 

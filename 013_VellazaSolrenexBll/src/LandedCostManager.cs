@@ -152,7 +152,7 @@ namespace Vellaza.Solrenex.Bll {
             _Audit.mUserId = myLandedCost.mUserId;
             _Audit.mTableId = (short)BusinessEntities.Tables.LandedCost;
             _Audit.mRowId = id;
-            _Audit.mActionId = (byte)BusinessEntities.Action.Created;
+            _Audit.mActionId = (byte)BusinessEntities.Actions.Created;
             AuditDB.Save(_Audit);
         }
 
@@ -161,7 +161,7 @@ namespace Vellaza.Solrenex.Bll {
             _Audit.mUserId = myLandedCost.mUserId;
             _Audit.mTableId = (short)BusinessEntities.Tables.LandedCost;
             _Audit.mRowId = myLandedCost.mId;
-            _Audit.mActionId = (byte)BusinessEntities.Action.Deleted;
+            _Audit.mActionId = (byte)BusinessEntities.Actions.Deleted;
             AuditDB.Save(_Audit);
         }
 

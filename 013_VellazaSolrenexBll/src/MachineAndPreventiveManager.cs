@@ -212,7 +212,7 @@ namespace Vellaza.Solrenex.Bll
 
             myAudit.mTableId = (short)TableClass.MachinePreventive;
             myAudit.mRowId = id;
-            myAudit.mActionId = (byte)Action.Inserted;
+            myAudit.mActionId = (byte)Actions.Inserted;
 
             AuditDB.Save(myAudit);
         }
@@ -222,7 +222,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myMachineAndPreventive.mUserId;
             myAudit.mTableId = (short)TableClass.MachinePreventive;
             myAudit.mRowId = myMachineAndPreventive.mId;
-            myAudit.mActionId = (byte)Action.Deleted;
+            myAudit.mActionId = (byte)Actions.Deleted;
             AuditDB.Save(myAudit);
         }
         /// <summary>

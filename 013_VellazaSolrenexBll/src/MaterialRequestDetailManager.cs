@@ -208,7 +208,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myMaterialRequestDetail.mUserId;
             myAudit.mTableId = (short)TableClass.MaterialRequestDetail;
             myAudit.mRowId = id;
-            myAudit.mActionId = (byte)Action.Inserted;
+            myAudit.mActionId = (byte)Actions.Inserted;
             AuditDB.Save(myAudit);
         }
         private static void AuditDelete(MaterialRequestDetail myMaterialRequestDetail)
@@ -217,7 +217,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myMaterialRequestDetail.mUserId;
             myAudit.mTableId = (short)TableClass.MaterialRequestDetail;
             myAudit.mRowId = myMaterialRequestDetail.mId;
-            myAudit.mActionId = (byte)Action.Deleted;
+            myAudit.mActionId = (byte)Actions.Deleted;
             AuditDB.Save(myAudit);
         }
         /// <summary>

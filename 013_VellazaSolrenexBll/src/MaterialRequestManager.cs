@@ -207,7 +207,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myMaterialRequest.mUserId;
             myAudit.mTableId = (short)TableClass.MaterialRequest;
             myAudit.mRowId = id;
-            myAudit.mActionId = (byte)Action.Inserted;
+            myAudit.mActionId = (byte)Actions.Inserted;
             AuditDB.Save(myAudit);
         }
         private static void AuditDelete(MaterialRequest myMaterialRequest)
@@ -216,7 +216,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myMaterialRequest.mUserId;
             myAudit.mTableId = (short)TableClass.MaterialRequest;
             myAudit.mRowId = myMaterialRequest.mId;
-            myAudit.mActionId = (byte)Action.Deleted;
+            myAudit.mActionId = (byte)Actions.Deleted;
             AuditDB.Save(myAudit);
         }
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using System.ComponentModel;
-using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Solrenex.Validation;

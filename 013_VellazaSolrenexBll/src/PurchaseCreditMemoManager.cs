@@ -9,8 +9,7 @@ using Vellaza.Solrenex.Validation;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Solrenex.Audit;
-using Vellaza.Solrenex.Dal.Utilities;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 
 namespace Vellaza.Solrenex.Bll
 {
@@ -139,7 +138,7 @@ namespace Vellaza.Solrenex.Bll
                 if (!string.IsNullOrEmpty(myPurchaseCreditMemo.mCancelledBy))
                 {
                     NotificationLogsDB.SaveNotif(myPurchaseCreditMemo.mUserId, myPurchaseCreditMemo.mId, string.Format("{0} {1}", myPurchaseCreditMemo.mNumber, NotificationLogsMessages.transaction_cancelled),
-                        Modules.PURCHASE_CREDIT_MEMO.ToString(), NotificationLogsMessages.transaction);
+                        Modules.PurchaseCreditMemo.ToString(), NotificationLogsMessages.transaction);
                 }
                 // This is tested before mId is overwritten below, so posting happens only for
                 // memos that were new on entry.
@@ -151,7 +150,7 @@ namespace Vellaza.Solrenex.Bll
                     var purchaseCreditMemo = GetItem(id);
                     MessageUtil.TransactSaved(purchaseCreditMemo.mNumber);
                     NotificationLogsDB.SaveNotif(myPurchaseCreditMemo.mUserId, id, string.Format("{0} {1}", purchaseCreditMemo.mNumber, NotificationLogsMessages.transaction_posted),
-                        Modules.PURCHASE_CREDIT_MEMO.ToString(), NotificationLogsMessages.transaction);
+                        Modules.PurchaseCreditMemo.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 myPurchaseCreditMemo.mId = id;

@@ -5,7 +5,6 @@ using System.Transactions;
 
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
-using Vellaza.Solrenex.Dal.Utilities;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Solrenex.Audit;
 using System;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using Vellaza.Solrenex.BusinessEntities;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Pelnonix.Utilities;
 

@@ -141,7 +141,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myPurchaseOrderDetail.mUserId;
             myAudit.mTableId = Table.purchaseorderdetail;
             myAudit.mRowId = id;
-            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Add;
+            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Add;
             AuditDB.Save(myAudit);
         }
 
@@ -151,7 +151,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myPurchaseOrderDetail.mUserId;
             myAudit.mTableId = Table.purchaseorderdetail;
             myAudit.mRowId = myPurchaseOrderDetail.mId;
-            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Delete;
+            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Delete;
             AuditDB.Save(myAudit);
         }
         private static void AuditUpdate(PurchaseOrderDetail myPurchaseOrderDetail)

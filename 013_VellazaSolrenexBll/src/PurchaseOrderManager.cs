@@ -9,7 +9,7 @@ using System.ComponentModel;
 using Vellaza.Solrenex.Validation;
 using System.Transactions;
 using Vellaza.Pelnonix.Bll;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Solrenex.Audit;
 
 namespace Vellaza.Solrenex.Bll

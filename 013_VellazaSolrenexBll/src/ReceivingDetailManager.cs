@@ -145,7 +145,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myReceivingDetail.mUserId;
             myAudit.mTableId = Table.receivingdetail;
             myAudit.mRowId = id;
-            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Add;
+            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Add;
             AuditDB.Save(myAudit);
         }
 
@@ -155,7 +155,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myReceivingDetail.mUserId;
             myAudit.mTableId = Table.receivingdetail;
             myAudit.mRowId = myReceivingDetail.mId;
-            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Delete;
+            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Delete;
             AuditDB.Save(myAudit);
         }
         private static void AuditUpdate(ReceivingDetail myReceivingDetail)

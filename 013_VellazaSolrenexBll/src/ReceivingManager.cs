@@ -152,7 +152,7 @@ namespace Vellaza.Solrenex.Bll
                         ReceivingDetailManager.Delete(myReceivingDetail);
                     }
 
-                    NotificationLogsDB.SaveNotif(myReceiving.mUserId, myReceiving.mId, string.Format("{0} {1}", myReceiving.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.POreceivinginspection.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myReceiving.mUserId, myReceiving.mId, string.Format("{0} {1}", myReceiving.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.Receiving.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // The insert check still uses the original mId of zero. The row is then re-read so
@@ -164,7 +164,7 @@ namespace Vellaza.Solrenex.Bll
 
                     Receiving myNewReceiving = GetItem(id);
                     MessageUtil.TransactSaved(myNewReceiving.mNumber);
-                    NotificationLogsDB.SaveNotif(myReceiving.mUserId, id, string.Format("{0} {1}", myNewReceiving.mNumber, NotificationLogsMessages.transaction_posted), Modules.POreceivinginspection.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myReceiving.mUserId, id, string.Format("{0} {1}", myNewReceiving.mNumber, NotificationLogsMessages.transaction_posted), Modules.Receiving.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // The id is written back only after all branches have run, because every branch
@@ -207,7 +207,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myReceiving.mUserId;
             myAudit.mTableId = Table.receiving;
             myAudit.mRowId = id;
-            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Add;
+            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Add;
             AuditDB.Save(myAudit);
         }
 
@@ -217,7 +217,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myReceiving.mUserId;
             myAudit.mTableId = Table.receiving;
             myAudit.mRowId = myReceiving.mId;
-            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Delete;
+            myAudit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Delete;
             AuditDB.Save(myAudit);
         }
         private static void AuditUpdate(Receiving myReceiving)

@@ -7,14 +7,12 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Solrenex.Validation;
 using System.Transactions;
-using Vellaza.Solrenex.BusinessEntities.FindRecord;
 using System.ComponentModel;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Solrenex.Audit;
 
 using System.Data;
 using System.Collections;
-using Vellaza.Pelnonix.BusinessEntities;
 
 #endregion
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.Transactions;
 
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Pelnonix.Bll;
@@ -146,8 +146,7 @@ namespace Vellaza.Solrenex.Bll
                     }
                 }
 
-                // Both attached-file lists are saved the same way; only mRowId is set to the
-                // parent key, the user is not copied.
+                // Only mRowId is set to the parent key, the user is not copied.
                 if (myReturnToSupplier.mAttachedFilesCollection != null)
                 {
                     foreach (AttachedFiles attachedfile in myReturnToSupplier.mAttachedFilesCollection)
@@ -157,12 +156,12 @@ namespace Vellaza.Solrenex.Bll
                     }
                 }
 
-                if (myReturnToSupplier.mAttachedFilesCollection1 != null)
+                if (myReturnToSupplier.mDeletedAttachedFilesCollection != null)
                 {
-                    foreach (AttachedFiles attachedfile in myReturnToSupplier.mAttachedFilesCollection1)
+                    foreach (AttachedFiles attachedfile in myReturnToSupplier.mDeletedAttachedFilesCollection)
                     {
                         attachedfile.mRowId = insertedId;
-                        AttachedFilesManager.Save(attachedfile);
+                        AttachedFilesManager.Delete(attachedfile);
                     }
                 }
                 

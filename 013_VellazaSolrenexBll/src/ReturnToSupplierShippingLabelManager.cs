@@ -5,7 +5,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Transactions;
 
-using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Pelnonix.Bll;

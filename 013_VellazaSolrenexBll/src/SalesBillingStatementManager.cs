@@ -134,7 +134,7 @@ namespace Vellaza.Solrenex.Bll
                 // only the save that cancels.
                 if (!string.IsNullOrEmpty(mySalesBillingStatement.mCancelledBy))
                 {
-                    Dal.NotificationLogsDB.SaveNotif(mySalesBillingStatement.mUserId, id, string.Format("{0} {1}", mySalesBillingStatement.mNumber, Audit.NotificationLogsMessages.transaction_cancelled), BusinessEntities.Modules.StatementOfBillings.ToString(), Audit.NotificationLogsMessages.transaction);
+                    Dal.NotificationLogsDB.SaveNotif(mySalesBillingStatement.mUserId, id, string.Format("{0} {1}", mySalesBillingStatement.mNumber, Audit.NotificationLogsMessages.transaction_cancelled), BusinessEntities.Modules.SalesBillingStatement.ToString(), Audit.NotificationLogsMessages.transaction);
                 }
 
                 // mId is still zero for a new statement here because it is overwritten only after
@@ -148,7 +148,7 @@ namespace Vellaza.Solrenex.Bll
 
                     Pelnonix.Utilities.MessageUtil.TransactSaved(mySalesBillingStatement_.mNumber);
 
-                    Dal.NotificationLogsDB.SaveNotif(mySalesBillingStatement.mUserId, id, string.Format("{0} {1}", mySalesBillingStatement_.mNumber, Audit.NotificationLogsMessages.transaction_posted), BusinessEntities.Modules.StatementOfBillings.ToString(), Audit.NotificationLogsMessages.transaction);
+                    Dal.NotificationLogsDB.SaveNotif(mySalesBillingStatement.mUserId, id, string.Format("{0} {1}", mySalesBillingStatement_.mNumber, Audit.NotificationLogsMessages.transaction_posted), BusinessEntities.Modules.SalesBillingStatement.ToString(), Audit.NotificationLogsMessages.transaction);
 
                 }
 

@@ -9,7 +9,7 @@ using Vellaza.Solrenex.Dal;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Solrenex.Audit;
 using Vellaza.Pelnonix.Utilities;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Pelnonix.Bll;
 
 namespace Vellaza.Solrenex.Bll

@@ -13,7 +13,7 @@ using Vellaza.Solrenex.Audit;
 
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Pelnonix.Bll;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 
 namespace Vellaza.Solrenex.Bll
 {
@@ -144,7 +144,7 @@ namespace Vellaza.Solrenex.Bll
 
                 // notification
                 if (!string.IsNullOrEmpty(mySalesDebitMemo.mCancelledBy))
-                    NotificationLogsDB.SaveNotif(mySalesDebitMemo.mUserId, mySalesDebitMemo.mId, string.Format("{0} {1}", mySalesDebitMemo.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.CounterAccountingSales.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(mySalesDebitMemo.mUserId, mySalesDebitMemo.mId, string.Format("{0} {1}", mySalesDebitMemo.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.SalesDebitMemo.ToString(), NotificationLogsMessages.transaction);
 
                 // insert
                 if (mySalesDebitMemo.mId == 0)
@@ -155,7 +155,7 @@ namespace Vellaza.Solrenex.Bll
                     // caller's copy.
                     SalesDebitMemo salesDebitMemo = GetItem(id);
                     MessageUtil.TransactSaved(salesDebitMemo.mNumber);
-                    NotificationLogsDB.SaveNotif(mySalesDebitMemo.mUserId, id, string.Format("{0} {1}", salesDebitMemo.mNumber, NotificationLogsMessages.transaction_posted), Modules.CounterAccountingSales.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(mySalesDebitMemo.mUserId, id, string.Format("{0} {1}", salesDebitMemo.mNumber, NotificationLogsMessages.transaction_posted), Modules.SalesDebitMemo.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // The caller's object takes the stored key only after the insert checks, because

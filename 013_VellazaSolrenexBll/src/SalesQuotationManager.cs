@@ -7,7 +7,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Vellaza.Solrenex.Audit;
 using Vellaza.Pelnonix.Utilities;
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Pelnonix.Bll;
 
 namespace Vellaza.Solrenex.Bll
@@ -208,7 +208,7 @@ namespace Vellaza.Solrenex.Bll
                 if (!string.IsNullOrEmpty(mySalesQuotation.mCancelledBy))
                 {
                     //Save notification if cancelled
-                    NotificationLogsDB.SaveNotif(mySalesQuotation.mUserId, id, string.Format("{0} {1}", mySalesQuotation.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.SalesQuotations.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(mySalesQuotation.mUserId, id, string.Format("{0} {1}", mySalesQuotation.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.SalesQuotation.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // mId is still 0 here for a new quotation, because it is assigned only below. This
@@ -221,7 +221,7 @@ namespace Vellaza.Solrenex.Bll
                     SalesQuotation salesquotation = GetItem(id);
                     MessageUtil.TransactSaved(salesquotation.mNumber);
                     //Save notification
-                    NotificationLogsDB.SaveNotif(mySalesQuotation.mUserId, id, string.Format("{0} {1}", salesquotation.mNumber, NotificationLogsMessages.transaction_posted), Modules.SalesQuotations.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(mySalesQuotation.mUserId, id, string.Format("{0} {1}", salesquotation.mNumber, NotificationLogsMessages.transaction_posted), Modules.SalesQuotation.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // Writing the id back lets a second Save of the same object take the update path.

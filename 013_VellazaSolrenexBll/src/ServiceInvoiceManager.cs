@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Transactions;
 
-using Vellaza.Pelnonix.BusinessEntities;
+using AttachedFiles = Vellaza.Pelnonix.BusinessEntities.AttachedFiles;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
@@ -185,7 +185,7 @@ namespace Vellaza.Solrenex.Bll
                 // Notifier for cancel
                 if ((!string.IsNullOrEmpty(myServiceInvoice.mCancelledBy)) && (myServiceInvoice.mId > 0))
                 {
-                    NotificationLogsDB.SaveNotif(myServiceInvoice.mUserId, myServiceInvoice.mId, string.Format("{0} {1}", myServiceInvoice.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.ServiceInvoiceProcessForm.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myServiceInvoice.mUserId, myServiceInvoice.mId, string.Format("{0} {1}", myServiceInvoice.mNumber, NotificationLogsMessages.transaction_cancelled), Modules.ServiceInvoice.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // mId is still the caller's value here, which is why it is only overwritten after
@@ -197,7 +197,7 @@ namespace Vellaza.Solrenex.Bll
                     // Notifier for post
                     ServiceInvoice myServiceInvoiceTemp = GetItem(myRecordId);
                     MessageUtil.TransactSaved(myServiceInvoiceTemp.mNumber);
-                    NotificationLogsDB.SaveNotif(myServiceInvoice.mUserId, myRecordId, string.Format("{0} {1}", myServiceInvoiceTemp.mNumber, NotificationLogsMessages.transaction_posted), Modules.ServiceInvoiceProcessForm.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myServiceInvoice.mUserId, myRecordId, string.Format("{0} {1}", myServiceInvoiceTemp.mNumber, NotificationLogsMessages.transaction_posted), Modules.ServiceInvoice.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // Assigned last so the new-versus-existing checks above all see the original id.

@@ -171,7 +171,7 @@ namespace Vellaza.Solrenex.Bll
                         myStatementOfAccounts.mUserId,
                         statementOfAccountsId,
                         string.Format("{0} {1}", myStatementOfAccounts.mNumber, Solrenex.Audit.NotificationLogsMessages.transaction_cancelled),
-                        Vellaza.Solrenex.BusinessEntities.Modules.Statement_of_Accounts.ToString(),
+                        Vellaza.Solrenex.BusinessEntities.Modules.StatementOfAccounts.ToString(),
                         Solrenex.Audit.NotificationLogsMessages.transaction);
                 }
 
@@ -190,7 +190,7 @@ namespace Vellaza.Solrenex.Bll
                         myStatementOfAccounts.mUserId,
                         statementOfAccountsId,
                         string.Format("{0} {1}", statementOfAccounts.mNumber, Solrenex.Audit.NotificationLogsMessages.transaction_posted),
-                        Vellaza.Solrenex.BusinessEntities.Modules.Statement_of_Accounts.ToString(),
+                        Vellaza.Solrenex.BusinessEntities.Modules.StatementOfAccounts.ToString(),
                         Solrenex.Audit.NotificationLogsMessages.transaction);
                 }
 

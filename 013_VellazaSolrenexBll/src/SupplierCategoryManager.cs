@@ -19,6 +19,7 @@ using Vellaza.Solrenex.Audit;
 
 namespace Vellaza.Solrenex.Bll
 {
+    using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
     /// <summary>
     /// Static business facade over SupplierCategoryDB; the DataObject attributes let ASP.NET data
     /// source controls bind to its Select, Update and Delete methods.

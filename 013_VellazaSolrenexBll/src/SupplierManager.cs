@@ -9,7 +9,6 @@ using System.ComponentModel;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Pelnonix.Bll;
-using Vellaza.Pelnonix.BusinessEntities;
 using System.Collections.Generic;
 using System.Linq;
 namespace Vellaza.Solrenex.Bll
@@ -112,82 +111,82 @@ namespace Vellaza.Solrenex.Bll
             using(TransactionScope scope = new TransactionScope(TransactionScopeOption.Suppress))
             {
                 // Audit trail
-                if (mySupplier.Id != 0) AuditUpdate(mySupplier);
+                if (mySupplier.mId != 0) AuditUpdate(mySupplier);
 
                 // the Save() method returns the new id when adding a new record
                 int id = SupplierDB.Save(mySupplier);
 
                 //Child tables that need the Supplier Id should be saved here
-                if (mySupplier.SupplierAddressesDetailCollection != null)
+                if (mySupplier.mSupplierAddressesDetailCollection != null)
                 {
                     // Child rows are saved after the supplier so they can take its id, which is
                     // the new one on insert. Null entries are skipped.
-                    foreach (SupplierAddressesDetail item in mySupplier.SupplierAddressesDetailCollection)
+                    foreach (SupplierAddressesDetail item in mySupplier.mSupplierAddressesDetailCollection)
                     {
                         if (item == null)
                             continue;
 
-                        item.SupplierId = id;
-                        item.UserId = mySupplier.UserId;
+                        item.mSupplierId = id;
+                        item.mUserId = mySupplier.mUserId;
 
                         SupplierAddressesDetailManager.Save(item);
                     }
                 }
                 //Deleted Addresses
-                if (mySupplier.DeletedSupplierAddressesDetailCollection != null)
+                if (mySupplier.mDeletedSupplierAddressesDetailCollection != null)
                 {
                     // Entries in the deleted collections are not null-checked, unlike the saved
                     // ones.
-                    foreach (SupplierAddressesDetail item in mySupplier.DeletedSupplierAddressesDetailCollection)
+                    foreach (SupplierAddressesDetail item in mySupplier.mDeletedSupplierAddressesDetailCollection)
                     {
-                        item.UserId = mySupplier.UserId;
+                        item.mUserId = mySupplier.mUserId;
                         SupplierAddressesDetailManager.Delete(item);
                     }
                 }
 
-                if (mySupplier.SupplierAccreditationCollection != null)
+                if (mySupplier.mSupplierAccreditationCollection != null)
                 {
-                    foreach (SupplierAccreditation item in mySupplier.SupplierAccreditationCollection)
+                    foreach (SupplierAccreditation item in mySupplier.mSupplierAccreditationCollection)
                     {
                         if (item == null)
                             continue;
 
-                        item.SupplierId = id;
-                        item.UserId = mySupplier.UserId;
+                        item.mSupplierId = id;
+                        item.mUserId = mySupplier.mUserId;
 
                         SupplierAccreditationManager.Save(item);
                     }
                 }
 
-                if (mySupplier.SupplierAccreditationDetailCollection != null)
+                if (mySupplier.mSupplierAccreditationDetailCollection != null)
                 {
-                    foreach (SupplierAccreditationDetail item in mySupplier.SupplierAccreditationDetailCollection)
+                    foreach (SupplierAccreditationDetail item in mySupplier.mSupplierAccreditationDetailCollection)
                     {
                         if (item == null)
                             continue;
 
-                        item.SupplierId = id;
-                        item.UserId = mySupplier.UserId;
+                        item.mSupplierId = id;
+                        item.mUserId = mySupplier.mUserId;
 
                         SupplierAccreditationDetailManager.Save(item);
                     }
                 }
 
-                if (mySupplier.DeletedSupplierAccreditationDetailCollection != null)
+                if (mySupplier.mDeletedSupplierAccreditationDetailCollection != null)
                 {
-                    foreach (SupplierAccreditationDetail item in mySupplier.DeletedSupplierAccreditationDetailCollection)
+                    foreach (SupplierAccreditationDetail item in mySupplier.mDeletedSupplierAccreditationDetailCollection)
                     {
-                        item.UserId = mySupplier.UserId;
+                        item.mUserId = mySupplier.mUserId;
                         SupplierAccreditationDetailManager.Delete(item);
                     }
                 }
 
                 // Id is still 0 here only for a new supplier, so this must stay before the next
                 // line, which overwrites it.
-                if (mySupplier.Id == 0) AuditInsert(mySupplier, id);
+                if (mySupplier.mId == 0) AuditInsert(mySupplier, id);
                 // Writing the id back means a second Save of the same object is handled as an
                 // update.
-                mySupplier.Id = id;
+                mySupplier.mId = id;
                 scope.Complete();
                 return id;
             }
@@ -207,19 +206,19 @@ namespace Vellaza.Solrenex.Bll
 
             // A supplier that has transactions is never deleted. The caller gets 0 and a message,
             // not an exception.
-            if (SupplierDB.CountChecker(mySupplier.Id) > 0)
+            if (SupplierDB.CountChecker(mySupplier.mId) > 0)
             {
                 MessageUtil.Message("Cannot delete this supplier. This supplier has an existing transaction/s.");
                 rowMarker = 0;
             }
             else
             {
-                if (SupplierDB.Delete(mySupplier.Id))
+                if (SupplierDB.Delete(mySupplier.mId))
                 {
                     // The delete is audited only when the data layer reports success.
                     AuditDelete(mySupplier);
                     // The deleted supplier's id is returned, and 0 means nothing was deleted.
-                    rowMarker = mySupplier.Id;
+                    rowMarker = mySupplier.mId;
                 }
                 else
                     rowMarker = 0;
@@ -234,20 +233,20 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditInsert(Supplier mySupplier, int id)
         {
             Vellaza.Solrenex.BusinessEntities.Audit myAudit = new Vellaza.Solrenex.BusinessEntities.Audit();
-            myAudit.UserId = mySupplier.UserId;
-            myAudit.TableId = (short)BusinessEntities.Audit.Table.Supplier;
-            myAudit.RowId = id;
-            myAudit.ActionId = (byte)BusinessEntities.Audit.Action.Insert;
+            myAudit.mUserId = mySupplier.mUserId;
+            myAudit.mTableId = (short)BusinessEntities.Tables.syBa_Supplier;
+            myAudit.mRowId = id;
+            myAudit.mActionId = (byte)BusinessEntities.Actions.Insert;
 
             Vellaza.Solrenex.Dal.AuditDB.Save(myAudit);
         }
         private static void AuditDelete(Supplier mySupplier)
         {
             Vellaza.Solrenex.BusinessEntities.Audit myAudit = new Vellaza.Solrenex.BusinessEntities.Audit();
-            myAudit.UserId = mySupplier.UserId;
-            myAudit.TableId = (short)BusinessEntities.Audit.Table.Supplier;
-            myAudit.RowId = mySupplier.Id;
-            myAudit.ActionId = (byte)BusinessEntities.Audit.Action.Delete;
+            myAudit.mUserId = mySupplier.mUserId;
+            myAudit.mTableId = (short)BusinessEntities.Tables.syBa_Supplier;
+            myAudit.mRowId = mySupplier.mId;
+            myAudit.mActionId = (byte)BusinessEntities.Actions.Delete;
 
             Vellaza.Solrenex.Dal.AuditDB.Save(myAudit);
         }
@@ -255,7 +254,7 @@ namespace Vellaza.Solrenex.Bll
         {
             // This reads the stored row as the previous state, so AuditUpdate has to run before
             // SupplierDB.Save overwrites it.
-            Supplier previousSupplier = GetItem(mySupplier.Id);
+            Supplier previousSupplier = GetItem(mySupplier.mId);
 
             // A null collection is treated as nothing to record.
             AuditCollection myAuditCollection = SupplierAudit.Audit(mySupplier, previousSupplier);

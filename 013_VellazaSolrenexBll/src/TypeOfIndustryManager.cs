@@ -19,6 +19,7 @@ using Vellaza.Solrenex.Audit;
 
 namespace Vellaza.Solrenex.Bll
 {
+    using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
     /// <summary>
     /// Static business facade over TypeOfIndustryDB, bound to data source controls through the
     /// DataObject attributes.

@@ -139,7 +139,7 @@ namespace Vellaza.Solrenex.Bll
                 {
                     NotificationLogsDB.SaveNotif(myWorkAccomplishment.mUserId, myWorkAccomplishment.mId,
                         string.Format("{0} {1}", myWorkAccomplishment.mNumber, NotificationLogsMessages.transaction_cancelled),
-                        Modules.WorkAccomplishmentEntry.ToString(), NotificationLogsMessages.transaction);
+                        Modules.WorkAccomplishment.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // mId is still 0 here for a new record, because it is assigned only further down.
@@ -155,7 +155,7 @@ namespace Vellaza.Solrenex.Bll
 
                     NotificationLogsDB.SaveNotif(myWorkAccomplishment.mUserId, insertedId,
                         string.Format("{0} {1}", myRet.mNumber, NotificationLogsMessages.transaction_posted),
-                        Modules.WorkAccomplishmentEntry.ToString(), NotificationLogsMessages.transaction);
+                        Modules.WorkAccomplishment.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // Writing the id back makes a later Save of the same object count as an update.

@@ -104,6 +104,18 @@ namespace Vellaza.Pelnonix.BusinessEntities
 		/// Tables.
 		/// </summary>
 		HistoryPrint = 1001,
+
+		/// <summary>
+		/// Other names the plugins give these modules; each has the value of the module it names.
+		/// </summary>
+		iDMisChartOfAccount = ChartOfAccount,
+		Logistics = CompanyProfile,
+		Special = CompanyNames,
+		PayeeInfo = PayeeInformation,
+		AccountsPayableCollection = AccountsPayable,
+		APInterestMaintenance = APOutstanding,
+		AROutStanding = AROutstanding,
+		Administrator = HistoryPrint,
 	} //end of enum Modules
 
 	/// <summary>

@@ -3,6 +3,8 @@ using Vellaza.Solrenex.Dal;
 
 namespace Vellaza.Solrenex.Audit
 {
+    using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
+
     /// <summary>
     /// Builds audit entries for an edited budget request line by comparing it field by field with
     /// its previous version.

@@ -3,6 +3,8 @@ using Vellaza.Solrenex.Dal;
 
 namespace Vellaza.Solrenex.Audit
 {
+    using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
+
     /// <summary>
     /// Builds audit entries for a canvass header. When the approver or checker changes to a
     /// positive id, it also posts user notifications.

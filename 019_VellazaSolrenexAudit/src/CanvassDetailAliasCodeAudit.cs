@@ -3,6 +3,8 @@ using Vellaza.Solrenex.Dal;
 
 namespace Vellaza.Solrenex.Audit
 {
+    using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
+
     /// <summary>
     /// Builds audit entries for an alias code attached to a canvass line. It only compares, and it
     /// saves nothing.

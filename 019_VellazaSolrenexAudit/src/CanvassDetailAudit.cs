@@ -3,6 +3,8 @@ using Vellaza.Solrenex.Dal;
 
 namespace Vellaza.Solrenex.Audit
 {
+    using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
+
     /// <summary>
     /// Builds audit entries for a single canvass line item. Unlike the header audit, it posts no
     /// notifications.

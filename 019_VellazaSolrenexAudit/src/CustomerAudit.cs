@@ -295,7 +295,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = customer.mUserFullName;
             // The module enum is narrowed to short, so its value must fit in that range to be
             // stored unchanged.
-            audit.mTableId = (short)Modules.SolrenexCustomer;
+            audit.mTableId = (short)Modules.Customer;
             audit.mRowId = customer.mId;
             audit.mActionId = (byte)Actions.Edit; 
         }

@@ -385,7 +385,7 @@ namespace Vellaza.Solrenex.Audit
 			// range would wrap silently rather than fail.
 			audit.mTableId = (short)(int) Lookup.Tables.PURCHASE_ORDER ; 
 			audit.mRowId = purchaseorder.mId;
-			audit.mActionId = (byte)(int)Vellaza.Solrenex.BusinessEntities.Audit.Actions.UPDATE;
+			audit.mActionId = (byte)(int)Vellaza.Solrenex.BusinessEntities.Actions.UPDATE;
 		}
 	}
 }

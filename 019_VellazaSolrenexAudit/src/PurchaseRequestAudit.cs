@@ -113,7 +113,7 @@ namespace Vellaza.Solrenex.Audit
                 // The notification goes out only when the checker changes to a positive id.
                 // Changing it back to zero or below is still audited but sends no notification.
                 if (qpurchaseRequest.mCheckedById > 0)
-                    Vellaza.Solrenex.Dal.NotificationLogsDB.SaveNotif(qpurchaseRequest.mUserId, qpurchaseRequest.mId, string.Format("{0} {1}", qpurchaseRequestOld.mNumber, NotificationLogsMessages.transaction_checked), Modules.m10002.ToString(), NotificationLogsMessages.transaction);
+                    Vellaza.Solrenex.Dal.NotificationLogsDB.SaveNotif(qpurchaseRequest.mUserId, qpurchaseRequest.mId, string.Format("{0} {1}", qpurchaseRequestOld.mNumber, NotificationLogsMessages.transaction_checked), Modules.PurchaseRequest.ToString(), NotificationLogsMessages.transaction);
             }
 
 			if (qpurchaseRequest.mApprovedById != qpurchaseRequestOld.mApprovedById)

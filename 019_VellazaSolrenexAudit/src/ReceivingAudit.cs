@@ -79,7 +79,7 @@ namespace Vellaza.Solrenex.Audit
                         .SaveNotif(receiving.mUserId
                                    , receiving.mId
                         , String.Format("{0} {1}", receivingOld.mNumber, NotificationLogsMessages.transaction_checked)
-                                       , Modules.SolrenexReceivingsAdministration.ToString()
+                                       , Modules.Receiving.ToString()
                                        , NotificationLogsMessages.transaction
                         );
             }
@@ -104,7 +104,7 @@ namespace Vellaza.Solrenex.Audit
                         .SaveNotif(receiving.mUserId
                                    , receiving.mId
                         , String.Format("{0} {1}", receivingOld.mNumber, NotificationLogsMessages.transaction_approved)
-                                       , Modules.SolrenexReceivingsAdministration.ToString()
+                                       , Modules.Receiving.ToString()
                                        , NotificationLogsMessages.transaction
                         );
             }

@@ -116,7 +116,7 @@ namespace Vellaza.Solrenex.Audit
 			// receiving line's own id, not the parent receiving id.
 			audit.mTableId = (short)(int) Lookup.Tables.RECEIVING_DETAIL; 
 			audit.mRowId = receivingdetail.mId;
-			audit.mActionId = (byte)(int)Vellaza.Solrenex.BusinessEntities.Audit.Actions.UPDATE;
+			audit.mActionId = (byte)(int)Vellaza.Solrenex.BusinessEntities.Actions.UPDATE;
 		}
 	}
 }

@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (short)Tables.SalesCreditMemoDetail;
             audit.mRowId = salesdebitmemodetail.mId;
             // Every entry from this class is tagged as an edit, never as an insert or delete.
-            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Edit;
+            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Edit;
         }
     }
 }

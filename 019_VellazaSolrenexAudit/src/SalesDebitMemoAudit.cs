@@ -92,7 +92,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesdebitmemo.mUserFullName;
             audit.mTableId = (short)Tables.SalesDebitMemo;
             audit.mRowId = salesdebitmemo.mId;
-            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Edit;
+            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Edit;
         }
     }
 }

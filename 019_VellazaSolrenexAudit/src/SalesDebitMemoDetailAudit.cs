@@ -109,7 +109,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesdebitmemodetail.mUserFullName;
             audit.mTableId = (short)Tables.SalesDebitMemoDetail;
             audit.mRowId = salesdebitmemodetail.mId;
-            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Edit;
+            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Edit;
         }
     }
 }

@@ -263,7 +263,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesinvoice.mUserFullName;
             audit.mTableId = (short)Tables.SalesInvoice;
             audit.mRowId = salesinvoice.mId;
-            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Action.Edit;
+            audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Edit;
         }
     }
 }

@@ -27,221 +27,221 @@ namespace Vellaza.Solrenex.Audit
             // the collection never share one object.
             Audit audit = new Audit();
 
-            if (serviceinvoice.Date != serviceinvoiceOld.Date)
+            if (serviceinvoice.mDate != serviceinvoiceOld.mDate)
             {
                 audit = new Audit();
                 // User, table, row and action come from the new version, so each entry is credited
                 // to whoever made this edit.
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "date";
+                audit.mField = "date";
                 // Old and new values are stored as ToString text, in the current culture's format.
                 // For example, a date change appears as two formatted date strings, not as raw
                 // values.
-                audit.OldValue = serviceinvoiceOld.Date.ToString();
-                audit.NewValue = serviceinvoice.Date.ToString();
+                audit.mOldValue = serviceinvoiceOld.mDate.ToString();
+                audit.mNewValue = serviceinvoice.mDate.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.CustomerId != serviceinvoiceOld.CustomerId)
+            if (serviceinvoice.mCustomerId != serviceinvoiceOld.mCustomerId)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "customer_id";
-                audit.OldValue = serviceinvoiceOld.CustomerId.ToString();
-                audit.NewValue = serviceinvoice.CustomerId.ToString();
+                audit.mField = "customer_id";
+                audit.mOldValue = serviceinvoiceOld.mCustomerId.ToString();
+                audit.mNewValue = serviceinvoice.mCustomerId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.CompanyId != serviceinvoiceOld.CompanyId)
+            if (serviceinvoice.mCompanyId != serviceinvoiceOld.mCompanyId)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "company_id";
-                audit.OldValue = serviceinvoiceOld.CompanyId.ToString();
-                audit.NewValue = serviceinvoice.CompanyId.ToString();
+                audit.mField = "company_id";
+                audit.mOldValue = serviceinvoiceOld.mCompanyId.ToString();
+                audit.mNewValue = serviceinvoice.mCompanyId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.ModeOfPaymentId != serviceinvoiceOld.ModeOfPaymentId)
+            if (serviceinvoice.mModeOfPaymentId != serviceinvoiceOld.mModeOfPaymentId)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "mode_of_payment_id";
-                audit.OldValue = serviceinvoiceOld.ModeOfPaymentId.ToString();
-                audit.NewValue = serviceinvoice.ModeOfPaymentId.ToString();
+                audit.mField = "mode_of_payment_id";
+                audit.mOldValue = serviceinvoiceOld.mModeOfPaymentId.ToString();
+                audit.mNewValue = serviceinvoice.mModeOfPaymentId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.PreparedById != serviceinvoiceOld.PreparedById)
+            if (serviceinvoice.mPreparedById != serviceinvoiceOld.mPreparedById)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "prepared_by_id";
-                audit.OldValue = serviceinvoiceOld.PreparedById.ToString();
-                audit.NewValue = serviceinvoice.PreparedById.ToString();
+                audit.mField = "prepared_by_id";
+                audit.mOldValue = serviceinvoiceOld.mPreparedById.ToString();
+                audit.mNewValue = serviceinvoice.mPreparedById.ToString();
 
                 lackAuditDetails.Add(audit);
             }
             // A change to the checker both adds an audit entry and may write a notification. The
             // entry is added first, so it is recorded even if the notification call throws.
-            if (serviceinvoice.CheckedById != serviceinvoiceOld.CheckedById)
+            if (serviceinvoice.mCheckedById != serviceinvoiceOld.mCheckedById)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "checked_by_id";
-                audit.OldValue = serviceinvoiceOld.CheckedById.ToString();
-                audit.NewValue = serviceinvoice.CheckedById.ToString();
+                audit.mField = "checked_by_id";
+                audit.mOldValue = serviceinvoiceOld.mCheckedById.ToString();
+                audit.mNewValue = serviceinvoice.mCheckedById.ToString();
 
                 lackAuditDetails.Add(audit);
 
                 // A notice is sent only when the new checker id is positive. Clearing the checker
                 // back to zero or below is audited but sends no notice.
-                if (serviceinvoice.CheckedById > 0)
-                    NotificationLogsDB.SaveNotif(serviceinvoice.UserId, serviceinvoice.Id, string.Format("{0} {1}", serviceinvoiceOld.Number, NotificationLogsMessages.transaction_checked), Modules.SERVICE_INVOICE.ToString(), NotificationLogsMessages.transaction);
+                if (serviceinvoice.mCheckedById > 0)
+                    NotificationLogsDB.SaveNotif(serviceinvoice.mUserId, serviceinvoice.mId, string.Format("{0} {1}", serviceinvoiceOld.mNumber, NotificationLogsMessages.transaction_checked), Modules.ServiceInvoice.ToString(), NotificationLogsMessages.transaction);
             }
             // Works the same way as the checker branch, but for approval, with its own message.
-            if (serviceinvoice.ApprovedById != serviceinvoiceOld.ApprovedById)
+            if (serviceinvoice.mApprovedById != serviceinvoiceOld.mApprovedById)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "approved_by_id";
-                audit.OldValue = serviceinvoiceOld.ApprovedById.ToString();
-                audit.NewValue = serviceinvoice.ApprovedById.ToString();
+                audit.mField = "approved_by_id";
+                audit.mOldValue = serviceinvoiceOld.mApprovedById.ToString();
+                audit.mNewValue = serviceinvoice.mApprovedById.ToString();
 
                 lackAuditDetails.Add(audit);
 
                 // Only a positive new approver id sends a notice. Removing an approval is recorded
                 // in the audit alone.
-                if (serviceinvoice.ApprovedById > 0)
-                    NotificationLogsDB.SaveNotif(serviceinvoice.UserId, serviceinvoice.Id, string.Format("{0} {1}", serviceinvoiceOld.Number, NotificationLogsMessages.transaction_approved), Modules.SERVICE_INVOICE.ToString(), NotificationLogsMessages.transaction);
+                if (serviceinvoice.mApprovedById > 0)
+                    NotificationLogsDB.SaveNotif(serviceinvoice.mUserId, serviceinvoice.mId, string.Format("{0} {1}", serviceinvoiceOld.mNumber, NotificationLogsMessages.transaction_approved), Modules.ServiceInvoice.ToString(), NotificationLogsMessages.transaction);
             }
-            if (serviceinvoice.Remarks != serviceinvoiceOld.Remarks)
+            if (serviceinvoice.mRemarks != serviceinvoiceOld.mRemarks)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "remarks";
-                audit.OldValue = serviceinvoiceOld.Remarks.ToString();
-                audit.NewValue = serviceinvoice.Remarks.ToString();
+                audit.mField = "remarks";
+                audit.mOldValue = serviceinvoiceOld.mRemarks.ToString();
+                audit.mNewValue = serviceinvoice.mRemarks.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.Post != serviceinvoiceOld.Post)
+            if (serviceinvoice.mPost != serviceinvoiceOld.mPost)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "post";
-                audit.OldValue = serviceinvoiceOld.Post.ToString();
-                audit.NewValue = serviceinvoice.Post.ToString();
+                audit.mField = "post";
+                audit.mOldValue = serviceinvoiceOld.mPost.ToString();
+                audit.mNewValue = serviceinvoice.mPost.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.DiscountType != serviceinvoiceOld.DiscountType)
+            if (serviceinvoice.mDiscountType != serviceinvoiceOld.mDiscountType)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "discount_type";
-                audit.OldValue = serviceinvoiceOld.DiscountType.ToString();
-                audit.NewValue = serviceinvoice.DiscountType.ToString();
+                audit.mField = "discount_type";
+                audit.mOldValue = serviceinvoiceOld.mDiscountType.ToString();
+                audit.mNewValue = serviceinvoice.mDiscountType.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.DiscountValue != serviceinvoiceOld.DiscountValue)
+            if (serviceinvoice.mDiscountValue != serviceinvoiceOld.mDiscountValue)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "discount_value";
-                audit.OldValue = serviceinvoiceOld.DiscountValue.ToString();
-                audit.NewValue = serviceinvoice.DiscountValue.ToString();
+                audit.mField = "discount_value";
+                audit.mOldValue = serviceinvoiceOld.mDiscountValue.ToString();
+                audit.mNewValue = serviceinvoice.mDiscountValue.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.IsVatInclusive != serviceinvoiceOld.IsVatInclusive)
+            if (serviceinvoice.mIsVatInclusive != serviceinvoiceOld.mIsVatInclusive)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "is_vat_inclusive";
-                audit.OldValue = serviceinvoiceOld.IsVatInclusive.ToString();
-                audit.NewValue = serviceinvoice.IsVatInclusive.ToString();
+                audit.mField = "is_vat_inclusive";
+                audit.mOldValue = serviceinvoiceOld.mIsVatInclusive.ToString();
+                audit.mNewValue = serviceinvoice.mIsVatInclusive.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.IsVat != serviceinvoiceOld.IsVat)
+            if (serviceinvoice.mIsVat != serviceinvoiceOld.mIsVat)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "is_vat";
-                audit.OldValue = serviceinvoiceOld.IsVat.ToString();
-                audit.NewValue = serviceinvoice.IsVat.ToString();
+                audit.mField = "is_vat";
+                audit.mOldValue = serviceinvoiceOld.mIsVat.ToString();
+                audit.mNewValue = serviceinvoice.mIsVat.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.VatValue != serviceinvoiceOld.VatValue)
+            if (serviceinvoice.mVatValue != serviceinvoiceOld.mVatValue)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "vat_value";
-                audit.OldValue = serviceinvoiceOld.VatValue.ToString();
-                audit.NewValue = serviceinvoice.VatValue.ToString();
+                audit.mField = "vat_value";
+                audit.mOldValue = serviceinvoiceOld.mVatValue.ToString();
+                audit.mNewValue = serviceinvoice.mVatValue.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.IsExempt != serviceinvoiceOld.IsExempt)
+            if (serviceinvoice.mIsExempt != serviceinvoiceOld.mIsExempt)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "is_exempt";
-                audit.OldValue = serviceinvoiceOld.IsExempt.ToString();
-                audit.NewValue = serviceinvoice.IsExempt.ToString();
+                audit.mField = "is_exempt";
+                audit.mOldValue = serviceinvoiceOld.mIsExempt.ToString();
+                audit.mNewValue = serviceinvoice.mIsExempt.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.WithQuote != serviceinvoiceOld.WithQuote)
+            if (serviceinvoice.mWithQuote != serviceinvoiceOld.mWithQuote)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "with_quote";
-                audit.OldValue = serviceinvoiceOld.WithQuote.ToString();
-                audit.NewValue = serviceinvoice.WithQuote.ToString();
+                audit.mField = "with_quote";
+                audit.mOldValue = serviceinvoiceOld.mWithQuote.ToString();
+                audit.mNewValue = serviceinvoice.mWithQuote.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.SubjectForEmail != serviceinvoiceOld.SubjectForEmail)
+            if (serviceinvoice.mSubjectForEmail != serviceinvoiceOld.mSubjectForEmail)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "subject_for_email";
-                audit.OldValue = serviceinvoiceOld.SubjectForEmail.ToString();
-                audit.NewValue = serviceinvoice.SubjectForEmail.ToString();
+                audit.mField = "subject_for_email";
+                audit.mOldValue = serviceinvoiceOld.mSubjectForEmail.ToString();
+                audit.mNewValue = serviceinvoice.mSubjectForEmail.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.Notes != serviceinvoiceOld.Notes)
+            if (serviceinvoice.mNotes != serviceinvoiceOld.mNotes)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "notes";
-                audit.OldValue = serviceinvoiceOld.Notes.ToString();
-                audit.NewValue = serviceinvoice.Notes.ToString();
+                audit.mField = "notes";
+                audit.mOldValue = serviceinvoiceOld.mNotes.ToString();
+                audit.mNewValue = serviceinvoice.mNotes.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.PaymentTerms != serviceinvoiceOld.PaymentTerms)
+            if (serviceinvoice.mPaymentTerms != serviceinvoiceOld.mPaymentTerms)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "payment_terms";
-                audit.OldValue = serviceinvoiceOld.PaymentTerms.ToString();
-                audit.NewValue = serviceinvoice.PaymentTerms.ToString();
+                audit.mField = "payment_terms";
+                audit.mOldValue = serviceinvoiceOld.mPaymentTerms.ToString();
+                audit.mNewValue = serviceinvoice.mPaymentTerms.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoice.IsBrowseAp != serviceinvoiceOld.IsBrowseAp)
+            if (serviceinvoice.mIsBrowseAp != serviceinvoiceOld.mIsBrowseAp)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoice);
-                audit.Field = "is_browse_ap";
-                audit.OldValue = serviceinvoiceOld.IsBrowseAp.ToString();
-                audit.NewValue = serviceinvoice.IsBrowseAp.ToString();
+                audit.mField = "is_browse_ap";
+                audit.mOldValue = serviceinvoiceOld.mIsBrowseAp.ToString();
+                audit.mNewValue = serviceinvoice.mIsBrowseAp.ToString();
 
                 lackAuditDetails.Add(audit);
             }
@@ -256,12 +256,12 @@ namespace Vellaza.Solrenex.Audit
         /// </summary>
         private static void LoadCommonData(ref Audit audit, ServiceInvoice serviceinvoice)
         {
-            audit.UserId = serviceinvoice.UserId;
-            audit.UserFullName = serviceinvoice.UserFullName;
-            audit.TableId = 96;
+            audit.mUserId = serviceinvoice.mUserId;
+            audit.mUserFullName = serviceinvoice.mUserFullName;
+            audit.mTableId = 96;
             // RowId ties each entry to the invoice being edited, taken from the new version's Id.
-            audit.RowId = serviceinvoice.Id;
-            audit.ActionId = 2;
+            audit.mRowId = serviceinvoice.mId;
+            audit.mActionId = 2;
         }
 
         #endregion

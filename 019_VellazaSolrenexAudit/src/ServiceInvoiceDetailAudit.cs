@@ -27,138 +27,138 @@ namespace Vellaza.Solrenex.Audit
 
             // A change of parent invoice is recorded under this line's own row, not under the
             // invoice's row.
-            if (serviceinvoicedetail.ServiceInvoiceId != serviceinvoicedetailOld.ServiceInvoiceId)
+            if (serviceinvoicedetail.mServiceInvoiceId != serviceinvoicedetailOld.mServiceInvoiceId)
             {
                 audit = new Audit();
                 // Attribution comes from the new version, so the entry shows the user who made
                 // this edit.
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "service_invoice_id";
-                audit.OldValue = serviceinvoicedetailOld.ServiceInvoiceId.ToString();
-                audit.NewValue = serviceinvoicedetail.ServiceInvoiceId.ToString();
+                audit.mField = "service_invoice_id";
+                audit.mOldValue = serviceinvoicedetailOld.mServiceInvoiceId.ToString();
+                audit.mNewValue = serviceinvoicedetail.mServiceInvoiceId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.WorkAccomplishmentId != serviceinvoicedetailOld.WorkAccomplishmentId)
+            if (serviceinvoicedetail.mWorkAccomplishmentId != serviceinvoicedetailOld.mWorkAccomplishmentId)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "work_accomplishment_id";
-                audit.OldValue = serviceinvoicedetailOld.WorkAccomplishmentId.ToString();
-                audit.NewValue = serviceinvoicedetail.WorkAccomplishmentId.ToString();
+                audit.mField = "work_accomplishment_id";
+                audit.mOldValue = serviceinvoicedetailOld.mWorkAccomplishmentId.ToString();
+                audit.mNewValue = serviceinvoicedetail.mWorkAccomplishmentId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
             // Each amount field is compared and logged on its own. For example, if an edit changes
             // GrossAmount and, as a result, NetAmount, two separate entries are produced.
-            if (serviceinvoicedetail.GrossAmount != serviceinvoicedetailOld.GrossAmount)
+            if (serviceinvoicedetail.mGrossAmount != serviceinvoicedetailOld.mGrossAmount)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "gross_amount";
+                audit.mField = "gross_amount";
                 // Amounts are stored as ToString text in the current culture's format.
-                audit.OldValue = serviceinvoicedetailOld.GrossAmount.ToString();
-                audit.NewValue = serviceinvoicedetail.GrossAmount.ToString();
+                audit.mOldValue = serviceinvoicedetailOld.mGrossAmount.ToString();
+                audit.mNewValue = serviceinvoicedetail.mGrossAmount.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.NetOfRecoupment != serviceinvoicedetailOld.NetOfRecoupment)
+            if (serviceinvoicedetail.mNetOfRecoupment != serviceinvoicedetailOld.mNetOfRecoupment)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "net_of_recoupment";
-                audit.OldValue = serviceinvoicedetailOld.NetOfRecoupment.ToString();
-                audit.NewValue = serviceinvoicedetail.NetOfRecoupment.ToString();
+                audit.mField = "net_of_recoupment";
+                audit.mOldValue = serviceinvoicedetailOld.mNetOfRecoupment.ToString();
+                audit.mNewValue = serviceinvoicedetail.mNetOfRecoupment.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.NetOfVat != serviceinvoicedetailOld.NetOfVat)
+            if (serviceinvoicedetail.mNetOfVat != serviceinvoicedetailOld.mNetOfVat)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "net_of_vat";
-                audit.OldValue = serviceinvoicedetailOld.NetOfVat.ToString();
-                audit.NewValue = serviceinvoicedetail.NetOfVat.ToString();
+                audit.mField = "net_of_vat";
+                audit.mOldValue = serviceinvoicedetailOld.mNetOfVat.ToString();
+                audit.mNewValue = serviceinvoicedetail.mNetOfVat.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.Discount != serviceinvoicedetailOld.Discount)
+            if (serviceinvoicedetail.mDiscount != serviceinvoicedetailOld.mDiscount)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "discount";
-                audit.OldValue = serviceinvoicedetailOld.Discount.ToString();
-                audit.NewValue = serviceinvoicedetail.Discount.ToString();
+                audit.mField = "discount";
+                audit.mOldValue = serviceinvoicedetailOld.mDiscount.ToString();
+                audit.mNewValue = serviceinvoicedetail.mDiscount.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.NetOfDiscount != serviceinvoicedetailOld.NetOfDiscount)
+            if (serviceinvoicedetail.mNetOfDiscount != serviceinvoicedetailOld.mNetOfDiscount)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "net_of_discount";
-                audit.OldValue = serviceinvoicedetailOld.NetOfDiscount.ToString();
-                audit.NewValue = serviceinvoicedetail.NetOfDiscount.ToString();
+                audit.mField = "net_of_discount";
+                audit.mOldValue = serviceinvoicedetailOld.mNetOfDiscount.ToString();
+                audit.mNewValue = serviceinvoicedetail.mNetOfDiscount.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.Vat != serviceinvoicedetailOld.Vat)
+            if (serviceinvoicedetail.mVat != serviceinvoicedetailOld.mVat)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "vat";
-                audit.OldValue = serviceinvoicedetailOld.Vat.ToString();
-                audit.NewValue = serviceinvoicedetail.Vat.ToString();
+                audit.mField = "vat";
+                audit.mOldValue = serviceinvoicedetailOld.mVat.ToString();
+                audit.mNewValue = serviceinvoicedetail.mVat.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.Retention != serviceinvoicedetailOld.Retention)
+            if (serviceinvoicedetail.mRetention != serviceinvoicedetailOld.mRetention)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "retention";
-                audit.OldValue = serviceinvoicedetailOld.Retention.ToString();
-                audit.NewValue = serviceinvoicedetail.Retention.ToString();
+                audit.mField = "retention";
+                audit.mOldValue = serviceinvoicedetailOld.mRetention.ToString();
+                audit.mNewValue = serviceinvoicedetail.mRetention.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.Recoupment != serviceinvoicedetailOld.Recoupment)
+            if (serviceinvoicedetail.mRecoupment != serviceinvoicedetailOld.mRecoupment)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "recoupment";
-                audit.OldValue = serviceinvoicedetailOld.Recoupment.ToString();
-                audit.NewValue = serviceinvoicedetail.Recoupment.ToString();
+                audit.mField = "recoupment";
+                audit.mOldValue = serviceinvoicedetailOld.mRecoupment.ToString();
+                audit.mNewValue = serviceinvoicedetail.mRecoupment.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.AtcCodeId != serviceinvoicedetailOld.AtcCodeId)
+            if (serviceinvoicedetail.mAtcCodeId != serviceinvoicedetailOld.mAtcCodeId)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "atc_code_id";
-                audit.OldValue = serviceinvoicedetailOld.AtcCodeId.ToString();
-                audit.NewValue = serviceinvoicedetail.AtcCodeId.ToString();
+                audit.mField = "atc_code_id";
+                audit.mOldValue = serviceinvoicedetailOld.mAtcCodeId.ToString();
+                audit.mNewValue = serviceinvoicedetail.mAtcCodeId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.Ewt != serviceinvoicedetailOld.Ewt)
+            if (serviceinvoicedetail.mEwt != serviceinvoicedetailOld.mEwt)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "ewt";
-                audit.OldValue = serviceinvoicedetailOld.Ewt.ToString();
-                audit.NewValue = serviceinvoicedetail.Ewt.ToString();
+                audit.mField = "ewt";
+                audit.mOldValue = serviceinvoicedetailOld.mEwt.ToString();
+                audit.mNewValue = serviceinvoicedetail.mEwt.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (serviceinvoicedetail.NetAmount != serviceinvoicedetailOld.NetAmount)
+            if (serviceinvoicedetail.mNetAmount != serviceinvoicedetailOld.mNetAmount)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, serviceinvoicedetail);
-                audit.Field = "net_amount";
-                audit.OldValue = serviceinvoicedetailOld.NetAmount.ToString();
-                audit.NewValue = serviceinvoicedetail.NetAmount.ToString();
+                audit.mField = "net_amount";
+                audit.mOldValue = serviceinvoicedetailOld.mNetAmount.ToString();
+                audit.mNewValue = serviceinvoicedetail.mNetAmount.ToString();
 
                 lackAuditDetails.Add(audit);
             }
@@ -172,12 +172,12 @@ namespace Vellaza.Solrenex.Audit
         /// </summary>
         private static void LoadCommonData(ref Audit audit, ServiceInvoiceDetail serviceinvoicedetail)
         {
-            audit.UserId = serviceinvoicedetail.UserId;
-            audit.UserFullName = serviceinvoicedetail.UserFullName;
-            audit.TableId = 97;
+            audit.mUserId = serviceinvoicedetail.mUserId;
+            audit.mUserFullName = serviceinvoicedetail.mUserFullName;
+            audit.mTableId = 97;
             // RowId is the line's own Id, not the parent invoice's Id.
-            audit.RowId = serviceinvoicedetail.Id;
-            audit.ActionId = 2;
+            audit.mRowId = serviceinvoicedetail.mId;
+            audit.mActionId = 2;
         }
 
         #endregion

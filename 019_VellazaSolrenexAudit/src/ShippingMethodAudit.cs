@@ -24,33 +24,33 @@ namespace Vellaza.Solrenex.Audit
             Audit audit = new Audit();
 
             // Each changed field gets its own entry, in the order checked here.
-            if (producttracking.Code != producttrackingOld.Code)
+            if (producttracking.mCode != producttrackingOld.mCode)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, producttracking);
-                audit.Field = "code";
-                audit.OldValue = producttrackingOld.Code.ToString();
-                audit.NewValue = producttracking.Code.ToString();
+                audit.mField = "code";
+                audit.mOldValue = producttrackingOld.mCode.ToString();
+                audit.mNewValue = producttracking.mCode.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (producttracking.Name != producttrackingOld.Name)
+            if (producttracking.mName != producttrackingOld.mName)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, producttracking);
-                audit.Field = "name";
-                audit.OldValue = producttrackingOld.Name.ToString();
-                audit.NewValue = producttracking.Name.ToString();
+                audit.mField = "name";
+                audit.mOldValue = producttrackingOld.mName.ToString();
+                audit.mNewValue = producttracking.mName.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (producttracking.Post != producttrackingOld.Post)
+            if (producttracking.mPost != producttrackingOld.mPost)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, producttracking);
-                audit.Field = "post";
-                audit.OldValue = producttrackingOld.Post.ToString();
-                audit.NewValue = producttracking.Post.ToString();
+                audit.mField = "post";
+                audit.mOldValue = producttrackingOld.mPost.ToString();
+                audit.mNewValue = producttracking.mPost.ToString();
 
                 lackAuditDetails.Add(audit);
             }
@@ -65,11 +65,11 @@ namespace Vellaza.Solrenex.Audit
         private static void LoadCommonData(ref Audit audit, ShippingMethod producttracking)
         {
             // The user is taken from the new version, so it reflects the person making the edit.
-            audit.UserId = producttracking.UserId;
-            audit.UserFullName = producttracking.UserFullName;
-            audit.TableId = 80;
-            audit.RowId = producttracking.Id;
-            audit.ActionId = 2;
+            audit.mUserId = producttracking.mUserId;
+            audit.mUserFullName = producttracking.mUserFullName;
+            audit.mTableId = 80;
+            audit.mRowId = producttracking.mId;
+            audit.mActionId = 2;
         }
 
         #endregion

@@ -24,129 +24,129 @@ namespace Vellaza.Solrenex.Audit
             // Never added to the collection. Each branch creates its own instance.
             Audit audit = new Audit();
 
-            if (statementofaccounts.CustomerId != statementofaccountsOld.CustomerId)
+            if (statementofaccounts.mCustomerId != statementofaccountsOld.mCustomerId)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "customer_id";
-                audit.OldValue = statementofaccountsOld.CustomerId.ToString();
-                audit.NewValue = statementofaccounts.CustomerId.ToString();
+                audit.mField = "customer_id";
+                audit.mOldValue = statementofaccountsOld.mCustomerId.ToString();
+                audit.mNewValue = statementofaccounts.mCustomerId.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.PreparedById != statementofaccountsOld.PreparedById)
+            if (statementofaccounts.mPreparedById != statementofaccountsOld.mPreparedById)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "prepared_by_id";
-                audit.OldValue = statementofaccountsOld.PreparedById.ToString();
-                audit.NewValue = statementofaccounts.PreparedById.ToString();
+                audit.mField = "prepared_by_id";
+                audit.mOldValue = statementofaccountsOld.mPreparedById.ToString();
+                audit.mNewValue = statementofaccounts.mPreparedById.ToString();
 
                 lackAuditDetails.Add(audit);
             }
             // Unlike the service invoice, a change of approver here is only audited, and no
             // notification is written.
-            if (statementofaccounts.ApprovedById != statementofaccountsOld.ApprovedById)
+            if (statementofaccounts.mApprovedById != statementofaccountsOld.mApprovedById)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "approved_by_id";
-                audit.OldValue = statementofaccountsOld.ApprovedById.ToString();
-                audit.NewValue = statementofaccounts.ApprovedById.ToString();
+                audit.mField = "approved_by_id";
+                audit.mOldValue = statementofaccountsOld.mApprovedById.ToString();
+                audit.mNewValue = statementofaccounts.mApprovedById.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.Attention != statementofaccountsOld.Attention)
+            if (statementofaccounts.mAttention != statementofaccountsOld.mAttention)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "attention";
+                audit.mField = "attention";
                 // Values are written as ToString text, so the old and new values show the stored
                 // text of each version.
-                audit.OldValue = statementofaccountsOld.Attention.ToString();
-                audit.NewValue = statementofaccounts.Attention.ToString();
+                audit.mOldValue = statementofaccountsOld.mAttention.ToString();
+                audit.mNewValue = statementofaccounts.mAttention.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.Remarks != statementofaccountsOld.Remarks)
+            if (statementofaccounts.mRemarks != statementofaccountsOld.mRemarks)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "remarks";
-                audit.OldValue = statementofaccountsOld.Remarks.ToString();
-                audit.NewValue = statementofaccounts.Remarks.ToString();
+                audit.mField = "remarks";
+                audit.mOldValue = statementofaccountsOld.mRemarks.ToString();
+                audit.mNewValue = statementofaccounts.mRemarks.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.WithQuote != statementofaccountsOld.WithQuote)
+            if (statementofaccounts.mWithQuote != statementofaccountsOld.mWithQuote)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "with_quote";
-                audit.OldValue = statementofaccountsOld.WithQuote.ToString();
-                audit.NewValue = statementofaccounts.WithQuote.ToString();
+                audit.mField = "with_quote";
+                audit.mOldValue = statementofaccountsOld.mWithQuote.ToString();
+                audit.mNewValue = statementofaccounts.mWithQuote.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.SubjectForEmail != statementofaccountsOld.SubjectForEmail)
+            if (statementofaccounts.mSubjectForEmail != statementofaccountsOld.mSubjectForEmail)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "subject_for_email";
-                audit.OldValue = statementofaccountsOld.SubjectForEmail.ToString();
-                audit.NewValue = statementofaccounts.SubjectForEmail.ToString();
+                audit.mField = "subject_for_email";
+                audit.mOldValue = statementofaccountsOld.mSubjectForEmail.ToString();
+                audit.mNewValue = statementofaccounts.mSubjectForEmail.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.Notes != statementofaccountsOld.Notes)
+            if (statementofaccounts.mNotes != statementofaccountsOld.mNotes)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "notes";
-                audit.OldValue = statementofaccountsOld.Notes.ToString();
-                audit.NewValue = statementofaccounts.Notes.ToString();
+                audit.mField = "notes";
+                audit.mOldValue = statementofaccountsOld.mNotes.ToString();
+                audit.mNewValue = statementofaccounts.mNotes.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.Post != statementofaccountsOld.Post)
+            if (statementofaccounts.mPost != statementofaccountsOld.mPost)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "post";
-                audit.OldValue = statementofaccountsOld.Post.ToString();
-                audit.NewValue = statementofaccounts.Post.ToString();
+                audit.mField = "post";
+                audit.mOldValue = statementofaccountsOld.mPost.ToString();
+                audit.mNewValue = statementofaccounts.mPost.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.RequiredType != statementofaccountsOld.RequiredType)
+            if (statementofaccounts.mRequiredType != statementofaccountsOld.mRequiredType)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "required_type";
-                audit.OldValue = statementofaccountsOld.RequiredType.ToString();
-                audit.NewValue = statementofaccounts.RequiredType.ToString();
+                audit.mField = "required_type";
+                audit.mOldValue = statementofaccountsOld.mRequiredType.ToString();
+                audit.mNewValue = statementofaccounts.mRequiredType.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (statementofaccounts.IsVat != statementofaccountsOld.IsVat)
+            if (statementofaccounts.mIsVat != statementofaccountsOld.mIsVat)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "is_vat";
-                audit.OldValue = statementofaccountsOld.IsVat.ToString();
-                audit.NewValue = statementofaccounts.IsVat.ToString();
+                audit.mField = "is_vat";
+                audit.mOldValue = statementofaccountsOld.mIsVat.ToString();
+                audit.mNewValue = statementofaccounts.mIsVat.ToString();
 
                 lackAuditDetails.Add(audit);
             }
             // Only DownpaymentTypeValue is audited here. Other fields not listed in this method
             // produce no entries however they change.
-            if (statementofaccounts.DownpaymentTypeValue != statementofaccountsOld.DownpaymentTypeValue)
+            if (statementofaccounts.mDownpaymentTypeValue != statementofaccountsOld.mDownpaymentTypeValue)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
-                audit.Field = "downpayment_type_value";
-                audit.OldValue = statementofaccountsOld.DownpaymentTypeValue.ToString();
-                audit.NewValue = statementofaccounts.DownpaymentTypeValue.ToString();
+                audit.mField = "downpayment_type_value";
+                audit.mOldValue = statementofaccountsOld.mDownpaymentTypeValue.ToString();
+                audit.mNewValue = statementofaccounts.mDownpaymentTypeValue.ToString();
 
                 lackAuditDetails.Add(audit);
             }
@@ -161,11 +161,11 @@ namespace Vellaza.Solrenex.Audit
         private static void LoadCommonData(ref Audit audit, StatementOfAccounts statementofaccounts)
         {
             // Attribution comes from the new version, so the entry shows who saved the change.
-            audit.UserId = statementofaccounts.UserId;
-            audit.UserFullName = statementofaccounts.UserFullName;
-            audit.TableId = 87;
-            audit.RowId = statementofaccounts.Id;
-            audit.ActionId = 2;
+            audit.mUserId = statementofaccounts.mUserId;
+            audit.mUserFullName = statementofaccounts.mUserFullName;
+            audit.mTableId = 87;
+            audit.mRowId = statementofaccounts.mId;
+            audit.mActionId = 2;
         }
 
         #endregion

@@ -7,6 +7,7 @@ namespace Vellaza.Solrenex.BusinessEntities
     public class Audit : BusinessBase
     {
         public override int mId { get; set; }
+        public System.DateTime mDate { get; set; }
         public int mTableId { get; set; }
         public int mRowId { get; set; }
         public int mActionId { get; set; }

@@ -162,7 +162,16 @@ namespace Vellaza.Solrenex.BusinessEntities
         SearchMaterials = 10077,
 
         //Acknowledgement Receipt
-        AcknowledgementReceipt = 10078
+        AcknowledgementReceipt = 10078,
+
+        /// <summary>
+        /// Modules that only the logic layer names. Other spellings callers use for the modules
+        /// above (m10002, POreceivinginspection, ...) are pointed at those members rather than
+        /// added: a second name for a value can change what ToString gives, and notifications
+        /// use that text as the key that opens the module.
+        /// </summary>
+        NonconfirmingMaterials = 10079,
+        SupplierStatementOfAccount = 10080
     }
 
     /// <summary>
@@ -357,8 +366,63 @@ namespace Vellaza.Solrenex.BusinessEntities
         /// member from syBa_ExchangeRateDetail onward shifts every value after it, so add new
         /// tables at the end.
         /// </summary>
-        syBa_AcknowledgementReceiptDetail
+        syBa_AcknowledgementReceiptDetail,
 
+        /// <summary>
+        /// The names callers use for the tables above, with the same values. Each is set
+        /// explicitly, so none of them shifts a value.
+        /// </summary>
+        tUsers = syBa_Users,
+        tUserAccess = syBa_UserAccess,
+        Quotation = syBa_Quotation,
+        Quotation_detail = syBa_QuotationDetail,
+        Purchase_request = syBa_PurchaseRequest,
+        tbl_department = syBa_Department,
+        canvass = syBa_Canvass, Canvass = syBa_Canvass,
+        canvass_detail = syBa_CanvassDetail, CanvassDetail = syBa_CanvassDetail,
+        CanvassDetailSupplier = syBa_CanvassDetailSupplier,
+        tWarehouse = syBa_Warehouse,
+        canvass_detail_alias_code = syBa_CanvassDetailAliasCode, CanvassDetailAliasCode = syBa_CanvassDetailAliasCode,
+        tWorkCenter = syBa_WorkCenter,
+        Issuance = syBa_Issuance,
+        IssuanceDetail = syBa_IssuanceDetail,
+        customer_po = syBa_CustomerPO,
+        customer_po_detail = syBa_CustomerPODetail,
+        delivery_receipts = syBa_DeliveryReceipts, tbl_delivery_receipts = syBa_DeliveryReceipts,
+        tbl_delivery_receipts_detail = syBa_DeliveryReceiptsDetail,
+        SalesInvoice = syBa_SalesInvoice,
+        PURCHASE_DEBIT_MEMO_DET = syBa_PurchaseDebitMemoDetail,
+        SalesCreditMemo = syBa_SalesCreditMemo,
+        SalesCreditMemoDetail = syBa_SalesCreditMemoDetail,
+        PURCHASE_CREDIT_MEMO = syBa_PurchaseCreditMemo,
+        PURCHASE_CREDIT_MEMO_DET = syBa_PurchaseCreditMemoDetail,
+        SalesDebitMemo = syBa_SalesDebitMemo,
+        SalesDebitMemoDetail = syBa_SalesDebitMemoDetail,
+        customer_addresses_detail = syBa_CustomerAddressesDetail,
+        LandedCost = syBa_LandedCost,
+        LandedCostDetail = syBa_LandedCostDetail,
+        IssuanceReservation = syBa_IssuanceReservation,
+        ReturnToWarehouse = syBa_ReturnToWarehouse,
+        ReturnToWarehouseDetail = syBa_ReturnToWarehouseDetail,
+        InventoryCategory = syBa_InventoryCategory,
+        COLLECTION_RECEIPTS = syBa_CollectionReceipts,
+        COLLECTION_RECEIPTS_DETAIL = syBa_CollectionReceiptsDetail,
+        SalesQuotationDetail = syBa_SalesQuotationDetail,
+        SalesBillingStatement = syBa_SalesBillingStatement,
+        ShippingMethod = syBa_ShippingMethod,
+        StatementOfAccountsDetail = syBa_StatementOfAccountsDetail,
+        budget_request_detail = syBa_BudgetRequestDetail, BudgetRequestDetail_93 = syBa_BudgetRequestDetail,
+        Module = syBa_Module,
+        tWorkAccomplishment = syBa_WorkAccomplishment,
+        ServiceInvoice = syBa_ServiceInvoice,
+        BudgetRequest_100 = syBa_BudgetRequest,
 
+        /// <summary>
+        /// Tables with no member above get new ids, after the highest one.
+        /// </summary>
+        RoleAccess = 105,
+        RoleAccessDetail = 106,
+        NonconfirmingMaterials = 107,
+        NonconfirmingMaterialsDetail = 108
     }
 }

@@ -52,6 +52,8 @@ namespace Vellaza.Solrenex.BusinessEntities
 
         public CollectionReceiptsDetailCollection mCollectionReceiptsDetailCollection { get; set; }
         public CollectionReceiptsDetailCollection mDeletedCollectionReceiptsDetailCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mAttachedFilesCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mDeletedAttachedFilesCollection { get; set; }
         public int mCompanyId { get; set; }
         public bool mConfirm { get; set; }
         public int mPayeeInformation { get; set; }

@@ -31,5 +31,14 @@ namespace Vellaza.Solrenex.BusinessEntities
         public int mPositionId { get; set; }
         public string mPositionName { get; set; }
         public int mBranchCodeId { get; set; }
+
+        /// <summary>
+        /// Read only by the Solrenex CompanyProfileAudit.
+        /// </summary>
+        public string mName { get; set; }
+        public string mAddress { get; set; }
+        public byte[] mReportLogo { get; set; }
+        public int mWidth { get; set; }
+        public int mHeight { get; set; }
     }
 }

@@ -33,5 +33,7 @@ namespace Vellaza.Solrenex.BusinessEntities
         /// </summary>
         public CustomerPODetailCollection mCustomerPODetailCollection { get; set; }
         public CustomerPODetailCollection mDeletedCustomerPODetailCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mAttachedFilesCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mDeletedAttachedFilesCollection { get; set; }
     }
 }

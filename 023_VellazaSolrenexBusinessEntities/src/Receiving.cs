@@ -334,6 +334,8 @@ namespace Vellaza.Solrenex.BusinessEntities
         public PurchaseRequestDetailCollection mPurchaseRequestDetailCollection { get; set; } 
         
         public PurchaseRequestDetailCollection mDeletedPurchaseRequestDetailCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mAttachedFilesCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mDeletedAttachedFilesCollection { get; set; }
 
         public bool mSelectedItem { get; set; }
 

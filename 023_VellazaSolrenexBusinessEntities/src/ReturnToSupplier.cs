@@ -30,6 +30,9 @@ namespace Vellaza.Solrenex.BusinessEntities
         /// </summary>
         public ReturnToSupplierDetailCollection mReturnToSupplierDetailCollection { get; set; }
         public ReturnToSupplierDetailCollection mDeletedReturnToSupplierDetailCollection { get; set; }
+        public ReturnToSupplierShippingLabelCollection mReturnToSupplierShippingLabelCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mAttachedFilesCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mDeletedAttachedFilesCollection { get; set; }
     }
 
 }

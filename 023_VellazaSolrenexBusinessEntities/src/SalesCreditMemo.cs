@@ -25,6 +25,8 @@ namespace Vellaza.Solrenex.BusinessEntities
         /// </summary>
         public SalesCreditMemoDetailCollection mSalesCreditMemoDetailCollection { get; set; }
         public SalesCreditMemoDetailCollection mDeletedSalesCreditMemoDetailCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mAttachedFilesCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mDeletedAttachedFilesCollection { get; set; }
     }
 
 }

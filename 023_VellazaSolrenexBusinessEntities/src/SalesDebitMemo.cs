@@ -17,6 +17,8 @@ namespace Vellaza.Solrenex.BusinessEntities
 
         public SalesDebitMemoDetailCollection mSalesDebitMemoDetailCollection { get; set; }
         public SalesDebitMemoDetailCollection mDeletedSalesDebitMemoDetailCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mAttachedFilesCollection { get; set; }
+        public Vellaza.Pelnonix.BusinessEntities.AttachedFilesCollection mDeletedAttachedFilesCollection { get; set; }
         public string mTinNo { get; set; }
         public string mPreparedByName { get; set; }
         public string mCustomerName { get; set; }

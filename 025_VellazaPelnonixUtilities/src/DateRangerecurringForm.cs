@@ -99,7 +99,7 @@ namespace Vellaza.Pelnonix.Utilities
             inlFilter.mStartDate = StartDatedateTimePicker.Value.Date;
             inlFilter.mEndDate = EndDatedateTimePicker.Value.Date;
             // The criteria carry the type's display text, not its index.
-            inlFilter.mDateCreatedName = CutOffcomboBox.Text;
+            inlFilter.mOptionType = CutOffcomboBox.Text;
             inlFilter.mDayAges = int.Parse(DayNotextBox.Text);
             items  = AccountsPayableManager.GetRecurringDateByRange(inlFilter);
             ultraGrid1.SetDataBinding(items,null,true);

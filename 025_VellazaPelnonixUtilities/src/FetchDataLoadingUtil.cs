@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Vellaza.Pelnonix.Utilities
 {
-    public static class FetchDataLoadingUtil
+    public static class FetchData_LoadingUtil
     {
         /// <summary>
         /// Returns at once. The form runs its own message loop on a separate thread while the work

@@ -12,6 +12,7 @@ using Vellaza.Pelnonix.BusinessEntities;
 
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Bll;
+using CurrencyManager = Vellaza.Solrenex.Bll.CurrencyManager;
 using Vellaza.Solrenex.Dal;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Controls;

@@ -7,6 +7,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Bll;
+using CurrencyManager = Vellaza.Solrenex.Bll.CurrencyManager;
 using Vellaza.Solrenex.Controls;
 using Vellaza.Solrenex.Sales.BudgetRequest;
 using Vellaza.Solrenex.Utilities;

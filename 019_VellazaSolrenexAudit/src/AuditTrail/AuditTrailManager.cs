@@ -23,5 +23,13 @@ namespace Vellaza.Solrenex.Audit.AuditTrail
             return logItem;
 
         }
+
+        /// <summary>
+        /// Retrieves the log items written in the criteria's date range
+        /// </summary>
+        public static AuditCollection GetList(AuditCriteria criteria)
+        {
+            return Dal.AuditDB.GetList(criteria);
+        }
     }
 }
