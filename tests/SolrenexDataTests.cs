@@ -33,6 +33,23 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void UpdateRecordsEachChangedField()
+        {
+            int id = ClosingDialogs(() => WarehouseManager.Save(new Warehouse { mCode = "WH1", mName = "Main warehouse", mUserId = 1 }));
+            Warehouse stored = WarehouseManager.GetItem(id);
+            stored.mName = "Central warehouse";
+            stored.mUserId = 1;
+            ClosingDialogs(() => WarehouseManager.Save(stored));
+
+            DataRow change = Rows("SELECT * FROM syBa_Audit WHERE action_id = 2").Rows.Cast<DataRow>().Single();
+            Assert.Equal((int)Tables.syBa_Warehouse, change["table_id"]);
+            Assert.Equal(id, change["row_id"]);
+            Assert.Equal("name", change["field"]);
+            Assert.Equal("Main warehouse", change["old_value"]);
+            Assert.Equal("Central warehouse", change["new_value"]);
+        }
+
+        [Fact]
         public void PurchaseOrderIsSavedWithItsLinesAndAudited()
         {
             var order = new PurchaseOrder { mUserId = 1, mUserFullName = "System Administrator" };

@@ -1,0 +1,65 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Vellaza.Pelnonix.Utilities;
+using Vellaza.Solrenex.BusinessEntities;
+using Vellaza.Solrenex.Controls;
+using Vellaza.Solrenex.Dal;
+using Xunit;
+
+namespace Vellaza.Tests
+{
+    /// <summary>
+    /// The shared UI layer the modules rest on: access rights, key filters, the customer search.
+    /// </summary>
+    public class SharedUiTests : FreshStore
+    {
+        [Fact]
+        public void AccessRightsComeFromTheUsersAccessRow()
+        {
+            bool select = false, insert = false, update = false, delete = false, print = false;
+            bool approved = false, check = false, noted = false, prepared = false, received = false;
+
+            SessionUtil.user_id = 1;
+            SessionUtil.UserValidate(ref select, ref insert, ref update, ref delete, ref print, ref approved, ref check, ref noted, ref prepared, ref received, (int)Vellaza.Pelnonix.BusinessEntities.Modules.AccountType);
+            Assert.True(select && insert && update && delete && print && approved);
+
+            SessionUtil.user_id = 99;
+            SessionUtil.UserValidate(ref select, ref insert, ref update, ref delete, ref print, ref approved, ref check, ref noted, ref prepared, ref received, (int)Vellaza.Pelnonix.BusinessEntities.Modules.AccountType);
+            Assert.False(select || insert || update || delete || print || approved || check || noted || prepared || received);
+        }
+
+        [Theory]
+        [InlineData('7', false, false)]
+        [InlineData('.', true, false)]
+        [InlineData('a', true, true)]
+        [InlineData('\b', false, false)]
+        public void NumericBoxesDropOtherKeys(char key, bool droppedByInt, bool droppedByDecimal)
+        {
+            var intKey = new KeyPressEventArgs(key);
+            ControlUtil.TextBoxNumericInt_KeyPress(null, intKey);
+            var decimalKey = new KeyPressEventArgs(key);
+            ControlUtil.TextBoxNumericDecimal_KeyPress(null, decimalKey);
+            Assert.Equal(droppedByInt, intKey.Handled);
+            Assert.Equal(droppedByDecimal, decimalKey.Handled);
+        }
+
+        [Fact]
+        public void CustomerSearchMatchesAnyWordAndHandsBackTheChosenCustomer()
+        {
+            CustomerDB.Save(new Customer { mCode = "C1", mName = "John Santos", mAddress = "Makati" });
+            CustomerDB.Save(new Customer { mCode = "C2", mName = "Maria Cruz", mAddress = "Cebu" });
+
+            var search = new SearchCustomerUserControl();
+            Customer chosen = null;
+            search._GetCustomer += (s, e) => chosen = search.mCustomer;
+            Control box = search.Controls.Find("ultraTextEditor1", true)[0];
+
+            box.Text = "cebu";
+            Assert.Equal(1, search.mUltraGrid.Rows.Count);
+
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') });
+            Assert.Equal("Maria Cruz", chosen.mName);
+            Assert.Equal("", box.Text);
+        }
+    }
+}
