@@ -26,18 +26,18 @@ namespace Vellaza.Solrenex.Bll
         // Every caller passes false as the first argument; it changes nothing.
         public static void AuditSave(bool flag, Audit myAudit)
         {
-            AuditDB.Save(myAudit);
+            Save(myAudit);
         }
 
         // The audit row has no column for the action text ("Insert"/"Delete"), so it is not kept.
         public static void AuditInsert(bool flag, string userFullName, int tableId, int rowId, string action)
         {
-            AuditDB.Save(new Audit { mUserFullName = userFullName, mTableId = tableId, mRowId = rowId, mActionId = ActionInsert });
+            Save(new Audit { mUserFullName = userFullName, mTableId = tableId, mRowId = rowId, mActionId = ActionInsert });
         }
 
         public static void AuditDelete(bool flag, string userFullName, int tableId, int rowId, string action)
         {
-            AuditDB.Save(new Audit { mUserFullName = userFullName, mTableId = tableId, mRowId = rowId, mActionId = ActionDelete });
+            Save(new Audit { mUserFullName = userFullName, mTableId = tableId, mRowId = rowId, mActionId = ActionDelete });
         }
 
         /// <summary>
