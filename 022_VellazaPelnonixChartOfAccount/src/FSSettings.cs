@@ -245,7 +245,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
             if (e.Row.Cells.Exists("mDeleteButton"))
             {
                 e.Row.Cells["mDeleteButton"].Activation = Activation.AllowEdit;
-                e.Row.Cells["mDeleteButton"].Style = ColumnStyle.Button;
+                e.Row.Cells["mDeleteButton"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             }
         }
 

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Vellaza.Pelnonix.ChartOfAccount
+{
+    public partial class SearchChartOfAccount : Form
+    {
+    }
+}
