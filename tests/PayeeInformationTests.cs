@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Vellaza.Pelnonix.Bll;
+using Vellaza.Pelnonix.ChartOfAccount;
+using Vellaza.Pelnonix.Utilities;
+using Xunit;
+using PayeeForm = Vellaza.Pelnonix.PayeeInformation.Default;
+using PayeePlugin = Vellaza.Pelnonix.PayeeInformation.PayeeInformation;
+
+namespace Vellaza.Tests
+{
+    /// <summary>
+    /// The Payee Information module (011) as the main window drives it: suppliers and customers
+    /// with their accounts, picked through the chart-of-account search.
+    /// </summary>
+    public class PayeeInformationTests : FreshStore
+    {
+        private static PayeeForm Open()
+        {
+            SessionUtil.user_id = 1;
+            SessionUtil.user_full_name = "System Administrator";
+            var plugin = new PayeePlugin();
+            plugin.Initialize();
+            var form = (PayeeForm)plugin.mForm;
+            form.Show();
+            return form;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Handle(Form form, string handler, params object[] args)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>Runs an action that opens the account search, typing text into it and pressing Enter.</summary>
+        private static void Picking(string text, Action action)
+        {
+            bool done = false;
+            var picker = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    foreach (Form dialog in Application.OpenForms.OfType<SearchChartOfAccount>().Where(f => f.IsHandleCreated && f.Visible).ToList())
+                        dialog.BeginInvoke(new Action(() =>
+                        {
+                            TextBox box = dialog.Controls[0].Controls.OfType<TextBox>().Single();
+                            box.Text = text;
+                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                        }));
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            picker.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); }
+        }
+
+        /// <summary>Runs an action, closing every message box it shows; their texts come back in order.</summary>
+        private static List<string> Messages(Action action)
+        {
+            var texts = new List<string>();
+            bool done = false;
+            var closer = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox) && f.IsHandleCreated && f.Visible).ToList())
+                        box.BeginInvoke(new Action(() =>
+                        {
+                            if (!box.Visible) return;
+                            texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                            box.Close();
+                        }));
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            closer.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); }
+            return texts;
+        }
+
+        [Fact]
+        public void NewSupplierIsSavedWithTheAccountPickedAndListed()
+        {
+            ChartOfAccountManager.Save(new Vellaza.Pelnonix.BusinessEntities.ChartOfAccount { mCode = "1010", mName = "Cash on Hand" });
+            int payable = ChartOfAccountManager.Save(new Vellaza.Pelnonix.BusinessEntities.ChartOfAccount { mCode = "2010", mName = "Accounts Payable" });
+            using (PayeeForm form = Open())
+            {
+                form.NewRecord();
+                Find<RadioButton>(form, "SupplierradioButton").Checked = true;
+                Find<TextBox>(form, "NametextBox").Text = "Santos Trading";
+                Find<TextBox>(form, "Address1textBox").Text = "Cebu City";
+                Find<TextBox>(form, "TermstextBox").Text = "30";
+                Picking("payable", () => Handle(form, "CoaIdlinkLabel_LinkClicked", null, null));
+
+                int id = form.SaveRecords();
+
+                Vellaza.Pelnonix.BusinessEntities.PayeeInformation stored = PayeeInformationManager.GetItem(id);
+                Assert.Equal("S", stored.mPayeeType);
+                Assert.Equal("Santos Trading", stored.mName);
+                Assert.Equal("Cebu City", stored.mAddress1);
+                Assert.Equal(30, stored.mTerms);
+                Assert.Equal(payable, stored.mCoaId);
+                Assert.True(stored.mActive);
+                Assert.Equal(id, (int)Find<UltraGrid>(form, "ultraGrid1").Rows.Single().Cells["mId"].Value);
+            }
+        }
+
+        [Fact]
+        public void SaveWithoutPayeeTypeOrNameSaysWhyAndStoresNothing()
+        {
+            using (PayeeForm form = Open())
+            {
+                form.NewRecord();
+                Find<TextBox>(form, "NametextBox").Text = "Cruz Hardware";
+                int id = -1;
+                Assert.Equal(new[] { "Select payee type." }, Messages(() => id = form.SaveRecords()));
+                Assert.Equal(0, id);
+
+                Find<TextBox>(form, "NametextBox").Text = "";
+                Find<RadioButton>(form, "CustomerradioButton").Checked = true;
+                Assert.Equal(new[] { "Enter name." }, Messages(() => id = form.SaveRecords()));
+                Assert.Equal(0, id);
+                Assert.Empty(PayeeInformationManager.GetList());
+            }
+        }
+
+        [Fact]
+        public void EditingACustomerKeepsItACustomerWithItsAccounts()
+        {
+            int receivable = ChartOfAccountManager.Save(new Vellaza.Pelnonix.BusinessEntities.ChartOfAccount { mCode = "1200", mName = "Accounts Receivable" });
+            int id = PayeeInformationManager.Save(new Vellaza.Pelnonix.BusinessEntities.PayeeInformation { mName = "Reyes Store", mPayeeType = "C", mCoaId = receivable, mTaxRate = 2, mActive = true });
+            using (PayeeForm form = Open())
+            {
+                UltraGrid grid = Find<UltraGrid>(form, "ultraGrid1");
+                Handle(form, "ultraGrid1_DoubleClickRow", grid, new DoubleClickRowEventArgs(grid.Rows[0]));
+                Find<TextBox>(form, "NametextBox").Text = "Reyes General Store";
+
+                Assert.Equal(id, form.SaveRecords());
+
+                Vellaza.Pelnonix.BusinessEntities.PayeeInformation stored = PayeeInformationManager.GetList().Single();
+                Assert.Equal("Reyes General Store", stored.mName);
+                Assert.Equal("C", stored.mPayeeType);
+                Assert.Equal(receivable, stored.mCoaId);
+                Assert.Equal(2, stored.mTaxRate);
+                Assert.True(stored.mActive);
+            }
+        }
+    }
+}
