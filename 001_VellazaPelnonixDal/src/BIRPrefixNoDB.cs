@@ -133,6 +133,7 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(myCommand, DbType.Int64, "@start_number", myBIRPrefixNo.mStartNumber);
                 Helpers.CreateParameter(myCommand, DbType.Int64, "@end_number", myBIRPrefixNo.mEndNumber);
                 Helpers.CreateParameter(myCommand, DbType.String, "@instance_number", myBIRPrefixNo.mInstanceNumber);
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@state", myBIRPrefixNo.mState);
                 // SetSaveParameters adds the shared id and concurrency parameters, which
                 // GetConcurrencyId and GetBusinessBaseId read after the call.
                 Helpers.SetSaveParameters(myCommand, myBIRPrefixNo);
