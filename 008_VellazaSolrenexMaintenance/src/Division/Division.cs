@@ -27,7 +27,7 @@ namespace Vellaza.Solrenex.Maintenance.Division
         /// A relative path, so it depends on the working folder at run time.
         /// </summary>
         private string myImageName = @"images\ChartOfAccount.png";
-        private int myModuleId = Convert.ToInt32(Modules.ADJUSTMENT_CALCULATION);
+        private int myModuleId = Convert.ToInt32(Modules.Division);
         private string myModulePart = "Qiss";
         /// <summary>
         /// Lets mForm return a form before Initialize runs, but that form has neither its host nor

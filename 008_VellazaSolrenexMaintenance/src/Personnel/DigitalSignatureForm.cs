@@ -20,8 +20,7 @@ namespace Vellaza.Solrenex.Maintenance.Personnel
         }
 
         /// <summary>
-        /// The strokes exist only on screen, so the panel is copied from screen pixels. The window
-        /// must be visible and uncovered, or whatever lies over it is captured too.
+        /// The strokes are kept in the panel's background image, which is copied here.
         /// </summary>
         private void Savebutton_Click(object sender, EventArgs e)
         {
@@ -34,7 +33,6 @@ namespace Vellaza.Solrenex.Maintenance.Personnel
                 using (Graphics g = Graphics.FromImage(originalBitmap))
                 {
                     g.DrawImage(signaturePanel.BackgroundImage, Point.Empty);
-                    g.CopyFromScreen(signaturePanel.PointToScreen(Point.Empty), Point.Empty, signaturePanel.Size);
                 }
             }
             else
@@ -42,7 +40,7 @@ namespace Vellaza.Solrenex.Maintenance.Personnel
                 // No background image, just copy the signature to a blank bitmap
                 using (Graphics g = Graphics.FromImage(originalBitmap))
                 {
-                    g.CopyFromScreen(signaturePanel.PointToScreen(Point.Empty), Point.Empty, signaturePanel.Size);
+                    g.Clear(Color.White);
                 }
             }
 
@@ -64,18 +62,20 @@ namespace Vellaza.Solrenex.Maintenance.Personnel
         }
 
         /// <summary>
-        /// Each move with the left button held stamps one 5 by 5 black dot onto the panel's screen
-        /// surface. No bitmap keeps the strokes.
+        /// Each move with the left button held stamps one 5 by 5 black dot into the panel's
+        /// background image, so a repaint keeps the strokes.
         /// </summary>
         private void signaturePanel_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
                 // Draw the signature as you move the mouse
-                using (Graphics g = signaturePanel.CreateGraphics())
+                if (signaturePanel.BackgroundImage == null) signaturePanel.BackgroundImage = new Bitmap(signaturePanel.Width, signaturePanel.Height);
+                using (Graphics g = Graphics.FromImage(signaturePanel.BackgroundImage))
                 {
                     g.FillEllipse(Brushes.Black, e.X, e.Y, 5, 5); // Adjust brush size as needed
                 }
+                signaturePanel.Invalidate();
             }
         }
     }

@@ -45,10 +45,10 @@ namespace Vellaza.Solrenex.Maintenance.TypeOfIndustry
         private string myItemKey = "TypeOfIndustry";
         private string myImageName = @"images\ChartOfAccount.png";
         /// <summary>
-        /// The module number comes from the Modules.INDUSTRY value converted to int, so it follows
+        /// The module number comes from the Modules.TypeOfIndustry value converted to int, so it follows
         /// that enum rather than a literal.
         /// </summary>
-        private int myModuleId = Convert.ToInt32(Modules.INDUSTRY);
+        private int myModuleId = Convert.ToInt32(Modules.TypeOfIndustry);
         private string myModulePart = "Qiss";
 
 	    #endregion
