@@ -31,5 +31,47 @@ namespace Vellaza.Pelnonix.Dal
                 myCommand.Connection.Close();
             }
         }
+
+        public static AuditCollection GetList(AuditCriteria myAuditCriteria)
+        {
+            AuditCollection myAuditCollection = new AuditCollection();
+            using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            {
+                myCommand.CommandType = CommandType.StoredProcedure;
+                myCommand.CommandText = "qaQt_spAuditSearchList";
+
+                Helpers.CreateParameter(myCommand, DbType.String, "@row_ids", myAuditCriteria.mRowIds);
+                Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", myAuditCriteria.mStartDate);
+                Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", myAuditCriteria.mEndDate);
+
+                myCommand.Connection.Open();
+                using (DbDataReader myDataReader = myCommand.ExecuteReader())
+                {
+                    while (myDataReader.Read())
+                    {
+                        myAuditCollection.Add(FillDataRecord(myDataReader));
+                    }
+                    myDataReader.Close();
+                }
+                myCommand.Connection.Close();
+            }
+            return myAuditCollection;
+        }
+
+        private static Audit FillDataRecord(IDataRecord myDataRecord)
+        {
+            Audit myAudit = new Audit();
+            myAudit.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myAudit.mDateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
+            myAudit.mUserFullName = myDataRecord["user_full_name"] as string;
+            myAudit.mTableId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("table_id"));
+            myAudit.mRowId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("row_id"));
+            myAudit.mAction = myDataRecord.GetInt32(myDataRecord.GetOrdinal("action"));
+            myAudit.mField = myDataRecord["field"] as string;
+            myAudit.mOldValue = myDataRecord["old_value"] as string;
+            myAudit.mNewValue = myDataRecord["new_value"] as string;
+            myAudit.mDescription = myDataRecord["description"] as string;
+            return myAudit;
+        }
     }
 }

@@ -45,5 +45,10 @@ namespace Vellaza.Pelnonix.Bll
             AuditSave(flag, new BusinessEntities.Audit { mUserFullName = userFullName, mTableId = tableId, mRowId = rowId, mAction = ActionDelete, mDescription = action });
         }
         #endregion
+
+        public static AuditCollection GetList(AuditCriteria myAuditCriteria)
+        {
+            return AuditDB.GetList(myAuditCriteria);
+        }
     }
 }

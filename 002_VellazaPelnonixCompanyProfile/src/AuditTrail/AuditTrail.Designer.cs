@@ -88,7 +88,10 @@ namespace Vellaza.Pelnonix.CompanyProfile.AuditTrail
 
         public void Initialize()
         {
-           
+            myForm = new Default();
+            Default ctl = (Default)myForm;
+            ctl.PluginHost = Host;
+            ctl.Plugin = this;
         }
 
         #endregion
