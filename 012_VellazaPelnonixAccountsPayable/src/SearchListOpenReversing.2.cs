@@ -187,6 +187,7 @@ namespace Vellaza.Pelnonix.AccountsPayable
             // Cancelling the confirmation leaves the form open and saves nothing.
             if (ctap.mConfirm == false)
                 return;
+            AccountsPayable.mAccountsPayableDetailsCollection = ctap.items_confirm;
             
             //save
             int _result = AccountsPayableManager.Save(AccountsPayable);

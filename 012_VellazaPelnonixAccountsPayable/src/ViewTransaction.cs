@@ -211,9 +211,9 @@ namespace Vellaza.Pelnonix.AccountsPayable
             DueDatelabel.Text = myAccountsPayable.mDueDate.ToString("MMMM dd, yyyy");
 
             DrNotextBox.Text = myAccountsPayable.mDrNo;
-            PoNotextBox.Text = myAccountsPayable.mSiNo;
+            PoNotextBox.Text = myAccountsPayable.mPrNo;
             RrNotextBox.Text = myAccountsPayable.mRrNo;
-            SiNotextBox.Text = myAccountsPayable.mPrNo;
+            SiNotextBox.Text = myAccountsPayable.mSiNo;
             RemarkstextBox.Text = myAccountsPayable.mRemarks;
 
             SetOptionPurchases(myAccountsPayable.mPurchasesType);
@@ -240,7 +240,7 @@ namespace Vellaza.Pelnonix.AccountsPayable
 
         private void LoadFormControlsFromAccountsPayableProductDetails(Vellaza.Pelnonix.BusinessEntities.AccountsPayable myAccountsPayable)
         {
-            List<AccountsPayableProductDetails> myAccountsPayableProductDetails = new List<AccountsPayableProductDetails>();
+            AccountsPayableProductDetailsCollection myAccountsPayableProductDetails = new AccountsPayableProductDetailsCollection();
 
             AccountsPayableProductDetailsCriteria myAccountsPayableProductDetailsCriteria = new AccountsPayableProductDetailsCriteria();
             myAccountsPayableProductDetailsCriteria.mAccountsPayableId = myAccountsPayable.mId;
@@ -252,7 +252,7 @@ namespace Vellaza.Pelnonix.AccountsPayable
 
         private void LoadFormControlsFromAccountsPayableDetails(Vellaza.Pelnonix.BusinessEntities.AccountsPayable myAccountsPayable)
         {
-            List<AccountsPayableDetails> myAccountsPayableDetails = new List<AccountsPayableDetails>();
+            AccountsPayableDetailsCollection myAccountsPayableDetails = new AccountsPayableDetailsCollection();
 
             AccountsPayableDetailsCriteria myAccountsPayableDetailsCriteria = new AccountsPayableDetailsCriteria();
             myAccountsPayableDetailsCriteria.mAccountsPayableId = myAccountsPayable.mId;

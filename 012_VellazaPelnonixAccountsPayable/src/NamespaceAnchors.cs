@@ -1,0 +1,2 @@
+// ViewTransaction.2.cs imports this namespace but uses none of its types.
+namespace Vellaza.Pelnonix.ChartOfAccounts { public static class NamespaceAnchor { } }

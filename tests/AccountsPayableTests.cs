@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Vellaza.Pelnonix.Bll;
+using Vellaza.Pelnonix.BusinessEntities;
+using Vellaza.Pelnonix.PluginInterface;
+using Vellaza.Pelnonix.Utilities;
+using Xunit;
+using VoucherForm = Vellaza.Pelnonix.AccountsPayable.Default;
+using VoucherPlugin = Vellaza.Pelnonix.AccountsPayable.AccountsPayableCollection;
+using OutstandingForm = Vellaza.Pelnonix.AccountsPayable.APOutstanding.Default;
+using OutstandingPlugin = Vellaza.Pelnonix.AccountsPayable.APOutstanding.APOutstanding;
+
+namespace Vellaza.Tests
+{
+    /// <summary>
+    /// Part 012 as the main window drives it: the Accounts Payable voucher form and A.P Outstanding,
+    /// each through its plugin.
+    /// </summary>
+    public class AccountsPayableTests : FreshStore
+    {
+        private static Form Open(IPlugin plugin)
+        {
+            SessionUtil.user_id = 1;
+            SessionUtil.user_name = "admin";
+            SessionUtil.user_full_name = "System Administrator";
+            SessionUtil.mUser = new User { mId = 1, mUserFullName = "System Administrator", mDesignation = "Administrator" };
+            plugin.Initialize();
+            plugin.mForm.Show();
+            return plugin.mForm;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Runs an action, answering every message box with Yes or OK and the cancel-remarks dialog
+        /// with a reason; the texts of the message boxes are handed back in order.
+        /// </summary>
+        private static List<string> Answering(Action action)
+        {
+            var texts = new List<string>();
+            bool done = false;
+            var answerer = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if ((form.GetType().DeclaringType == typeof(MessageBox) || form is RemarksCancelled) && form.IsHandleCreated && form.Visible)
+                            form.BeginInvoke(new Action(() =>
+                            {
+                                if (!form.Visible) return;
+                                if (form is RemarksCancelled)
+                                {
+                                    form.Controls.OfType<TextBox>().First().Text = "Wrong supplier";
+                                    form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                                    return;
+                                }
+                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                                foreach (Control c in form.Controls)
+                                    if (c is Button && (c.Text == "Yes" || c.Text == "OK")) { ((Button)c).PerformClick(); return; }
+                                form.Close();
+                            }));
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            answerer.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); }
+            return texts;
+        }
+
+        private static void ActiveApSeries()
+        {
+            BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AP", mDocType = true, mStartNumber = 1, mEndNumber = 5000, mInstanceNumber = "", mState = true });
+        }
+
+        /// <summary>
+        /// A new voucher filled as a user fills it: header fields, then a debit and a payable credit
+        /// typed into the entry grid.
+        /// </summary>
+        private static void FillVoucher(VoucherForm form)
+        {
+            int branch = BranchManager.Save(new Branch { mName = "Main", mRemarks = "" });
+            int supplier = PayeeInformationManager.Save(new PayeeInformation { mCode = "S1", mName = "Santos Trading", mPayeeType = "S", mActive = true });
+            int book = TransactionBookManager.Save(new TransactionBook { mName = "Purchases", mModuleType = "AP", mRemarks = "" });
+            int expense = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "5010", mName = "Supplies" });
+            int payable = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "2010", mName = "Accounts Payable" });
+
+            form.NewRecord();
+            Find<UltraCombo>(form, "CompanyultraCombo").Value = 1;
+            Find<UltraCombo>(form, "BranchultraCombo").Value = branch;
+            Find<UltraCombo>(form, "SupplierultraCombo").Value = supplier;
+            Find<DateTimePicker>(form, "DeliverydateTimePicker").Checked = true;
+            Find<DateTimePicker>(form, "DueDatedateTimePicker").Checked = true;
+            Find<TextBox>(form, "SiNotextBox").Text = "SI-0042";
+            Find<TextBox>(form, "RemarkstextBox").Text = "Office supplies";
+            Find<UltraCombo>(form, "TransactionBookultraCombo").Value = book;
+
+            UltraGrid entries = Find<UltraGrid>(form, "ultraGrid3");
+            var lines = (AccountsPayableDetailsCollection)entries.DataSource;
+            lines.Add(new AccountsPayableDetails { mChartOfAccountId = expense, mChartOfAccountIdCode = "5010", mChartOfAccountIdName = "Supplies", mRemarks = "" });
+            lines.Add(new AccountsPayableDetails { mChartOfAccountId = payable, mChartOfAccountIdCode = "2010", mChartOfAccountIdName = "Accounts Payable", mRemarks = "" });
+            entries.SetDataBinding(lines, null, true);
+            DataGridView view = (DataGridView)entries.Controls[0];
+            int debit = view.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Debit").Index;
+            int credit = view.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Credit").Index;
+            int isPayable = view.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Payable").Index;
+            view[debit, 0].Value = 1500.0;
+            view[credit, 1].Value = 1500.0;
+            view[isPayable, 1].Value = true;
+        }
+
+        [Fact]
+        public void VoucherIsSavedWithItsEntriesAndReadBackThroughItsManager()
+        {
+            ActiveApSeries();
+            using (var form = (VoucherForm)Open(new VoucherPlugin()))
+            {
+                FillVoucher(form);
+                Assert.Equal("1,500.00", Find<Label>(form, "TotalDebitlabel").Text);
+                Assert.Equal("0.00", Find<Label>(form, "TotalDifflabel").Text);
+
+                int id = 0;
+                Answering(() => id = form.SaveRecords());
+
+                Assert.True(id > 0);
+                AccountsPayable stored = AccountsPayableManager.GetItem(id);
+                Assert.Equal("SI-0042", stored.mSiNo);
+                Assert.Equal("Office supplies", stored.mRemarks);
+                Assert.Equal("System Administrator", stored.mPreaparedBy);
+                var lines = AccountsPayableDetailsManager.GetList(new AccountsPayableDetailsCriteria { mAccountsPayableId = id });
+                Assert.Equal(new[] { 1500.0, -1500.0 }, lines.Select(x => x.mAmount).OrderByDescending(x => x).ToArray());
+                Assert.Single(lines, x => x.mIsPayable && x.mAmount == -1500.0);
+                // the saved voucher is listed
+                Assert.Equal(1, Find<UltraGrid>(form, "ultraGrid1").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void OutstandingListOpensOnItsOwnFormAndLists()
+        {
+            using (var form = (Form)Open(new OutstandingPlugin()))
+            {
+                Assert.IsType<OutstandingForm>(form);
+                UltraGrid grid = Find<UltraGrid>(form, "ultraGrid1");
+                Assert.IsType<AccountsPayableCollection>(grid.DataSource);
+                Find<Button>(form, "Searchbutton").PerformClick();
+                Assert.IsType<AccountsPayableCollection>(grid.DataSource);
+            }
+        }
+
+        [Fact]
+        public void SaveIsRefusedWithoutAnActiveApSeriesAndInAClosedPeriod()
+        {
+            // a series that is not active does not count
+            BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AP", mDocType = true, mStartNumber = 1, mEndNumber = 5000, mInstanceNumber = "", mState = false });
+            using (var form = (VoucherForm)Open(new VoucherPlugin()))
+            {
+                FillVoucher(form);
+                int id = -1;
+                Assert.Equal(new[] { "Set first the series of AP in BIR Prefix No Module. Thank you" }, Answering(() => id = form.SaveRecords()));
+                Assert.Equal(0, id);
+
+                ActiveApSeries();
+                TransactionCloseManager.Save(new TransactionClose { mEncodedBy = "admin", mStartDate = DateTime.Today.AddDays(-1), mEndDate = DateTime.Today.AddDays(1), mDateCreated = DateTime.Today });
+                Assert.Equal(new[] { "Transaction already close. Thank you" }, Answering(() => id = form.SaveRecords()));
+                Assert.Equal(0, id);
+                Assert.Empty(AccountsPayableManager.GetList());
+            }
+        }
+
+        [Fact]
+        public void CancelledVoucherIsStampedAsCancelled()
+        {
+            ActiveApSeries();
+            using (var form = (VoucherForm)Open(new VoucherPlugin()))
+            {
+                FillVoucher(form);
+                int id = 0;
+                Answering(() => id = form.SaveRecords());
+
+                DataGridView list = (DataGridView)Find<UltraGrid>(form, "ultraGrid1").Controls[0];
+                list.CurrentCell = list.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Answering(() => form.DeleteRecords());
+
+                AccountsPayable stored = AccountsPayableManager.GetItem(id);
+                Assert.Equal("System Administrator", stored.mCancelledBy);
+                Assert.Equal("Wrong supplier", stored.mCancelledRemarks);
+
+                // a second cancel is refused
+                Assert.Equal(new[] { "You are not allowed to cancel this record because it's already cancelled." }, Answering(() => form.DeleteRecords()));
+            }
+        }
+    }
+}
