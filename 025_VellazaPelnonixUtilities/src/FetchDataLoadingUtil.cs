@@ -1,5 +1,4 @@
 using System;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Vellaza.Pelnonix.Utilities
@@ -7,34 +6,26 @@ namespace Vellaza.Pelnonix.Utilities
     public static class FetchData_LoadingUtil
     {
         /// <summary>
-        /// Returns at once. The form runs its own message loop on a separate thread while the work
-        /// runs on a pool thread.
+        /// Shows the loading window while the work runs on the caller's thread, and closes it after.
+        /// Mono's WinForms crashes now and then when a second thread runs a message loop of its own,
+        /// so the window is not given one. As before, an exception of the work never reaches the caller.
         /// </summary>
         public static void LoadDataWithLoadingForm(Action loadDataMethod)
         {
             var loadingForm = new LoadingGIFForm();
-
-            Task.Factory.StartNew(() =>
+            loadingForm.Show();
+            loadingForm.Update();
+            try
             {
-                loadingForm.Load += (s, e) =>
-                {
-                    Task.Run(() =>
-                    {
-                        try
-                        {
-                            loadDataMethod.Invoke();
-                        }
-                        finally
-                        {
-                            // This runs even if the work throws, and that exception never reaches
-                            // the caller.
-                            loadingForm.Invoke(new Action(() => loadingForm.Close()));
-                        }
-                    });
-                };
-
-                Application.Run(loadingForm);
-            }, TaskCreationOptions.LongRunning);
+                loadDataMethod.Invoke();
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                loadingForm.Close();
+            }
         }
     }
 }
