@@ -204,7 +204,7 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             }
             else if (SupplierultraCombo.Value == null)
             {
-                MessageUtil.Message("Please select supplier");
+                MessageUtil.Message("Please select customer");
                 return 0;
             }
             else if (!DeliverydateTimePicker.Checked)
@@ -281,7 +281,7 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             // product lines.
             if (myAccountsReceivableDetailsCollection.Where(x => x.mIsReceivable == true).Count() == 0)
             {
-                MessageUtil.Message("Please select payable accounts");
+                MessageUtil.Message("Please select receivable accounts");
                 return 0;
             }
             #endregion

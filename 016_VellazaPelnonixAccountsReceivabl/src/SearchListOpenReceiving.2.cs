@@ -19,7 +19,7 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             // else is checked.
             if (Bll.BIRPrefixNoManager.GetList().Where(x => x.mModulePrefix == "AR" && x.mState == true && x.mDocType == true).Count() == 0)
             {
-                MessageUtil.Message("Set first the series of AP in BIR Prefix No Module. Thank you");
+                MessageUtil.Message("Set first the series of AR in BIR Prefix No Module. Thank you");
                 return;
             }
             #endregion

@@ -84,6 +84,9 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         public void SetDataBinding(object dataSource, string dataMember, bool hideNewColumns, bool hideNewBands)
         {
+            // A cell still in edit belongs to the rows about to be replaced: it is committed first.
+            if (view.IsCurrentCellInEditMode && !view.EndEdit()) view.CancelEdit();
+            view.CurrentCell = null;
             this.hideNewColumns = hideNewColumns;
             DataSource = dataSource;
             UltraGridBand band = DisplayLayout.Band0;
