@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Vellaza.Pelnonix.PluginInterface;
+using Vellaza.Solrenex.Utilities;
 
 namespace Vellaza.Solrenex.Product
 {

@@ -14,9 +14,9 @@ using Utilities = Vellaza.Solrenex.Utilities;
 using Generic = System.Collections.Generic;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
-using BusinessEntities = Vellaza.Solrenex.BusinessEntities.Product;
-using Bll = Vellaza.Solrenex.Bll.ProductManager;
-using Criteria = Vellaza.Pelnonix.BusinessEntities.ProductCriteria;
+using BusinessEntities = Vellaza.Solrenex.BusinessEntities;
+using Bll = Vellaza.Solrenex.Bll;
+using Criteria = Vellaza.Solrenex.BusinessEntities.ProductCriteria;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Solrenex.Controls;
 using Vellaza.Pelnonix.Utilities;
@@ -25,6 +25,10 @@ using UltraGrid_Renderer;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Maintenance;
 using Vellaza.Solrenex.Supplier;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Vellaza.Solrenex.Product
 {
@@ -36,7 +40,7 @@ namespace Vellaza.Solrenex.Product
 		/// </summary>
 		public void EditModeRecord(int ref_id)
 		{
-			BusinessEntities _business = Bll.GetItem(ref_id);
+			BusinessEntities.Product _business = Bll.ProductManager.GetItem(ref_id);
 
 			LoadFormControlsFromUser(_business);
 

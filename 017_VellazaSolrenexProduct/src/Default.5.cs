@@ -6,6 +6,7 @@ using Vellaza.Solrenex.Maintenance.ProjectMaintenance.ProjectDescription;
 using Vellaza.Solrenex.Maintenance.ProjectMaintenance.ProjectViewer;
 using Vellaza.Solrenex.Supplier;
 using Vellaza.Solrenex.Utilities;
+using Vellaza.Pelnonix.PluginInterface;
 
 namespace Vellaza.Solrenex.Product
 {
@@ -32,7 +33,7 @@ namespace Vellaza.Solrenex.Product
         {
             InventoryCategory.Default frm = (InventoryCategory.Default)sender;
             if (frm.mInventoryCategoryId == 0) return;
-            UltraComboUtil.InventoryCategory(CategoryultraCombo);
+            UltraComboUtil.InventoryCategory(InventoryCategoryultraCombo);
             InventoryCategoryultraCombo.Value = frm.mInventoryCategoryId;
             LocationultraCombo.Focus();
         }

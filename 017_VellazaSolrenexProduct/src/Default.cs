@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Vellaza.Solrenex.SupplierUI;
 using Vellaza.Pelnonix.PluginInterface;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
 
 namespace Vellaza.Solrenex.Product
 {

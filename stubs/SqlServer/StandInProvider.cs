@@ -26,10 +26,13 @@
 //   personnel_id names (the user's name and designation at sign-in).
 // - Table names: the prefixes qaQt_, syBa_, qaBi_, qtPr_, the database/schema parts (db.dbo.x) and
 //   [brackets] are dropped, so qaQt_User in SQL text and qaQt_spUser… procedures share table User.
-// - Text SQL: SELECT GETDATE(); SELECT * | COUNT(*) | col, … FROM t [WHERE term AND …] [ORDER BY c
+// - Text SQL: SELECT GETDATE(); SELECT dbo.qaQt_fnGetProductItemId(@ref_id) (the ProductItem row of
+//   that ref_id, else 0); SELECT * | COUNT(*) | col, … FROM t [WHERE term AND …] [ORDER BY c
 //   [ASC|DESC]]; UPDATE t SET c = v, … WHERE term AND …; a term is `col = @p|number|'text'`, where
-//   the left side may join columns and 'text' with +.
-// - Everything else (reports, table functions, backups, other procedures) answers empty: no rows,
+//   the left side may join columns and 'text' with +. BACKUP DATABASE x TO DISK = @p (one or more
+//   in a script) writes a copy of the store's file at the path @p names. In a term, a column that
+//   no save stored compares as the operand type's empty value (0, "", false).
+// - Everything else (reports, table functions, other procedures) answers empty: no rows,
 //   0 rows affected, DBNull as a scalar.
 // - The reader: a column that no row has (a name the procedure would have joined in) reads as its
 //   type's empty value ("" / 0 / false / MinValue; DBNull from GetValue, the indexer and IsDBNull),

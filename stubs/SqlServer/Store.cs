@@ -33,6 +33,8 @@ namespace Vellaza.SqlServerStandIn
         private static readonly Regex GetDate = new Regex(@"^SELECT\s+GETDATE\(\)$", Options);
         private static readonly Regex Select = new Regex(@"^SELECT\s+(?<c>\*|COUNT\(\*\)|\w+(?:\s*,\s*\w+)*)\s+FROM\s+(?<t>[\w.]+)(?:\s+WHERE\s+(?<w>.+?))?(?:\s+ORDER\s+BY\s+(?<o>\w+)(?:\s+(?<d>ASC|DESC))?)?$", Options);
         private static readonly Regex Update = new Regex(@"^UPDATE\s+(?<t>[\w.]+)\s+SET\s+(?<s>.+?)\s+WHERE\s+(?<w>.+)$", Options);
+        private static readonly Regex Backup = new Regex(@"BACKUP\s+DATABASE\s+[\w.\[\]]+\s+TO\s+DISK\s*=\s*(?<p>@\w+)", Options);
+        private static readonly Regex ProductItemId = new Regex(@"^SELECT\s+dbo\.qaQt_fnGetProductItemId\((?<p>@\w+)\)$", Options);
         private static readonly Regex Term = new Regex(@"^(?<l>\w+(?:\s*\+\s*(?:\w+|'[^']*'))*)\s*=\s*(?<r>@\w+|-?\d+(?:\.\d+)?|'[^']*')$", Options);
 
         private readonly string path;
@@ -200,6 +202,23 @@ namespace Vellaza.SqlServerStandIn
                 result.Rows[0][""] = DateTime.Now;
                 return result;
             }
+            // qaQt_fnGetProductItemId(@ref_id): the id of the ProductItem row of that ref_id, else 0.
+            Match itemId = ProductItemId.Match(sql);
+            if (itemId.Success)
+            {
+                object refId = Operand(itemId.Groups["p"].Value, parameters);
+                result.Rows.Add(NewRow());
+                result.Rows[0][""] = Table("ProductItem").Where(r => Same(Get(r, "ref_id"), refId)).Select(r => ToInt(Get(r, "id"))).FirstOrDefault();
+                return result;
+            }
+            // BACKUP DATABASE … TO DISK = @p: a copy of the data file at that path.
+            MatchCollection backups = Backup.Matches(sql);
+            if (backups.Count > 0)
+            {
+                foreach (Match backup in backups)
+                    WriteFile(Convert.ToString(Operand(backup.Groups["p"].Value, parameters), Invariant));
+                return result;
+            }
             Match match = Select.Match(sql);
             if (match.Success)
             {
@@ -267,9 +286,22 @@ namespace Vellaza.SqlServerStandIn
                 string[] parts = Regex.Split(term.Groups["l"].Value, @"\s*\+\s*");
                 object value = Operand(term.Groups["r"].Value, parameters);
                 Func<Dictionary<string, object>, bool> previous = test;
-                test = r => previous(r) && Same(parts.Length == 1 ? Get(r, parts[0]) : string.Concat(parts.Select(p => p.StartsWith("'") ? p.Trim('\'') : Convert.ToString(Get(r, p), Invariant))), value);
+                test = r => previous(r) && Same(parts.Length == 1 ? Stored(r, parts[0], value) : string.Concat(parts.Select(p => p.StartsWith("'") ? p.Trim('\'') : Convert.ToString(Get(r, p), Invariant))), value);
             }
             return test;
+        }
+
+        /// <summary>
+        /// A column that no save ever stored compares as the operand type's empty value, as the reader
+        /// reads it (a default of 0 for `is_read = 0`).
+        /// </summary>
+        private static object Stored(Dictionary<string, object> row, string column, object like)
+        {
+            if (row.TryGetValue(column, out object value))
+                return value;
+            if (like is string) return "";
+            if (like is bool) return false;
+            return like is int || like is long || like is short || like is byte || like is decimal || like is double ? (object)0 : DBNull.Value;
         }
 
         private static object Operand(string text, IList<DbParameter> parameters)
@@ -434,11 +466,12 @@ namespace Vellaza.SqlServerStandIn
             }
         }
 
-        private void WriteFile()
+        private void WriteFile(string file = null)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            file = file ?? path;
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
             XmlWriterSettings settings = new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize };
-            using (XmlWriter writer = XmlWriter.Create(path, settings))
+            using (XmlWriter writer = XmlWriter.Create(file, settings))
             {
                 writer.WriteStartElement("Store");
                 foreach (KeyValuePair<string, List<Dictionary<string, object>>> table in tables)

@@ -1,0 +1,239 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Vellaza.Pelnonix.BusinessEntities;
+using Vellaza.Pelnonix.Bll;
+using Vellaza.Pelnonix.PluginInterface;
+using Vellaza.Solrenex.Bll;
+using Xunit;
+using P = Vellaza.Solrenex.Product;
+using S = Vellaza.Solrenex.BusinessEntities;
+
+namespace Vellaza.Tests
+{
+    /// <summary>
+    /// The product modules (part 017): the Product form saves through ProductManager and keeps the
+    /// Pelnonix product item's account lines in step; Inventory Category and Product Tracking save
+    /// through their own forms.
+    /// </summary>
+    public class SolrenexProductTests : FreshStore
+    {
+        public SolrenexProductTests()
+        {
+            Vellaza.Pelnonix.Utilities.SessionUtil.user_id = 1;
+            Vellaza.Solrenex.Utilities.SessionUtil.mUser = new S.Users { mId = 1, mUserFullName = "System Administrator" };
+        }
+
+        /// <summary>The plugin's form as the main window gets it, loaded, with its list fetched.</summary>
+        private static Form Open(IPlugin plugin)
+        {
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            form.GetType().GetMethod("Default_Load").Invoke(form, new object[] { null, EventArgs.Empty });
+            return form;
+        }
+
+        private static T Field<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static int Save(Form form)
+        {
+            return ClosingDialogs(() => ((ICRUD)form).SaveRecords());
+        }
+
+        private static void Handle(Form form, string handler, EventArgs e = null)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>Runs an action that asks Yes/No questions, answering Yes to each.</summary>
+        private static void AnsweringYes(Action action)
+        {
+            bool done = false;
+            var answerer = new System.Threading.Thread(() =>
+            {
+                while (!System.Threading.Volatile.Read(ref done))
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Modal).ToList())
+                        box.BeginInvoke(new Action(() =>
+                        {
+                            Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                            if (yes != null) yes.PerformClick(); else box.Close();
+                        }));
+                    System.Threading.Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            answerer.Start();
+            try { action(); }
+            finally { System.Threading.Volatile.Write(ref done, true); }
+        }
+
+        private static void DoubleClickRow(Form form, int row)
+        {
+            UltraGrid grid = Field<UltraGrid>(form, "ultraGrid1");
+            grid.ActiveRow = grid.Rows[row];
+            grid.Controls[0].GetType().GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.Controls[0], new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
+
+        /// <summary>A currency row, which no Solrenex form registers.</summary>
+        private static int Currency()
+        {
+            using (DbCommand command = Vellaza.Solrenex.Dal.AppConfiguration.CreateCommand())
+            {
+                command.CommandType = CommandType.StoredProcedure;
+                command.CommandText = "syBa_spCurrencyInsertUpdateSingleItem";
+                foreach (var value in new[] { ("@code", "PHP"), ("@name", "Peso") })
+                {
+                    DbParameter parameter = command.CreateParameter();
+                    parameter.ParameterName = value.Item1;
+                    parameter.Value = value.Item2;
+                    command.Parameters.Add(parameter);
+                }
+                command.Connection.Open();
+                command.ExecuteNonQuery();
+                command.Connection.Close();
+            }
+            return Vellaza.Solrenex.Bll.CurrencyManager.GetList().Single().mId;
+        }
+
+        /// <summary>A new General item with the category, units and currency it needs.</summary>
+        private Form NewItem(string name)
+        {
+            int category = ClosingDialogs(() => ProductCategoryManager.Save(new S.ProductCategory { mCode = "CAT", mName = "Office Supplies", mUserId = 1 }));
+            int unit = ClosingDialogs(() => UnitManager.Save(new S.Unit { mCode = "PCS", mName = "Piece", mUserId = 1 }));
+            int currency = Currency();
+            Form form = Open(new P.ProductPlugin());
+            ((ICRUD)form).NewRecord();
+            Field<TextBox>(form, "NametextBox").Text = name;
+            Field<UltraCombo>(form, "CategoryultraCombo").Value = category;
+            Field<UltraCombo>(form, "UnitultraCombo").Value = unit;
+            Field<UltraCombo>(form, "InventoryultraCombo").Value = unit;
+            Field<UltraCombo>(form, "CurrencyultraCombo").Value = currency;
+            return form;
+        }
+
+        [Fact]
+        public void ProductIsSavedWithItsPurchasesBookLineOnItsProductItem()
+        {
+            Form form = NewItem("Ballpen blue");
+            int id = Save(form);
+            // The product item of a product is written by the database when the product is stored.
+            int item = ClosingDialogs(() => ProductItemManager.Save(new ProductItem { mRefId = id, mRefTable = "Product", mName = "Ballpen blue" }));
+            int book = ClosingDialogs(() => TransactionBookManager.Save(new TransactionBook
+            {
+                mModuleType = "AP",
+                mName = "Purchases",
+                mTransactionBookDetailsCollection = new TransactionBookDetailsCollection { new TransactionBookDetails { mChartOfAccountId = 7, mNormalBalance = true, mRemarks = "Inventory" } }
+            }));
+            ToolStrip toolStrip = Field<ToolStrip>(form, "toolStrip1");
+            toolStrip.Items["refreshtoolStripButton"].PerformClick();
+            toolStrip.Items["toolStripButton1"].PerformClick();
+            DoubleClickRow(form, 0);
+            Field<UltraCombo>(form, "PurchasesTransactionBookultraCombo").Value = book;
+            Handle(form, "PurchasesTransactionBookultraCombo_Leave");
+            Assert.Equal(id, Save(form));
+
+            Assert.Equal(book, ProductManager.GetItem(id).mChartOfAccountIdPayable);
+            Assert.Equal("Ballpen blue", ProductManager.GetItem(id).mName);
+            ProductItemPurchase line = ProductItemPurchaseManager.GetList(new ProductItemPurchaseCriteria { mProductItem = item }).Single();
+            Assert.Equal(7, line.mChartOfAccountId);
+        }
+
+        [Fact]
+        public void ProductWithoutANameIsRefused()
+        {
+            Form form = NewItem("");
+
+            Assert.Equal(0, Save(form));
+            Assert.Empty(ProductManager.GetList());
+        }
+
+        [Fact]
+        public void GeneralItemWithoutCategoryIsRefused()
+        {
+            Form form = NewItem("Ballpen blue");
+            Field<UltraCombo>(form, "CategoryultraCombo").Value = null;
+
+            Assert.Equal(0, Save(form));
+            Assert.Empty(ProductManager.GetList());
+        }
+
+        [Fact]
+        public void ProductIsDeletedFromTheList()
+        {
+            Form form = NewItem("Ballpen blue");
+            Save(form);
+            Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
+            UltraGrid grid = Field<UltraGrid>(form, "ultraGrid1");
+            grid.ActiveRow = grid.Rows[0];
+
+            AnsweringYes(((ICRUD)form).DeleteRecords);
+
+            Assert.Empty(ProductManager.GetList());
+        }
+
+        [Fact]
+        public void CategoryRegisteredFromTheProductFormIsSelectedThere()
+        {
+            Form form = NewItem("Ballpen blue");
+            UltraCombo category = Field<UltraCombo>(form, "CategoryultraCombo");
+            category.Text = "Writing Instruments";
+            bool done = false;
+            var registrar = new System.Threading.Thread(() =>
+            {
+                while (!System.Threading.Volatile.Read(ref done))
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Modal).ToList())
+                        open.BeginInvoke(new Action(() =>
+                        {
+                            if (!(open is P.ProductCategory.Default)) { open.Close(); return; }
+                            Field<TextBox>(open, "CodetextBox").Text = "WRT";
+                            Field<Button>(open, "Savebutton").PerformClick();
+                        }));
+                    System.Threading.Thread.Sleep(200);
+                }
+            }) { IsBackground = true };
+            registrar.Start();
+            try { Handle(form, "CategoryultraCombo_EditorButtonClick", new Infragistics.Win.UltraWinEditors.EditorButtonEventArgs(null)); }
+            finally { System.Threading.Volatile.Write(ref done, true); }
+
+            S.ProductCategory stored = ProductCategoryManager.GetList().Single(c => c.mCode == "WRT");
+            Assert.Equal("Writing Instruments", stored.mName);
+            Assert.Equal(stored.mId, category.Value);
+        }
+
+        [Fact]
+        public void InventoryCategoryFormSavesItsRow()
+        {
+            Form form = Open(new P.InventoryCategory.InventoryCategory());
+            ((ICRUD)form).NewRecord();
+            Field<TextBox>(form, "CodetextBox").Text = "INV";
+            Field<TextBox>(form, "NametextBox").Text = "Inventoriable goods";
+
+            int id = Save(form);
+
+            Assert.Equal("Inventoriable goods", InventoryCategoryManager.GetItem(id).mName);
+            Assert.IsType<P.InventoryCategory.Default>(form);
+        }
+
+        [Fact]
+        public void ProductTrackingFormSavesItsRow()
+        {
+            Form form = Open(new P.ProductTracking.ProductTracking());
+            ((ICRUD)form).NewRecord();
+            Field<TextBox>(form, "CodetextBox").Text = "SER";
+            Field<TextBox>(form, "NametextBox").Text = "Serial number";
+
+            int id = Save(form);
+
+            Assert.Equal("Serial number", ProductTrackingManager.GetItem(id).mName);
+            Assert.IsType<P.ProductTracking.Default>(form);
+        }
+    }
+}
