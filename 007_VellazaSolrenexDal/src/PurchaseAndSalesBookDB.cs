@@ -138,24 +138,22 @@ namespace Vellaza.Solrenex.Dal
         public static DataTable GetPurchaseJournalData(DateTime startDate, DateTime endDate, string transactionBookName, int company_id)
         {
             DataTable table = new DataTable();
-            using (SqlConnection myConnection = new SqlConnection(AppConfiguration.ConnectionString))
+            using (DbConnection myConnection = AppConfiguration.CreateCommand().Connection)
             {
                 myConnection.Open();
 
-                using (SqlCommand myCommand = myConnection.CreateCommand())
+                using (DbCommand myCommand = myConnection.CreateCommand())
                 {
                     myCommand.CommandType = CommandType.StoredProcedure;
                     myCommand.CommandText = "dbo.syBa_spPIVOTPurchasingJournal";
-                    myCommand.Parameters.AddWithValue("@start_date", startDate);
-                    myCommand.Parameters.AddWithValue("@end_date", endDate);
-                    myCommand.Parameters.AddWithValue("@transaction_book_name", transactionBookName);
-                    myCommand.Parameters.AddWithValue("@company_id", company_id);
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", startDate);
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", endDate);
+                    Helpers.CreateParameter(myCommand, DbType.String, "@transaction_book_name", transactionBookName);
+                    Helpers.CreateParameter(myCommand, DbType.Int32, "@company_id", company_id);
 
-                    using (SqlDataAdapter adapter = new SqlDataAdapter(myCommand))
+                    using (DbDataReader reader = myCommand.ExecuteReader())
                     {
-                        // Fill opens the connection only when it is closed. Here the connection is
-                        // already open, so it stays open until the using block disposes it.
-                        adapter.Fill(table);
+                        table.Load(reader);
                     }
                 }
             }
@@ -169,22 +167,22 @@ namespace Vellaza.Solrenex.Dal
         public static DataTable GetPurchaseJournalDataPettyCash(DateTime startDate, DateTime endDate, string transactionBookName, int company_id)
         {
             DataTable table = new DataTable();
-            using (SqlConnection myConnection = new SqlConnection(AppConfiguration.ConnectionString))
+            using (DbConnection myConnection = AppConfiguration.CreateCommand().Connection)
             {
                 myConnection.Open();
 
-                using (SqlCommand myCommand = myConnection.CreateCommand())
+                using (DbCommand myCommand = myConnection.CreateCommand())
                 {
                     myCommand.CommandType = CommandType.StoredProcedure;
                     myCommand.CommandText = "dbo.syBa_spPIVOTPurchasingJournal-PettyCash";
-                    myCommand.Parameters.AddWithValue("@start_date", startDate);
-                    myCommand.Parameters.AddWithValue("@end_date", endDate);
-                    myCommand.Parameters.AddWithValue("@transaction_book_name", transactionBookName);
-                    myCommand.Parameters.AddWithValue("@company_id", company_id);
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", startDate);
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", endDate);
+                    Helpers.CreateParameter(myCommand, DbType.String, "@transaction_book_name", transactionBookName);
+                    Helpers.CreateParameter(myCommand, DbType.Int32, "@company_id", company_id);
 
-                    using (SqlDataAdapter adapter = new SqlDataAdapter(myCommand))
+                    using (DbDataReader reader = myCommand.ExecuteReader())
                     {
-                        adapter.Fill(table);
+                        table.Load(reader);
                     }
                 }
             }

@@ -18,8 +18,13 @@ using Infragistics.Win.UltraWinGrid;
 using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.Utilities;
+using Vellaza.Pelnonix.PluginInterface;
 using SessionUtil = Vellaza.Solrenex.Utilities.SessionUtil;
 using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
+using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
 
 namespace Vellaza.Solrenex.Procurement.Canvass
 {
@@ -665,7 +670,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             // rely on them.
             SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print,
             ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received,
-            Vellaza.Solrenex.Maintenance.ModulesValue.Canvass);
+            Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.Canvass));
 
             EndEditing();
 

@@ -24,6 +24,9 @@ using Vellaza.Pelnonix.Utilities;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 
 
 namespace Vellaza.Solrenex.Procurement.Canvass

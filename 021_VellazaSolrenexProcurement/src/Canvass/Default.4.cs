@@ -2,6 +2,7 @@ using Infragistics.Win.UltraWinGrid;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Maintenance.Personnel;
 using Vellaza.Solrenex.Utilities;
+using Vellaza.Pelnonix.PluginInterface;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Vellaza.Solrenex.Utilities;
+using Vellaza.Pelnonix.PluginInterface;
+using Vellaza.Solrenex.Controls;
 using Vellaza.Solrenex.Bll;
 using Vellaza.Solrenex.BusinessEntities;
 using Infragistics.Win.UltraWinGrid;
@@ -213,7 +215,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
 
         private void LoadCanvass()
         {
-            FetchData_LoadingUtil.LoadDataWithLoadingForm(new Action(() =>
+            Pelnonix.Utilities.FetchData_LoadingUtil.LoadDataWithLoadingForm(new Action(() =>
             {
                 CanvassCriteria criteria = null;
                 // Everything that reads or writes controls runs on the UI thread through Invoke,

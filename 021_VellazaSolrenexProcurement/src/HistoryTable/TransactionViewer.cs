@@ -8,6 +8,8 @@ using Vellaza.Solrenex.Bll;
 using Vellaza.Pelnonix.Utilities.CustomControls;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Solrenex.Dal;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
 
 namespace Vellaza.Solrenex.Procurement.HistoryTable
 {

@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Vellaza.Pelnonix.PluginInterface;
+using Vellaza.Solrenex.Bll;
+using Vellaza.Solrenex.BusinessEntities;
+using Xunit;
+using Procurement = Vellaza.Solrenex.Procurement;
+
+namespace Vellaza.Tests
+{
+    /// <summary>
+    /// Procurement (part 021): Canvass with its items and suppliers, the Purchase Book, Search
+    /// Materials and the purchase forms the main window opens from a notification.
+    /// </summary>
+    public class SolrenexProcurementTests : FreshStore
+    {
+        public SolrenexProcurementTests()
+        {
+            Vellaza.Pelnonix.Utilities.SessionUtil.user_id = 1;
+            Vellaza.Pelnonix.Utilities.SessionUtil.mUser = Vellaza.Pelnonix.Bll.UserManager.GetItem(1);
+            Vellaza.Pelnonix.Utilities.SessionUtil.user_full_name = "Administrator";
+            Vellaza.Solrenex.Utilities.SessionUtil.mUser = new Users { mId = 1 };
+        }
+
+        #region helpers
+        private static T Field<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>Shows a form and lets its queued work (the lists loaded off the UI thread) finish.</summary>
+        private static void ShowAndSettle(Form form)
+        {
+            form.Show();
+            Settle();
+        }
+
+        private static void Settle()
+        {
+            for (int i = 0; i < 30; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        private static void DoubleClick(UltraGrid grid, int row)
+        {
+            grid.ActiveRow = grid.Rows[row];
+            Call(grid, "View_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, row));
+        }
+
+        /// <summary>
+        /// Runs an action; each message box it shows is answered Yes (or OK) and its text kept,
+        /// every other window it opens is handed to onDialog once (closed when there is none).
+        /// </summary>
+        private static List<string> Driving(Action action, Action<Form> onDialog = null)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            bool done = false;
+            var driver = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!form.IsHandleCreated || !form.Visible || !form.Modal) continue;
+                        if (form.GetType().Name == "LoadingGIFForm" || !seen.Add(form)) continue;
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            if (form.GetType().DeclaringType == typeof(MessageBox))
+                            {
+                                lock (texts) texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                                Button answer = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes") ?? form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                                if (answer != null) answer.PerformClick(); else form.Close();
+                            }
+                            else if (onDialog != null) onDialog(form);
+                            else form.Close();
+                        }));
+                    }
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            driver.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); }
+            return texts;
+        }
+
+        /// <summary>Answers the quantity box with a quantity and the supplier-count box with a count.</summary>
+        private static void Answer(Form form, string text)
+        {
+            TextBox box = form.Controls.Find("QuantitytextBox", true).OfType<TextBox>().FirstOrDefault()
+                ?? form.Controls.OfType<TextBox>().First();
+            box.Text = text;
+            Button ok = form.Controls.Find("OKbutton", true).OfType<Button>().FirstOrDefault()
+                ?? form.AcceptButton as Button ?? form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK");
+            ok.PerformClick();
+        }
+
+        /// <summary>A row stored through the stand-in's insert procedure for a table.</summary>
+        private static int Insert(string table, params (string name, object value)[] columns)
+        {
+            using (DbCommand command = Vellaza.Solrenex.Dal.AppConfiguration.CreateCommand())
+            {
+                command.CommandType = System.Data.CommandType.StoredProcedure;
+                command.CommandText = "syBa_sp" + table + "InsertUpdateSingleItem";
+                DbParameter id = command.CreateParameter();
+                id.ParameterName = "@id";
+                id.DbType = System.Data.DbType.Int32;
+                id.Direction = System.Data.ParameterDirection.InputOutput;
+                id.Value = DBNull.Value;
+                command.Parameters.Add(id);
+                foreach (var (name, value) in columns)
+                {
+                    DbParameter p = command.CreateParameter();
+                    p.ParameterName = "@" + name;
+                    p.Value = value;
+                    command.Parameters.Add(p);
+                }
+                command.Connection.Open();
+                command.ExecuteNonQuery();
+                return (int)id.Value;
+            }
+        }
+
+        /// <summary>A new canvass in its plugin's form, with one item (quantity 10) picked through the product search.</summary>
+        private static Form CanvassWithItem(string product, Action<Form> onSupplierForm)
+        {
+            var plugin = new Procurement.Canvass.Canvass();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            Driving(() => ShowAndSettle(form));
+            Driving(() => ((ICRUD)form).NewRecord());
+            Field<DateTimePicker>(form, "DateNeededdateTimePicker").Value = DateTime.Today.AddDays(7);
+            var search = Field<Vellaza.Solrenex.Controls.SearchProductUserControl>(form, "searchProductUserControl1");
+            search.ultraTextEditor1.Text = product;
+            Driving(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(search.ultraTextEditor1, new object[] { new KeyPressEventArgs('\r') }), dialog =>
+            {
+                if (dialog is Vellaza.Solrenex.Controls.QuantityForm) Answer(dialog, "10");
+                else if (dialog is Procurement.Canvass.AddSupplierForm) onSupplierForm(dialog);
+                else Answer(dialog, "2");
+            });
+            return form;
+        }
+        #endregion
+
+        [Fact]
+        public void CanvassIsSavedWithAnItemAndTwoSuppliersAndReadBack()
+        {
+            int bolt = Insert("Product", ("code", "B-1"), ("name", "Hex Bolt"), ("post", true));
+            int acme = Insert("Supplier", ("code", "S1"), ("name", "Acme Hardware"));
+            int zenith = Insert("Supplier", ("code", "S2"), ("name", "Zenith Supply"));
+            var quotes = new Queue<(string supplier, string price)>(new[] { ("Acme Hardware", "12.50"), ("Zenith Supply", "11.75") });
+
+            Form form = CanvassWithItem("Hex Bolt", dialog =>
+            {
+                var quote = quotes.Dequeue();
+                Field<ComboBox>(dialog, "SuppliercomboBox").SelectedIndex = Field<ComboBox>(dialog, "SuppliercomboBox").FindStringExact(quote.supplier);
+                Field<TextBox>(dialog, "PricetextBox").Text = quote.price;
+                Field<TextBox>(dialog, "QuantitytextBox").Text = "5";
+                Field<Button>(dialog, "OKbutton").PerformClick();
+            });
+            Assert.Equal(2, Field<DataGridView>(form, "SupplierdataGridView").Rows.Count);
+
+            Field<RadioButton>(form, "forCanvassingradioButton").Checked = true;
+            int id = 0;
+            List<string> texts = Driving(() => id = ((ICRUD)form).SaveRecords());
+            Assert.True(id > 0);
+            Assert.Contains(texts, t => t.StartsWith("Are you sure you want to save this canvass"));
+
+            Canvass saved = CanvassManager.GetItem(id);
+            Assert.Equal("For Canvassing", saved.mStatus);
+            CanvassDetail item = CanvassDetailManager.GetList(new CanvassDetailCriteria { mCanvassId = id }).Single();
+            Assert.Equal(bolt, item.mProductId);
+            Assert.Equal(10m, item.mQuantity);
+            var suppliers = CanvassDetailSupplierManager.GetList(new CanvassDetailSupplierCriteria { mCanvassDetailId = item.mId }).OrderBy(x => x.mSupplierId).ToList();
+            Assert.Equal(new[] { acme, zenith }, suppliers.Select(x => x.mSupplierId));
+            Assert.Equal(new[] { 12.50m, 11.75m }, suppliers.Select(x => x.mPrice));
+            form.Close();
+        }
+
+        [Fact]
+        public void CanvassWhoseDepartmentDoesNotExistIsRefused()
+        {
+            Insert("Product", ("code", "B-1"), ("name", "Hex Bolt"), ("post", true));
+            Form form = CanvassWithItem("Hex Bolt", dialog => Field<Button>(dialog, "Cancelbutton").PerformClick());
+            Field<UltraCombo>(form, "DepartmentultraCombo").Text = "Nowhere";
+
+            string rules = null;
+            int id = -1;
+            Driving(() => id = ((ICRUD)form).SaveRecords(), dialog =>
+            {
+                rules = string.Join("|", ((Vellaza.Solrenex.Utilities.ValidationListForm)dialog).mBrokenRules.Cast<Vellaza.Solrenex.Validation.BrokenRule>().Select(r => r.Message));
+                dialog.Close();
+            });
+            Assert.Equal(0, id);
+            Assert.Contains("Department does not exist.", rules);
+            Assert.Empty(CanvassManager.GetList(new CanvassCriteria()));
+            form.Close();
+        }
+
+        [Fact]
+        public void BrowsedPurchaseRequestLoadsItsLinesUnlessCancelled()
+        {
+            int open = Insert("PurchaseRequest", ("number", "PR-1"), ("date", DateTime.Today), ("date_required", DateTime.Today.AddDays(3)), ("post", true));
+            Insert("PurchaseRequestDetail", ("purchase_request_id", open), ("product_name_update", "Hex Bolt"), ("quantity", 4m));
+            int cancelled = Insert("PurchaseRequest", ("number", "PR-2"), ("date", DateTime.Today), ("post", true), ("cancelled_by", "Administrator"));
+
+            var plugin = new Procurement.Canvass.Canvass();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            Driving(() => ShowAndSettle(form));
+            foreach (int pick in new[] { cancelled, open })
+            {
+                List<string> texts = Driving(() => Call(form, "PrBrowsecustomButton_Click", form, EventArgs.Empty), dialog =>
+                {
+                    var grid = Field<UltraGrid>(dialog, "ultraGrid1");
+                    DoubleClick(grid, grid.Rows.Single(r => ((PurchaseRequest)r.ListObject).mId == pick).Index);
+                });
+                var lines = Field<DataGridView>(form, "ItemsdataGridView");
+                if (pick == cancelled)
+                {
+                    Assert.Contains("Already cancelled. Cannot proceed this transaction.", texts);
+                    Assert.Equal("0", Field<Label>(form, "purchaseRequestIdlabel").Text);
+                    Assert.Equal(0, lines.Rows.Count);
+                }
+                else
+                {
+                    Assert.Equal(open.ToString(), Field<Label>(form, "purchaseRequestIdlabel").Text);
+                    Assert.Equal("Hex Bolt", lines.Rows[0].Cells["mProductName"].Value);
+                }
+            }
+            form.Close();
+        }
+
+        [Fact]
+        public void PurchaseBookListsTheJournalOfADateRangeOnTheConfiguredProvider()
+        {
+            var plugin = new Procurement.PurchaseJournal();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            Driving(() => ShowAndSettle(form));
+            Field<DateTimePicker>(form, "StartdateTimePicker").Value = new DateTime(2026, 1, 1);
+            Field<DateTimePicker>(form, "EnddateTimePicker").Value = new DateTime(2026, 1, 31);
+            Call(form, "searchbutton_Click", form, EventArgs.Empty);
+            // The journal itself is a report of the missing database, which the stand-in answers empty.
+            Assert.Empty(((Procurement.Default)form).mPurchaseJournals);
+            Assert.Equal(0, Field<UltraGrid>(form, "ultraGrid1").Rows.Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void SearchMaterialsOpensACanvassForTheChosenProduct()
+        {
+            Insert("Product", ("code", "B-1"), ("name", "Hex Bolt"), ("post", true));
+            Insert("Product", ("code", "W-1"), ("name", "Flat Washer"), ("post", true));
+            var main = new Form { IsMdiContainer = true };
+            main.Show();
+            var search = new Procurement.SearchMaterials.Default { ParentFormReference = main };
+            search.Show();
+            Field<TextBox>(search, "SearchtextBox").Text = "washer";
+            Call(search, "Searchbutton_Click", search, EventArgs.Empty);
+            var grid = Field<UltraGrid>(search, "ultraGrid1");
+            Assert.Equal(1, grid.Rows.Count);
+
+            Driving(() => { DoubleClick(grid, 0); Settle(); }, dialog => Answer(dialog, "3"));
+            var canvass = main.MdiChildren.OfType<Procurement.Canvass.Default>().Single();
+            Assert.True(canvass.mICRUDToServerSearchMaterials);
+            DataGridViewRow line = Field<DataGridView>(canvass, "ItemsdataGridView").Rows.Cast<DataGridViewRow>().Single();
+            Assert.Equal("Flat Washer", line.Cells["mProductName"].Value);
+            Assert.Equal(3m, line.Cells["mQuantity"].Value);
+            main.Close();
+        }
+
+        [Fact]
+        public void PurchaseOrderOpensFromANotificationId()
+        {
+            Insert("PurchaseOrder", ("number", "PO-1"), ("date", DateTime.Today));
+            int id = Insert("PurchaseOrder", ("number", "PO-2"), ("date", DateTime.Today), ("payment_terms", "30 days"));
+
+            // As the main window does: create by type, set the two notification properties by name, show.
+            var form = (Form)Activator.CreateInstance(typeof(Procurement.PurchaseOrder.Default));
+            form.GetType().GetProperty("mICRUDToServerNotification").SetValue(form, true);
+            form.GetType().GetProperty("mICRUDToServerTransactionIdNotification").SetValue(form, id);
+            Driving(() => ShowAndSettle(form));
+            Assert.Equal("PO-2", Field<TextBox>(form, "NumbertextBox").Text);
+            Assert.Equal("30 days", Field<TextBox>(form, "PaymentTermstextBox").Text);
+
+            form.GetType().GetMethod("RefreshTransaction").Invoke(form, new object[] { id - 1 });
+            Assert.Equal("PO-1", Field<TextBox>(form, "NumbertextBox").Text);
+            form.Close();
+        }
+    }
+}
