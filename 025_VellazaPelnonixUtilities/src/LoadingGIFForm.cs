@@ -16,6 +16,22 @@ namespace Vellaza.Pelnonix.Utilities
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Raised when the user presses Escape to cancel the work the window waits for; the window closes.
+        /// </summary>
+        public event System.EventHandler CancellationRequested;
+
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Escape)
+            {
+                CancellationRequested?.Invoke(this, System.EventArgs.Empty);
+                Close();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void InitializeComponent()
         {
             this.label1 = new Label { Text = "Loading, please wait...", Dock = DockStyle.Top, Height = 30, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };

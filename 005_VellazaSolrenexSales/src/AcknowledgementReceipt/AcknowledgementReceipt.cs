@@ -22,7 +22,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
         private string myGroupKey = "Sales";
         private string myItemKey = "AcknowledgementReceipt";
         private string myImageName = "images\\purchase_request_50px.png";
-        private int myModuleId = Convert.ToInt32(Modules.AcknowledgementReceipt);
+        private int myModuleId = Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.AcknowledgementReceipt);
         private string myModulePart = "Qiss";
         /// <summary>
         /// The field initializer builds one form and Initialize replaces it. Until Initialize runs,

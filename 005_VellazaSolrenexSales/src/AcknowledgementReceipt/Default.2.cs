@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Windows.Forms;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Bll;
@@ -18,6 +19,8 @@ using SessionUtil = Vellaza.Solrenex.Utilities.SessionUtil;
 using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 using User = Vellaza.Pelnonix.BusinessEntities.User;
 using UserManager = Vellaza.Pelnonix.Bll.UserManager;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
 
 namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
 {
@@ -365,7 +368,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             // Permissions must be loaded first, because every later step and handler reads the
             // allow_ flags.
             SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved,
-                 ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, _TABLE_ID);
+                 ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, (int)Vellaza.Solrenex.BusinessEntities.Modules.AcknowledgementReceipt);
 
             EndEditing();
             ThemeUtil.Controls(splitContainer1.Panel2);

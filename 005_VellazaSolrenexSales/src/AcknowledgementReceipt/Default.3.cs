@@ -5,6 +5,7 @@ using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.Utilities;
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -17,13 +18,15 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Vellaza.Solrenex.Bll;
-using Vellaza.Solrenex.Maintenance.Payfortlogs;
 using CrystalDecisions.Shared;
 using Vellaza.Pelnonix.Dal;
 using Vellaza.Solrenex.Controls;
 using PdfiumViewer;
 using Vellaza.Solrenex.Maintenance.Personnel;
 using Vellaza.Solrenex.Customer;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 
 namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
 {
@@ -218,9 +221,9 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                     {
                         using (SmtpClient smtp = new SmtpClient())
                         {
-                            smtp.Host = "smtp.gmail.com";
-                            smtp.Port = 587;
-                            smtp.EnableSsl = true;
+                            smtp.Host = Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_host;
+                            smtp.Port = Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_port;
+                            smtp.EnableSsl = Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_ssl;
                             smtp.UseDefaultCredentials = false;
                             smtp.Credentials = new NetworkCredential(user.mEmail, user.mAppPassword);
 
@@ -614,7 +617,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                 MessageUtil.Message("The email was not successfully sent. Approve the transaction first.");
             }
             else
-                if (acknowledgementReceiptId > 0) mail(_mId);
+                if (acknowledgementReceiptId > 0) mail(acknowledgementReceiptId);
         }
 
         protected override void Dispose(bool disposing)

@@ -11,10 +11,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
 
 namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
 {
-    using AcknowledgementReceipt = Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt;
     using Customer = Vellaza.Solrenex.BusinessEntities.Customer;
 
     public partial class Default : Form, ICRUD, IComboSelection, IRowCountUpdater
@@ -173,13 +174,13 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             {
                 // Gives 0 when no row is active or the row has no bound object. Callers treat 0 as
                 // "nothing selected".
-                return (ultraGrid1.ActiveRow == null || ultraGrid1.ActiveRow.ListObject == null) ? 0 : ((AcknowledgementReceipt)ultraGrid1.ActiveRow.ListObject).mId;
+                return (ultraGrid1.ActiveRow == null || ultraGrid1.ActiveRow.ListObject == null) ? 0 : ((Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt)ultraGrid1.ActiveRow.ListObject).mId;
             }
         }
 
         public bool mFromAcknowledgementReceipt { get; set; }
 
-        public AcknowledgementReceipt mAcknowledgementReceipt { get; set; }
+        public Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt mAcknowledgementReceipt { get; set; }
 
         public bool mICRUDToServerNotification
         {
@@ -281,7 +282,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
         private int SaveAcknowledgementReceipt()
         {
 
-            AcknowledgementReceipt myAcknowledgementReceipt = new AcknowledgementReceipt();
+            Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt myAcknowledgementReceipt = new Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt();
             LoadAcknowledgementReceiptFromFormControls(myAcknowledgementReceipt);
 
 
@@ -315,7 +316,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             }
         }
 
-        private void LoadAcknowledgementReceiptFromFormControls(AcknowledgementReceipt myAcknowledgementReceipt)
+        private void LoadAcknowledgementReceiptFromFormControls(Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt myAcknowledgementReceipt)
         {
             // These labels must hold integers or int.Parse throws FormatException. EndEditing
             // resets them to "0", and an id of 0 here marks a new record.
@@ -346,7 +347,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
 
         }
 
-        private void LoadAcknowledgementReceiptDetailFromFormControls(AcknowledgementReceipt myAcknowledgementReceipt)
+        private void LoadAcknowledgementReceiptDetailFromFormControls(Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt myAcknowledgementReceipt)
         {
             var myAcknowledgementReceiptdetailCollecton = new AcknowledgementReceiptDetailCollection();
             foreach (DataGridViewRow dgvrow in ItemsdataGridView.Rows)
@@ -363,7 +364,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
 
         #region Load Form with actual data here.
 
-        private void LoadFormControlsFromAcknowledgementReceipt(AcknowledgementReceipt myAcknowledgementReceipt)
+        private void LoadFormControlsFromAcknowledgementReceipt(Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt myAcknowledgementReceipt)
         {
             Idlabel.Text = myAcknowledgementReceipt.mId.ToString();
             AcknowledgementReceiptNotextBox.Text = myAcknowledgementReceipt.mNumber;
@@ -400,7 +401,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
         /// Details are fetched again by receipt id rather than taken from the passed object. They
         /// are copied into a SortableBindingList so the grid can sort them.
         /// </summary>
-        private void LoadFormControlsFromAcknowledgementReceiptDetail(AcknowledgementReceipt myAcknowledgementReceipt)
+        private void LoadFormControlsFromAcknowledgementReceiptDetail(Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt myAcknowledgementReceipt)
         {
             var criteria = new AcknowledgementReceiptDetailCriteria();
             criteria.mAcknowledgementReceiptId = myAcknowledgementReceipt.mId;
@@ -490,11 +491,11 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
         /// company come only from the first selected line. The item grid is replaced outright, and
         /// rows it held before are not added to deleted_items.
         /// </summary>
-        private void LoadFormControlsAcknowledgementReceiptDetail(List<AcknowledgementReceipt> selectedItems)
+        private void LoadFormControlsAcknowledgementReceiptDetail(List<Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt> selectedItems)
         {
             SortableBindingList<AcknowledgementReceiptDetail> mycollection = new SortableBindingList<AcknowledgementReceiptDetail>();
 
-            AcknowledgementReceipt ar;
+            Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt ar;
             PayeeInformation payee;
             Customer customer;
 
@@ -502,7 +503,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             {
                 AcknowledgementReceiptDetail loan = new AcknowledgementReceiptDetail();
 
-                var arId = selectedItems.FirstOrDefault()?.mAccountsReceivableId;
+                var arId = ML_data?.mAccountsReceivableId;
 
                 var item = Vellaza.Solrenex.Dal.AcknowledgementReceiptDB.GetItemAccountReceivable(arId.Value);
 

@@ -22,7 +22,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
         private string myGroupKey = "Sales";
         private string myItemKey = "SalesBillingStatement";
         private string myImageName = "images\\purchase_request_50px.png";
-        private int myModuleId = Convert.ToInt32(Modules.SalesBillingStatement);
+        private int myModuleId = Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.SalesBillingStatement);
         private string myModulePart = "Qiss";
         /// <summary>
         /// This form is discarded when Initialize runs. Only the instance built there carries the

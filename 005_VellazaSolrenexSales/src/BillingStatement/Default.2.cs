@@ -3,6 +3,7 @@ using Infragistics.Win.UltraWinGrid;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Utilities;
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -20,6 +21,9 @@ using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
 using SessionUtil = Vellaza.Solrenex.Utilities.SessionUtil;
 using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 using CurrencyManager = Vellaza.Solrenex.Bll.CurrencyManager;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
 
 
 namespace Vellaza.Solrenex.Sales.BillingStatement
@@ -446,7 +450,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
                 AddProduct(searchProductUserControl1.mProduct);
         }
 
-        private void AddProduct(Product myProduct)
+        private void AddProduct(Vellaza.Solrenex.BusinessEntities.Product myProduct)
         {
             SortableBindingList<SalesBillingStatementDetail> items = new SortableBindingList<SalesBillingStatementDetail>();
 
@@ -510,7 +514,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
         private void Default_Load(object sender, EventArgs e)
         {
-            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, Parameters.BillingStatement);
+            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, (int)Vellaza.Solrenex.BusinessEntities.Modules.SalesBillingStatement);
             EndEditing();
             ThemeUtil.Controls(splitContainer1.Panel2);
             ThemeUtil.PrimaryCustomButtonColorTheme(searchbutton);
@@ -550,7 +554,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
                 return;
 
             SalesBillingStatementDetail item = (SalesBillingStatementDetail)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
-            Product myProduct = ProductManager.GetItem(item.mProductId);
+            Vellaza.Solrenex.BusinessEntities.Product myProduct = ProductManager.GetItem(item.mProductId);
 
             string headerText = ((DataGridView)sender).Columns[e.ColumnIndex].Name;
      
@@ -707,11 +711,8 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
                         decimal mNetOfDiscount = Convert.ToDecimal(row.Cells["mNetOfDiscount"].Value);
                         decimal mNetAmountVat = Convert.ToDecimal(row.Cells["mNetAmountVat"].Value);
 
-                        // VAT is computed from the net-of-discount value the row held before this
-                        // pass, and that cell is then overwritten with amount minus discount. If
-                        // the net cell is stale, the VAT will not match the new net on the same
-                        // pass.
-                        decimal mSummary = (mNetOfDiscount * result / 100);
+                        // VAT is added on the amount net of discount.
+                        decimal mSummary = ((mAmount - mDiscount) * result / 100);
 
                         row.Cells["mNetOfDiscount"].Value = mAmount - mDiscount;
                         row.Cells["mNetAmountVat"].Value = mAmount;
@@ -747,8 +748,8 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
                         decimal mSummary = (mNetOfDiscount * result / 100);
 
                         row.Cells["mNetOfDiscount"].Value = mAmount - mDiscount;
-                        row.Cells["mNetAmountVat"].Value = 0;
-                        row.Cells["mVat"].Value = 0;
+                        row.Cells["mNetAmountVat"].Value = mAmount;
+                        row.Cells["mVat"].Value = 0M;
 
                     }
                 }

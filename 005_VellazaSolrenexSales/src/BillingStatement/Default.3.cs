@@ -1,8 +1,10 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Bll;
+using Vellaza.Solrenex.Controls;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Sales.Reports;
 using Vellaza.Solrenex.Sales.DeliveryReceipts;
@@ -12,6 +14,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms.VisualStyles;
 using Vellaza.Solrenex.Sales.SalesReport;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
 
 namespace Vellaza.Solrenex.Sales.BillingStatement
 {
@@ -362,15 +365,6 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
             if (!item.mAccept)
             {
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

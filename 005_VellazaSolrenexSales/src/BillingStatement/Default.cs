@@ -9,6 +9,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
 
 
 namespace Vellaza.Solrenex.Sales.BillingStatement
@@ -348,7 +349,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
         }
 
-        private void LoadFormControlsDeliveryReceipts(DeliveryReceipts myDeliveryReceipts)
+        private void LoadFormControlsDeliveryReceipts(Vellaza.Solrenex.BusinessEntities.DeliveryReceipts myDeliveryReceipts)
         {
 
             var criteria = new DeliveryReceiptsDetailCriteria();

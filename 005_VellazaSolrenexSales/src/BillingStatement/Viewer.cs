@@ -12,6 +12,9 @@ using System.Linq;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Pelnonix.BusinessEntities;
+using FileUtil = Vellaza.Solrenex.Utilities.FileUtil;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
+using CompanyProfileManager = Vellaza.Solrenex.Bll.CompanyProfileManager;
 
 namespace Vellaza.Solrenex.Sales.BillingStatement
 {

@@ -1,6 +1,7 @@
 namespace Vellaza.Solrenex.Sales.DeliveryReceipts
 {
     using System;
+    using Vellaza.Pelnonix.PluginInterface;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
@@ -17,13 +18,12 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
     using UserManager = Vellaza.Pelnonix.Bll.UserManager;
     using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
     using SessionUtil = Vellaza.Solrenex.Utilities.SessionUtil;
+    using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+    using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
+    using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 
     public partial class Default : Form, ICRUD, IComboSelection, IRowCountUpdater
     {
-        public bool mFromSalesInvoice { get; set; }
-        public bool mFromSalesBillingStatement { get; set; }
-        public DeliveryReceipts mDeliveryReceipts { get; set; }
-
         /// <summary>
         /// Runs every check before reporting, so the validation list shows all broken rules at
         /// once. When several fail, focus ends on the last control focused, the customer combo.
@@ -111,7 +111,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
             }
             else
             {
-                DeliveryReceipts item = DeliveryReceiptsManager.GetItem(_mId);
+                Vellaza.Solrenex.BusinessEntities.DeliveryReceipts item = DeliveryReceiptsManager.GetItem(_mId);
 
                 // A receipt can be cancelled only once it is both checked and approved. Earlier
                 // stages are refused because they can still be edited.
@@ -194,7 +194,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         {
             if (e.Row.Index == -1)
                 return;
-            DeliveryReceipts deliveryReceipts = DeliveryReceiptsManager.GetItem(_mId);
+            Vellaza.Solrenex.BusinessEntities.DeliveryReceipts deliveryReceipts = DeliveryReceiptsManager.GetItem(_mId);
             LoginCredentials credentialsConfirmation = new LoginCredentials();
 
             User getUser = UserManager.GetItem(SessionUtil.mUser.mId);
@@ -327,7 +327,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         {
             List<int> processedInSalesInvoice = DeliveryReceiptsDB.GetProcessedInInvoiceIds();
             List<int> processedInBillingStatement = DeliveryReceiptsDB.GetProcessedInBillingIds();
-            DeliveryReceipts deliveryReceipts = (DeliveryReceipts)e.Row.ListObject;
+            Vellaza.Solrenex.BusinessEntities.DeliveryReceipts deliveryReceipts = (Vellaza.Solrenex.BusinessEntities.DeliveryReceipts)e.Row.ListObject;
 
             // A row with mPreparedById of 0 that is neither approved, processed nor cancelled
             // matches no branch and keeps its previous appearance.

@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;

@@ -7,6 +7,8 @@ using Vellaza.Solrenex.Utilities;
 using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Pelnonix.Utilities;
 using Utilities = Vellaza.Pelnonix.Utilities.Utilities;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
 
 namespace Vellaza.Solrenex.Sales.DeliveryReceipts
 {

@@ -19,7 +19,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         private string myGroupKey = "Sales";
         private string myItemKey = "DeliveryReceipts";
         private string myImageName = @"images\purchase_request_50px.png";
-        private int myModuleId = Convert.ToInt32(Modules.DeliveryReceipt);
+        private int myModuleId = Convert.ToInt32(Modules.DeliveryReceipts);
         private string myModulePart = "Qiss";
         /// <summary>
         /// This form is replaced in Initialize. Only the replacement gets the PluginHost and Plugin

@@ -9,12 +9,14 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Vellaza.Pelnonix.BusinessEntities.CustomClasses;
 using Vellaza.Pelnonix.BusinessEntities.Enums;
 using Vellaza.Pelnonix.Utilities.Message;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Solrenex.Utilities.Constants;
 using Vellaza.Solrenex.Bll;
+using FileUtil = Vellaza.Solrenex.Utilities.FileUtil;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
+using CompanyProfileManager = Vellaza.Solrenex.Bll.CompanyProfileManager;
 
 namespace Vellaza.Solrenex.Sales.DeliveryReceipts
 {

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -22,11 +23,16 @@ using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Utilities;
 using User = Vellaza.Pelnonix.BusinessEntities.User;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
+using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 
 #endregion
 
 namespace Vellaza.Solrenex.Sales.Quotation
 {
+    using Product = Vellaza.Solrenex.BusinessEntities.Product;
     public partial class Default : Form, ICRUD, IComboSelection, IRowCountUpdater
     {
         private void ultraGrid1_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
@@ -34,7 +40,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             if (e.Row.Index == -1)
                 return;
 
-            SalesQuotation mySalesQuotation = SalesQuotationManager.GetItem(_mId);
+            Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation = SalesQuotationManager.GetItem(_mId);
             LoginCredentials cred = new LoginCredentials();
             User _user = UserManager.GetItem(Vellaza.Solrenex.Utilities.SessionUtil.mUser.mId);
 
@@ -128,7 +134,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             LoginCredentials cred = (LoginCredentials)sender;
             if (cred.m_Confirm)
             {
-                SalesQuotation mySalesQuotation = SalesQuotationManager.GetItem(_mId);
+                Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation = SalesQuotationManager.GetItem(_mId);
                 LoadFormControlsFromSalesQuotation(mySalesQuotation);
                 ControlUtil.ExpandPanel(splitContainer1);
             }
@@ -147,7 +153,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
         private void ultraGrid1_InitializeRow(object sender, InitializeRowEventArgs e)
         {
-            SalesQuotation mySalesQuotation = (SalesQuotation)e.Row.ListObject;
+            Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation = (Vellaza.Solrenex.BusinessEntities.SalesQuotation)e.Row.ListObject;
             if (mySalesQuotation.mStatusByName == "Sent")
             {
                 // Sent is set explicitly because InitializeRow runs again on refresh and must
@@ -295,7 +301,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             Vellaza.Solrenex.Utilities.SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete,
                 ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted,
                 ref allow_prepared, ref allow_received,
-                (short)SOLRENEX_Tables.tSalesQuotation);
+                (short)Vellaza.Solrenex.BusinessEntities.Modules.SalesQuotation);
             EndEditing();
 
             ThemeUtil.Controls(splitContainer1.Panel2);
@@ -486,7 +492,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
                     User user = UserManager.GetListPersonnelWithUser(Vellaza.Solrenex.Utilities.SessionUtil.mUser.mId);
                     // A nonzero lastrecordId takes precedence over _mId for both the header and
                     // the detail lines.
-                    SalesQuotation quotation = SalesQuotationManager.GetItem(lastrecordId > 0 ? lastrecordId : _mId);
+                    Vellaza.Solrenex.BusinessEntities.SalesQuotation quotation = SalesQuotationManager.GetItem(lastrecordId > 0 ? lastrecordId : _mId);
                     Vellaza.Solrenex.BusinessEntities.Customer customer = CustomerManager.GetItem(quotation.mCustomerId);
                     SalesQuotationDetailCriteria criteria = new SalesQuotationDetailCriteria
                     {
@@ -515,9 +521,9 @@ namespace Vellaza.Solrenex.Sales.Quotation
                         return;
                     }
 
-                    SmtpClient smtp = new SmtpClient("smtp.gmail.com", 587)
+                    SmtpClient smtp = new SmtpClient(Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_host, Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_port)
                     {
-                        EnableSsl = true,
+                        EnableSsl = Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_ssl,
                         UseDefaultCredentials = false,
                         Credentials = new NetworkCredential(user.mEmail, user.mAppPassword),
                     };
@@ -634,8 +640,8 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
         private void Viewbutton_Click(object sender, EventArgs e)
         {
-            SalesQuotation quotation = new SalesQuotation();
-            int attachment_table_id = (int)SOLRENEX_Tables.tSalesQuotation;
+            Vellaza.Solrenex.BusinessEntities.SalesQuotation quotation = new Vellaza.Solrenex.BusinessEntities.SalesQuotation();
+            int attachment_table_id = (int)Vellaza.Solrenex.BusinessEntities.Modules.SalesQuotation;
 
             using (OpenFileDialog opf = new OpenFileDialog())
             {

@@ -15,6 +15,10 @@ using Vellaza.Pelnonix.PluginInterface;
 using Infragistics.Win.UltraWinGrid;
 using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Bll;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
 
 namespace Vellaza.Solrenex.Sales.Quotation
 {
@@ -38,7 +42,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             {
                 // Returns 0 when no row is active or the row has no bound object.
                 if (ultraGrid1.ActiveRow == null || ultraGrid1.ActiveRow.ListObject == null) return 0;
-                else return (ultraGrid1.ActiveRow.ListObject as SalesQuotation).mId;
+                else return (ultraGrid1.ActiveRow.ListObject as Vellaza.Solrenex.BusinessEntities.SalesQuotation).mId;
             }
         }
         private int fileAttachedId { get; set; }
@@ -46,7 +50,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
         private string filename { get; set; }
         private String extension_name { get; set; }
         public bool mFromDeliveryReceipts { get; set; }
-        public SalesQuotation mSalesQuotation { get; set; }
+        public Vellaza.Solrenex.BusinessEntities.SalesQuotation mSalesQuotation { get; set; }
         #endregion
 
         #region Methods
@@ -187,7 +191,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
                 //Count and Calculate
                 SalesQuotationCollection sqc = SalesQuotationDB.GetTransactionCount(criteria);
-                SalesQuotation sq = sqc.FirstOrDefault();
+                Vellaza.Solrenex.BusinessEntities.SalesQuotation sq = sqc.FirstOrDefault();
                 // The count fields appear under different labels: mForChecking as Sent,
                 // mForApproval as Accepted, mApproved as Invoiced, mCancelled as
                 // Cancelled/Declined.
@@ -208,7 +212,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
         {
             // A fresh entity is built from the controls on each save. Returns the saved ID, or 0
             // when validation fails after the broken rules are shown.
-            SalesQuotation mySalesQuotation = new SalesQuotation();
+            Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation = new Vellaza.Solrenex.BusinessEntities.SalesQuotation();
 
             LoadSalesQuotationFromFormControls(mySalesQuotation);
 
@@ -234,7 +238,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
         }
         //Load Sales Quotation from Form Controls
-        void LoadSalesQuotationFromFormControls(SalesQuotation mySalesQuotation)
+        void LoadSalesQuotationFromFormControls(Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation)
         {
             // Idlabel holds "0" for a new record (set in EndEditing), so Int32.Parse yields 0
             // here. Text that is not a number throws FormatException.
@@ -272,7 +276,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
         }
         //Load Sales Quotation Detail from Form Controls
-        void LoadSalesQuotationDetailFromFormControls(SalesQuotation mySalesQuotation)
+        void LoadSalesQuotationDetailFromFormControls(Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation)
         {
             SalesQuotationDetailCollection mySalesQuotationDetailCollection = new SalesQuotationDetailCollection();
 
@@ -282,7 +286,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             mySalesQuotation.mSalesQuotationDetailCollection = mySalesQuotationDetailCollection;
 
         }
-        void LoadSalesAttachmentFilesFormControls(SalesQuotation mySalesQuotation)
+        void LoadSalesAttachmentFilesFormControls(Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation)
         {
             AttachedFilesCollection mAttachedFilesCollection = new AttachedFilesCollection();
 
@@ -293,7 +297,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
         }
         //Load Form Controls from Sales Quotation 
-        void LoadFormControlsFromSalesQuotation(SalesQuotation mySalesQuotation)
+        void LoadFormControlsFromSalesQuotation(Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation)
         {
             Idlabel.Text = mySalesQuotation.mId.ToString();
             SalesQuotationNotextBox.Text = mySalesQuotation.mNumber;
@@ -329,7 +333,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             LoadFormControlsFromAttachedFiles(mySalesQuotation);
         }
         //Load Form Controls from Sales Quotation Detail
-        void LoadFormControlsFromSalesQuotationDetail(SalesQuotation mySalesQuotation)
+        void LoadFormControlsFromSalesQuotationDetail(Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation)
         {
             SalesQuotationDetailCriteria mySalesQuotationDetailCriteria = new SalesQuotationDetailCriteria();
             mySalesQuotationDetailCriteria.mSalesQuotationId = mySalesQuotation.mId;
@@ -346,7 +350,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
             CalculateTotalAmount();
         }
-        void LoadFormControlsFromAttachedFiles(SalesQuotation mySalesQuotation)
+        void LoadFormControlsFromAttachedFiles(Vellaza.Solrenex.BusinessEntities.SalesQuotation mySalesQuotation)
         {
             AttachedFilesCriteria myAttachedFilesCriteria = new AttachedFilesCriteria();
             myAttachedFilesCriteria.mRowId = mySalesQuotation.mId;
@@ -525,7 +529,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             {
                 // The record is reloaded by the active row's id, so the cancel fields are written
                 // onto current stored data.
-                SalesQuotation sq = SalesQuotationManager.GetItem(_mId);
+                Vellaza.Solrenex.BusinessEntities.SalesQuotation sq = SalesQuotationManager.GetItem(_mId);
 
                 if (!string.IsNullOrEmpty(sq.mCancelledBy))
                 {      

@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,12 +10,14 @@ using Vellaza.Solrenex.Bll;
 using Vellaza.Solrenex.Sales.DeliveryReceipts;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Validation;
-using Company = Vellaza.Solrenex.BusinessEntities.Company;
 using Product = Vellaza.Solrenex.BusinessEntities.Product;
 using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
 using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
 using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 using Vellaza.Pelnonix.Bll;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
 
 namespace Vellaza.Solrenex.Sales.SalesInvoice
 {
@@ -105,7 +108,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             // Clearing this stops removed lines of an earlier invoice from being carried into the
             // next save.
             deleted_items = null;
-            ControlUtil.DisableControlContent(splitContainer1.Panel2);
+            ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
         }
 
         private void BrowseDeliveryReceipts_FormClosing(object sender, FormClosingEventArgs e)
@@ -577,7 +580,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
 
         }
 
-        private void AddProduct(Product myProduct)
+        private void AddProduct(Vellaza.Solrenex.BusinessEntities.Product myProduct)
         {
             SortableBindingList<SalesInvoiceDetail> list = new SortableBindingList<SalesInvoiceDetail>();
 

@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,6 +19,10 @@ using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Controls;
 using Vellaza.Solrenex.Customer;
 using Vellaza.Pelnonix.Bll;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using UltraComboUtil = Vellaza.Solrenex.Utilities.UltraComboUtil;
 
 namespace Vellaza.Solrenex.Sales.SalesInvoice
 {
@@ -120,7 +125,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                         decimal disc = Convert.ToDecimal(row.Cells["mDiscountAmount"].Value);
                         decimal VomP = Convert.ToDecimal(row.Cells["mVatOnPrices"].Value);
                         decimal NAVAT = Convert.ToDecimal(row.Cells["mNetAmountVat"].Value);
-                        decimal vat_value = VomP * vatForAll / 100;
+                        decimal vat_value = (se - disc) * vatForAll / 100;
                         row.Cells["mVatOnPrices"].Value = se - disc;
                         row.Cells["mNetAmountVat"].Value = se;
                         row.Cells["mVat"].Value = vat_value;

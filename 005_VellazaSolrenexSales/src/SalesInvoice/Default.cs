@@ -12,11 +12,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
 
 namespace Vellaza.Solrenex.Sales.SalesInvoice
 {
-    using SalesInvoice = Vellaza.Solrenex.BusinessEntities.SalesInvoice;
-
     public partial class Default : Form, ICRUD, IComboSelection, IRowCountUpdater
     {
         private bool allow_select;
@@ -177,13 +176,13 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             get
             {
                 if (this.ultraGrid1.ActiveRow == null || this.ultraGrid1.ActiveRow.ListObject == null) return 0;
-                return ((SalesInvoice)this.ultraGrid1.ActiveRow.ListObject).mId;
+                return ((Vellaza.Solrenex.BusinessEntities.SalesInvoice)this.ultraGrid1.ActiveRow.ListObject).mId;
             }
         }
 
         public bool mFromSalesInvoice { get; set; } = false;
 
-        public SalesInvoice mSalesInvoice { get; set; }
+        public Vellaza.Solrenex.BusinessEntities.SalesInvoice mSalesInvoice { get; set; }
 
         /// <summary>
         /// Name of the table the invoice was prefilled from. It is set by the delivery receipt and
@@ -264,7 +263,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         /// </summary>
         private int SaveSalesInvoice()
         {
-            var mySalesInvoice = new SalesInvoice();
+            var mySalesInvoice = new Vellaza.Solrenex.BusinessEntities.SalesInvoice();
             LoadSalesInvoiceFromFormControls(mySalesInvoice);
 
             if (mySalesInvoice.Validate())
@@ -286,7 +285,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             }
         }
 
-        private void LoadSalesInvoiceFromFormControls(SalesInvoice mySalesInvoice)
+        private void LoadSalesInvoiceFromFormControls(Vellaza.Solrenex.BusinessEntities.SalesInvoice mySalesInvoice)
         {
             // The id labels must hold integer text, as Int32.Parse throws on anything else. The
             // load and prefill methods keep them numeric by writing ids with ToString.
@@ -337,7 +336,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         /// Rebuilds the detail collection from the rows bound to the items grid. The grid is then
         /// rebound to that same collection.
         /// </summary>
-        private void LoadSalesInvoiceDetailFromFormControls(SalesInvoice mySalesInvoice)
+        private void LoadSalesInvoiceDetailFromFormControls(Vellaza.Solrenex.BusinessEntities.SalesInvoice mySalesInvoice)
         {
             SalesInvoiceDetailCollection list = new SalesInvoiceDetailCollection();
 
@@ -355,7 +354,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         }
 
 
-        private void LoadFormControlsFromSalesInvoice(SalesInvoice mySalesInvoice)
+        private void LoadFormControlsFromSalesInvoice(Vellaza.Solrenex.BusinessEntities.SalesInvoice mySalesInvoice)
         {
             this.Idlabel.Text = mySalesInvoice.mId.ToString();
             this.dateTimePicker.Value = mySalesInvoice.mDate;
@@ -399,7 +398,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             
         }
 
-        private void LoadFormControlsFromSalesInvoiceDetail(SalesInvoice mySalesInvoice)
+        private void LoadFormControlsFromSalesInvoiceDetail(Vellaza.Solrenex.BusinessEntities.SalesInvoice mySalesInvoice)
         {
             var criteria = new SalesInvoiceDetailCriteria();
             criteria.mSalesinvoiceId = mySalesInvoice.mId;
@@ -447,7 +446,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         /// and its product, price, quantity, unit, amount and remarks are copied into a new invoice
         /// line.
         /// </summary>
-        private void LoadFormControlsDeliveryReceipts(DeliveryReceipts myDeliveryReceipts)
+        private void LoadFormControlsDeliveryReceipts(Vellaza.Solrenex.BusinessEntities.DeliveryReceipts myDeliveryReceipts)
         {
             DeliveryReceiptsDetailCriteria criteria = new DeliveryReceiptsDetailCriteria();
             criteria.mDeliveryreceiptsId = myDeliveryReceipts.mId;

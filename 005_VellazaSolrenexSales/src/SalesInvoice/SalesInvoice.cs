@@ -21,7 +21,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         string myGroupKey = "Sales";
         string myItemKey = "SalesInvoice";
         string myImageName = @"images\purchase_request_50px.png";
-        int myModuleId = Convert.ToInt32(Modules.SalesSaleInvoice);
+        int myModuleId = Convert.ToInt32(Modules.SalesInvoice);
         string myModulePart = "Qiss";
         Form myForm = new Default();
 

@@ -10,6 +10,9 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.Utilities;
+using FileUtil = Vellaza.Solrenex.Utilities.FileUtil;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
+using CompanyProfileManager = Vellaza.Solrenex.Bll.CompanyProfileManager;
 
 namespace Vellaza.Solrenex.Sales.SalesInvoice
 {

@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -19,6 +20,9 @@ using Vellaza.Solrenex.Validation;
 using Vellaza.Pelnonix.Bll;
 using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
 using SessionUtil = Vellaza.Solrenex.Utilities.SessionUtil;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using ThemeUtil = Vellaza.Solrenex.Utilities.ThemeUtil;
+using UltraComboUtil = Vellaza.Pelnonix.Utilities.UltraComboUtil;
 
 namespace Vellaza.Solrenex.Sales.ServiceInvoice
 {
@@ -339,7 +343,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
         private void Default_Load(object sender, EventArgs e)
         {
             // Permissions are read first, because the steps below depend on the allow_ flags.
-            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, (short)TableType.ServiceInvoice);
+            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, (short)Vellaza.Solrenex.BusinessEntities.Modules.ServiceInvoice);
             EndEditing();
             ThemeUtil.Controls(splitContainer1.Panel2);
             ThemeUtil.PrimaryCustomButtonColorTheme(searchbutton);

@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -9,7 +10,6 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Bll;
 using CurrencyManager = Vellaza.Solrenex.Bll.CurrencyManager;
 using Vellaza.Solrenex.Controls;
-using Vellaza.Solrenex.Sales.BudgetRequest;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Validation;
 using Vellaza.Pelnonix.BusinessEntities;

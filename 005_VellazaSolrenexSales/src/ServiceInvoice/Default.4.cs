@@ -1,4 +1,5 @@
 using System;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -15,6 +16,8 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.Controls;
+using AuditManager = Vellaza.Solrenex.Bll.AuditManager;
+using LoadingGIFForm = Vellaza.Pelnonix.Utilities.LoadingGIFForm;
 
 
 namespace Vellaza.Solrenex.Sales.ServiceInvoice
@@ -112,9 +115,9 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                         si_itemsList = itemsCollection;
 
                         // Setup the email message
-                        var smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com", 587) // Gmail SMTP server
+                        var smtp = new System.Net.Mail.SmtpClient(Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_host, Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_port)
                         {
-                            EnableSsl = true,
+                            EnableSsl = Vellaza.Solrenex.Utilities.Properties.Settings.Default.smtp_ssl,
                             UseDefaultCredentials = false
                         };
                         smtp.Credentials = new System.Net.NetworkCredential(user.mEmail, user.mAppPassword);
@@ -463,7 +466,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                 return;
             }
 
-            if (result > 0) mail(lastrecordId);
+            if (result > 0) mail(result);
         }
 
         private void icrudButton1__SaveRecord(object sender, EventArgs e)

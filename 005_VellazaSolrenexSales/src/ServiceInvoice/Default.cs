@@ -18,6 +18,9 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Solrenex.Controls.Common;
 using System.Runtime.CompilerServices;
+using ControlUtil = Vellaza.Solrenex.Utilities.ControlUtil;
+using MessageUtil = Vellaza.Solrenex.Utilities.MessageUtil;
+using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
 
 namespace Vellaza.Solrenex.Sales.ServiceInvoice
 {

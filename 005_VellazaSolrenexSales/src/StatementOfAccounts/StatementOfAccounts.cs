@@ -22,7 +22,7 @@ namespace Vellaza.Solrenex.Sales.StatementOfAccounts
         private string myGroupKey = "Sales";
         private string myItemKey = "StatementOfAccounts";
         private string myImageName = "images\\purchase_request_50px.png";
-        private int myModuleId = Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.SalesInvoice);
+        private int myModuleId = Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.StatementOfAccounts);
         private string myModulePart = "Belvato";
         /// <summary>
         /// Initialize replaces this form, so mForm gives a form wired to the host and plugin only

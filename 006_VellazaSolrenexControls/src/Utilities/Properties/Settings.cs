@@ -58,5 +58,12 @@ namespace Vellaza.Solrenex.Utilities.Properties
         public string tertiary_actionbutton_border_size { get { return (string)this["tertiary_actionbutton_border_size"]; } set { this["tertiary_actionbutton_border_size"] = value; } }
         [UserScopedSetting, DefaultSettingValue("5")]
         public string tertiary_actionbutton_border_radius { get { return (string)this["tertiary_actionbutton_border_radius"]; } set { this["tertiary_actionbutton_border_radius"] = value; } }
+        // The SMTP server through which the sales documents are e-mailed.
+        [UserScopedSetting, DefaultSettingValue("smtp.gmail.com")]
+        public string smtp_host { get { return (string)this["smtp_host"]; } set { this["smtp_host"] = value; } }
+        [UserScopedSetting, DefaultSettingValue("587")]
+        public int smtp_port { get { return (int)this["smtp_port"]; } set { this["smtp_port"] = value; } }
+        [UserScopedSetting, DefaultSettingValue("True")]
+        public bool smtp_ssl { get { return (bool)this["smtp_ssl"]; } set { this["smtp_ssl"] = value; } }
     }
 }
