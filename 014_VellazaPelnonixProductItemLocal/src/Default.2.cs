@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Bll;

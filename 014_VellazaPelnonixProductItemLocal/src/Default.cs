@@ -11,6 +11,7 @@ using Vellaza.Pelnonix.Bll;
 using Vellaza.Pelnonix.Controls;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Pelnonix.Validation;
+using Vellaza.Pelnonix.PluginInterface;
 
 namespace Vellaza.Pelnonix.ProductItemLocal
 {
