@@ -2,6 +2,9 @@ using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Procurement.SearchMaterials;
 using Vellaza.Pelnonix.BusinessEntities;
 using Vellaza.Pelnonix.Bll;
+using UserAccess = Vellaza.Pelnonix.BusinessEntities.UserAccess;
+using UserAccessCriteria = Vellaza.Pelnonix.BusinessEntities.UserAccessCriteria;
+using UserAccessCollection = Vellaza.Pelnonix.BusinessEntities.UserAccessCollection;
 using Vellaza.Pelnonix.Dal;
 using Vellaza.Pelnonix.User;
 using Vellaza.Pelnonix.Utilities;
@@ -400,7 +403,7 @@ namespace Vellaza.Pelnonix.Win
                 {
                     // The running version is sent as a string, and the checker decides whether it
                     // is older.
-                    bool isUpdateAvailable = await SystemUpdateChecker.IsUpdateAvailableAsync(myVersion.ToString());
+                    bool isUpdateAvailable = await SystemUpdateChecker.IsUpdateAvailableAsync(myVersion?.ToString());
 
                     if (isUpdateAvailable)
                     {
@@ -701,6 +704,7 @@ namespace Vellaza.Pelnonix.Win
                     if ((existingForm = (MasterDashboard)IsFormAlreadyOpen(typeof(MasterDashboard))) == null)
                     {
                         var form = new MasterDashboard();
+                        form.ParentFormReference = this;
                         form.MdiParent = this;
                         form.Show();
                     }

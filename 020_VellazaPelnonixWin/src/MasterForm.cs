@@ -24,6 +24,10 @@ using Template = Vellaza.Pelnonix.Utilities.Template;
 using MemoAllType = Vellaza.Pelnonix.Utilities.MemoAllType;
 using CompanyPrefixLogic = Vellaza.Pelnonix.Bll.CompanyPrefixLogic;
 using Vellaza.Pelnonix.Bll;
+using UserAccess = Vellaza.Pelnonix.BusinessEntities.UserAccess;
+using UserAccessCriteria = Vellaza.Pelnonix.BusinessEntities.UserAccessCriteria;
+using UserAccessCollection = Vellaza.Pelnonix.BusinessEntities.UserAccessCollection;
+using Vellaza.Pelnonix.PluginInterface;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Net.Mail;
@@ -277,7 +281,7 @@ namespace Vellaza.Pelnonix.Win
 
         private void ShowNewForm(object sender, EventArgs e)
         {
-            ICRUD ICRUD = (Vellaza.Pelnonix.Win.ICRUD)ActiveMdiChild;
+            ICRUD ICRUD = (Vellaza.Pelnonix.PluginInterface.ICRUD)ActiveMdiChild;
             ICRUD.NewRecord();
         }
 
@@ -406,6 +410,9 @@ namespace Vellaza.Pelnonix.Win
         /// </summary>
         private void log_in_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A cancelled sign-in ends the program here, before anything reads the session.
+            if (SessionUtil.user_id == 0) { Application.Exit(); return; }
+
             timerGetRAMAvailability.Start();
 
             LogIn log_in = (LogIn)sender;
@@ -438,9 +445,6 @@ namespace Vellaza.Pelnonix.Win
 
 
             panelMenu.Visible = true;
-            // Application.Exit only starts the shutdown and returns, so the lines after it in this
-            // method still run for a user_id of 0.
-            if (SessionUtil.user_id == 0) Application.Exit();
 
             // The bell menu item mirrors the notificationBell user setting saved in application
             // settings.
@@ -482,6 +486,44 @@ namespace Vellaza.Pelnonix.Win
             notificationTimer.Interval = 1000; // Check every second
             notificationTimer.Tick += NotificationTimer_Tick;
             notificationTimer.Start();
+        }
+
+        /// <summary>
+        /// Polls the signed-in user's notifications every six seconds until the user signs out or
+        /// the window closes.
+        /// </summary>
+        private void MonitorDatabaseChangesForNotification()
+        {
+            int userId = SessionUtil.user_id;
+            while (userId != 0 && SessionUtil.user_id == userId && !IsDisposed)
+            {
+                QueueUnreadNotifications();
+                Thread.Sleep(6000);
+            }
+        }
+
+        /// <summary>
+        /// Queues the unread notifications not shown yet and sets the bell's count to the unread
+        /// ones.
+        /// </summary>
+        private void QueueUnreadNotifications()
+        {
+            NotificationLogsCriteria criteria = new NotificationLogsCriteria();
+            criteria.mUserId = SessionUtil.user_id;
+            List<NotificationLogs> unread = NotificationLogsManager.GetList(criteria).Where(x => !x.mIsRead).ToList();
+
+            MethodInvoker update = () =>
+            {
+                foreach (NotificationLogs notification in unread)
+                {
+                    if (displayedNotificationIds.Add(notification.mId))
+                        notificationQueue.Enqueue(notification);
+                }
+                customNotificationPictureBox1.NotificationCount = unread.Count;
+                if (notificationQueue.Count > 0 && Settings.Default.notificationBell)
+                    notificationTimer.Start();
+            };
+            if (InvokeRequired) Invoke(update); else update();
         }
 
         private void NotificationTimer_Tick(object sender, EventArgs e)
@@ -656,13 +698,13 @@ namespace Vellaza.Pelnonix.Win
             // The cast throws InvalidCastException when the active child does not implement ICRUD.
             // With no active child the cast yields null, and the call throws
             // NullReferenceException. The same holds for the other toolbar handlers.
-            ICRUD ICRUD = (Vellaza.Pelnonix.Win.ICRUD)ActiveMdiChild;
+            ICRUD ICRUD = (Vellaza.Pelnonix.PluginInterface.ICRUD)ActiveMdiChild;
             ICRUD.SaveRecords();
         }
 
         private void CanceltoolStripButton_Click(object sender, EventArgs e)
         {
-            Vellaza.Pelnonix.Win.ICRUD ICRUD = (Vellaza.Pelnonix.Win.ICRUD)ActiveMdiChild;
+            Vellaza.Pelnonix.PluginInterface.ICRUD ICRUD = (Vellaza.Pelnonix.PluginInterface.ICRUD)ActiveMdiChild;
             ICRUD.CancelTransaction();
         }
 

@@ -303,6 +303,7 @@ namespace Vellaza.Pelnonix.Win
             neTransactionClose.mEndDate = EndDatedateTimePicker.Value.Date;
             neTransactionClose.mUserFullName = SessionUtil.user_full_name;
             neTransactionClose.mConcurrencyId = null;
+            TransactionCloseManager.Save(neTransactionClose);
 
             this.Close();
         }

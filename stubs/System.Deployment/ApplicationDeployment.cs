@@ -22,6 +22,16 @@ namespace System.Deployment.Application
         }
 
         public Version CurrentVersion { get; }
+
+        public bool CheckForUpdate()
+        {
+            throw new InvalidDeploymentException("The application was not installed by ClickOnce.");
+        }
+
+        public bool Update()
+        {
+            throw new InvalidDeploymentException("The application was not installed by ClickOnce.");
+        }
     }
 
     public class InvalidDeploymentException : SystemException
