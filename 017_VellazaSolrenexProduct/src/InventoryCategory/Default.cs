@@ -1,213 +1,60 @@
-using System;
+using System.Collections;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinGrid;
-using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Solrenex.Bll;
-using Vellaza.Solrenex.Utilities;
-using InventoryCategoryEntity = Vellaza.Solrenex.BusinessEntities.InventoryCategory;
+using Vellaza.Solrenex.Maintenance;
 
 namespace Vellaza.Solrenex.Product.InventoryCategory
 {
     /// <summary>
-    /// The Inventory Category list and its code, name and post fields. Opened by the Product form with mICRUDToServer set, it registers category_name or picks a row (double-click) and hands the id back in mInventoryCategoryId.
+    /// The Inventory Category list, with the code, name, post and inventoriable box of the record
+    /// in the panel. Opened by the Product form with mICRUDToServer set, it registers
+    /// category_name or picks a row (double-click) and hands the id back in mInventoryCategoryId.
     /// </summary>
-    public partial class Default : Form, ICRUD
+    public class Default : MaintenanceForm<BusinessEntities.InventoryCategory>
     {
-        bool allow_select;
-        bool allow_insert;
-        bool allow_update;
-        bool allow_delete;
-        bool allow_print;
-        bool allow_approved;
-        bool allow_checked;
-        bool allow_noted;
-        bool allow_prepared;
-        bool allow_received;
+        private TextBox CodetextBox;
+        private TextBox NametextBox;
+        private CheckBox PostcheckBox;
+        private CheckBox ExtracheckBox;
 
-        public bool mICRUDToServer { get; set; }
+        public Default() : base("Inventory Category", (int)BusinessEntities.Modules.InventoryCategory)
+        {
+            SetColumns("mCode", "Code", "mName", "Name", "mPost", "Post");
+            CodetextBox = AddField("Code", new TextBox { Name = "CodetextBox" });
+            NametextBox = AddField("Name", new TextBox { Name = "NametextBox" });
+            PostcheckBox = AddField("", new CheckBox { Name = "PostcheckBox", Text = "Post" });
+            ExtracheckBox = AddField("", new CheckBox { Name = "ExtracheckBox", Text = "Inventoriable" });
+        }
+
         public string category_name { get; set; }
         public int mInventoryCategoryId { get; set; }
-        public IPluginHost PluginHost { get; set; }
-        public IPlugin Plugin { get; set; }
 
-        public Default()
+        protected override int RecordId { get { return mInventoryCategoryId; } set { mInventoryCategoryId = value; } }
+
+        protected override void NewFromCaller()
         {
-            InitializeComponent();
+            NametextBox.Text = category_name;
         }
 
-        #region Properties
-        private int _mId
-        {
-            get
-            {
-                if (ultraGrid1.ActiveRow == null) return 0;
-                InventoryCategoryEntity item = ultraGrid1.ActiveRow.ListObject as InventoryCategoryEntity;
-                return item != null ? item.mId : 0;
-            }
-        }
-        #endregion
+        protected override IList GetList() { return InventoryCategoryManager.GetList(); }
+        protected override BusinessEntities.InventoryCategory GetItem(int id) { return InventoryCategoryManager.GetItem(id); }
+        protected override int SaveItem(BusinessEntities.InventoryCategory record) { return InventoryCategoryManager.Save(record); }
+        protected override int DeleteItem(BusinessEntities.InventoryCategory record) { return InventoryCategoryManager.Delete(record); }
 
-        public void Default_Load(object sender, EventArgs e)
+        protected override void ShowRecord(BusinessEntities.InventoryCategory record)
         {
-            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print,
-                ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, 10054);
-            ThemeUtil.Controls(splitContainer1.Panel2);
-            LoadList();
-            EndEditing();
-            if (mICRUDToServer)
-            {
-                NewRecord();
-                NametextBox.Text = category_name;
-            }
+            CodetextBox.Text = record.mCode;
+            NametextBox.Text = record.mName;
+            PostcheckBox.Checked = record.mPost;
+            ExtracheckBox.Checked = record.mIsInventoriable;
         }
 
-        private void LoadList()
+        protected override void ReadRecord(BusinessEntities.InventoryCategory record)
         {
-            ultraGrid1.SetDataBinding(InventoryCategoryManager.GetList(), null, true);
-            ultraGrid1.Refresh();
-        }
-
-        private void LoadFormControls(InventoryCategoryEntity item)
-        {
-            Idlabel.Text = item.mId.ToString();
-            CodetextBox.Text = item.mCode;
-            NametextBox.Text = item.mName;
-            PostcheckBox.Checked = item.mPost;
-            ExtracheckBox.Checked = item.mIsInventoriable;
-        }
-
-        private void LoadEntityFromFormControls(InventoryCategoryEntity item)
-        {
-            item.mId = int.Parse(Idlabel.Text);
-            item.mCode = CodetextBox.Text;
-            item.mName = NametextBox.Text;
-            item.mPost = PostcheckBox.Checked;
-            item.mIsInventoriable = ExtracheckBox.Checked;
-            item.mUserId = SessionUtil.mUser.mId;
-        }
-
-        private void EndEditing()
-        {
-            ControlUtil.ClearConent(splitContainer1.Panel2);
-            ControlUtil.HidePanel(splitContainer1);
-            Idlabel.Text = "0";
-        }
-
-        #region ICRUD
-        public void NewRecord()
-        {
-            if (!allow_insert)
-            {
-                MessageUtil.NotAllowedInsertAccess();
-                return;
-            }
-            EndEditing();
-            ControlUtil.ExpandPanel(splitContainer1);
-            CodetextBox.Focus();
-        }
-
-        public int SaveRecords()
-        {
-            if (int.Parse(Idlabel.Text) == 0 && !allow_insert)
-            {
-                MessageUtil.NotAllowedInsertAccess();
-                return 0;
-            }
-            if (int.Parse(Idlabel.Text) > 0 && !allow_update)
-            {
-                MessageUtil.NotAllowedUpdateAccess();
-                return 0;
-            }
-            InventoryCategoryEntity item = new InventoryCategoryEntity();
-            LoadEntityFromFormControls(item);
-            if (!item.Validate())
-            {
-                ValidationListForm vf = new ValidationListForm();
-                vf.mBrokenRules = item.BrokenRules;
-                vf.ShowDialog();
-                return 0;
-            }
-            int id = InventoryCategoryManager.Save(item);
-            mInventoryCategoryId = id;
-            EndEditing();
-            LoadList();
-            return id;
-        }
-
-        public void CancelTransaction()
-        {
-            if (MessageUtil.AskCancelEdit())
-                EndEditing();
-        }
-
-        public void DeleteRecords()
-        {
-            if (!allow_delete)
-            {
-                MessageUtil.NotAllowedDeleteAccess();
-                return;
-            }
-            if (_mId == 0 || !MessageUtil.AskDelete()) return;
-            InventoryCategoryEntity item = InventoryCategoryManager.GetItem(_mId);
-            item.mUserId = SessionUtil.mUser.mId;
-            InventoryCategoryManager.Delete(item);
-            LoadList();
-        }
-
-        public void PrintRecords()
-        {
-            if (!allow_print)
-                MessageUtil.NotAllowedPrintAccess();
-        }
-        #endregion
-
-        private void ultraGrid1_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {
-            ThemeUtil.UltraGridThemeColor(sender, e);
-        }
-
-        private void ultraGrid1_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
-        {
-            if (_mId == 0) return;
-            if (mICRUDToServer)
-            {
-                mInventoryCategoryId = _mId;
-                Close();
-                return;
-            }
-            LoadFormControls(InventoryCategoryManager.GetItem(_mId));
-            ControlUtil.ExpandPanel(splitContainer1);
-            CodetextBox.Focus();
-        }
-
-        private void ultraGrid1_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
-        {
-            DeleteRecords();
-            e.Cancel = true;
-        }
-
-        private void expandPanelControl1__ExpandPanel(object sender, EventArgs e)
-        {
-            if (Idlabel.Text == "0" && allow_insert)
-                ControlUtil.ExpandPanel(splitContainer1);
-            else if (Idlabel.Text != "0" && allow_update)
-                ControlUtil.ExpandPanel(splitContainer1);
-        }
-
-        private void collapsePanelControl1__HidePanel(object sender, EventArgs e)
-        {
-            ControlUtil.HidePanel(splitContainer1);
-        }
-
-        private void icrudButton1__SaveRecord(object sender, EventArgs e)
-        {
-            if (SaveRecords() > 0 && mICRUDToServer) Close();
-        }
-
-        private void icrudButton1__CancelTransaction(object sender, EventArgs e)
-        {
-            CancelTransaction();
-            if (mICRUDToServer) Close();
+            record.mCode = CodetextBox.Text;
+            record.mName = NametextBox.Text;
+            record.mPost = PostcheckBox.Checked;
+            record.mIsInventoriable = ExtracheckBox.Checked;
         }
     }
 }

@@ -1,212 +1,67 @@
-using System;
+using System.Collections;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Solrenex.Bll;
+using Vellaza.Solrenex.Maintenance;
 using Vellaza.Solrenex.Utilities;
-using ProductCategoryEntity = Vellaza.Solrenex.BusinessEntities.ProductCategory;
 
 namespace Vellaza.Solrenex.Product.ProductCategory
 {
     /// <summary>
-    /// The Item Category list and its code, name and post fields. Opened by the Product form with mICRUDToServer set, it registers category_name or picks a row (double-click) and hands the id back in mProductCategoryId.
+    /// The Item Category list, with the code, name, inventory category and post of the record in
+    /// the panel. Opened by the Product form with mICRUDToServer set, it registers category_name
+    /// or picks a row (double-click) and hands the id back in mProductCategoryId.
     /// </summary>
-    public partial class Default : Form, ICRUD
+    public class Default : MaintenanceForm<BusinessEntities.ProductCategory>
     {
-        bool allow_select;
-        bool allow_insert;
-        bool allow_update;
-        bool allow_delete;
-        bool allow_print;
-        bool allow_approved;
-        bool allow_checked;
-        bool allow_noted;
-        bool allow_prepared;
-        bool allow_received;
+        private TextBox CodetextBox;
+        private TextBox NametextBox;
+        private UltraCombo ExtraultraCombo;
+        private CheckBox PostcheckBox;
 
-        public bool mICRUDToServer { get; set; }
+        public Default() : base("Item Category", (int)BusinessEntities.Modules.ProductCategory)
+        {
+            SetColumns("mCode", "Code", "mName", "Name", "mPost", "Post");
+            CodetextBox = AddField("Code", new TextBox { Name = "CodetextBox" });
+            NametextBox = AddField("Name", new TextBox { Name = "NametextBox" });
+            ExtraultraCombo = AddField("Inventory Category", new UltraCombo { Name = "ExtraultraCombo" });
+            PostcheckBox = AddField("", new CheckBox { Name = "PostcheckBox", Text = "Post" });
+        }
+
         public string category_name { get; set; }
         public int mProductCategoryId { get; set; }
 
-        public Default()
+        protected override int RecordId { get { return mProductCategoryId; } set { mProductCategoryId = value; } }
+
+        protected override void NewFromCaller()
         {
-            InitializeComponent();
+            NametextBox.Text = category_name;
         }
 
-        #region Properties
-        private int _mId
+        protected override void FillLists()
         {
-            get
-            {
-                if (ultraGrid1.ActiveRow == null) return 0;
-                ProductCategoryEntity item = ultraGrid1.ActiveRow.ListObject as ProductCategoryEntity;
-                return item != null ? item.mId : 0;
-            }
-        }
-        #endregion
-
-        public void Default_Load(object sender, EventArgs e)
-        {
-            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print,
-                ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, 10010);
-            ThemeUtil.Controls(splitContainer1.Panel2);
             UltraComboUtil.InventoryCategory(ExtraultraCombo);
-            LoadList();
-            EndEditing();
-            if (mICRUDToServer)
-            {
-                NewRecord();
-                NametextBox.Text = category_name;
-            }
         }
 
-        private void LoadList()
+        protected override IList GetList() { return ProductCategoryManager.GetList(); }
+        protected override BusinessEntities.ProductCategory GetItem(int id) { return ProductCategoryManager.GetItem(id); }
+        protected override int SaveItem(BusinessEntities.ProductCategory record) { return ProductCategoryManager.Save(record); }
+        protected override int DeleteItem(BusinessEntities.ProductCategory record) { return ProductCategoryManager.Delete(record); }
+
+        protected override void ShowRecord(BusinessEntities.ProductCategory record)
         {
-            ultraGrid1.SetDataBinding(ProductCategoryManager.GetList(), null, true);
-            ultraGrid1.Refresh();
+            CodetextBox.Text = record.mCode;
+            NametextBox.Text = record.mName;
+            ExtraultraCombo.Value = record.mInventoryCategoryId;
+            PostcheckBox.Checked = record.mPost;
         }
 
-        private void LoadFormControls(ProductCategoryEntity item)
+        protected override void ReadRecord(BusinessEntities.ProductCategory record)
         {
-            Idlabel.Text = item.mId.ToString();
-            CodetextBox.Text = item.mCode;
-            NametextBox.Text = item.mName;
-            PostcheckBox.Checked = item.mPost;
-            ExtraultraCombo.Value = item.mInventoryCategoryId;
-        }
-
-        private void LoadEntityFromFormControls(ProductCategoryEntity item)
-        {
-            item.mId = int.Parse(Idlabel.Text);
-            item.mCode = CodetextBox.Text;
-            item.mName = NametextBox.Text;
-            item.mPost = PostcheckBox.Checked;
-            item.mInventoryCategoryId = ControlUtil.UltraComboReturnValue(ExtraultraCombo);
-            item.mUserId = SessionUtil.mUser.mId;
-        }
-
-        private void EndEditing()
-        {
-            ControlUtil.ClearConent(splitContainer1.Panel2);
-            ControlUtil.HidePanel(splitContainer1);
-            Idlabel.Text = "0";
-        }
-
-        #region ICRUD
-        public void NewRecord()
-        {
-            if (!allow_insert)
-            {
-                MessageUtil.NotAllowedInsertAccess();
-                return;
-            }
-            EndEditing();
-            ControlUtil.ExpandPanel(splitContainer1);
-            CodetextBox.Focus();
-        }
-
-        public int SaveRecords()
-        {
-            if (int.Parse(Idlabel.Text) == 0 && !allow_insert)
-            {
-                MessageUtil.NotAllowedInsertAccess();
-                return 0;
-            }
-            if (int.Parse(Idlabel.Text) > 0 && !allow_update)
-            {
-                MessageUtil.NotAllowedUpdateAccess();
-                return 0;
-            }
-            ProductCategoryEntity item = new ProductCategoryEntity();
-            LoadEntityFromFormControls(item);
-            if (!item.Validate())
-            {
-                ValidationListForm vf = new ValidationListForm();
-                vf.mBrokenRules = item.BrokenRules;
-                vf.ShowDialog();
-                return 0;
-            }
-            int id = ProductCategoryManager.Save(item);
-            mProductCategoryId = id;
-            EndEditing();
-            LoadList();
-            return id;
-        }
-
-        public void CancelTransaction()
-        {
-            if (MessageUtil.AskCancelEdit())
-                EndEditing();
-        }
-
-        public void DeleteRecords()
-        {
-            if (!allow_delete)
-            {
-                MessageUtil.NotAllowedDeleteAccess();
-                return;
-            }
-            if (_mId == 0 || !MessageUtil.AskDelete()) return;
-            ProductCategoryEntity item = ProductCategoryManager.GetItem(_mId);
-            item.mUserId = SessionUtil.mUser.mId;
-            ProductCategoryManager.Delete(item);
-            LoadList();
-        }
-
-        public void PrintRecords()
-        {
-            if (!allow_print)
-                MessageUtil.NotAllowedPrintAccess();
-        }
-        #endregion
-
-        private void ultraGrid1_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {
-            ThemeUtil.UltraGridThemeColor(sender, e);
-        }
-
-        private void ultraGrid1_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
-        {
-            if (_mId == 0) return;
-            if (mICRUDToServer)
-            {
-                mProductCategoryId = _mId;
-                Close();
-                return;
-            }
-            LoadFormControls(ProductCategoryManager.GetItem(_mId));
-            ControlUtil.ExpandPanel(splitContainer1);
-            CodetextBox.Focus();
-        }
-
-        private void ultraGrid1_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
-        {
-            DeleteRecords();
-            e.Cancel = true;
-        }
-
-        private void expandPanelControl1__ExpandPanel(object sender, EventArgs e)
-        {
-            if (Idlabel.Text == "0" && allow_insert)
-                ControlUtil.ExpandPanel(splitContainer1);
-            else if (Idlabel.Text != "0" && allow_update)
-                ControlUtil.ExpandPanel(splitContainer1);
-        }
-
-        private void collapsePanelControl1__HidePanel(object sender, EventArgs e)
-        {
-            ControlUtil.HidePanel(splitContainer1);
-        }
-
-        private void icrudButton1__SaveRecord(object sender, EventArgs e)
-        {
-            if (SaveRecords() > 0 && mICRUDToServer) Close();
-        }
-
-        private void icrudButton1__CancelTransaction(object sender, EventArgs e)
-        {
-            CancelTransaction();
-            if (mICRUDToServer) Close();
+            record.mCode = CodetextBox.Text;
+            record.mName = NametextBox.Text;
+            record.mInventoryCategoryId = ControlUtil.UltraComboReturnValue(ExtraultraCombo);
+            record.mPost = PostcheckBox.Checked;
         }
     }
 }

@@ -1,195 +1,46 @@
-using System;
+using System.Collections;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinGrid;
-using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Solrenex.Bll;
-using Vellaza.Solrenex.Utilities;
-using ProductTrackingEntity = Vellaza.Solrenex.BusinessEntities.ProductTracking;
+using Vellaza.Solrenex.Maintenance;
 
 namespace Vellaza.Solrenex.Product.ProductTracking
 {
     /// <summary>
-    /// The Product Tracking list and its code, name and post fields.
+    /// The Product Tracking list, with the code, name and post of the record in the panel.
     /// </summary>
-    public partial class Default : Form, ICRUD
+    public class Default : MaintenanceForm<BusinessEntities.ProductTracking>
     {
-        bool allow_select;
-        bool allow_insert;
-        bool allow_update;
-        bool allow_delete;
-        bool allow_print;
-        bool allow_approved;
-        bool allow_checked;
-        bool allow_noted;
-        bool allow_prepared;
-        bool allow_received;
+        private TextBox CodetextBox;
+        private TextBox NametextBox;
+        private CheckBox PostcheckBox;
 
-        public IPluginHost PluginHost { get; set; }
-        public IPlugin Plugin { get; set; }
-
-        public Default()
+        public Default() : base("Product Tracking", (int)BusinessEntities.Modules.ProductTracking)
         {
-            InitializeComponent();
+            SetColumns("mCode", "Code", "mName", "Name", "mPost", "Post");
+            CodetextBox = AddField("Code", new TextBox { Name = "CodetextBox" });
+            NametextBox = AddField("Name", new TextBox { Name = "NametextBox" });
+            PostcheckBox = AddField("", new CheckBox { Name = "PostcheckBox", Text = "Post" });
         }
 
-        #region Properties
-        private int _mId
-        {
-            get
-            {
-                if (ultraGrid1.ActiveRow == null) return 0;
-                ProductTrackingEntity item = ultraGrid1.ActiveRow.ListObject as ProductTrackingEntity;
-                return item != null ? item.mId : 0;
-            }
-        }
-        #endregion
+        protected override int RecordId { get; set; }
 
-        public void Default_Load(object sender, EventArgs e)
+        protected override IList GetList() { return ProductTrackingManager.GetList(); }
+        protected override BusinessEntities.ProductTracking GetItem(int id) { return ProductTrackingManager.GetItem(id); }
+        protected override int SaveItem(BusinessEntities.ProductTracking record) { return ProductTrackingManager.Save(record); }
+        protected override int DeleteItem(BusinessEntities.ProductTracking record) { return ProductTrackingManager.Delete(record); }
+
+        protected override void ShowRecord(BusinessEntities.ProductTracking record)
         {
-            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print,
-                ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, 10018);
-            ThemeUtil.Controls(splitContainer1.Panel2);
-            LoadList();
-            EndEditing();
+            CodetextBox.Text = record.mCode;
+            NametextBox.Text = record.mName;
+            PostcheckBox.Checked = record.mPost;
         }
 
-        private void LoadList()
+        protected override void ReadRecord(BusinessEntities.ProductTracking record)
         {
-            ultraGrid1.SetDataBinding(ProductTrackingManager.GetList(), null, true);
-            ultraGrid1.Refresh();
-        }
-
-        private void LoadFormControls(ProductTrackingEntity item)
-        {
-            Idlabel.Text = item.mId.ToString();
-            CodetextBox.Text = item.mCode;
-            NametextBox.Text = item.mName;
-            PostcheckBox.Checked = item.mPost;
-        }
-
-        private void LoadEntityFromFormControls(ProductTrackingEntity item)
-        {
-            item.mId = int.Parse(Idlabel.Text);
-            item.mCode = CodetextBox.Text;
-            item.mName = NametextBox.Text;
-            item.mPost = PostcheckBox.Checked;
-            item.mUserId = SessionUtil.mUser.mId;
-        }
-
-        private void EndEditing()
-        {
-            ControlUtil.ClearConent(splitContainer1.Panel2);
-            ControlUtil.HidePanel(splitContainer1);
-            Idlabel.Text = "0";
-        }
-
-        #region ICRUD
-        public void NewRecord()
-        {
-            if (!allow_insert)
-            {
-                MessageUtil.NotAllowedInsertAccess();
-                return;
-            }
-            EndEditing();
-            ControlUtil.ExpandPanel(splitContainer1);
-            CodetextBox.Focus();
-        }
-
-        public int SaveRecords()
-        {
-            if (int.Parse(Idlabel.Text) == 0 && !allow_insert)
-            {
-                MessageUtil.NotAllowedInsertAccess();
-                return 0;
-            }
-            if (int.Parse(Idlabel.Text) > 0 && !allow_update)
-            {
-                MessageUtil.NotAllowedUpdateAccess();
-                return 0;
-            }
-            ProductTrackingEntity item = new ProductTrackingEntity();
-            LoadEntityFromFormControls(item);
-            if (!item.Validate())
-            {
-                ValidationListForm vf = new ValidationListForm();
-                vf.mBrokenRules = item.BrokenRules;
-                vf.ShowDialog();
-                return 0;
-            }
-            int id = ProductTrackingManager.Save(item);
-            EndEditing();
-            LoadList();
-            return id;
-        }
-
-        public void CancelTransaction()
-        {
-            if (MessageUtil.AskCancelEdit())
-                EndEditing();
-        }
-
-        public void DeleteRecords()
-        {
-            if (!allow_delete)
-            {
-                MessageUtil.NotAllowedDeleteAccess();
-                return;
-            }
-            if (_mId == 0 || !MessageUtil.AskDelete()) return;
-            ProductTrackingEntity item = ProductTrackingManager.GetItem(_mId);
-            item.mUserId = SessionUtil.mUser.mId;
-            ProductTrackingManager.Delete(item);
-            LoadList();
-        }
-
-        public void PrintRecords()
-        {
-            if (!allow_print)
-                MessageUtil.NotAllowedPrintAccess();
-        }
-        #endregion
-
-        private void ultraGrid1_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {
-            ThemeUtil.UltraGridThemeColor(sender, e);
-        }
-
-        private void ultraGrid1_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
-        {
-            if (_mId == 0) return;
-            LoadFormControls(ProductTrackingManager.GetItem(_mId));
-            ControlUtil.ExpandPanel(splitContainer1);
-            CodetextBox.Focus();
-        }
-
-        private void ultraGrid1_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
-        {
-            DeleteRecords();
-            e.Cancel = true;
-        }
-
-        private void expandPanelControl1__ExpandPanel(object sender, EventArgs e)
-        {
-            if (Idlabel.Text == "0" && allow_insert)
-                ControlUtil.ExpandPanel(splitContainer1);
-            else if (Idlabel.Text != "0" && allow_update)
-                ControlUtil.ExpandPanel(splitContainer1);
-        }
-
-        private void collapsePanelControl1__HidePanel(object sender, EventArgs e)
-        {
-            ControlUtil.HidePanel(splitContainer1);
-        }
-
-        private void icrudButton1__SaveRecord(object sender, EventArgs e)
-        {
-            SaveRecords();
-        }
-
-        private void icrudButton1__CancelTransaction(object sender, EventArgs e)
-        {
-            CancelTransaction();
+            record.mCode = CodetextBox.Text;
+            record.mName = NametextBox.Text;
+            record.mPost = PostcheckBox.Checked;
         }
     }
 }
