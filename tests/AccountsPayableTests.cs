@@ -39,41 +39,11 @@ namespace Vellaza.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        /// <summary>
-        /// Runs an action, answering every message box with Yes or OK and the cancel-remarks dialog
-        /// with a reason; the texts of the message boxes are handed back in order.
-        /// </summary>
-        private static List<string> Answering(Action action)
+        /// <summary>Gives the cancel-remarks dialog a reason and confirms it.</summary>
+        private static void Remarks(Form dialog)
         {
-            var texts = new List<string>();
-            bool done = false;
-            var answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if ((form.GetType().DeclaringType == typeof(MessageBox) || form is RemarksCancelled) && form.IsHandleCreated && form.Visible)
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                if (!form.Visible) return;
-                                if (form is RemarksCancelled)
-                                {
-                                    form.Controls.OfType<TextBox>().First().Text = "Wrong supplier";
-                                    form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                                    return;
-                                }
-                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                foreach (Control c in form.Controls)
-                                    if (c is Button && (c.Text == "Yes" || c.Text == "OK")) { ((Button)c).PerformClick(); return; }
-                                form.Close();
-                            }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
+            dialog.Controls.OfType<TextBox>().First().Text = "Wrong supplier";
+            dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
         }
 
         private static void ActiveApSeries()
@@ -188,7 +158,7 @@ namespace Vellaza.Tests
 
                 DataGridView list = (DataGridView)Find<UltraGrid>(form, "ultraGrid1").Controls[0];
                 list.CurrentCell = list.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                Answering(() => form.DeleteRecords());
+                Answering(() => form.DeleteRecords(), Remarks);
 
                 AccountsPayable stored = AccountsPayableManager.GetItem(id);
                 Assert.Equal("System Administrator", stored.mCancelledBy);

@@ -42,37 +42,6 @@ namespace Vellaza.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        /// <summary>
-        /// Runs an action, answering every message box it shows with the button named; the texts
-        /// of the boxes are handed back in order.
-        /// </summary>
-        private static List<string> Answering(string button, Action action)
-        {
-            var texts = new List<string>();
-            bool done = false;
-            var answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.GetType().DeclaringType == typeof(MessageBox) && form.IsHandleCreated && form.Visible)
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                if (!form.Visible) return;
-                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                foreach (Control c in form.Controls)
-                                    if (c is Button && c.Text == button) { ((Button)c).PerformClick(); return; }
-                                form.Close();
-                            }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
-        }
-
         private void Setup(bool activeArSeries)
         {
             BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AP", mDocType = true, mStartNumber = 1, mEndNumber = 9999, mInstanceNumber = "", mState = true });
@@ -179,23 +148,11 @@ namespace Vellaza.Tests
                 UltraGrid grid = Find<UltraGrid>(form, "ultraGrid1");
                 grid.ActiveRow = grid.Rows[0];
 
-                bool done = false;
-                var remarks = new Thread(() =>
+                Answering("Yes", form.DeleteRecords, dialog =>
                 {
-                    while (!Volatile.Read(ref done))
-                    {
-                        foreach (Form dialog in Application.OpenForms.OfType<RemarksCancelled>().Where(x => x.IsHandleCreated && x.Visible).ToList())
-                            dialog.BeginInvoke(new Action(() =>
-                            {
-                                dialog.Controls.OfType<TextBox>().Single().Text = "wrong customer";
-                                dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                            }));
-                        Thread.Sleep(100);
-                    }
-                }) { IsBackground = true };
-                remarks.Start();
-                try { Answering("Yes", form.DeleteRecords); }
-                finally { Volatile.Write(ref done, true); }
+                    dialog.Controls.OfType<TextBox>().Single().Text = "wrong customer";
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
 
                 Pelnonix.BusinessEntities.AccountsReceivable stored = AccountsReceivableManager.GetList().Single();
                 Assert.Equal("System Administrator", stored.mCancelledBy);

@@ -37,37 +37,6 @@ namespace Vellaza.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        /// <summary>
-        /// Runs an action, answering every message box it shows with the button named; the texts
-        /// of the boxes are handed back in order.
-        /// </summary>
-        private static List<string> Answering(string button, Action action)
-        {
-            var texts = new List<string>();
-            bool done = false;
-            var answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.GetType().DeclaringType == typeof(MessageBox) && form.IsHandleCreated && form.Visible)
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                if (!form.Visible) return;
-                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                foreach (Control c in form.Controls)
-                                    if (c is Button && c.Text == button) { ((Button)c).PerformClick(); return; }
-                                form.Close();
-                            }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
-        }
-
         [Fact]
         public void NewSeriesIsSavedAndCountsAsTheActiveSeries()
         {

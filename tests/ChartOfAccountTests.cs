@@ -39,28 +39,6 @@ namespace Vellaza.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        /// <summary>Runs an action that shows message boxes, answering each with the given button.</summary>
-        private static T Answering<T>(string button, Func<T> action)
-        {
-            bool done = false;
-            var answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.GetType().Name == "MessageBoxForm").ToList())
-                        box.BeginInvoke(new Action(() =>
-                        {
-                            foreach (Control c in box.Controls)
-                                if (c is Button b && b.Text.Replace("&", "") == button) b.PerformClick();
-                        }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { return action(); }
-            finally { Volatile.Write(ref done, true); }
-        }
-
         [Fact]
         public void ChartOfAccountModuleSavesAnAccountAndListsIt()
         {
@@ -178,7 +156,7 @@ namespace Vellaza.Tests
             UltraGrid grid = Find<UltraGrid>(form, "ultraGrid1");
             grid.ActiveRow = grid.Rows[1];
 
-            Answering("Yes", () => { ((ICRUD)form).DeleteRecords(); return 0; });
+            Answering("Yes", ((ICRUD)form).DeleteRecords);
 
             Assert.Equal("Cash", ChartOfAccountManager.GetList().Single().mName);
             Assert.Equal(1, grid.Rows.Count);
@@ -190,7 +168,7 @@ namespace Vellaza.Tests
         {
             Form form = Open(new Vellaza.Pelnonix.ChartOfAccount.TransactionPrefix.TransactionPrefix(), userId: 99);
 
-            Answering("OK", () => { ((ICRUD)form).NewRecord(); return 0; });
+            Answering("OK", ((ICRUD)form).NewRecord);
 
             Assert.True(Find<SplitContainer>(form, "splitContainer1").Panel2Collapsed);
             form.Close();

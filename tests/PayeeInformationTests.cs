@@ -24,6 +24,8 @@ namespace Vellaza.Tests
         {
             SessionUtil.user_id = 1;
             SessionUtil.user_full_name = "System Administrator";
+            // the account search lists what another module left here (the AR and item forms do)
+            SessionUtil.mChartOfAccountCollection = null;
             var plugin = new PayeePlugin();
             plugin.Initialize();
             var form = (PayeeForm)plugin.mForm;
@@ -41,52 +43,12 @@ namespace Vellaza.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        /// <summary>Runs an action that opens the account search, typing text into it and pressing Enter.</summary>
-        private static void Picking(string text, Action action)
+        /// <summary>Types text into the account search and presses Enter.</summary>
+        private static void Search(Form dialog, string text)
         {
-            bool done = false;
-            var picker = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form dialog in Application.OpenForms.OfType<SearchChartOfAccount>().Where(f => f.IsHandleCreated && f.Visible).ToList())
-                        dialog.BeginInvoke(new Action(() =>
-                        {
-                            TextBox box = dialog.Controls[0].Controls.OfType<TextBox>().Single();
-                            box.Text = text;
-                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-                        }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            picker.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-        }
-
-        /// <summary>Runs an action, closing every message box it shows; their texts come back in order.</summary>
-        private static List<string> Messages(Action action)
-        {
-            var texts = new List<string>();
-            bool done = false;
-            var closer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox) && f.IsHandleCreated && f.Visible).ToList())
-                        box.BeginInvoke(new Action(() =>
-                        {
-                            if (!box.Visible) return;
-                            texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                            box.Close();
-                        }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            closer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
+            TextBox box = dialog.Controls[0].Controls.OfType<TextBox>().Single();
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
         }
 
         [Fact]
@@ -101,7 +63,7 @@ namespace Vellaza.Tests
                 Find<TextBox>(form, "NametextBox").Text = "Santos Trading";
                 Find<TextBox>(form, "Address1textBox").Text = "Cebu City";
                 Find<TextBox>(form, "TermstextBox").Text = "30";
-                Picking("payable", () => Handle(form, "CoaIdlinkLabel_LinkClicked", null, null));
+                Answering(() => Handle(form, "CoaIdlinkLabel_LinkClicked", null, null), dialog => Search(dialog, "payable"));
 
                 int id = form.SaveRecords();
 
@@ -124,12 +86,12 @@ namespace Vellaza.Tests
                 form.NewRecord();
                 Find<TextBox>(form, "NametextBox").Text = "Cruz Hardware";
                 int id = -1;
-                Assert.Equal(new[] { "Select payee type." }, Messages(() => id = form.SaveRecords()));
+                Assert.Equal(new[] { "Select payee type." }, Answering(() => id = form.SaveRecords()));
                 Assert.Equal(0, id);
 
                 Find<TextBox>(form, "NametextBox").Text = "";
                 Find<RadioButton>(form, "CustomerradioButton").Checked = true;
-                Assert.Equal(new[] { "Enter name." }, Messages(() => id = form.SaveRecords()));
+                Assert.Equal(new[] { "Enter name." }, Answering(() => id = form.SaveRecords()));
                 Assert.Equal(0, id);
                 Assert.Empty(PayeeInformationManager.GetList());
             }

@@ -43,32 +43,6 @@ namespace Vellaza.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        /// <summary>Runs an action, closing every message box it shows; their texts in order.</summary>
-        private static List<string> Messages(Action action)
-        {
-            var texts = new List<string>();
-            bool done = false;
-            var closer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.GetType().DeclaringType == typeof(MessageBox) && form.IsHandleCreated && form.Visible)
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                if (!form.Visible) return;
-                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                form.Close();
-                            }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            closer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
-        }
-
         /// <summary>One line of the disbursement journal as the database would list it.</summary>
         private static void JournalLine(DateTime date, string refNo, string account, double debit, double credit, int company = 1, int branch = 1)
         {
@@ -177,13 +151,13 @@ namespace Vellaza.Tests
             using (Form form = Open(new PayrollPlugin(), 74))
             {
                 UltraCombo payroll = Find<UltraCombo>(form, "PaymentVoucherPayrollultraCombo");
-                Assert.Equal(new[] { "Please select payroll setup" }, Messages(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
+                Assert.Equal(new[] { "Please select payroll setup" }, Answering(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
 
                 ChoosePayrollSetup(payroll);
-                Assert.Equal(new[] { "Please select company name" }, Messages(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
+                Assert.Equal(new[] { "Please select company name" }, Answering(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
 
                 Find<UltraCombo>(form, "CompanyultraCombo").Value = 1;
-                Assert.Equal(new[] { "Please select branch" }, Messages(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
+                Assert.Equal(new[] { "Please select branch" }, Answering(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
             }
         }
 
@@ -202,7 +176,7 @@ namespace Vellaza.Tests
 
                 Find<UltraCombo>(form, "CompanyultraCombo").Value = 1;
                 Find<UltraCombo>(form, "BranchultraCombo").Value = branch;
-                Assert.Empty(Messages(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
+                Assert.Empty(Answering(() => Handle(form, "Searchbutton_Click", form, EventArgs.Empty)));
                 Assert.Equal("0.00", Find<Label>(form, "lblTotalDiff").Text);
 
                 payroll.Value = null;

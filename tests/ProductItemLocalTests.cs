@@ -44,45 +44,6 @@ namespace Vellaza.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
-        /// <summary>
-        /// Runs an action, answering every message box with Yes or OK and handing the bulk settings
-        /// dialog to onBulk once; the texts of the message boxes are handed back in order.
-        /// </summary>
-        private static List<string> Answering(Action action, Action<BulkSettings> onBulk = null)
-        {
-            var texts = new List<string>();
-            bool done = false, bulkDone = false;
-            var answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!form.IsHandleCreated || !form.Visible) continue;
-                        if (form is BulkSettings && onBulk != null && !bulkDone)
-                        {
-                            bulkDone = true;
-                            form.BeginInvoke(new Action(() => onBulk((BulkSettings)form)));
-                        }
-                        else if (form.GetType().DeclaringType == typeof(MessageBox))
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                if (!form.Visible) return;
-                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                foreach (Control c in form.Controls)
-                                    if (c is Button && (c.Text == "Yes" || c.Text == "OK")) { ((Button)c).PerformClick(); return; }
-                                form.Close();
-                            }));
-                    }
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
-        }
-
         /// <summary>An AP (purchases) book with one line per account.</summary>
         private static int Book(string name, params int[] accounts)
         {

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Pelnonix.User;
@@ -30,37 +29,6 @@ namespace Vellaza.Tests
             SessionUtil.mUser = Pelnonix.Bll.UserManager.GetItem(1);
             Global.Plugins.FindPlugins(ProgramFolder);
             return new MasterForm();
-        }
-
-        /// <summary>
-        /// Runs an action, answering every message box it shows with the button named; the texts
-        /// of the boxes are handed back in order.
-        /// </summary>
-        private static List<string> Answering(string button, Action action)
-        {
-            var texts = new List<string>();
-            bool done = false;
-            var answerer = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.GetType().DeclaringType == typeof(MessageBox) && form.IsHandleCreated && form.Visible)
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                if (!form.Visible) return;
-                                texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                foreach (Control c in form.Controls)
-                                    if (c is Button && c.Text == button) { ((Button)c).PerformClick(); return; }
-                                form.Close();
-                            }));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
         }
 
         private static void Invoke(object target, string method, params object[] args)

@@ -61,44 +61,6 @@ namespace Vellaza.Tests
             Call(grid, "View_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, row));
         }
 
-        /// <summary>
-        /// Runs an action; each message box it shows is answered Yes (or OK) and its text kept,
-        /// every other window it opens is handed to onDialog once (closed when there is none).
-        /// </summary>
-        private static List<string> Driving(Action action, Action<Form> onDialog = null)
-        {
-            var texts = new List<string>();
-            var seen = new HashSet<Form>();
-            bool done = false;
-            var driver = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!form.IsHandleCreated || !form.Visible || !form.Modal) continue;
-                        if (form.GetType().Name == "LoadingGIFForm" || !seen.Add(form)) continue;
-                        form.BeginInvoke(new Action(() =>
-                        {
-                            if (form.GetType().DeclaringType == typeof(MessageBox))
-                            {
-                                lock (texts) texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                Button answer = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes") ?? form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                                if (answer != null) answer.PerformClick(); else form.Close();
-                            }
-                            else if (onDialog != null) onDialog(form);
-                            else form.Close();
-                        }));
-                    }
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            driver.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
-        }
-
         /// <summary>Answers the quantity box with a quantity and the supplier-count box with a count.</summary>
         private static void Answer(Form form, string text)
         {
@@ -142,12 +104,12 @@ namespace Vellaza.Tests
             var plugin = new Procurement.Canvass.Canvass();
             plugin.Initialize();
             Form form = plugin.mForm;
-            Driving(() => ShowAndSettle(form));
-            Driving(() => ((ICRUD)form).NewRecord());
+            Answering(() => ShowAndSettle(form));
+            Answering(() => ((ICRUD)form).NewRecord());
             Field<DateTimePicker>(form, "DateNeededdateTimePicker").Value = DateTime.Today.AddDays(7);
             var search = Field<Vellaza.Solrenex.Controls.SearchProductUserControl>(form, "searchProductUserControl1");
             search.ultraTextEditor1.Text = product;
-            Driving(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+            Answering(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(search.ultraTextEditor1, new object[] { new KeyPressEventArgs('\r') }), dialog =>
             {
                 if (dialog is Vellaza.Solrenex.Controls.QuantityForm) Answer(dialog, "10");
@@ -178,7 +140,7 @@ namespace Vellaza.Tests
 
             Field<RadioButton>(form, "forCanvassingradioButton").Checked = true;
             int id = 0;
-            List<string> texts = Driving(() => id = ((ICRUD)form).SaveRecords());
+            List<string> texts = Answering(() => id = ((ICRUD)form).SaveRecords());
             Assert.True(id > 0);
             Assert.Contains(texts, t => t.StartsWith("Are you sure you want to save this canvass"));
 
@@ -202,7 +164,7 @@ namespace Vellaza.Tests
 
             string rules = null;
             int id = -1;
-            Driving(() => id = ((ICRUD)form).SaveRecords(), dialog =>
+            Answering(() => id = ((ICRUD)form).SaveRecords(), dialog =>
             {
                 rules = string.Join("|", ((Vellaza.Solrenex.Utilities.ValidationListForm)dialog).mBrokenRules.Cast<Vellaza.Solrenex.Validation.BrokenRule>().Select(r => r.Message));
                 dialog.Close();
@@ -223,10 +185,10 @@ namespace Vellaza.Tests
             var plugin = new Procurement.Canvass.Canvass();
             plugin.Initialize();
             Form form = plugin.mForm;
-            Driving(() => ShowAndSettle(form));
+            Answering(() => ShowAndSettle(form));
             foreach (int pick in new[] { cancelled, open })
             {
-                List<string> texts = Driving(() => Call(form, "PrBrowsecustomButton_Click", form, EventArgs.Empty), dialog =>
+                List<string> texts = Answering(() => Call(form, "PrBrowsecustomButton_Click", form, EventArgs.Empty), dialog =>
                 {
                     var grid = Field<UltraGrid>(dialog, "ultraGrid1");
                     DoubleClick(grid, grid.Rows.Single(r => ((PurchaseRequest)r.ListObject).mId == pick).Index);
@@ -253,7 +215,7 @@ namespace Vellaza.Tests
             var plugin = new Procurement.PurchaseJournal();
             plugin.Initialize();
             Form form = plugin.mForm;
-            Driving(() => ShowAndSettle(form));
+            Answering(() => ShowAndSettle(form));
             Field<DateTimePicker>(form, "StartdateTimePicker").Value = new DateTime(2026, 1, 1);
             Field<DateTimePicker>(form, "EnddateTimePicker").Value = new DateTime(2026, 1, 31);
             Call(form, "searchbutton_Click", form, EventArgs.Empty);
@@ -277,7 +239,7 @@ namespace Vellaza.Tests
             var grid = Field<UltraGrid>(search, "ultraGrid1");
             Assert.Equal(1, grid.Rows.Count);
 
-            Driving(() => { DoubleClick(grid, 0); Settle(); }, dialog => Answer(dialog, "3"));
+            Answering(() => { DoubleClick(grid, 0); Settle(); }, dialog => Answer(dialog, "3"));
             var canvass = main.MdiChildren.OfType<Procurement.Canvass.Default>().Single();
             Assert.True(canvass.mICRUDToServerSearchMaterials);
             DataGridViewRow line = Field<DataGridView>(canvass, "ItemsdataGridView").Rows.Cast<DataGridViewRow>().Single();
@@ -296,7 +258,7 @@ namespace Vellaza.Tests
             var form = (Form)Activator.CreateInstance(typeof(Procurement.PurchaseOrder.Default));
             form.GetType().GetProperty("mICRUDToServerNotification").SetValue(form, true);
             form.GetType().GetProperty("mICRUDToServerTransactionIdNotification").SetValue(form, id);
-            Driving(() => ShowAndSettle(form));
+            Answering(() => ShowAndSettle(form));
             Assert.Equal("PO-2", Field<TextBox>(form, "NumbertextBox").Text);
             Assert.Equal("30 days", Field<TextBox>(form, "PaymentTermstextBox").Text);
 

@@ -52,28 +52,6 @@ namespace Vellaza.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e ?? EventArgs.Empty });
         }
 
-        /// <summary>Runs an action that asks Yes/No questions, answering Yes to each.</summary>
-        private static void AnsweringYes(Action action)
-        {
-            bool done = false;
-            var answerer = new System.Threading.Thread(() =>
-            {
-                while (!System.Threading.Volatile.Read(ref done))
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Modal).ToList())
-                        box.BeginInvoke(new Action(() =>
-                        {
-                            Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
-                            if (yes != null) yes.PerformClick(); else box.Close();
-                        }));
-                    System.Threading.Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { action(); }
-            finally { System.Threading.Volatile.Write(ref done, true); }
-        }
-
         private static void DoubleClickRow(Form form, int row)
         {
             UltraGrid grid = Field<UltraGrid>(form, "ultraGrid1");
@@ -173,7 +151,7 @@ namespace Vellaza.Tests
             UltraGrid grid = Field<UltraGrid>(form, "ultraGrid1");
             grid.ActiveRow = grid.Rows[0];
 
-            AnsweringYes(((ICRUD)form).DeleteRecords);
+            Answering("Yes", ((ICRUD)form).DeleteRecords);
 
             Assert.Empty(ProductManager.GetList());
         }
@@ -184,24 +162,12 @@ namespace Vellaza.Tests
             Form form = NewItem("Ballpen blue");
             UltraCombo category = Field<UltraCombo>(form, "CategoryultraCombo");
             category.Text = "Writing Instruments";
-            bool done = false;
-            var registrar = new System.Threading.Thread(() =>
+            Answering(() => Handle(form, "CategoryultraCombo_EditorButtonClick", new Infragistics.Win.UltraWinEditors.EditorButtonEventArgs(null)), open =>
             {
-                while (!System.Threading.Volatile.Read(ref done))
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Modal).ToList())
-                        open.BeginInvoke(new Action(() =>
-                        {
-                            if (!(open is P.ProductCategory.Default)) { open.Close(); return; }
-                            Field<TextBox>(open, "CodetextBox").Text = "WRT";
-                            Field<Button>(open, "Savebutton").PerformClick();
-                        }));
-                    System.Threading.Thread.Sleep(200);
-                }
-            }) { IsBackground = true };
-            registrar.Start();
-            try { Handle(form, "CategoryultraCombo_EditorButtonClick", new Infragistics.Win.UltraWinEditors.EditorButtonEventArgs(null)); }
-            finally { System.Threading.Volatile.Write(ref done, true); }
+                if (!(open is P.ProductCategory.Default)) { open.Close(); return; }
+                Field<TextBox>(open, "CodetextBox").Text = "WRT";
+                Field<Button>(open, "Savebutton").PerformClick();
+            });
 
             S.ProductCategory stored = ProductCategoryManager.GetList().Single(c => c.mCode == "WRT");
             Assert.Equal("Writing Instruments", stored.mName);

@@ -68,33 +68,20 @@ namespace Vellaza.Tests
 
         /// <summary>
         /// Runs an action that asks questions and shows messages: a question is answered Yes, a
-        /// message closed. The module forms stay open.
+        /// message OK, a remarks dialog given a reason; the texts of the boxes go to shown.
         /// </summary>
         private static T Answering<T>(Func<T> action, Action<string> shown = null)
         {
-            bool done = false;
-            var answerer = new System.Threading.Thread(() =>
+            T result = default(T);
+            foreach (string text in Answering(() => result = action(), dialog =>
             {
-                while (!System.Threading.Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                        if (form.Modal && form.IsHandleCreated)
-                            form.BeginInvoke(new Action(() =>
-                            {
-                                shown?.Invoke(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string);
-                                var yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
-                                var ok = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                                var remarks = form.Controls.OfType<TextBox>().FirstOrDefault();
-                                if (yes != null) yes.PerformClick();
-                                else if (ok != null && remarks != null) { remarks.Text = "Wrong customer"; ok.PerformClick(); }
-                                else form.Close();
-                            }));
-                    System.Threading.Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            answerer.Start();
-            try { return action(); }
-            finally { System.Threading.Volatile.Write(ref done, true); }
+                var remarks = dialog.Controls.OfType<TextBox>().FirstOrDefault();
+                var ok = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                if (remarks != null && ok != null) { remarks.Text = "Wrong customer"; ok.PerformClick(); }
+                else dialog.Close();
+            }))
+                shown?.Invoke(text);
+            return result;
         }
 
         private static T Open<T>(Vellaza.Pelnonix.PluginInterface.IPlugin plugin) where T : Form

@@ -67,48 +67,6 @@ namespace Vellaza.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
         }
 
-        /// <summary>
-        /// Runs an action; each message box it shows is answered Yes (or OK) and its text kept,
-        /// every other window it opens is handed to onDialog once (closed when there is none).
-        /// </summary>
-        private static List<string> Driving(Action action, Action<Form> onDialog = null, bool closeLoading = false)
-        {
-            var texts = new List<string>();
-            var seen = new HashSet<Form>();
-            bool done = false;
-            var driver = new Thread(() =>
-            {
-                while (!Volatile.Read(ref done))
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!form.IsHandleCreated || !form.Visible) continue;
-                        if (form.GetType().Name == "LoadingGIFForm" || !seen.Add(form)) continue;
-                        form.BeginInvoke(new Action(() =>
-                        {
-                            if (form.GetType().DeclaringType == typeof(MessageBox))
-                            {
-                                lock (texts) texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                                Button answer = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes") ?? form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                                if (answer != null) answer.PerformClick(); else form.Close();
-                            }
-                            else if (onDialog != null) onDialog(form);
-                            else form.Close();
-                        }));
-                    }
-                    // a message now and then, so a modal loop notices that its window closed
-                    if (closeLoading && texts.Count > 0)
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "LoadingGIFForm" && f.IsHandleCreated).ToList())
-                            form.BeginInvoke(new Action(form.Close));
-                    Thread.Sleep(100);
-                }
-            }) { IsBackground = true };
-            driver.Start();
-            try { action(); }
-            finally { Volatile.Write(ref done, true); }
-            return texts;
-        }
-
         /// <summary>A row stored through the stand-in's insert procedure for a table.</summary>
         private static int Insert(string table, params (string name, object value)[] columns)
         {
@@ -170,7 +128,7 @@ namespace Vellaza.Tests
         private static int SaveReceipt(Form form)
         {
             int id = 0;
-            Driving(() => id = ((ICRUD)form).SaveRecords());
+            Answering(() => id = ((ICRUD)form).SaveRecords());
             return id;
         }
         #endregion
@@ -183,7 +141,7 @@ namespace Vellaza.Tests
             Series("ACR");
             Form form = OpenPlugin(new Sales.AcknowledgementReceipt.AcknowledgementReceipt());
 
-            Driving(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
+            Answering(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
             // each line shows the numbers of its own receivable
             var picked = Field<DataGridView>(form, "ItemsdataGridView").Rows.Cast<DataGridViewRow>().Select(r => (AcknowledgementReceiptDetail)r.DataBoundItem).ToList();
             Assert.Equal(new[] { "SI-0001", "SI-0002" }, picked.Select(x => x.mServiceInvoiceNo));
@@ -201,13 +159,13 @@ namespace Vellaza.Tests
             OpenReceivables(NewCustomer("Acme Builders"));
             Series("ACR");
             Form form = OpenPlugin(new Sales.AcknowledgementReceipt.AcknowledgementReceipt());
-            Driving(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
+            Answering(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
             int id = SaveReceipt(form);
             Settle();
             var list = Field<UltraGrid>(form, "ultraGrid1");
             list.ActiveRow = list.Rows.Single();
 
-            List<string> messages = Driving(((ICRUD)form).DeleteRecords);
+            List<string> messages = Answering(((ICRUD)form).DeleteRecords);
 
             Assert.Contains(messages, m => m.Contains("still in the checking stage"));
             Assert.True(string.IsNullOrEmpty(AcknowledgementReceiptManager.GetItem(id).mCancelledBy));
@@ -218,10 +176,10 @@ namespace Vellaza.Tests
         {
             OpenReceivables(NewCustomer("Acme Builders"));
             Form form = OpenPlugin(new Sales.AcknowledgementReceipt.AcknowledgementReceipt());
-            Driving(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
+            Answering(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
 
             int id = 0;
-            List<string> messages = Driving(() => id = ((ICRUD)form).SaveRecords());
+            List<string> messages = Answering(() => id = ((ICRUD)form).SaveRecords());
 
             Assert.Equal(0, id);
             Assert.Contains(messages, m => m.Contains("series of ACR"));
@@ -264,7 +222,7 @@ namespace Vellaza.Tests
             var refused = new List<string>();
 
             int id = 0;
-            Driving(() => id = ((ICRUD)form).SaveRecords(), dialog =>
+            Answering(() => id = ((ICRUD)form).SaveRecords(), dialog =>
             {
                 refused.AddRange(((Vellaza.Solrenex.Utilities.ValidationListForm)dialog).mBrokenRules.Cast<Vellaza.Solrenex.Validation.BrokenRule>().Select(r => r.Message.Trim()));
                 dialog.Close();
@@ -292,7 +250,7 @@ namespace Vellaza.Tests
             Series("SI");
             Form form = Open(new Sales.ServiceInvoice.Default());
 
-            Driving(() => Call(form, "browsecustomButton_Click", form, EventArgs.Empty), picker =>
+            Answering(() => Call(form, "browsecustomButton_Click", form, EventArgs.Empty), picker =>
             {
                 var list = Field<UltraGrid>(picker, "ultraGrid1");
                 list.ActiveRow = list.Rows[0];
@@ -346,8 +304,8 @@ namespace Vellaza.Tests
                 Settle();
                 form.GetType().GetField("lastrecordId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, id);
                 // (Mono's modal loop of the loading window misses the close that comes while the
-                // success message is up, so it is closed once more)
-                Driving(() => Call(form, "mail"), closeLoading: true);
+                // success message is up; Answering closes it once more)
+                Answering(() => Call(form, "mail"));
                 for (int i = 0; i < 50 && smtp.ReceivedEmailCount == 0; i++) { Application.DoEvents(); Thread.Sleep(100); }
 
                 SalesQuotation saved = SalesQuotationManager.GetList(new SalesQuotationCriteria()).Single();
