@@ -20,7 +20,7 @@ namespace Vellaza.SqlServerStandIn
         public int RowsAffected;
     }
 
-    internal sealed class Store
+    internal sealed partial class Store
     {
         private static readonly Dictionary<string, Store> Stores = new Dictionary<string, Store>(StringComparer.OrdinalIgnoreCase);
         private static long version = DateTime.UtcNow.Ticks;
@@ -73,9 +73,21 @@ namespace Vellaza.SqlServerStandIn
 
         #region Procedures
 
+        // What the missing database computes, in the files beside this one: a procedure or SQL text
+        // that one of them carries out sets its result; the others leave it null.
+        partial void PelnonixProcedure(string name, IList<DbParameter> parameters, ref Result result);
+        partial void SolrenexProcedure(string name, IList<DbParameter> parameters, ref Result result);
+        partial void PelnonixSql(string sql, IList<DbParameter> parameters, ref Result result);
+        partial void SolrenexSql(string sql, IList<DbParameter> parameters, ref Result result);
+
         private Result Procedure(string name, IList<DbParameter> parameters)
         {
-            Result result = new Result();
+            Result result = null;
+            PelnonixProcedure(name, parameters, ref result);
+            SolrenexProcedure(name, parameters, ref result);
+            if (result != null)
+                return result;
+            result = new Result();
             Match match = Details.Match(name);
             if (match.Success)
             {
@@ -195,7 +207,12 @@ namespace Vellaza.SqlServerStandIn
 
         private Result Sql(string sql, IList<DbParameter> parameters)
         {
-            Result result = new Result();
+            Result result = null;
+            PelnonixSql(sql, parameters, ref result);
+            SolrenexSql(sql, parameters, ref result);
+            if (result != null)
+                return result;
+            result = new Result();
             if (GetDate.IsMatch(sql))
             {
                 result.Rows.Add(NewRow());
