@@ -57,13 +57,14 @@ namespace Vellaza.Pelnonix.Audit
                 audit.mNewValue = attachedfiles.mFileName.ToString();
                 audits.Add(audit);
             }
-            if (attachedfiles.mFileAttached != attachedfilesOld.mFileAttached)
+            // The file is compared by its bytes, and a missing one reads as empty.
+            if (!System.Linq.Enumerable.SequenceEqual(attachedfiles.mFileAttached ?? new byte[0], attachedfilesOld.mFileAttached ?? new byte[0]))
             {
                 audit = new Vellaza.Pelnonix.BusinessEntities.Audit();
                 LoadCommonData(ref audit, attachedfiles);
                 audit.mField = "file_attached";
-                audit.mOldValue = attachedfilesOld.mFileAttached.ToString();
-                audit.mNewValue = attachedfiles.mFileAttached.ToString();
+                audit.mOldValue = System.Convert.ToString(attachedfilesOld.mFileAttached);
+                audit.mNewValue = System.Convert.ToString(attachedfiles.mFileAttached);
                 audits.Add(audit);
             }
             if (attachedfiles.mFileType != attachedfilesOld.mFileType)

@@ -23,8 +23,8 @@ namespace Vellaza.Pelnonix.Audit
                 lcoAudit = new BusinessEntities.Audit();
                 LoadCommonData(ref lcoAudit, companynames);
                 lcoAudit.mField = "code";
-                // ToString() throws on a null field, so every field compared here must be non-null
-                // in both records whenever the values differ.
+                // ToString() throws on a null field, so every field compared here but the image
+                // must be non-null in both records whenever the values differ.
                 lcoAudit.mOldValue = companynamesOld.mCode.ToString();
                 lcoAudit.mNewValue = companynames.mCode.ToString();
                 lcoAuditCollection.Add(lcoAudit);
@@ -38,13 +38,14 @@ namespace Vellaza.Pelnonix.Audit
                 lcoAudit.mNewValue = companynames.mName.ToString();
                 lcoAuditCollection.Add(lcoAudit);
             }
-            if (companynames.mHeaderReport != companynamesOld.mHeaderReport)
+            // An image is compared by its bytes, and a missing one reads as empty.
+            if (!System.Linq.Enumerable.SequenceEqual(companynames.mHeaderReport ?? new byte[0], companynamesOld.mHeaderReport ?? new byte[0]))
             {
                 lcoAudit = new BusinessEntities.Audit();
                 LoadCommonData(ref lcoAudit, companynames);
                 lcoAudit.mField = "header_report";
-                lcoAudit.mOldValue = companynamesOld.mHeaderReport.ToString();
-                lcoAudit.mNewValue = companynames.mHeaderReport.ToString();
+                lcoAudit.mOldValue = System.Convert.ToString(companynamesOld.mHeaderReport);
+                lcoAudit.mNewValue = System.Convert.ToString(companynames.mHeaderReport);
                 lcoAuditCollection.Add(lcoAudit);
             }
             if (companynames.mReportName != companynamesOld.mReportName)

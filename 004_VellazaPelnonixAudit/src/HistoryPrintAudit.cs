@@ -97,24 +97,23 @@ namespace Vellaza.Pelnonix.Audit
                 audit.mNewValue = historyprint.mRemarks.ToString();
                 auditcollection.Add(audit);
             }
-            // If these fields are reference types other than string, != compares references, so
-            // equal content in a different object still produces an entry.
-            if (historyprint.mScreenCapture != historyprintOld.mScreenCapture)
+            // The images are compared by their bytes, and a missing one reads as empty.
+            if (!System.Linq.Enumerable.SequenceEqual(historyprint.mScreenCapture ?? new byte[0], historyprintOld.mScreenCapture ?? new byte[0]))
             {
                 audit = new AuditRecord();
                 LoadCommonData(ref audit, historyprint);
                 audit.mField = "screen_capture";
-                audit.mOldValue = historyprintOld.mScreenCapture.ToString();
-                audit.mNewValue = historyprint.mScreenCapture.ToString();
+                audit.mOldValue = System.Convert.ToString(historyprintOld.mScreenCapture);
+                audit.mNewValue = System.Convert.ToString(historyprint.mScreenCapture);
                 auditcollection.Add(audit);
             }
-            if (historyprint.mPdfFile != historyprintOld.mPdfFile)
+            if (!System.Linq.Enumerable.SequenceEqual(historyprint.mPdfFile ?? new byte[0], historyprintOld.mPdfFile ?? new byte[0]))
             {
                 audit = new AuditRecord();
                 LoadCommonData(ref audit, historyprint);
                 audit.mField = "pdf_file";
-                audit.mOldValue = historyprintOld.mPdfFile.ToString();
-                audit.mNewValue = historyprint.mPdfFile.ToString();
+                audit.mOldValue = System.Convert.ToString(historyprintOld.mPdfFile);
+                audit.mNewValue = System.Convert.ToString(historyprint.mPdfFile);
                 auditcollection.Add(audit);
             }
             return auditcollection;

@@ -108,7 +108,7 @@ namespace Vellaza.SqlServerStandIn
             switch (match.Groups["op"].Value)
             {
                 case "InsertUpdateSingleItem":
-                    result.RowsAffected = Save(rows, parameters);
+                    result.RowsAffected = Save(rows, parameters, match.Groups["e"].Value);
                     break;
                 case "SelectSingleItem":
                     result.Rows = Matching(rows, parameters, false);
@@ -131,7 +131,7 @@ namespace Vellaza.SqlServerStandIn
         /// Insert (no id) or update (id given) of one row; 0 for an unknown id or a stale
         /// concurrency_id, else 1 with @id and @concurrency_id handed back.
         /// </summary>
-        private int Save(List<Dictionary<string, object>> rows, IList<DbParameter> parameters)
+        private int Save(List<Dictionary<string, object>> rows, IList<DbParameter> parameters, string entity = null)
         {
             DbParameter idParameter = Find(parameters, "id"), versionParameter = Find(parameters, "concurrency_id");
             int id = idParameter == null ? 0 : ToInt(Value(idParameter));
@@ -156,7 +156,7 @@ namespace Vellaza.SqlServerStandIn
             }
             foreach (DbParameter parameter in parameters)
                 if (parameter != idParameter && parameter != versionParameter)
-                    row[Key(parameter.ParameterName)] = Value(parameter);
+                    row[Column(entity, parameter)] = Value(parameter);
             byte[] newVersion = BitConverter.GetBytes(Interlocked.Increment(ref version)).Reverse().ToArray();
             row["concurrency_id"] = newVersion;
             if (idParameter != null) idParameter.Value = id;

@@ -143,7 +143,7 @@ namespace Vellaza.Solrenex.Customer
             myCustomer.mEmailAddress = EmailAddresstextBox.Text;
             myCustomer.mBusinessStyle = BusinessStyletextBox.Text;
             int.TryParse(TermstextBox.Text, out int terms);
-            myCustomer.mTerms = terms;
+            myCustomer.mPaymentTerms = terms;
             myCustomer.mIsVatRegister = IsVatRegistercheckBox.Checked;
             myCustomer.mUserId = SessionUtil.mUser.mId;
             if (!myCustomer.Validate())
