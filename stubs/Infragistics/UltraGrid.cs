@@ -207,7 +207,10 @@ namespace Infragistics.Win.UltraWinGrid
         private void ApplyLayout()
         {
             UltraGridOverride settings = DisplayLayout.Override;
-            view.ReadOnly = settings.AllowUpdate == DefaultableBoolean.False;
+            // A grid whose code sets no CellClickAction (nor AllowUpdate) is a list to open or pick from:
+            // its cells are not edited, so a double-click on any cell reaches DoubleClickRow.
+            view.ReadOnly = settings.AllowUpdate == DefaultableBoolean.False
+                || settings.AllowUpdate == DefaultableBoolean.Default && settings.CellClickAction == CellClickAction.Default;
             view.SelectionMode = settings.CellClickAction == CellClickAction.RowSelect
                 ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
             view.EditMode = settings.CellClickAction == CellClickAction.RowSelect || settings.CellClickAction == CellClickAction.CellSelect

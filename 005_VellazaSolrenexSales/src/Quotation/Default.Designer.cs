@@ -243,12 +243,19 @@ namespace Vellaza.Solrenex.Sales.Quotation
             this.label6.AutoSize = true;
             this.label6.Name = "label6";
             fieldFlow.Controls.Add(this.label6);
-            this.ItemsdataGridView.Size = new System.Drawing.Size(720, 170);
             this.ItemsdataGridView.AllowUserToAddRows = false;
-            fieldFlow.SetFlowBreak(this.ItemsdataGridView, true);
             this.ItemsdataGridView.Name = "ItemsdataGridView";
             fieldFlow.Controls.Add(new System.Windows.Forms.Label { Text = "Items", AutoSize = true, Margin = new System.Windows.Forms.Padding(8, 6, 0, 0) });
-            fieldFlow.Controls.Add(this.ItemsdataGridView);
+            // The product search sits above the items, as in the sales invoice, and fills their panel while it lists.
+            System.Windows.Forms.Panel itemsPanel = new System.Windows.Forms.Panel { Size = new System.Drawing.Size(720, 200) };
+            fieldFlow.SetFlowBreak(itemsPanel, true);
+            this.searchProductUserControl1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.searchProductUserControl1.Height = 27;
+            this.searchProductUserControl1.Name = "searchProductUserControl1";
+            this.ItemsdataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
+            itemsPanel.Controls.Add(this.ItemsdataGridView);
+            itemsPanel.Controls.Add(this.searchProductUserControl1);
+            fieldFlow.Controls.Add(itemsPanel);
             this.label10.AutoSize = true;
             this.label10.Name = "label10";
             fieldFlow.Controls.Add(this.label10);
@@ -256,10 +263,6 @@ namespace Vellaza.Solrenex.Sales.Quotation
             this.t.Name = "t";
             fieldFlow.Controls.Add(new System.Windows.Forms.Label { Text = "t", AutoSize = true, Margin = new System.Windows.Forms.Padding(8, 6, 0, 0) });
             fieldFlow.Controls.Add(this.t);
-            this.searchProductUserControl1.Size = new System.Drawing.Size(200, 22);
-            this.searchProductUserControl1.Name = "searchProductUserControl1";
-            fieldFlow.Controls.Add(new System.Windows.Forms.Label { Text = "search Product User Control1", AutoSize = true, Margin = new System.Windows.Forms.Padding(8, 6, 0, 0) });
-            fieldFlow.Controls.Add(this.searchProductUserControl1);
             this.expandPanelControl1.Name = "expandPanelControl1";
             fieldFlow.Controls.Add(this.expandPanelControl1);
             this.tableLayoutPanel1.Size = new System.Drawing.Size(4, 4);

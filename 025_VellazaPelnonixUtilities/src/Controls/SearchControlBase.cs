@@ -19,6 +19,9 @@ namespace Vellaza.Pelnonix.Controls
         protected SearchControlBase()
         {
             mUltraGrid = new UltraGrid { Dock = DockStyle.Fill, Visible = false };
+            // The results are for picking: a click selects a row, and no cell is edited.
+            mUltraGrid.DisplayLayout.Override.CellClickAction = CellClickAction.RowSelect;
+            mUltraGrid.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.False;
             Controls.Add(mUltraGrid);
             Controls.Add(textBox);
             Height = textBox.Height;
