@@ -46,7 +46,6 @@ namespace Vellaza.Tests
         {
             BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AP", mDocType = true, mStartNumber = 1, mEndNumber = 9999, mInstanceNumber = "", mState = true });
             BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AR", mDocType = true, mStartNumber = 1, mEndNumber = 9999, mInstanceNumber = "", mState = activeArSeries });
-            BranchManager.Save(new Branch { mName = "Main", mRemarks = "" });
             customer = PayeeInformationManager.Save(new PayeeInformation { mName = "Acme Trading", mPayeeType = "C", mActive = true, mRemarks = "" });
             receivable = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "1100", mName = "Accounts Receivable", mParentId = 1, mModuleType = "AR" });
             sales = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "4000", mName = "Sales", mParentId = 1, mModuleType = "AR" });

@@ -67,7 +67,7 @@ namespace Vellaza.Tests
             Assert.Equal(3, saved.mDayAlteration);
             Assert.Equal(new Size(4, 3), SizeOf(saved.mReportLogo));
             Assert.Null(saved.mBackgroundLogo);
-            Assert.Equal(id, (int)Find<UltraGrid>(form, "ultraGrid1").Rows.Single().Cells["mId"].Value);
+            Assert.Contains(Find<UltraGrid>(form, "ultraGrid1").Rows, r => (int)r.Cells["mId"].Value == id);
             form.Close();
         }
 
@@ -113,7 +113,7 @@ namespace Vellaza.Tests
             int id = CompanyProfileManager.Save(new CompanyProfile { mName = "Vellaza", mReportLogo = Logo(4, 3), mBackgroundLogo = Logo(8, 5) });
             Form form = Open(new Vellaza.Pelnonix.CompanyProfile.CompanyProfile(), 2);
             UltraGrid grid = Find<UltraGrid>(form, "ultraGrid1");
-            Handle(form, "ultraGrid1_DoubleClickRow", grid, new DoubleClickRowEventArgs(grid.Rows[0]));
+            Handle(form, "ultraGrid1_DoubleClickRow", grid, new DoubleClickRowEventArgs(grid.Rows.Single(r => (int)r.Cells["mId"].Value == id)));
             Find<TextBox>(form, "NametextBox").Text = "Vellaza Trading";
 
             Assert.Equal(id, ((ICRUD)form).SaveRecords());
@@ -122,7 +122,7 @@ namespace Vellaza.Tests
             Assert.Equal("Vellaza Trading", saved.mName);
             Assert.Equal(new Size(4, 3), SizeOf(saved.mReportLogo));
             Assert.Equal(new Size(8, 5), SizeOf(saved.mBackgroundLogo));
-            Assert.Single(CompanyProfileManager.GetList());
+            Assert.Equal(2, CompanyProfileManager.GetList().Count); // the seed's and this one
             form.Close();
         }
 

@@ -59,33 +59,12 @@ namespace Vellaza.Tests
             grid.Controls[0].GetType().GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.Controls[0], new object[] { new DataGridViewCellEventArgs(0, row) });
         }
 
-        /// <summary>A currency row, which no Solrenex form registers.</summary>
-        private static int Currency()
-        {
-            using (DbCommand command = Vellaza.Solrenex.Dal.AppConfiguration.CreateCommand())
-            {
-                command.CommandType = CommandType.StoredProcedure;
-                command.CommandText = "syBa_spCurrencyInsertUpdateSingleItem";
-                foreach (var value in new[] { ("@code", "PHP"), ("@name", "Peso") })
-                {
-                    DbParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = value.Item1;
-                    parameter.Value = value.Item2;
-                    command.Parameters.Add(parameter);
-                }
-                command.Connection.Open();
-                command.ExecuteNonQuery();
-                command.Connection.Close();
-            }
-            return Vellaza.Solrenex.Bll.CurrencyManager.GetList().Single().mId;
-        }
-
-        /// <summary>A new General item with the category, units and currency it needs.</summary>
+        /// <summary>A new General item with the category it needs and the seed's unit and home currency.</summary>
         private Form NewItem(string name)
         {
             int category = ClosingDialogs(() => ProductCategoryManager.Save(new S.ProductCategory { mCode = "CAT", mName = "Office Supplies", mUserId = 1 }));
-            int unit = ClosingDialogs(() => UnitManager.Save(new S.Unit { mCode = "PCS", mName = "Piece", mUserId = 1 }));
-            int currency = Currency();
+            int unit = UnitManager.GetList().First(u => u.mName == "Piece").mId;
+            int currency = Vellaza.Solrenex.Bll.CurrencyManager.GetList().First(c => c.mCode == "PHP").mId;
             Form form = Open(new P.ProductPlugin());
             ((ICRUD)form).NewRecord();
             Field<TextBox>(form, "NametextBox").Text = name;
