@@ -111,7 +111,7 @@ namespace Vellaza.SqlServerStandIn
                     result.RowsAffected = Save(rows, parameters);
                     break;
                 case "SelectSingleItem":
-                    result.Rows = Matching(rows, parameters, false);
+                    result.Rows = Joined(match.Groups["e"].Value, Matching(rows, parameters, false));
                     break;
                 case "DeleteSingleItem":
                     DbParameter id = Find(parameters, "id");
@@ -119,7 +119,7 @@ namespace Vellaza.SqlServerStandIn
                     if (result.RowsAffected > 0) WriteFile();
                     break;
                 default:
-                    result.Rows = Matching(rows, parameters, true);
+                    result.Rows = Matching(Joined(match.Groups["e"].Value, rows), parameters, true);
                     DbParameter count = Find(parameters, "record_count");
                     if (count != null) count.Value = result.Rows.Count;
                     break;
@@ -167,7 +167,8 @@ namespace Vellaza.SqlServerStandIn
 
         /// <summary>
         /// The rows equal to every parameter that names a stored column. For a search, null, DBNull,
-        /// 0 for an id and DateTime.MinValue filter nothing, and start_date/end_date bound `date`.
+        /// 0 for an id and DateTime.MinValue filter nothing, and start_date/end_date bound each row by
+        /// the date it has (`date`, else `date_created`) where the table has dated rows.
         /// Outside a search, no usable parameter gives no rows.
         /// </summary>
         private static List<Dictionary<string, object>> Matching(List<Dictionary<string, object>> rows, IList<DbParameter> parameters, bool search)
@@ -183,7 +184,8 @@ namespace Vellaza.SqlServerStandIn
                 if (search && (start || SameName(name, "end_date")))
                 {
                     if (value is DateTime bound && bound != DateTime.MinValue && columns.Contains("date"))
-                        found = found.Where(r => Get(r, "date") is DateTime date && (start ? date.Date >= bound.Date : date.Date <= bound.Date));
+                        found = found.Where(r => !((Get(r, "date") is DateTime ? Get(r, "date") : Get(r, "date_created")) is DateTime date)
+                            || (start ? date.Date >= bound.Date : date.Date <= bound.Date));
                     continue;
                 }
                 if (!columns.Contains(name) || search && NoFilter(name, value))

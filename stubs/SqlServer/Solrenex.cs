@@ -1,0 +1,433 @@
+// Stand-in for SQL Server, written from this repository's callers only: what the missing database
+// computes for Solrenex, the notifications and the audit trail, carried out over the stored rows
+// (a partial Store, see Store.cs), and the join rule that the search and select procedures of both
+// data layers use for the names and amounts their readers ask for beside the stored columns.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Vellaza.SqlServerStandIn
+{
+    internal sealed partial class Store
+    {
+        private static readonly Regex Function = new Regex(@"^SELECT\s+\*\s+FROM\s+(?:dbo\.)?(?<f>\w+)\(", Options);
+
+        #region The join rule
+
+        /// <summary>
+        /// The rows of a search or select of entity, each with what the procedure joins in beside
+        /// its stored columns (stored columns are never replaced):
+        /// - an amount, where a row has a quantity and a price but no amount: their product;
+        /// - for each `x_id` (or `x`, where x names a table) that names a row of table X: that row's
+        ///   columns as `x_column` (`customer_name`, `account_type_normal_balance`,
+        ///   `payee_information_payable_to`), its number as `x_no` (`canvass_no`) and its name and
+        ///   code as `x_id_name` / `x_id_code`. A `…_by_id` names the user who signed (his
+        ///   personnel's name and signature), except the requester and the deliverer, whom the forms
+        ///   pick from the personnel; `x_by_id` names table X where there is one (`project_by_id`).
+        ///   A stem ending in `account` names a chart-of-account row; `parent_id` names the row's
+        ///   own table, its main account (`main_account_code`).
+        /// - the header of a detail row (its table's name starts with the header's): the header's
+        ///   columns too, joined in turn (a canvass quote's product, canvass and dates).
+        /// </summary>
+        private List<Dictionary<string, object>> Joined(string entity, IEnumerable<Dictionary<string, object>> rows)
+        {
+            return rows.Select(row => Join(entity, row)).ToList();
+        }
+
+        private Dictionary<string, object> Join(string entity, Dictionary<string, object> stored)
+        {
+            Dictionary<string, object> row = NewRow(stored);
+            string quantity = new[] { "quantity", "supplier_quantity" }.FirstOrDefault(row.ContainsKey);
+            string price = new[] { "price", "unit_price" }.FirstOrDefault(row.ContainsKey);
+            if (!row.ContainsKey("amount") && quantity != null && price != null)
+                row["amount"] = ToDecimal(row[quantity]) * ToDecimal(row[price]);
+            var keys = new Queue<string>(row.Keys.ToList());
+            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            while (keys.Count > 0)
+            {
+                string key = keys.Dequeue();
+                if (!seen.Add(key) || !(row[key] is int id) || id <= 0)
+                    continue;
+                string stem = key.EndsWith("_id", StringComparison.OrdinalIgnoreCase) ? key.Substring(0, key.Length - 3) : key;
+                if (stem == key && TableNamed(stem) == null)
+                    continue;
+                Dictionary<string, object> target = Target(entity, stem, id, out string table);
+                if (target == null)
+                    continue;
+                foreach (string name in stem == "parent" ? new[] { stem, "main_account" } : new[] { stem })
+                {
+                    foreach (KeyValuePair<string, object> cell in target)
+                        Add(row, name + "_" + cell.Key, cell.Value);
+                    Add(row, name + "_no", Get(target, "number"));
+                }
+                Add(row, key + "_name", Get(target, "name"));
+                Add(row, key + "_code", Get(target, "code"));
+                if (entity.Length > table.Length && entity.StartsWith(table, StringComparison.OrdinalIgnoreCase))
+                    foreach (KeyValuePair<string, object> cell in target)
+                        if (Add(row, cell.Key, cell.Value))
+                            keys.Enqueue(cell.Key);
+            }
+            return row;
+        }
+
+        /// <summary>The row that `stem_id` = id names, and its table.</summary>
+        private Dictionary<string, object> Target(string entity, string stem, int id, out string table)
+        {
+            table = stem == "parent" ? entity : TableNamed(stem);
+            bool signer = false;
+            if (table == null && stem.EndsWith("_by", StringComparison.OrdinalIgnoreCase))
+            {
+                string owner = stem.Substring(0, stem.Length - 3);
+                table = TableNamed(owner);
+                signer = table == null && owner != "requested" && owner != "delivered";
+                table = table ?? (signer ? "User" : "Personnel");
+            }
+            if (table == null)
+            {
+                // currency_from → Currency; closing_account → ChartOfAccount
+                string[] words = stem.Split('_');
+                for (int n = words.Length - 1; n > 0 && table == null; n--)
+                    table = TableNamed(string.Join("_", words.Take(n)));
+                if (table == null && words.Last() == "account")
+                    table = TableNamed("chart_of_account");
+            }
+            if (table == null)
+                return null;
+            Dictionary<string, object> target = Table(table).FirstOrDefault(r => Same(Get(r, "id"), id));
+            if (target == null || !signer)
+                return target;
+            // A signer is a user: his name, designation and signature are his personnel's.
+            Dictionary<string, object> user = NewRow(target);
+            Dictionary<string, object> personnel = Table("Personnel").FirstOrDefault(p => Same(Get(p, "id"), Get(target, "personnel_id")));
+            foreach (KeyValuePair<string, object> cell in personnel ?? NewRow())
+                Add(user, cell.Key, cell.Value);
+            Add(user, "name", (Get(target, "first_name") + " " + Get(target, "last_name")).Trim());
+            Add(user, "signature", Get(user, "signature_img"));
+            return user;
+        }
+
+        /// <summary>The stored table that a snake_case stem names (account_type → AccountType), else null.</summary>
+        private string TableNamed(string stem)
+        {
+            string name = stem.Replace("_", "");
+            return tables.Keys.FirstOrDefault(t => string.Equals(t, name, StringComparison.OrdinalIgnoreCase) && tables[t].Count > 0);
+        }
+
+        /// <summary>Adds a column the row lacks; true when it did.</summary>
+        private static bool Add(Dictionary<string, object> row, string column, object value)
+        {
+            if (row.ContainsKey(column) || value is DBNull)
+                return false;
+            row[column] = value;
+            return true;
+        }
+
+        private static decimal ToDecimal(object value)
+        {
+            try
+            {
+                return value is DBNull || value == null ? 0m : Convert.ToDecimal(value, Invariant);
+            }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
+            {
+                return 0m;
+            }
+        }
+
+        #endregion
+
+        #region Procedures
+
+        partial void SolrenexProcedure(string name, IList<DbParameter> parameters, ref Result result)
+        {
+            if (result != null)
+                return;
+            switch (name)
+            {
+                // The insert dates the row: these saves send no date and read it back.
+                case "syBa_spSalesQuotationInsertUpdateSingleItem":
+                    result = Dated("SalesQuotation", "date", parameters);
+                    break;
+                case "syBa_spStatementOfAccountsInsertUpdateSingleItem":
+                    result = Dated("StatementOfAccounts", "date", parameters);
+                    break;
+                case "syBa_spNotificationLogsInsertUpdateSingleItem":
+                    result = Dated("NotificationLogs", "datetime", parameters);
+                    break;
+                case "syBa_spNotificationLogsSearchList":
+                case "syBa_spNotificationLogsSelectSingleItem":
+                    result = Notifications(parameters);
+                    break;
+                case "syBa_TransactionViewerSearchList":
+                    result = TransactionViewer(parameters);
+                    break;
+                case "syBa_spPIVOTPurchasingJournal":
+                    result = PurchasingJournal(parameters);
+                    break;
+                case "syBa_spProductTempTableForImportItemsInsertUpdateSingleItem":
+                    result = ImportProduct(parameters);
+                    break;
+            }
+        }
+
+        /// <summary>The save of the conventions; a row without a date (or DateTime.MinValue) gets now.</summary>
+        private Result Dated(string entity, string column, IList<DbParameter> parameters)
+        {
+            Result result = new Result { RowsAffected = Save(Table(entity), parameters) };
+            Dictionary<string, object> row = Table(entity).FirstOrDefault(r => Same(Get(r, "id"), Value(Find(parameters, "id"))));
+            if (row != null && !(Get(row, column) is DateTime date && date != DateTime.MinValue))
+            {
+                row[column] = DateTime.Now;
+                WriteFile();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Notifications: those of @user_id (the user they were saved for; 0 = every user's), or row
+        /// @id, each with its message and date as notif_msg_concat.
+        /// </summary>
+        private Result Notifications(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            int user = ToInt(Value(Find(parameters, "user_id") ?? new StandInParameter()));
+            DbParameter id = Find(parameters, "id");
+            foreach (Dictionary<string, object> stored in Table("NotificationLogs"))
+            {
+                if (id != null ? !Same(Get(stored, "id"), Value(id)) : user != 0 && !Same(Get(stored, "current_user_id"), user))
+                    continue;
+                Dictionary<string, object> row = NewRow(stored);
+                row["notif_msg_concat"] = Get(row, "datetime") is DateTime date ? Get(row, "notif_msg") + " (" + date.ToString("MMM dd, yyyy hh:mm tt", Invariant) + ")" : Get(row, "notif_msg");
+                result.Rows.Add(row);
+            }
+            DbParameter count = Find(parameters, "record_count");
+            if (count != null) count.Value = result.Rows.Count;
+            return result;
+        }
+
+        /// <summary>
+        /// Transaction viewer: the open lines of the purchase requests that are not cancelled, with
+        /// what is still to be ordered (on_going); @approvedById 0 keeps the requests not approved
+        /// yet ("View PR for Approval Only"), -1 keeps all.
+        /// </summary>
+        private Result TransactionViewer(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            bool pendingOnly = ToInt(Value(Find(parameters, "approvedById") ?? new StandInParameter())) == 0;
+            foreach (Dictionary<string, object> line in Table("PurchaseRequestDetail"))
+            {
+                Dictionary<string, object> request = Table("PurchaseRequest").FirstOrDefault(r => Same(Get(r, "id"), Get(line, "purchase_request_id")));
+                if (request == null || Convert.ToString(Get(request, "cancelled_by"), Invariant) != "" || Get(line, "is_close") is bool closed && closed
+                    || pendingOnly && ToInt(Get(request, "approved_by_id")) != 0)
+                    continue;
+                Dictionary<string, object> row = Join("PurchaseRequestDetail", line);
+                decimal ordered = Table("PurchaseOrderDetail").Where(d => Same(Get(d, "purchase_request_detail_id"), Get(line, "id"))).Sum(d => ToDecimal(Get(d, "quantity")));
+                row["number"] = Get(request, "number");
+                row["date"] = Get(request, "date");
+                row["code"] = Get(row, "product_code");
+                row["request"] = ToDecimal(Get(line, "quantity"));
+                row["on_going"] = ToDecimal(Get(line, "quantity")) - ordered;
+                Add(row, "project_by_name", Get(row, "project_name"));
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Purchase Book: one row per accounts payable voucher dated in the range, of the
+        /// transaction book named (none = all) and the company (0 = all), not cancelled. Its
+        /// amount is what the voucher's payable lines owe, its VAT the lines on its VAT account.
+        /// </summary>
+        private Result PurchasingJournal(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            DateTime start = Value(Find(parameters, "start_date")) is DateTime s ? s.Date : DateTime.MinValue;
+            DateTime end = Value(Find(parameters, "end_date")) is DateTime e ? e.Date : DateTime.MaxValue.Date;
+            string book = Convert.ToString(Value(Find(parameters, "transaction_book_name") ?? new StandInParameter()), Invariant);
+            int company = ToInt(Value(Find(parameters, "company_id") ?? new StandInParameter()));
+            foreach (Dictionary<string, object> voucher in Joined("AccountsPayable", Table("AccountsPayable")))
+            {
+                if (!(Get(voucher, "date") is DateTime date) || date.Date < start || date.Date > end
+                    || book != "" && !Same(Get(voucher, "transaction_book_name"), book)
+                    || company != 0 && !Same(Get(voucher, "company_names_id"), company)
+                    || Convert.ToString(Get(voucher, "cancelled_by"), Invariant) != "")
+                    continue;
+                var lines = Table("AccountsPayableDetails").Where(l => Same(Get(l, "accounts_payable_id"), Get(voucher, "id"))).ToList();
+                decimal amount = lines.Where(l => Get(l, "is_payable") is bool payable && payable).Sum(l => ToDecimal(Get(l, "amount")));
+                decimal vat = lines.Where(l => !(Get(l, "is_payable") is bool payable && payable) && Same(Get(l, "chart_of_account_id"), Get(voucher, "vatable_account_id"))).Sum(l => ToDecimal(Get(l, "amount")));
+                Dictionary<string, object> row = NewRow();
+                row["date"] = date;
+                row["suppliers_tin"] = Get(voucher, "payee_information_tin_no");
+                row["suppliers_name"] = Get(voucher, "payee_information_name");
+                row["address"] = Get(voucher, "payee_information_address");
+                row["description"] = Get(voucher, "remarks");
+                row["ref_no"] = Get(voucher, "si_no");
+                row["amount"] = amount;
+                row["vat"] = vat;
+                row["net_purchases"] = amount - vat;
+                row["transaction_book_name"] = Get(voucher, "transaction_book_name");
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Product import: the row's texts become a product (the one of that item code, else a new
+        /// one); a lookup text names the row of its table with that name or code (none: 0).
+        /// </summary>
+        private Result ImportProduct(IList<DbParameter> parameters)
+        {
+            Func<string, string> text = column => Convert.ToString(Value(Find(parameters, column) ?? new StandInParameter()), Invariant).Trim();
+            Func<string, string, int> lookup = (column, table) => ToInt(Table(table).Where(r => text(column) != "" && (Same(Get(r, "name"), text(column)) || Same(Get(r, "code"), text(column))))
+                .Select(r => Get(r, "id")).FirstOrDefault() ?? 0);
+            Func<string, decimal> number = column => decimal.TryParse(text(column), System.Globalization.NumberStyles.Any, Invariant, out decimal value) ? value : 0m;
+            var values = new Dictionary<string, object>
+            {
+                ["id"] = ToInt(Table("Product").Where(r => text("ItemCode") != "" && Same(Get(r, "code"), text("ItemCode"))).Select(r => Get(r, "id")).FirstOrDefault() ?? 0),
+                ["code"] = text("ItemCode"), ["name"] = text("Description"), ["item_type"] = text("ItemType"),
+                ["product_category_id"] = lookup("ItemCategory", "ProductCategory"), ["project_id"] = lookup("Project", "Project"),
+                ["project_phase_id"] = lookup("ProjectPhase", "ProjectPhase"), ["project_description_id"] = lookup("ProjectDescription", "ProjectDescription"),
+                ["inventory_type_id"] = lookup("InventoryCategory", "InventoryCategory"), ["grouping_id"] = lookup("ItemGrouping", "ProductGrouping"),
+                ["tracking_id"] = lookup("Tracking", "ProductTracking"), ["location_id"] = lookup("Location", "ProductLocation"),
+                ["department_id"] = lookup("Department", "Department"), ["supplier_id"] = lookup("Supplier", "Supplier"),
+                ["currency_id"] = lookup("Currency", "Currency"), ["unit_id"] = lookup("PurchaseUnit", "Unit"), ["inventory_id"] = lookup("InventoryUnit", "Unit"),
+                ["is_convertion"] = lookup("InventoryUnit", "Unit") != 0, ["convertion_value"] = number("ConversionValue"),
+                ["discrepancy_rate"] = number("DiscrepancyRate"), ["reorder_level"] = number("ReorderLevel"), ["beginning_qty"] = number("BeginningQty"),
+                ["buffer_qty"] = (int)number("BufferQty"), ["git_qty"] = (int)number("GITQty"), ["unit_cost"] = number("UnitCost"),
+                ["unit_price"] = number("UnitPrice"), ["atc_code_id"] = lookup("ATCCode", "AtcCode"), ["remarks"] = text("Remarks"), ["post"] = false,
+            };
+            List<DbParameter> product = values.Select(v => (DbParameter)new StandInParameter { ParameterName = "@" + v.Key, Value = v.Value }).ToList();
+            return new Result { RowsAffected = Save(Table("Product"), product) };
+        }
+
+        #endregion
+
+        #region Table functions
+
+        partial void SolrenexSql(string sql, IList<DbParameter> parameters, ref Result result)
+        {
+            Match match = Function.Match(sql);
+            if (result != null || !match.Success)
+                return;
+            switch (match.Groups["f"].Value)
+            {
+                case "syBa_fnGetListCanvassTransactionCount":
+                    result = CanvassCount(parameters);
+                    break;
+                case "syBa_fnGetArOutstandingBalance":
+                    result = ArOutstandingBalance(parameters);
+                    break;
+                case "syBa_fnGetListSupplierTransactionHistory":
+                    result = SupplierTransactionHistory(parameters);
+                    break;
+            }
+        }
+
+        private static bool InRange(object date, IList<DbParameter> parameters, string start, string end)
+        {
+            object from = Value(Find(parameters, start) ?? new StandInParameter()), to = Value(Find(parameters, end) ?? new StandInParameter());
+            if (!(date is DateTime day))
+                return !(from is DateTime) && !(to is DateTime);
+            return (!(from is DateTime a) || day.Date >= a.Date) && (!(to is DateTime b) || day.Date <= b.Date);
+        }
+
+        /// <summary>
+        /// The Canvass status counts of the canvasses prepared (and needed) in the range, by the
+        /// states that the list paints: for canvassing / for checking (prepared, status), for
+        /// approval (checked), requested (named by a purchase request), approved, cancelled.
+        /// </summary>
+        private Result CanvassCount(IList<DbParameter> parameters)
+        {
+            var canvasses = Table("Canvass").Where(c => InRange(Get(c, "date_prepared"), parameters, "start_date", "end_date")
+                && InRange(Get(c, "date_needed"), parameters, "start_date_needed", "end_date_needed")).ToList();
+            var requested = new HashSet<int>(Table("PurchaseRequest").Select(r => ToInt(Get(r, "canvass_id"))));
+            Func<Dictionary<string, object>, string> state = c =>
+            {
+                bool prepared = ToInt(Get(c, "prepared_by_id")) > 0, isChecked = ToInt(Get(c, "checked_by_id")) > 0, approved = ToInt(Get(c, "approved_by_id")) > 0;
+                if (Convert.ToString(Get(c, "cancelled_by"), Invariant) != "") return "Cancelled";
+                if (prepared && !isChecked && !approved) return Convert.ToString(Get(c, "status"), Invariant);
+                if (prepared && isChecked && !approved) return "ForApproval";
+                if (requested.Contains(ToInt(Get(c, "id")))) return "Requested";
+                return approved ? "Approved" : "";
+            };
+            Dictionary<string, object> row = NewRow();
+            foreach (string column in new[] { "ForCanvassing", "ForChecking", "ForApproval", "Approved", "Cancelled", "Requested" })
+                row[column] = canvasses.Count(c => state(c).Replace(" ", "") == column);
+            row["Total"] = canvasses.Count;
+            Result result = new Result();
+            result.Rows.Add(row);
+            return result;
+        }
+
+        /// <summary>
+        /// A customer's receivables: the lines of his invoices that are not cancelled, each at what
+        /// is still owed once the collection receipts' payments of its invoice are taken from the
+        /// invoice's lines in order; @is_filter keeps only lines still owed.
+        /// </summary>
+        private Result ArOutstandingBalance(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            object customer = Value(Find(parameters, "customer_id"));
+            bool owedOnly = Value(Find(parameters, "is_filter") ?? new StandInParameter()) is bool filter && filter;
+            foreach (Dictionary<string, object> invoice in Table("SalesInvoice").Where(i => Same(Get(i, "customer_id"), customer) && Convert.ToString(Get(i, "cancelled_by"), Invariant) == ""))
+            {
+                decimal paid = Table("CollectionReceiptsDetail").Where(d => Same(Get(d, "accounts_receivable_id"), Get(invoice, "id"))
+                    && Convert.ToString(Get(Table("CollectionReceipts").FirstOrDefault(c => Same(Get(c, "id"), Get(d, "collection_receipts_id"))) ?? NewRow(), "cancelled_by"), Invariant) == "")
+                    .Sum(d => ToDecimal(Get(d, "amount_paid")));
+                foreach (Dictionary<string, object> line in Table("SalesInvoiceDetail").Where(d => Same(Get(d, "salesinvoice_id"), Get(invoice, "id"))))
+                {
+                    Dictionary<string, object> row = Join("SalesInvoiceDetail", line);
+                    decimal amount = ToDecimal(Get(row, "amount")), applied = Math.Min(paid, amount), owed = amount - applied;
+                    paid -= applied;
+                    if (owedOnly && owed <= 0)
+                        continue;
+                    decimal share = amount == 0 ? 0 : owed / amount;
+                    row["amount"] = owed;
+                    row["vat"] = ToDecimal(Get(line, "vat")) * share;
+                    row["net_of_vat"] = ToDecimal(Get(line, "net_of_vat")) * share;
+                    row["date_created"] = Get(invoice, "date");
+                    row["si_no"] = Get(invoice, "number");
+                    result.Rows.Add(row);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A supplier's purchase order lines dated in the range (@supplier_name empty: every
+        /// supplier's), cancelled orders left out.
+        /// </summary>
+        private Result SupplierTransactionHistory(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            string supplier = Convert.ToString(Value(Find(parameters, "supplier_name") ?? new StandInParameter()), Invariant);
+            foreach (Dictionary<string, object> order in Joined("PurchaseOrder", Table("PurchaseOrder")))
+            {
+                if (!InRange(Get(order, "date"), parameters, "start_date", "end_date") || Convert.ToString(Get(order, "cancelled_by"), Invariant) != ""
+                    || supplier != "" && !Same(Get(order, "supplier_name"), supplier))
+                    continue;
+                foreach (Dictionary<string, object> line in Table("PurchaseOrderDetail").Where(d => Same(Get(d, "purchase_order_id"), Get(order, "id"))))
+                {
+                    Dictionary<string, object> joined = Join("PurchaseOrderDetail", line), row = NewRow();
+                    row["number"] = Get(order, "number");
+                    row["order_date"] = Get(order, "date");
+                    row["payment_terms"] = Get(order, "payment_terms");
+                    row["item_description"] = Get(joined, "product_name");
+                    row["quantity"] = ToDecimal(Get(line, "quantity"));
+                    row["unit_price"] = ToDecimal(Get(line, "price"));
+                    row["currency"] = Get(order, "currency_by_code");
+                    row["amount"] = Get(joined, "amount");
+                    row["project_by_name"] = Get(order, "project_name");
+                    row["supplier_by_name"] = Get(order, "supplier_name");
+                    result.Rows.Add(row);
+                }
+            }
+            return result;
+        }
+
+        #endregion
+    }
+}
