@@ -219,7 +219,7 @@ namespace Vellaza.Tests
             Field<DateTimePicker>(form, "StartdateTimePicker").Value = new DateTime(2026, 1, 1);
             Field<DateTimePicker>(form, "EnddateTimePicker").Value = new DateTime(2026, 1, 31);
             Call(form, "searchbutton_Click", form, EventArgs.Empty);
-            // The journal itself is a report of the missing database, which the stand-in answers empty.
+            // No purchase is dated in the range, so the journal is empty.
             Assert.Empty(((Procurement.Default)form).mPurchaseJournals);
             Assert.Equal(0, Field<UltraGrid>(form, "ultraGrid1").Rows.Count);
             form.Close();

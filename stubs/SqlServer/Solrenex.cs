@@ -237,7 +237,7 @@ namespace Vellaza.SqlServerStandIn
         }
 
         /// <summary>
-        /// Purchase Book: one row per accounts payable voucher dated in the range, of the
+        /// Purchase Book: one row per accounts payable voucher dated in the range (its date_created), of the
         /// transaction book named (none = all) and the company (0 = all), not cancelled. Its
         /// amount is what the voucher's payable lines owe, its VAT the lines on its VAT account.
         /// </summary>
@@ -250,7 +250,7 @@ namespace Vellaza.SqlServerStandIn
             int company = ToInt(Value(Find(parameters, "company_id") ?? new StandInParameter()));
             foreach (Dictionary<string, object> voucher in Joined("AccountsPayable", Table("AccountsPayable")))
             {
-                if (!(Get(voucher, "date") is DateTime date) || date.Date < start || date.Date > end
+                if (!(Get(voucher, "date_created") is DateTime date) || date.Date < start || date.Date > end
                     || book != "" && !Same(Get(voucher, "transaction_book_name"), book)
                     || company != 0 && !Same(Get(voucher, "company_names_id"), company)
                     || Convert.ToString(Get(voucher, "cancelled_by"), Invariant) != "")
@@ -300,7 +300,10 @@ namespace Vellaza.SqlServerStandIn
                 ["unit_price"] = number("UnitPrice"), ["atc_code_id"] = lookup("ATCCode", "AtcCode"), ["remarks"] = text("Remarks"), ["post"] = false,
             };
             List<DbParameter> product = values.Select(v => (DbParameter)new StandInParameter { ParameterName = "@" + v.Key, Value = v.Value }).ToList();
-            return new Result { RowsAffected = Save(Table("Product"), product) };
+            Result result = new Result { RowsAffected = Save(Table("Product"), product) };
+            DbParameter id = Find(parameters, "id");
+            if (id != null) id.Value = Find(product, "id").Value;
+            return result;
         }
 
         #endregion
