@@ -21,7 +21,9 @@
 // - …SelectSingleItem: the rows equal to its parameters (in practice @id). …DeleteSingleItem: removes
 //   row @id. …SearchList and …SearchList<suffix>: the rows equal to every parameter that names a
 //   stored column, where null, DBNull, 0 for an id (`id`, `…_id`) and DateTime.MinValue mean "no
-//   filter"; @start_date/@end_date bound the `date` column; @record_count gets the count (Int32).
+//   filter"; @start_date/@end_date bound each row by its `date`, else its `date_created`;
+//   @record_count gets the count (Int32). Search and select rows carry the names and amounts that
+//   the procedures join in (the join rule, Solrenex.cs).
 // - …spGet<Entity>DetailsById: row @id of <Entity> with the columns of the Personnel row that its
 //   personnel_id names (the user's name and designation at sign-in).
 // - Table names: the prefixes qaQt_, syBa_, qaBi_, qtPr_, the database/schema parts (db.dbo.x) and
@@ -32,7 +34,8 @@
 //   the left side may join columns and 'text' with +. BACKUP DATABASE x TO DISK = @p (one or more
 //   in a script) writes a copy of the store's file at the path @p names. In a term, a column that
 //   no save stored compares as the operand type's empty value (0, "", false).
-// - Everything else (reports, table functions, other procedures) answers empty: no rows,
+// - What the missing database computes for Solrenex, the notifications and the audit trail is
+//   carried out over the stored rows in Solrenex.cs. Everything else answers empty: no rows,
 //   0 rows affected, DBNull as a scalar.
 // - The reader: a column that no row has (a name the procedure would have joined in) reads as its
 //   type's empty value ("" / 0 / false / MinValue; DBNull from GetValue, the indexer and IsDBNull),
