@@ -31,9 +31,7 @@ namespace Vellaza.Pelnonix.Win
         {
             if (!MessageUtil.MessageQuestion("Are you sure you want to exit?"))
             {
-                Process.GetCurrentProcess().Kill();
-                Application.Exit();
-
+                e.Cancel = true;
             }
         }
 
@@ -815,7 +813,7 @@ namespace Vellaza.Pelnonix.Win
 
         private void ultraTextEditor1_Enter(object sender, EventArgs e)
         {
-
+            ClearPlaceholder();
         }
 
         private void customButton1_Click(object sender, EventArgs e)

@@ -1160,7 +1160,6 @@ namespace Vellaza.Pelnonix.Win
             SearchModuletextBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
             SearchModuletextBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.CustomSource;
             SearchModuletextBox.BackColor = System.Drawing.Color.FromArgb(28, 97, 161);
-            SearchModuletextBox.Enabled = false;
             SearchModuletextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
             SearchModuletextBox.ForeColor = System.Drawing.Color.White;
             SearchModuletextBox.Location = new System.Drawing.Point(12, 7);

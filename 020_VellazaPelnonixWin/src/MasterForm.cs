@@ -410,8 +410,9 @@ namespace Vellaza.Pelnonix.Win
         /// </summary>
         private void log_in_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // A cancelled sign-in ends the program here, before anything reads the session.
-            if (SessionUtil.user_id == 0) { Application.Exit(); return; }
+            // A cancelled sign-in ends the program here (no exit question: there is nothing to stay
+            // open for), before anything reads the session.
+            if (SessionUtil.user_id == 0) Environment.Exit(0);
 
             timerGetRAMAvailability.Start();
 
