@@ -80,7 +80,7 @@ namespace Vellaza.Tests
             var plugins = new PluginServices();
             plugins.FindPlugins(folder);
 
-            Assert.NotNull(plugins.AvailablePlugins.Find("AuditTrail"));
+            Assert.NotNull(plugins.AvailablePlugins.Find("SolrenexAuditTrail"));
         }
 
         [Fact]
@@ -140,6 +140,33 @@ namespace Vellaza.Tests
 
                 Assert.Single(texts);
                 Assert.Empty(master.MdiChildren);
+            }
+        }
+
+        [Fact]
+        public void AKeyTypedIntoTheSearchBoxOpensItsModuleAndTheSolrenexAuditTrailOpensByItsOwnKey()
+        {
+            using (MasterForm master = SignedInMainWindow())
+            {
+                var box = (TextBox)master.Controls.Find("SearchModuletextBox", true).Single();
+                Action<string> search = key =>
+                {
+                    Invoke(box, "OnEnter", EventArgs.Empty);
+                    Assert.Equal("", box.Text);
+                    box.Text = key;
+                    Invoke(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                };
+
+                Assert.True(box.Enabled);
+                search("ServiceInvoice");
+                Form serviceInvoice = Assert.Single(master.MdiChildren);
+                Assert.IsType<Solrenex.Sales.ServiceInvoice.Default>(serviceInvoice);
+                Assert.Equal("Search", box.Text);
+
+                search("SolrenexAuditTrail");
+                Form audit = Assert.Single(master.MdiChildren.Except(new[] { serviceInvoice }));
+                Assert.Equal("Vellaza.Solrenex.Audit.AuditTrail.Default", audit.GetType().FullName);
+                Assert.Same(master, audit.MdiParent);
             }
         }
 

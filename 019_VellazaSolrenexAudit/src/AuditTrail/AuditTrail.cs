@@ -20,7 +20,7 @@ namespace Vellaza.Solrenex.Audit.AuditTrail
         private string myPluginDescription = "This module is the AuditTrail form";
         private string myPluginVersion = "1.0.0";
         private string myGroupKey = "Purchasing";
-        private string myItemKey = "AuditTrail";
+        private string myItemKey = "SolrenexAuditTrail";
         private string myImageName = @"images\canvass_50pxs.png";
         /// <summary>
         /// The module id links the plugin to the AuditTrail module value, which the host may use
