@@ -19,7 +19,7 @@
 //   non-null @concurrency_id that differs from the stored one, or an unknown id, gives 0 rows
 //   affected; success gives 1 and hands back @id (boxed Int32) and @concurrency_id (new 8 bytes).
 //   A parameter that the table's readers read under another column name is stored under that name
-//   (Store.Columns.cs: a customer's @payment_terms in `terms`).
+//   (Store.Columns.cs: e.g. the @payment_terms of a customer, supplier or personnel in `terms`).
 // - …SelectSingleItem: the rows equal to its parameters (in practice @id). …DeleteSingleItem: removes
 //   row @id. …SearchList and …SearchList<suffix>: the rows equal to every parameter that names a
 //   stored column, where null, DBNull, 0 for an id (`id`, `…_id`) and DateTime.MinValue mean "no
