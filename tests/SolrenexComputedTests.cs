@@ -105,6 +105,14 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void CanvassListKeepsTheCanvassesPreparedInItsRange()
+        {
+            int id = Canvass(bolt);
+            Func<DateTime, int> listed = from => CanvassManager.GetList(new CanvassCriteria { mStartDatePrepared = from, mEndDatePrepared = DateTime.Today.AddDays(30) }).Count(c => c.mId == id);
+            Assert.Equal((1, 0), (listed(DateTime.Today), listed(DateTime.Today.AddDays(1))));
+        }
+
+        [Fact]
         public void StatementOfAccountsOfAnInvoicedCustomerListsTheInvoice()
         {
             int invoice = Invoice("", (bolt, 2m, 100m));

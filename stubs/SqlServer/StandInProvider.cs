@@ -21,9 +21,10 @@
 // - …SelectSingleItem: the rows equal to its parameters (in practice @id). …DeleteSingleItem: removes
 //   row @id. …SearchList and …SearchList<suffix>: the rows equal to every parameter that names a
 //   stored column, where null, DBNull, 0 for an id (`id`, `…_id`) and DateTime.MinValue mean "no
-//   filter"; @start_date/@end_date bound each row by its `date`, else its `date_created`;
-//   @record_count gets the count (Int32). Search and select rows carry the names and amounts that
-//   the procedures join in (the join rule, Solrenex.cs).
+//   filter"; @start_date/@end_date bound each row by its `date`, else its `date_created`, and
+//   @start_x/@end_x a stored date column x (@start_date_prepared: date_prepared); @record_count
+//   gets the count (Int32). Search and select rows carry the names and amounts that the
+//   procedures join in (the join rule, Solrenex.cs).
 // - …spGet<Entity>DetailsById: row @id of <Entity> with the columns of the Personnel row that its
 //   personnel_id names (the user's name and designation at sign-in).
 // - Table names: the prefixes qaQt_, syBa_, qaBi_, qtPr_, the database/schema parts (db.dbo.x) and

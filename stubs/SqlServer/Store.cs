@@ -188,6 +188,14 @@ namespace Vellaza.SqlServerStandIn
                             || (start ? date.Date >= bound.Date : date.Date <= bound.Date));
                     continue;
                 }
+                // @start_x/@end_x (@start_date_prepared) bound the stored date column x the same way.
+                string column = Regex.Match(name, @"^(?:start|end)_(\w+)$", RegexOptions.IgnoreCase).Groups[1].Value;
+                if (search && columns.Contains(column) && value is DateTime limit)
+                {
+                    bool from = name.StartsWith("start", StringComparison.OrdinalIgnoreCase);
+                    found = found.Where(r => limit == DateTime.MinValue || !(Get(r, column) is DateTime day) || (from ? day.Date >= limit.Date : day.Date <= limit.Date));
+                    continue;
+                }
                 if (!columns.Contains(name) || search && NoFilter(name, value))
                     continue;
                 found = found.Where(r => Same(Get(r, name), value));
