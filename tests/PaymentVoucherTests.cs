@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -43,32 +41,22 @@ namespace Vellaza.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        /// <summary>One line of the disbursement journal as the database would list it.</summary>
+        /// <summary>A payment voucher of one entry line (its OR number, account and amount), which the journal lists.</summary>
         private static void JournalLine(DateTime date, string refNo, string account, double debit, double credit, int company = 1, int branch = 1)
         {
-            using (DbCommand command = Pelnonix.Dal.AppConfiguration.CreateCommand())
+            PayeeInformation payee = PayeeInformationManager.GetList().FirstOrDefault(p => p.mName == "Santos Trading");
+            int payeeId = payee != null ? payee.mId : PayeeInformationManager.Save(new PayeeInformation { mCode = "S1", mName = "Santos Trading", mPayeeType = "S", mActive = true, mTinNo = "123-456" });
+            ChartOfAccount coa = ChartOfAccountManager.GetList().FirstOrDefault(a => a.mCode == account);
+            int coaId = coa != null ? coa.mId : ChartOfAccountManager.Save(new ChartOfAccount { mCode = account, mName = "Account " + account });
+            PaymentVoucherManager.Save(new PaymentVoucher
             {
-                command.CommandType = CommandType.StoredProcedure;
-                command.CommandText = "qaQt_spCashDisbursementInsertUpdateSingleItem";
-                var values = new Dictionary<string, object>
+                mCompanyNamesId = company, mBranchId = branch, mTransactionDate = date, mPayeeInformation = payeeId, mOrNumber = refNo,
+                mTrxNo = "", mApNo = "", mInvoiceNo = "", mCheckNo = "", mRemarks = "Payment", mPaySource = "", mCancelledBy = "", mCancelledRemarks = "", mValidateBy = "", mUserFullName = "admin",
+                mPaymentVoucherDetailCollection = new PaymentVoucherDetailCollection
                 {
-                    { "@date", date }, { "@transaction_date", date }, { "@ref_no", refNo }, { "@trx_no", "CV-" + refNo },
-                    { "@payee_information_name", "Santos Trading" }, { "@payee_information_tin_no", "123-456" },
-                    { "@remarks", "Payment" }, { "@chart_of_account_id_code", account }, { "@chart_of_account_id_name", "Account " + account },
-                    { "@detail_remarks", "" }, { "@cancelled_by", "" }, { "@normal_balance", debit > 0 }, { "@amount", debit - credit },
-                    { "@debit_amount", debit }, { "@credit_amount", credit }, { "@company_names_id", company }, { "@branch_id", branch }
-                };
-                foreach (var value in values)
-                {
-                    DbParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = value.Key;
-                    parameter.Value = value.Value;
-                    command.Parameters.Add(parameter);
+                    new PaymentVoucherDetail { mChartOfAccountId = coaId, mNormalBalance = debit > 0, mAmount = debit - credit, mAmountPhp = debit - credit, mRemarks = "" }
                 }
-                command.Connection.Open();
-                command.ExecuteNonQuery();
-                command.Connection.Close();
-            }
+            });
         }
 
         private static List<CashDisbursementAndReceipt> Search(Form form, DateTime start, DateTime end)

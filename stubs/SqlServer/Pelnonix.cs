@@ -1,0 +1,493 @@
+// Stand-in for SQL Server, written from this repository's callers only: what the missing database
+// computes for the Pelnonix vouchers (rates, print numbers, voucher numbers, open and outstanding
+// payables and receivables, computed entries, the cash disbursement book, the voucher prints,
+// cancelling, payroll setup, the closing entries and the chart-of-account modes), carried out over
+// the stored rows. Each answer says above it what its caller fixes. A procedure that is not named
+// here falls through to the conventions of Store.cs.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Vellaza.SqlServerStandIn
+{
+    internal sealed partial class Store
+    {
+        private static readonly Regex PhpRate = new Regex(@"^SELECT\s+dbo\.qaQt_fnGetPhpRate\((?<c>@\w+)\s*,\s*(?<d>@\w+)\)$", Options);
+        private static readonly Regex PrintNo = new Regex(@"^SELECT\s+dbo\.qaQt_fnGetPrintNoByRowId\((?<t>@\w+)\s*,\s*(?<r>@\w+)\s*,\s*(?<n>@\w+)\)$", Options);
+        private static readonly Regex OutstandingAccounts = new Regex(@"^SELECT\s+DISTINCT\s+d\.id,\s*d\.code,\s*d\.name\s+FROM\s+qaQt_Accounts(?<m>Payable|Receivable)\s+as\s+a\b", Options);
+
+        partial void PelnonixSql(string sql, IList<DbParameter> parameters, ref Result result)
+        {
+            if (result != null)
+                return;
+            Match match = PhpRate.Match(sql);
+            if (match.Success)
+                result = Scalar(RateToPeso(ToInt(Operand(match.Groups["c"].Value, parameters)), (DateTime)Operand(match.Groups["d"].Value, parameters)));
+            else if ((match = PrintNo.Match(sql)).Success)
+                result = Scalar(PrintNumber(Operand(match.Groups["t"].Value, parameters), Operand(match.Groups["r"].Value, parameters), Operand(match.Groups["n"].Value, parameters)));
+            else if ((match = OutstandingAccounts.Match(sql)).Success)
+                result = OutstandingAccountList(match.Groups["m"].Value == "Payable");
+        }
+
+        partial void PelnonixProcedure(string name, IList<DbParameter> parameters, ref Result result)
+        {
+            if (result != null)
+                return;
+            switch (name.ToLowerInvariant())
+            {
+                // The insert procedures number a new voucher from its module's active series.
+                case "qaqt_spaccountspayableinsertupdatesingleitem": result = Numbered("AccountsPayable", "AP", parameters); break;
+                case "qaqt_sppaymentvoucherinsertupdatesingleitem": result = Numbered("PaymentVoucher", "PV", parameters); break;
+                case "qaqt_spaccountsreceivableinsertupdatesingleitem": result = Numbered("AccountsReceivable", "AR", parameters); break;
+                case "qaqt_spaccountspayablesearchlistopen": result = OpenPayableList(parameters); break;
+                case "qaqt_spaccountspayableoutstanding": result = Outstanding(true, parameters); break;
+                case "qaqt_spaccountsreceivableoutstanding": result = Outstanding(false, parameters); break;
+                case "qaqt_spaccountspayableprintvoucher": result = PrintVoucherEntries("AccountsPayable", "AP", parameters); break;
+                case "qaqt_spaccountspayableprintvoucher2": result = PrintVoucherProducts("AccountsPayable", parameters); break;
+                case "qaqt_spaccountsreceivableprintvoucher": result = PrintVoucherEntries("AccountsReceivable", "AR", parameters); break;
+                case "qaqt_spaccountsreceivableprintvoucher2": result = PrintVoucherProducts("AccountsReceivable", parameters); break;
+                case "qaqt_sptransactionbookdetailscomputeaccgt":
+                    result = ComputedEntries(Table("TransactionBookDetails").Where(r => Same(Get(r, "transaction_book_id"), Argument(parameters, "transaction_book_id"))), parameters);
+                    break;
+                case "qaqt_sptransactionbookdetailscomputeaccgtpurchases":
+                    result = ComputedEntries(Table("ProductItemPurchase").Where(r => Same(Get(r, "product_item"), Argument(parameters, "product_item"))), parameters);
+                    break;
+                case "qaqt_sptransactionbookdetailscomputeaccgtsales":
+                    result = ComputedEntries(Table("ProductItemSales").Where(r => Same(Get(r, "product_item"), Argument(parameters, "product_item"))), parameters);
+                    break;
+                case "qaqt_spcashdisbursementsearchlist": result = CashDisbursementBook(parameters); break;
+                // @parent_id = 1 is the callers' "every account" mode (UltraComboUtil's pickers, FS
+                // settings, the count), not the accounts under account 1: the search runs without it.
+                case "qaqt_spchartofaccountsearchlist":
+                    if (ToInt(Argument(parameters, "parent_id")) == 1)
+                        result = Procedure(name, parameters.Where(p => !SameName(p.ParameterName, "parent_id")).ToList());
+                    break;
+            }
+        }
+
+        #region Rates and print numbers
+
+        private static Result Scalar(object value)
+        {
+            Result result = new Result();
+            result.Rows.Add(NewRow());
+            result.Rows[0][""] = value;
+            return result;
+        }
+
+        /// <summary>
+        /// qaQt_fnGetPhpRate(@from_currency_by_id, @date), read as a double: the pesos that one unit
+        /// of the currency is worth on that date. The home currency (code PHP) is 1. Otherwise the
+        /// latest exchange rate between it and PHP dated on or before the date (the Exchange Rate
+        /// dialog's rows: value_from of one currency is worth value_to of the other), so a date
+        /// without a rate of its own takes the last rate before it; 0 when there is none.
+        /// </summary>
+        private double RateToPeso(int currency, DateTime date)
+        {
+            Dictionary<string, object> home = Table("Currency").FirstOrDefault(c => Same(Get(c, "code"), "PHP"));
+            if (home == null || Same(Get(home, "id"), currency))
+                return 1.0;
+            object php = Get(home, "id");
+            var rates = Table("ExchangeRate")
+                .Where(r => !Flag(Get(r, "disable")) && Get(r, "date") is DateTime d && d.Date <= date.Date)
+                .Select(r => new
+                {
+                    Date = (DateTime)Get(r, "date"),
+                    Id = ToInt(Get(r, "id")),
+                    Rate = Same(Get(r, "currency_from_id"), currency) && Same(Get(r, "currency_to_id"), php) ? Ratio(Get(r, "value_to"), Get(r, "value_from"))
+                        : Same(Get(r, "currency_from_id"), php) && Same(Get(r, "currency_to_id"), currency) ? Ratio(Get(r, "value_from"), Get(r, "value_to")) : 0.0,
+                })
+                .Where(r => r.Rate > 0);
+            return rates.OrderByDescending(r => r.Date).ThenByDescending(r => r.Id).Select(r => r.Rate).FirstOrDefault();
+        }
+
+        private static double Ratio(object top, object bottom) => Number(bottom) == 0 ? 0.0 : Number(top) / Number(bottom);
+
+        /// <summary>
+        /// qaQt_fnGetPrintNoByRowId(@table_id, @row_id, @report_name), read as an int: the number of
+        /// the print being shown, one more than the prints of that row's report that the print
+        /// history (saved when the viewer prints) holds.
+        /// </summary>
+        private int PrintNumber(object tableId, object rowId, object reportName)
+        {
+            return Table("HistoryPrint").Count(h => Same(Get(h, "table_id"), tableId) && Same(Get(h, "row_id"), rowId) && Same(Get(h, "report_name"), reportName)) + 1;
+        }
+
+        #endregion
+
+        #region Voucher numbers
+
+        /// <summary>
+        /// A voucher's save. A new one gets its trx_no from the module's active series (BIR Prefix
+        /// No: module_prefix, state and doc_type set): the number after the highest one of that
+        /// series already given, else start_number, padded with zeros to pad_left_value digits (the
+        /// readers put the prefix before it). An update keeps the stored number, since the caller
+        /// sends back the number as it read it, prefix and all.
+        /// </summary>
+        private Result Numbered(string entity, string prefix, IList<DbParameter> parameters)
+        {
+            List<Dictionary<string, object>> rows = Table(entity);
+            DbParameter id = Find(parameters, "id");
+            Dictionary<string, object> old = id == null || ToInt(Value(id)) == 0 ? null : rows.FirstOrDefault(r => Same(Get(r, "id"), Value(id)));
+            object number = old == null ? null : Get(old, "trx_no");
+            Result result = new Result { RowsAffected = Save(rows, parameters) };
+            if (result.RowsAffected == 0 || id == null)
+                return result;
+            Dictionary<string, object> row = rows.First(r => Same(Get(r, "id"), id.Value));
+            row["trx_no"] = number ?? NextNumber(prefix, rows.Where(r => r != row));
+            WriteFile();
+            return result;
+        }
+
+        private string NextNumber(string prefix, IEnumerable<Dictionary<string, object>> numbered)
+        {
+            Dictionary<string, object> series = Table("BIRPrefixNo").LastOrDefault(s => Same(Get(s, "module_prefix"), prefix) && Flag(Get(s, "state")) && Flag(Get(s, "doc_type")) && !Flag(Get(s, "disable")));
+            if (series == null)
+                return "";
+            long start = Convert.ToInt64(Number(Get(series, "start_number"))), end = Convert.ToInt64(Number(Get(series, "end_number")));
+            long next = numbered.Select(r => long.TryParse(Convert.ToString(Get(r, "trx_no")), out long n) ? n : 0)
+                .Where(n => n >= start && (end <= 0 || n <= end)).DefaultIfEmpty(start - 1).Max() + 1;
+            return next.ToString().PadLeft(ToInt(Get(series, "pad_left_value")), '0');
+        }
+
+        #endregion
+
+        #region Payables and receivables
+
+        private static bool Live(Dictionary<string, object> row) => !Flag(Get(row, "disable"));
+
+        private static bool Cancelled(Dictionary<string, object> voucher) => Text(Get(voucher, "cancelled_by")) != "" || Get(voucher, "cancelled_date") is DateTime;
+
+        private IEnumerable<Dictionary<string, object>> Lines(string table, string parent, object id) =>
+            Table(table).Where(l => Live(l) && !Flag(Get(l, "is_cancelled")) && Same(Get(l, parent), id));
+
+        /// <summary>
+        /// The payable lines (is_payable, credits) of the live, uncancelled A.P vouchers, each with
+        /// what is still open on it: its amount less what payment vouchers paid. A payment voucher
+        /// made by Pay Open A.P is linked to the payable (PaymentVoucherAP) and its debit lines for
+        /// it carry "Payment for : AP…" (SearchListOpen); what they paid is spread over the
+        /// voucher's payable lines in order.
+        /// </summary>
+        private IEnumerable<KeyValuePair<Dictionary<string, object>, Tuple<Dictionary<string, object>, double>>> OpenPayables()
+        {
+            foreach (Dictionary<string, object> ap in Table("AccountsPayable").Where(a => Live(a) && !Cancelled(a)).ToList())
+            {
+                string remarks = "Payment for : AP" + Text(Get(ap, "trx_no"));
+                double paid = Table("PaymentVoucherAP").Where(l => Live(l) && Same(Get(l, "accounts_payable_id"), Get(ap, "id")))
+                    .Select(l => Get(l, "payment_voucher_id")).Distinct().Select(pv => Table("PaymentVoucher").FirstOrDefault(v => Same(Get(v, "id"), pv)))
+                    .Where(pv => pv != null && Live(pv) && !Cancelled(pv))
+                    .Sum(pv => Lines("PaymentVoucherDetail", "payment_voucher_id", Get(pv, "id")).Where(d => Number(Get(d, "amount")) > 0 && Same(Get(d, "remarks"), remarks)).Sum(d => Number(Get(d, "amount"))));
+                foreach (Dictionary<string, object> line in Lines("AccountsPayableDetails", "accounts_payable_id", Get(ap, "id")).Where(l => Flag(Get(l, "is_payable"))).OrderBy(l => ToInt(Get(l, "id"))).ToList())
+                {
+                    double owed = -Number(Get(line, "amount")), settled = Math.Min(Math.Max(owed, 0), paid);
+                    paid -= settled;
+                    if (Math.Round(owed - settled, 2) > 0)
+                        yield return new KeyValuePair<Dictionary<string, object>, Tuple<Dictionary<string, object>, double>>(ap, Tuple.Create(line, owed - settled));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The receivable lines (is_receivable, debits) of the live, uncancelled A.R vouchers that no
+        /// live cash receipt links (CashReceiptVoucherAR), as the A.R account picker's query has it.
+        /// </summary>
+        private IEnumerable<KeyValuePair<Dictionary<string, object>, Tuple<Dictionary<string, object>, double>>> OpenReceivables()
+        {
+            foreach (Dictionary<string, object> ar in Table("AccountsReceivable").Where(a => Live(a) && !Cancelled(a)).ToList())
+            {
+                if (Table("CashReceiptVoucherAR").Any(l => Live(l) && Same(Get(l, "accounts_receivable_id"), Get(ar, "id"))))
+                    continue;
+                foreach (Dictionary<string, object> line in Lines("AccountsReceivableDetails", "accounts_receivable_id", Get(ar, "id")).Where(l => Flag(Get(l, "is_receivable"))).ToList())
+                    if (Math.Round(Number(Get(line, "amount")), 2) > 0)
+                        yield return new KeyValuePair<Dictionary<string, object>, Tuple<Dictionary<string, object>, double>>(ar, Tuple.Create(line, Number(Get(line, "amount"))));
+            }
+        }
+
+        /// <summary>A voucher row with the names its readers join in: payee, company and branch.</summary>
+        private Dictionary<string, object> WithNames(Dictionary<string, object> voucher)
+        {
+            Dictionary<string, object> row = NewRow(voucher);
+            object payee = Get(voucher, "payee_information");
+            row["payee_information_name"] = Lookup("PayeeInformation", payee, "name");
+            row["payee_information_payable_to"] = row["payee_information_receivable_to"] = Lookup("PayeeInformation", payee, "payable_to");
+            row["company_names_id_name"] = Lookup("CompanyNames", Get(voucher, "company_names_id"), "name");
+            row["branch_id_name"] = Lookup("Branch", Get(voucher, "branch_id"), "name");
+            return row;
+        }
+
+        private static object Argument(IList<DbParameter> parameters, string name)
+        {
+            DbParameter parameter = Find(parameters, name);
+            return parameter == null ? DBNull.Value : Value(parameter);
+        }
+
+        /// <summary>An id parameter that filters unless it is 0 (or absent).</summary>
+        private static bool Matches(IList<DbParameter> parameters, string name, object value) => ToInt(Argument(parameters, name)) == 0 || Same(value, Argument(parameters, name));
+
+        /// <summary>
+        /// qaQt_spAccountsPayableSearchListOpen(@payee_information, @transaction_book_id; 0 = any
+        /// book): one row per open payable line of the supplier, with its open amount, the line as
+        /// ref_id and its account as coa_id, and its age in days past the due date.
+        /// </summary>
+        private Result OpenPayableList(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            foreach (var open in OpenPayables())
+            {
+                Dictionary<string, object> ap = open.Key, line = open.Value.Item1;
+                if (!Same(Get(ap, "payee_information"), Argument(parameters, "payee_information")) || !Matches(parameters, "transaction_book_id", Get(ap, "transaction_book_id")))
+                    continue;
+                Dictionary<string, object> row = WithNames(ap);
+                row["ref_id"] = Get(line, "id");
+                row["coa_id"] = Get(line, "chart_of_account_id");
+                row["chart_of_account_id_name"] = Lookup("ChartOfAccount", Get(line, "chart_of_account_id"), "name");
+                row["normal_balance"] = Flag(Get(line, "normal_balance"));
+                row["amount"] = Math.Round(open.Value.Item2, 2);
+                row["day_ages"] = Get(ap, "due_date") is DateTime due ? (DateTime.Today - due.Date).Days : 0;
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// qaQt_spAccountsPayableOutstanding / qaQt_spAccountsReceivableOutstanding(@due_date,
+        /// @company_names_id, @branch_id, @payee_information, @chart_of_account_id; 0 = all): one
+        /// row per voucher due on or before the date with something open on the account, its open
+        /// amount summed over its lines; the payee's terms, and (A.R) the days it is overdue then.
+        /// </summary>
+        private Result Outstanding(bool payable, IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            DateTime asOf = Argument(parameters, "due_date") is DateTime d && d != DateTime.MinValue ? d.Date : DateTime.MaxValue.Date;
+            foreach (var voucher in (payable ? OpenPayables() : OpenReceivables())
+                .Where(o => Matches(parameters, "chart_of_account_id", Get(o.Value.Item1, "chart_of_account_id")))
+                .GroupBy(o => o.Key))
+            {
+                Dictionary<string, object> row = WithNames(voucher.Key);
+                DateTime due = Get(row, "due_date") is DateTime date ? date.Date : DateTime.MinValue;
+                if (due > asOf || !Matches(parameters, "company_names_id", Get(row, "company_names_id")) || !Matches(parameters, "branch_id", Get(row, "branch_id")) || !Matches(parameters, "payee_information", Get(row, "payee_information")))
+                    continue;
+                row["amount"] = Math.Round(voucher.Sum(o => o.Value.Item2), 2);
+                int terms = ToInt(Lookup("PayeeInformation", Get(row, "payee_information"), "terms"));
+                row["payment_terms"] = payable ? (object)(terms > 0 ? terms + " days" : "") : terms;
+                row["days_over"] = Math.Max(0, ((asOf == DateTime.MaxValue.Date ? DateTime.Today : asOf) - due).Days);
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The A.P / A.R account pickers' query (SQLOutstanding…AccountCode): the accounts of the
+        /// payable (receivable) lines of live, uncancelled vouchers of a stored payee that no live
+        /// payment voucher (cash receipt) links yet, once each.
+        /// </summary>
+        private Result OutstandingAccountList(bool payable)
+        {
+            string voucher = payable ? "AccountsPayable" : "AccountsReceivable", parent = payable ? "accounts_payable_id" : "accounts_receivable_id";
+            string link = payable ? "PaymentVoucherAP" : "CashReceiptVoucherAR";
+            Result result = new Result();
+            foreach (object account in Table(voucher)
+                .Where(a => Live(a) && !(Get(a, "cancelled_date") is DateTime) && Table("PayeeInformation").Any(p => Same(Get(p, "id"), Get(a, "payee_information"))))
+                .Where(a => !Table(link).Any(l => Live(l) && Same(Get(l, parent), Get(a, "id"))))
+                .SelectMany(a => Table(voucher + "Details").Where(l => Live(l) && Flag(Get(l, payable ? "is_payable" : "is_receivable")) && Same(Get(l, parent), Get(a, "id"))))
+                .Select(l => Get(l, "chart_of_account_id")).Distinct(new SameComparer()).ToList())
+            {
+                Dictionary<string, object> coa = Table("ChartOfAccount").FirstOrDefault(c => Same(Get(c, "id"), account));
+                if (coa == null)
+                    continue;
+                Dictionary<string, object> row = NewRow();
+                row["id"] = Get(coa, "id");
+                row["code"] = Text(Get(coa, "code"));
+                row["name"] = Text(Get(coa, "name"));
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        private sealed class SameComparer : IEqualityComparer<object>
+        {
+            bool IEqualityComparer<object>.Equals(object a, object b) => Same(a, b);
+            int IEqualityComparer<object>.GetHashCode(object value) => Number(value).GetHashCode();
+        }
+
+        #endregion
+
+        #region Voucher prints
+
+        /// <summary>
+        /// …PrintVoucher(@id): the voucher's header on each of its entry lines, with the payee's
+        /// name, payable-to, address, TIN and contact, the company and branch names, each line's
+        /// account and its debit or credit, and whether the voucher is cancelled.
+        /// </summary>
+        private Result PrintVoucherEntries(string entity, string prefix, IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            Dictionary<string, object> voucher = Table(entity).FirstOrDefault(v => Same(Get(v, "id"), Argument(parameters, "id")));
+            if (voucher == null)
+                return result;
+            string parent = entity == "AccountsPayable" ? "accounts_payable_id" : "accounts_receivable_id";
+            foreach (Dictionary<string, object> line in Table(entity + "Details").Where(l => Live(l) && Same(Get(l, parent), Get(voucher, "id"))).ToList())
+            {
+                Dictionary<string, object> row = WithNames(voucher);
+                object payee = Get(voucher, "payee_information");
+                row["supplier_name"] = Lookup("PayeeInformation", payee, "name");
+                row["payable_to"] = Lookup("PayeeInformation", payee, "payable_to");
+                row["address_1"] = Lookup("PayeeInformation", payee, "address_1");
+                row["tin_no"] = Lookup("PayeeInformation", payee, "tin_no");
+                row["contact_no"] = Lookup("PayeeInformation", payee, "contact_no");
+                row["trx_no"] = prefix + Text(Get(voucher, "trx_no"));
+                row["chart_of_account_id_code"] = Lookup("ChartOfAccount", Get(line, "chart_of_account_id"), "code");
+                row["chart_of_account_id_name"] = Lookup("ChartOfAccount", Get(line, "chart_of_account_id"), "name");
+                row["normal_balance"] = Flag(Get(line, "normal_balance"));
+                double amount = Number(Get(line, "amount"));
+                row["debit_amount"] = amount > 0 ? amount : 0.0;
+                row["credit_amount"] = amount < 0 ? -amount : 0.0;
+                row["is_cancelled"] = Cancelled(voucher);
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        /// <summary>…PrintVoucher2(@id): the voucher's product lines, each with the product's name.</summary>
+        private Result PrintVoucherProducts(string entity, IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            Dictionary<string, object> voucher = Table(entity).FirstOrDefault(v => Same(Get(v, "id"), Argument(parameters, "id")));
+            if (voucher == null)
+                return result;
+            string parent = entity == "AccountsPayable" ? "accounts_payable_id" : "accounts_receivable_id";
+            foreach (Dictionary<string, object> line in Table(entity + "ProductDetails").Where(l => Live(l) && Same(Get(l, parent), Get(voucher, "id"))).ToList())
+            {
+                Dictionary<string, object> row = NewRow(line);
+                foreach (string column in new[] { "dr_no", "si_no", "rr_no", "pr_no" })
+                    row[column] = Text(Get(voucher, column));
+                row["name"] = Lookup("ProductItem", Get(line, "product_id"), "name");
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        #endregion
+
+        #region Computed entries and the cash disbursement book
+
+        /// <summary>
+        /// …ComputeAccgt…(@amount, and @transaction_book_id and @bank_id or @product_item): the entry
+        /// lines of a book (or of a product item's lines copied from one), in sequence. Each line's
+        /// formula is worked out with `amount` standing for the amount sent (e.g. "amount",
+        /// "amount / 1.12 * 0.12"); it is a debit (positive) where the line's normal balance is
+        /// debit, else a credit (negative). The line marked check_amount takes the bank's account
+        /// when a bank is sent. The row's id is the account's id, as its callers read it.
+        /// </summary>
+        private Result ComputedEntries(IEnumerable<Dictionary<string, object>> lines, IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            double amount = Number(Argument(parameters, "amount"));
+            int bank = ToInt(Argument(parameters, "bank_id"));
+            foreach (Dictionary<string, object> line in lines.Where(Live).OrderBy(l => ToInt(Get(l, "no_sequence"))).ThenBy(l => ToInt(Get(l, "id"))).ToList())
+            {
+                object account = Get(line, "chart_of_account_id");
+                if (Flag(Get(line, "check_amount")) && bank != 0 && ToInt(Lookup("BankBranch", bank, "debit_account_id")) != 0)
+                    account = ToInt(Lookup("BankBranch", bank, "debit_account_id"));
+                double value = Math.Round(Formula(Text(Get(line, "formula_string")), amount), 2);
+                Dictionary<string, object> row = NewRow();
+                row["id"] = ToInt(account);
+                row["code"] = Lookup("ChartOfAccount", account, "code");
+                row["name"] = Lookup("ChartOfAccount", account, "name");
+                row["normal_balance"] = Flag(Get(line, "normal_balance"));
+                row["amount"] = Flag(Get(line, "normal_balance")) ? value : -value;
+                row["is_payable"] = Flag(Get(line, "is_payable"));
+                row["check_amount"] = Flag(Get(line, "check_amount"));
+                result.Rows.Add(row);
+            }
+            return result;
+        }
+
+        private static readonly Regex AmountWord = new Regex(@"[@\[]?\bamount\b\]?", RegexOptions.IgnoreCase);
+
+        /// <summary>An arithmetic formula over `amount`; 0 for one that does not work out.</summary>
+        private static double Formula(string formula, double amount)
+        {
+            if (formula.Trim() == "")
+                return 0;
+            try
+            {
+                using (DataTable table = new DataTable())
+                    return Number(table.Compute(AmountWord.Replace(formula, "(" + amount.ToString("R", Invariant) + ")"), ""));
+            }
+            catch (Exception e) when (e is EvaluateException || e is SyntaxErrorException || e is InvalidCastException || e is OverflowException || e is DivideByZeroException)
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// qaQt_spCashDisbursementSearchList(@start_date, @end_date, @company_names_id, @branch_id;
+        /// 0 = all): the entry lines of the payment vouchers dated in the range, each with its
+        /// voucher (number, reference, date, payee and TIN, remarks, cancelled by) and its account,
+        /// in pesos, as debit or credit.
+        /// </summary>
+        private Result CashDisbursementBook(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            object start = Argument(parameters, "start_date"), end = Argument(parameters, "end_date");
+            foreach (Dictionary<string, object> pv in Table("PaymentVoucher").Where(Live)
+                .Where(v => Get(v, "transaction_date") is DateTime date && !(start is DateTime s && date < s.Date) && !(end is DateTime e && date > e))
+                .Where(v => Matches(parameters, "company_names_id", Get(v, "company_names_id")) && Matches(parameters, "branch_id", Get(v, "branch_id")))
+                .OrderBy(v => (DateTime)Get(v, "transaction_date")).ThenBy(v => ToInt(Get(v, "id"))).ToList())
+                foreach (Dictionary<string, object> line in Table("PaymentVoucherDetail").Where(l => Live(l) && Same(Get(l, "payment_voucher_id"), Get(pv, "id"))).ToList())
+                {
+                    Dictionary<string, object> row = NewRow();
+                    row["ref_no"] = Text(Get(pv, "check_no")) != "" ? Text(Get(pv, "check_no")) : Text(Get(pv, "or_number"));
+                    row["trx_no"] = "PV" + Text(Get(pv, "trx_no"));
+                    row["transaction_date"] = Get(pv, "transaction_date");
+                    row["cancelled_by"] = Text(Get(pv, "cancelled_by"));
+                    row["payee_information_name"] = Lookup("PayeeInformation", Get(pv, "payee_information"), "name");
+                    row["payee_information_tin_no"] = Lookup("PayeeInformation", Get(pv, "payee_information"), "tin_no");
+                    row["remarks"] = Text(Get(pv, "remarks"));
+                    row["chart_of_account_id_code"] = Lookup("ChartOfAccount", Get(line, "chart_of_account_id"), "code");
+                    row["chart_of_account_id_name"] = Lookup("ChartOfAccount", Get(line, "chart_of_account_id"), "name");
+                    row["detail_remarks"] = Text(Get(line, "remarks"));
+                    row["normal_balance"] = Flag(Get(line, "normal_balance"));
+                    double amount = Number(Get(line, "amount_php"));
+                    row["amount"] = amount;
+                    row["debit_amount"] = amount > 0 ? amount : 0.0;
+                    row["credit_amount"] = amount < 0 ? -amount : 0.0;
+                    result.Rows.Add(row);
+                }
+            return result;
+        }
+
+        #endregion
+
+        #region Values
+
+        private static double Number(object value)
+        {
+            try
+            {
+                return value is DBNull || value == null ? 0.0 : Convert.ToDouble(value, Invariant);
+            }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
+            {
+                return 0.0;
+            }
+        }
+
+        private static bool Flag(object value) => !(value is DBNull) && value != null && Number(value is bool b ? (b ? 1 : 0) : value) != 0;
+
+        private static string Text(object value) => value is DBNull || value == null ? "" : Convert.ToString(value, Invariant);
+
+        /// <summary>A column of the row that an id names in another table ("" when there is none).</summary>
+        private string Lookup(string table, object id, string column)
+        {
+            Dictionary<string, object> row = Table(table).FirstOrDefault(r => Same(Get(r, "id"), id));
+            return row == null ? "" : Text(Get(row, column));
+        }
+
+        #endregion
+    }
+}
