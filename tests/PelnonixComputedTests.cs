@@ -15,8 +15,7 @@ using ApForm = Vellaza.Pelnonix.AccountsPayable.Default;
 using ApPlugin = Vellaza.Pelnonix.AccountsPayable.AccountsPayableCollection;
 using ApOutstandingPlugin = Vellaza.Pelnonix.AccountsPayable.APOutstanding.APOutstanding;
 using PayOpenAp = Vellaza.Pelnonix.AccountsPayable.SearchListOpen;
-using ArForm = Vellaza.Pelnonix.AccountsReceivable.Default;
-using ArPlugin = Vellaza.Pelnonix.AccountsReceivable.AccountsReceivable;
+using ArFromSales = Vellaza.Pelnonix.AccountsReceivable.SearchListOpenReceiving;
 using ArOutstandingPlugin = Vellaza.Pelnonix.AccountsReceivable.AROutstanding.AROutstanding;
 using BookPlugin = Vellaza.Pelnonix.PaymentVoucher.CashDisbursement.CashDisbursement;
 
@@ -33,13 +32,18 @@ namespace Vellaza.Tests
 
         private static Form Open(IPlugin plugin)
         {
+            SignIn();
+            plugin.Initialize();
+            plugin.mForm.Show();
+            return plugin.mForm;
+        }
+
+        private static void SignIn()
+        {
             SessionUtil.user_id = 1;
             SessionUtil.user_name = "admin";
             SessionUtil.user_full_name = "System Administrator";
             SessionUtil.mUser = new User { mId = 1, mUserFullName = "System Administrator", mDesignation = "Accountant", mCheckIfAdmin = true };
-            plugin.Initialize();
-            plugin.mForm.Show();
-            return plugin.mForm;
         }
 
         private static T Find<T>(Control form, string name) where T : Control
@@ -212,34 +216,53 @@ namespace Vellaza.Tests
         }
 
         [Fact]
-        public void ArVoucherSavesWithItsSeriesNumberAndIsOutstanding()
+        public void ArFromSalesMakesAnArVoucherWithItsEntriesThatIsOutstanding()
         {
             BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AR", mDocType = true, mStartNumber = 1, mEndNumber = 9999, mPadLeftValue = 5, mInstanceNumber = "", mState = true });
             branch = BranchManager.Save(new Branch { mName = "Makati", mRemarks = "" });
-            int customer = PayeeInformationManager.Save(new PayeeInformation { mName = "Acme Trading", mPayeeType = "C", mActive = true, mRemarks = "", mTerms = 15 });
+            int payee = PayeeInformationManager.Save(new PayeeInformation { mCode = "C1", mName = "Acme Trading", mPayeeType = "C", mActive = true, mRemarks = "", mTerms = 15 });
+            int customer = ClosingDialogs(() => Vellaza.Solrenex.Bll.CustomerManager.Save(new Vellaza.Solrenex.BusinessEntities.Customer { mCode = "C1", mName = "Acme Trading", mUserId = 1 }));
             int receivable = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "1100", mName = "Accounts Receivable", mModuleType = "AR" });
             int sales = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "4000", mName = "Sales", mModuleType = "AR" });
             int book = TransactionBookManager.Save(new TransactionBook { mName = "Sales Book", mModuleType = "AR", mRemarks = "" });
-            int id = 0;
-            using (var form = (ArForm)Open(new ArPlugin()))
+            // the product item made from Solrenex product 77, with the lines of its sales book
+            ProductItemManager.Save(new ProductItem
             {
-                form.NewRecord();
-                Find<UltraCombo>(form, "CompanyultraCombo").Value = 1;
-                Find<UltraCombo>(form, "BranchultraCombo").Value = branch;
-                Find<UltraCombo>(form, "SupplierultraCombo").Value = customer;
-                Find<DateTimePicker>(form, "DeliverydateTimePicker").Checked = true;
-                Find<DateTimePicker>(form, "DueDatedateTimePicker").Checked = true;
-                Find<TextBox>(form, "RemarkstextBox").Text = "Sale of goods";
-                Find<UltraCombo>(form, "TransactionBookultraCombo").Value = book;
-                Find<UltraGrid>(form, "ultraGrid3").SetDataBinding(new AccountsReceivableDetailsCollection
+                mCode = "PI-1", mName = "Widget", mRefId = 77, mRefTable = "Product", mRemarks = "",
+                mProductItemSalesCollection = new ProductItemSalesCollection
                 {
-                    new AccountsReceivableDetails { mChartOfAccountId = receivable, mAmount = 2400, mIsReceivable = true, mRemarks = "" },
-                    new AccountsReceivableDetails { mChartOfAccountId = sales, mAmount = -2400, mRemarks = "" }
-                }, null, true);
-                form.GetType().GetMethod("ComputeTotal", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                Answering("Yes", () => id = form.SaveRecords());
+                    new ProductItemSales { mChartOfAccountId = receivable, mNormalBalance = true, mIsPayable = true, mNoSequence = 1, mFormulaString = "amount", mRemarks = "" },
+                    new ProductItemSales { mChartOfAccountId = sales, mNoSequence = 2, mFormulaString = "amount", mRemarks = "" }
+                }
+            });
+            int invoice = Vellaza.Solrenex.Dal.SalesInvoiceDB.Save(new Vellaza.Solrenex.BusinessEntities.SalesInvoice { mCustomerId = customer, mDate = DateTime.Today, mCompanyNamesId = 1 });
+            Vellaza.Solrenex.Dal.SalesInvoiceDetailDB.Save(new Vellaza.Solrenex.BusinessEntities.SalesInvoiceDetail { mSalesinvoiceId = invoice, mProductId = 77, mQuantity = 4, mUnitPrice = 600 });
+
+            SignIn();
+            using (var fromSales = new ArFromSales())
+            {
+                fromSales.Show();
+                Find<UltraCombo>(fromSales, "CompanyultraCombo").Value = 1;
+                Find<UltraCombo>(fromSales, "BranchultraCombo").Value = branch;
+                Find<UltraCombo>(fromSales, "SupplierultraCombo").Value = payee;
+                Find<DateTimePicker>(fromSales, "DeliverydateTimePicker").Checked = true;
+                Find<DateTimePicker>(fromSales, "DueDatedateTimePicker").Checked = true;
+                Find<TextBox>(fromSales, "RemarkstextBox").Text = "Sale of widgets";
+                Find<UltraCombo>(fromSales, "TransactionBookultraCombo").Value = book;
+                fromSales.GetType().GetMethod("LoadSearchListOpenReceiving", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fromSales, new object[] { payee });
+                UltraGrid lines = Find<UltraGrid>(fromSales, "ultraGrid1");
+                Assert.Equal(new[] { "4 x 600 = 2400" }, lines.Rows.Select(r => r.Cells["mQuantity"].Value + " x " + r.Cells["mPrice"].Value + " = " + r.Cells["mAmount"].Value));
+                DataGridView view = (DataGridView)lines.Controls[0];
+                view[view.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Select").Index, 0].Value = true;
+                Answering(() => Handle(fromSales, "btnAdd_Click"), dialog => dialog.Controls.Find("Confirmbutton", true).OfType<Button>().Single().PerformClick());
             }
-            Assert.Equal("AR00001", AccountsReceivableManager.GetItem(id).mTrxNo);
+
+            AccountsReceivable ar = AccountsReceivableManager.GetList().Single();
+            Assert.Equal("AR00001", ar.mTrxNo);
+            Assert.Equal(new[] { "1100 2400 True", "4000 -2400 False" },
+                AccountsReceivableDetailsManager.GetList(new AccountsReceivableDetailsCriteria { mAccountsReceivableId = ar.mId }).Select(l => ChartOfAccountManager.GetItem(l.mChartOfAccountId).mCode + " " + l.mAmount + " " + l.mIsReceivable));
+            // the invoice line is taken
+            Assert.Empty(AccountsReceivableSalesManager.GetListReceiving(payee));
             using (var outstanding = Open(new ArOutstandingPlugin()))
             {
                 var rows = Find<UltraGrid>(outstanding, "ultraGrid1").Rows.Select(r => (AccountsReceivable)r.ListObject).ToList();

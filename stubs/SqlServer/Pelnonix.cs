@@ -43,6 +43,10 @@ namespace Vellaza.SqlServerStandIn
                 case "qaqt_sppaymentvoucherinsertupdatesingleitem": result = Numbered("PaymentVoucher", "PV", parameters); break;
                 case "qaqt_spaccountsreceivableinsertupdatesingleitem": result = Numbered("AccountsReceivable", "AR", parameters); break;
                 case "qaqt_spaccountspayablesearchlistopen": result = OpenPayableList(parameters); break;
+                case "qaqt_spaccountspayablesearchlist":
+                case "qaqt_spaccountspayableselectsingleitem":
+                    result = WithPaymentVoucherNumbers(name.EndsWith("SearchList", StringComparison.OrdinalIgnoreCase), parameters);
+                    break;
                 case "qaqt_spaccountspayableoutstanding": result = Outstanding(true, parameters); break;
                 case "qaqt_spaccountsreceivableoutstanding": result = Outstanding(false, parameters); break;
                 case "qaqt_spaccountspayableprintvoucher": result = PrintVoucherEntries("AccountsPayable", "AP", parameters); break;
@@ -59,6 +63,14 @@ namespace Vellaza.SqlServerStandIn
                     result = ComputedEntries(Table("ProductItemSales").Where(r => Same(Get(r, "product_item"), Argument(parameters, "product_item"))), parameters);
                     break;
                 case "qaqt_spcashdisbursementsearchlist": result = CashDisbursementBook(parameters); break;
+                case "qaqt_spaccountsreceivablesalessearchlistbycustomerid": result = SalesToReceive(parameters); break;
+                case "qaqt_spaccountspayablereceivingsearchlistbysupplierid": result = ReceivingToPay(parameters); break;
+                // "Other items": no line of a receiving is told apart as one, so none is listed.
+                case "qaqt_spaccountspayablereceivingsearchlistbysupplierid2": result = new Result(); break;
+                case "qaqt_spaccountspayablereversingentriessearchlistbysupplier": result = PayablesToReverse(parameters); break;
+                case "qaqt_spaccountspayablecancelledinsertupdatebyidencodedby": result = CancelVoucher("AccountsPayable", parameters); break;
+                case "qaqt_spaccountsreceivablecancelledinsertupdatebyidencodedby": result = CancelVoucher("AccountsReceivable", parameters); break;
+                case "qaqt_spfsclosingentrypopulate": result = ClosingEntries(parameters); break;
                 // @parent_id = 1 is the callers' "every account" mode (UltraComboUtil's pickers, FS
                 // settings, the count), not the accounts under account 1: the search runs without it.
                 case "qaqt_spchartofaccountsearchlist":
@@ -206,15 +218,14 @@ namespace Vellaza.SqlServerStandIn
             }
         }
 
-        /// <summary>A voucher row with the names its readers join in: payee, company and branch.</summary>
-        private Dictionary<string, object> WithNames(Dictionary<string, object> voucher)
+        /// <summary>
+        /// A voucher row with the names its readers join in (payee, company, branch: the join rule
+        /// of Solrenex.cs), and the payee's payable-to as the receivable-to that the A.R readers ask for.
+        /// </summary>
+        private Dictionary<string, object> WithNames(string entity, Dictionary<string, object> voucher)
         {
-            Dictionary<string, object> row = NewRow(voucher);
-            object payee = Get(voucher, "payee_information");
-            row["payee_information_name"] = Lookup("PayeeInformation", payee, "name");
-            row["payee_information_payable_to"] = row["payee_information_receivable_to"] = Lookup("PayeeInformation", payee, "payable_to");
-            row["company_names_id_name"] = Lookup("CompanyNames", Get(voucher, "company_names_id"), "name");
-            row["branch_id_name"] = Lookup("Branch", Get(voucher, "branch_id"), "name");
+            Dictionary<string, object> row = Join(entity, voucher);
+            row["payee_information_receivable_to"] = Lookup("PayeeInformation", Get(voucher, "payee_information"), "payable_to");
             return row;
         }
 
@@ -226,6 +237,24 @@ namespace Vellaza.SqlServerStandIn
 
         /// <summary>An id parameter that filters unless it is 0 (or absent).</summary>
         private static bool Matches(IList<DbParameter> parameters, string name, object value) => ToInt(Argument(parameters, name)) == 0 || Same(value, Argument(parameters, name));
+
+        /// <summary>
+        /// qaQt_spAccountsPayableSearchList / SelectSingleItem: the vouchers as the conventions find
+        /// and join them, each with pv_trx_no, the number of the live payment voucher that pays it
+        /// ("" while none does; the voucher form then refuses to cancel a paid one).
+        /// </summary>
+        private Result WithPaymentVoucherNumbers(bool search, IList<DbParameter> parameters)
+        {
+            List<Dictionary<string, object>> rows = Table("AccountsPayable");
+            Result result = new Result { Rows = search ? Matching(Joined("AccountsPayable", rows), parameters, true) : Joined("AccountsPayable", Matching(rows, parameters, false)) };
+            DbParameter count = Find(parameters, "record_count");
+            if (count != null) count.Value = result.Rows.Count;
+            foreach (Dictionary<string, object> row in result.Rows)
+                row["pv_trx_no"] = Table("PaymentVoucherAP").Where(l => Live(l) && Same(Get(l, "accounts_payable_id"), Get(row, "id")))
+                    .Select(l => Table("PaymentVoucher").FirstOrDefault(v => Same(Get(v, "id"), Get(l, "payment_voucher_id"))))
+                    .Where(pv => pv != null && Live(pv) && !Cancelled(pv)).Select(pv => "PV" + Text(Get(pv, "trx_no"))).FirstOrDefault() ?? "";
+            return result;
+        }
 
         /// <summary>
         /// qaQt_spAccountsPayableSearchListOpen(@payee_information, @transaction_book_id; 0 = any
@@ -240,7 +269,7 @@ namespace Vellaza.SqlServerStandIn
                 Dictionary<string, object> ap = open.Key, line = open.Value.Item1;
                 if (!Same(Get(ap, "payee_information"), Argument(parameters, "payee_information")) || !Matches(parameters, "transaction_book_id", Get(ap, "transaction_book_id")))
                     continue;
-                Dictionary<string, object> row = WithNames(ap);
+                Dictionary<string, object> row = WithNames("AccountsPayable", ap);
                 row["ref_id"] = Get(line, "id");
                 row["coa_id"] = Get(line, "chart_of_account_id");
                 row["chart_of_account_id_name"] = Lookup("ChartOfAccount", Get(line, "chart_of_account_id"), "name");
@@ -266,7 +295,7 @@ namespace Vellaza.SqlServerStandIn
                 .Where(o => Matches(parameters, "chart_of_account_id", Get(o.Value.Item1, "chart_of_account_id")))
                 .GroupBy(o => o.Key))
             {
-                Dictionary<string, object> row = WithNames(voucher.Key);
+                Dictionary<string, object> row = WithNames(payable ? "AccountsPayable" : "AccountsReceivable", voucher.Key);
                 DateTime due = Get(row, "due_date") is DateTime date ? date.Date : DateTime.MinValue;
                 if (due > asOf || !Matches(parameters, "company_names_id", Get(row, "company_names_id")) || !Matches(parameters, "branch_id", Get(row, "branch_id")) || !Matches(parameters, "payee_information", Get(row, "payee_information")))
                     continue;
@@ -331,7 +360,7 @@ namespace Vellaza.SqlServerStandIn
             string parent = entity == "AccountsPayable" ? "accounts_payable_id" : "accounts_receivable_id";
             foreach (Dictionary<string, object> line in Table(entity + "Details").Where(l => Live(l) && Same(Get(l, parent), Get(voucher, "id"))).ToList())
             {
-                Dictionary<string, object> row = WithNames(voucher);
+                Dictionary<string, object> row = WithNames(entity, voucher);
                 object payee = Get(voucher, "payee_information");
                 row["supplier_name"] = Lookup("PayeeInformation", payee, "name");
                 row["payable_to"] = Lookup("PayeeInformation", payee, "payable_to");
@@ -458,6 +487,210 @@ namespace Vellaza.SqlServerStandIn
                     row["credit_amount"] = amount < 0 ? -amount : 0.0;
                     result.Rows.Add(row);
                 }
+            return result;
+        }
+
+        #endregion
+
+        #region From sales and receivings, reversing and cancelling
+
+        /// <summary>
+        /// Whether a Solrenex customer or supplier (table, id) is the payee: the one the payee's
+        /// ref_id / ref_table names, else the one with the payee's code or name. Payee 0 is any.
+        /// </summary>
+        private bool IsPayee(object payeeId, string table, object partyId)
+        {
+            if (ToInt(payeeId) == 0)
+                return true;
+            Dictionary<string, object> payee = Table("PayeeInformation").FirstOrDefault(p => Same(Get(p, "id"), payeeId));
+            Dictionary<string, object> party = Table(table).FirstOrDefault(p => Same(Get(p, "id"), partyId));
+            if (payee == null || party == null)
+                return false;
+            if (ToInt(Get(payee, "ref_id")) != 0 && Same(Get(payee, "ref_table"), table))
+                return Same(Get(payee, "ref_id"), partyId);
+            return Text(Get(payee, "code")) != "" && Same(Get(payee, "code"), Get(party, "code")) || Same(Get(payee, "name"), Get(party, "name"));
+        }
+
+        /// <summary>The Pelnonix product item of a Solrenex product (its ref_id), else 0.</summary>
+        private int ProductItemOf(object product) => Table("ProductItem").Where(i => Same(Get(i, "ref_id"), product)).Select(i => ToInt(Get(i, "id"))).FirstOrDefault();
+
+        /// <summary>Whether a live, uncancelled voucher of the table holds a live link row naming this line.</summary>
+        private bool Linked(string links, string parent, string voucher, object lineId) =>
+            Table(links).Any(l => Live(l) && Same(Get(l, "receiving_detail_id"), lineId)
+                && Table(voucher).Any(v => Same(Get(v, "id"), Get(l, parent)) && Live(v) && !Cancelled(v)));
+
+        /// <summary>One line of a sales invoice or a receiving, as the A.R / A.P "from" lists read it.</summary>
+        private Dictionary<string, object> DocumentLine(Dictionary<string, object> document, Dictionary<string, object> line, string party, object partyId, string partyTable)
+        {
+            Dictionary<string, object> row = NewRow();
+            double quantity = Number(Get(line, "quantity")), price = Number(Get(line, "price"));
+            row["id"] = Get(line, "id");
+            row["coa_id"] = 0;
+            row["quantity"] = quantity;
+            row["price"] = price;
+            row["amount"] = Math.Round(quantity * price - Number(Get(line, "discount_amount")), 2);
+            row["normal_balance"] = true;
+            row["product_id"] = ProductItemOf(Get(line, "product_id"));
+            row["product_name"] = Text(Get(line, "product_name")) != "" ? Text(Get(line, "product_name")) : Lookup("Product", Get(line, "product_id"), "name");
+            row["unit_name"] = Text(Get(line, "unit_name")) != "" ? Text(Get(line, "unit_name")) : Lookup("Unit", Lookup("Product", Get(line, "product_id"), "unit_id"), "name");
+            row[party + "_id"] = partyId;
+            row[party + "_id_name"] = Lookup(partyTable, partyId, "name");
+            row["receiving_id"] = Get(document, "id");
+            row["receiving_detail_id"] = Get(line, "id");
+            foreach (string column in new[] { "si_no", "dr_no", "po_no", "rr_no", "pr_no" })
+                row[column] = "";
+            return row;
+        }
+
+        /// <summary>
+        /// qaQt_spAccountsReceivableSalesSearchListByCustomerId(@customer_id; 0 = every customer): the
+        /// lines of the live, uncancelled sales invoices of the payee's customer that no live A.R
+        /// holds yet (AccountsReceivableSales), each with its amount (quantity × price less
+        /// discount), its product item (the one made from the product), and the invoice's number,
+        /// date, delivery receipt and P.O.
+        /// </summary>
+        private Result SalesToReceive(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            object payee = Argument(parameters, "customer_id");
+            foreach (Dictionary<string, object> invoice in Table("SalesInvoice").Where(i => Live(i) && !Cancelled(i) && IsPayee(payee, "Customer", Get(i, "customer_id"))).ToList())
+                foreach (Dictionary<string, object> line in Table("SalesInvoiceDetail").Where(l => Live(l) && Same(Get(l, "salesinvoice_id"), Get(invoice, "id"))).ToList())
+                {
+                    if (Linked("AccountsReceivableSales", "accounts_receivable_id", "AccountsReceivable", Get(line, "id")))
+                        continue;
+                    Dictionary<string, object> row = DocumentLine(invoice, line, "customer", Get(invoice, "customer_id"), "Customer");
+                    object date = Get(invoice, "date") is DateTime ? Get(invoice, "date") : Get(invoice, "date_created");
+                    row["sales_id"] = Get(invoice, "id");
+                    row["si_no"] = Text(Get(invoice, "number"));
+                    row["si_date"] = date;
+                    row["dr_no"] = Lookup("DeliveryReceipts", Get(invoice, "delivery_receipts_id"), "number");
+                    row["dr_date"] = date;
+                    row["po_no"] = Text(Get(invoice, "po_no"));
+                    result.Rows.Add(row);
+                }
+            return result;
+        }
+
+        /// <summary>
+        /// qaQt_spAccountsPayableReceivingSearchListBySupplierId(@supplier_id, @option_type): the lines
+        /// of the live, uncancelled receiving reports of the payee's supplier that no live A.P holds
+        /// yet (AccountsPayableReceiving), with their amount, product item, the receiving's number,
+        /// D.R and invoice numbers and its purchase order's number.
+        /// </summary>
+        private Result ReceivingToPay(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            foreach (var line in Received(Argument(parameters, "supplier_id")))
+                if (!Linked("AccountsPayableReceiving", "accounts_payable_id", "AccountsPayable", Get(line, "receiving_detail_id")))
+                    result.Rows.Add(line);
+            return result;
+        }
+
+        private IEnumerable<Dictionary<string, object>> Received(object payee)
+        {
+            foreach (Dictionary<string, object> receiving in Table("Receiving").Where(r => Live(r) && !Cancelled(r) && IsPayee(payee, "Supplier", Get(r, "supplier_id"))).ToList())
+                foreach (Dictionary<string, object> line in Table("ReceivingDetail").Where(l => Live(l) && Same(Get(l, "receiving_id"), Get(receiving, "id"))).ToList())
+                {
+                    Dictionary<string, object> row = DocumentLine(receiving, line, "supplier", Get(receiving, "supplier_id"), "Supplier");
+                    row["rr_no"] = Text(Get(receiving, "number"));
+                    row["dr_no"] = Text(Get(receiving, "dr_no"));
+                    row["si_no"] = Text(Get(receiving, "invoice_no"));
+                    row["dr_date"] = Get(receiving, "date_created");
+                    row["po_no"] = Lookup("PurchaseOrder", Get(receiving, "purchase_order_id"), "number");
+                    row["delivery_id"] = Get(receiving, "id");
+                    row["currency_by_id"] = ToInt(Lookup("Product", Get(line, "product_id"), "currency_id"));
+                    yield return row;
+                }
+        }
+
+        /// <summary>
+        /// qaQt_spAccountsPayableReversingEntriesSearchListBySupplier(@supplier_id): the receiving
+        /// lines that a live, uncancelled A.P of the supplier holds and that no live reversing A.P
+        /// has reversed yet, each with that A.P as accounts_payable_source_id.
+        /// </summary>
+        private Result PayablesToReverse(IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            foreach (Dictionary<string, object> line in Received(Argument(parameters, "supplier_id")))
+            {
+                Dictionary<string, object> source = Table("AccountsPayableReceiving").Where(l => Live(l) && Same(Get(l, "receiving_detail_id"), Get(line, "receiving_detail_id")))
+                    .Select(l => Table("AccountsPayable").FirstOrDefault(a => Same(Get(a, "id"), Get(l, "accounts_payable_id"))))
+                    .FirstOrDefault(a => a != null && Live(a) && !Cancelled(a));
+                if (source == null || Linked("AccountsPayableReversingEntries", "accounts_payable_id", "AccountsPayable", Get(line, "receiving_detail_id")))
+                    continue;
+                line["accounts_payable_id"] = 0;
+                line["accounts_payable_source_id"] = Get(source, "id");
+                result.Rows.Add(line);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// …CancelledInsertUpdateByIdEncodedBy(@id, @encoded_by), called once a voucher is stamped
+        /// cancelled: the cancellation is recorded (…Cancelled: reference_id the voucher, encoded
+        /// by, date) and the voucher's entry lines are marked cancelled. 0 rows for an unknown id.
+        /// </summary>
+        private Result CancelVoucher(string entity, IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            object id = Argument(parameters, "id");
+            if (!Table(entity).Any(v => Same(Get(v, "id"), id)))
+                return result;
+            Dictionary<string, object> row = NewRow();
+            row["id"] = Table(entity + "Cancelled").Select(r => ToInt(Get(r, "id"))).DefaultIfEmpty().Max() + 1;
+            row["date_created"] = DateTime.Now;
+            row["encoded_by"] = Text(Argument(parameters, "encoded_by"));
+            row["reference_id"] = ToInt(id);
+            row["reverse_id"] = 0;
+            row["disable"] = false;
+            row["concurrency_id"] = BitConverter.GetBytes(System.Threading.Interlocked.Increment(ref version)).Reverse().ToArray();
+            Table(entity + "Cancelled").Add(row);
+            string parent = entity == "AccountsPayable" ? "accounts_payable_id" : "accounts_receivable_id";
+            foreach (Dictionary<string, object> line in Table(entity + "Details").Where(l => Same(Get(l, parent), id)))
+                line["is_cancelled"] = true;
+            WriteFile();
+            result.RowsAffected = 1;
+            return result;
+        }
+
+        /// <summary>
+        /// qaQt_spFSClosingEntryPopulate(@start_date, @end_date, @company_names_id, @branch_id): the
+        /// entries that close the period. Each account with a closing account gets the reverse of
+        /// its balance over the entry lines (in pesos) of the live, uncancelled A.P, A.R and payment
+        /// vouchers dated in the period, and each closing account the sum of what it takes in.
+        /// </summary>
+        private Result ClosingEntries(IList<DbParameter> parameters)
+        {
+            DateTime start = Argument(parameters, "start_date") is DateTime s ? s.Date : DateTime.MinValue;
+            DateTime end = Argument(parameters, "end_date") is DateTime e ? e.Date : DateTime.MaxValue.Date;
+            var lines = new List<Tuple<object, double>>();
+            foreach (var book in new[] { Tuple.Create("AccountsPayable", "date_created", "AccountsPayableDetails", "accounts_payable_id"), Tuple.Create("AccountsReceivable", "date_created", "AccountsReceivableDetails", "accounts_receivable_id"), Tuple.Create("PaymentVoucher", "transaction_date", "PaymentVoucherDetail", "payment_voucher_id") })
+                foreach (Dictionary<string, object> voucher in Table(book.Item1).Where(v => Live(v) && !Cancelled(v) && Get(v, book.Item2) is DateTime d && d.Date >= start && d.Date <= end
+                    && Matches(parameters, "company_names_id", Get(v, "company_names_id")) && Matches(parameters, "branch_id", Get(v, "branch_id"))).ToList())
+                    lines.AddRange(Lines(book.Item3, book.Item4, Get(voucher, "id")).Select(l => Tuple.Create(Get(l, "chart_of_account_id"), Number(Get(l, "amount_php")))));
+            var closing = new List<Tuple<object, double>>();
+            foreach (var account in lines.GroupBy(l => ToInt(l.Item1)))
+            {
+                int closeTo = ToInt(Lookup("ChartOfAccount", account.Key, "closing_account_id"));
+                double balance = Math.Round(account.Sum(l => l.Item2), 2);
+                if (closeTo == 0 || balance == 0)
+                    continue;
+                closing.Add(Tuple.Create((object)account.Key, -balance));
+                closing.Add(Tuple.Create((object)closeTo, balance));
+            }
+            Result result = new Result();
+            foreach (var line in closing.GroupBy(l => ToInt(l.Item1)).Select(g => Tuple.Create(g.Key, Math.Round(g.Sum(l => l.Item2), 2))).Where(l => l.Item2 != 0))
+            {
+                Dictionary<string, object> row = NewRow();
+                row["coa_id"] = line.Item1;
+                row["coa_code"] = Lookup("ChartOfAccount", line.Item1, "code");
+                row["coa_name"] = Lookup("ChartOfAccount", line.Item1, "name");
+                row["amount"] = line.Item2;
+                row["normal_balance"] = line.Item2 > 0;
+                row["debit_amount"] = line.Item2 > 0 ? line.Item2 : 0.0;
+                row["credit_amount"] = line.Item2 < 0 ? -line.Item2 : 0.0;
+                result.Rows.Add(row);
+            }
             return result;
         }
 
