@@ -298,6 +298,36 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void CancellingAnApRecordsItAndTakesItOffTheOpenListsButAPaidOneStays()
+        {
+            Setup();
+            using (var form = (ApForm)Open(new ApPlugin()))
+            {
+                int paid = SaveVoucher(form, 1500, DateTime.Today), other = SaveVoucher(form, 200, DateTime.Today);
+                Pay(paid, 1500);
+                UltraGrid grid = Find<UltraGrid>(form, "ultraGrid1");
+                DataGridView list = (DataGridView)grid.Controls[0];
+                Action<int> select = id => list.CurrentCell = list.Rows[grid.Rows.ToList().FindIndex(r => ((AccountsPayable)r.ListObject).mId == id)].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+
+                select(paid);
+                Assert.Equal(new[] { "You are not allowed to cancel this record because the payment voucher has already been processed." }, Answering(() => form.DeleteRecords()));
+                Assert.Equal("PV0001", AccountsPayableManager.GetItem(paid).mPvTrxNo);
+
+                select(other);
+                Answering(() => form.DeleteRecords(), dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().First().Text = "Duplicate";
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                });
+                Assert.Equal(other, AccountsPayableCancelledManager.GetList().Single().mReferenceId);
+                Assert.All(AccountsPayableDetailsManager.GetList(new AccountsPayableDetailsCriteria { mAccountsPayableId = other }), l => Assert.True(l.mIsCancelled));
+                Assert.Equal("AP001002", AccountsPayableManager.GetItem(other).mTrxNo);
+                Assert.Empty(AccountsPayableManager.GetListOpen(supplier, 0));
+                Assert.Empty(AccountsPayableManager.GetListOutstanding(new AccountsPayableCriteria { mDueDate = DateTime.Today }));
+            }
+        }
+
+        [Fact]
         public void PesoRateIsOneForPesosAndTheLastRateOnOrBeforeTheDateOtherwise()
         {
             int usd = Currency("USD"), php = Currency("PHP");

@@ -35,7 +35,9 @@
 //   in a script) writes a copy of the store's file at the path @p names. In a term, a column that
 //   no save stored compares as the operand type's empty value (0, "", false).
 // - What the missing database computes for Solrenex, the notifications and the audit trail is
-//   carried out over the stored rows in Solrenex.cs. Everything else answers empty: no rows,
+//   carried out over the stored rows in Solrenex.cs, and for the Pelnonix vouchers in Pelnonix.cs
+//   (rates, print and voucher numbers, open and outstanding payables and receivables, computed
+//   entries, the cash disbursement book, voucher prints). Everything else answers empty: no rows,
 //   0 rows affected, DBNull as a scalar.
 // - The reader: a column that no row has (a name the procedure would have joined in) reads as its
 //   type's empty value ("" / 0 / false / MinValue; DBNull from GetValue, the indexer and IsDBNull),
