@@ -328,6 +328,32 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void TransactionCloseListsTheEntriesThatCloseThePeriodsAccountsIntoTheirClosingAccount()
+        {
+            int summary = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "3900", mName = "Income Summary" });
+            int sales = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "4000", mName = "Sales", mClosingAccountId = summary });
+            int receivable = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "1100", mName = "Accounts Receivable" });
+            AccountsReceivableManager.Save(new AccountsReceivable
+            {
+                mCompanyNamesId = 1, mBranchId = 1, mDateCreated = DateTime.Today, mUserFullName = "admin", mCancelledBy = "",
+                mAccountsReceivableDetailsCollection = new AccountsReceivableDetailsCollection
+                {
+                    new AccountsReceivableDetails { mChartOfAccountId = receivable, mAmount = 2400, mAmountPhp = 2400, mIsReceivable = true },
+                    new AccountsReceivableDetails { mChartOfAccountId = sales, mAmount = -2400, mAmountPhp = -2400 }
+                }
+            });
+
+            SignIn();
+            using (var form = new Vellaza.Pelnonix.Win.TransactionCloseForm())
+            {
+                form.Show();
+                Handle(form, "Searchbutton_Click");
+                Assert.Equal(new[] { "4000 2400", "3900 -2400" },
+                    ((UltraGrid)form.GetType().GetField("ClosingEntriesultraGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Rows.Select(r => ((GeneralJournalDetails)r.ListObject).mChartOfAccountIdCode + " " + ((GeneralJournalDetails)r.ListObject).mAmount));
+            }
+        }
+
+        [Fact]
         public void PesoRateIsOneForPesosAndTheLastRateOnOrBeforeTheDateOtherwise()
         {
             int usd = Currency("USD"), php = Currency("PHP");
