@@ -140,7 +140,7 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             // 
             DesignerLayout.Columns(this.ultraGrid1, "",
                 "mTrxNo", "Trx No", "mDateCreated", "Date", "mPayeeInformationName", "Customer", "mSiNo", "S.I No",
-                "mDrNo", "D.R No", "mRemarks", "Remarks", "mAmount", "Amount", "mPostedBy", "Posted By", "mCancelledBy", "Cancelled By");
+                "mDrNo", "D.R No", "mRemarks", "Remarks", "mPostedBy", "Posted By", "mCancelledBy", "Cancelled By");
             this.ultraGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGrid1.Name = "ultraGrid1";
             this.ultraGrid1.Text = "Accounts Receivable";
