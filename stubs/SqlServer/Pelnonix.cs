@@ -82,14 +82,6 @@ namespace Vellaza.SqlServerStandIn
 
         #region Rates and print numbers
 
-        private static Result Scalar(object value)
-        {
-            Result result = new Result();
-            result.Rows.Add(NewRow());
-            result.Rows[0][""] = value;
-            return result;
-        }
-
         /// <summary>
         /// qaQt_fnGetPhpRate(@from_currency_by_id, @date), read as a double: the pesos that one unit
         /// of the currency is worth on that date. The home currency (code PHP) is 1. Otherwise the
@@ -227,12 +219,6 @@ namespace Vellaza.SqlServerStandIn
             Dictionary<string, object> row = Join(entity, voucher);
             row["payee_information_receivable_to"] = Lookup("PayeeInformation", Get(voucher, "payee_information"), "payable_to");
             return row;
-        }
-
-        private static object Argument(IList<DbParameter> parameters, string name)
-        {
-            DbParameter parameter = Find(parameters, name);
-            return parameter == null ? DBNull.Value : Value(parameter);
         }
 
         /// <summary>An id parameter that filters unless it is 0 (or absent).</summary>

@@ -177,7 +177,7 @@ namespace Vellaza.SqlServerStandIn
         private Result Dated(string entity, string column, IList<DbParameter> parameters)
         {
             Result result = new Result { RowsAffected = Save(Table(entity), parameters) };
-            Dictionary<string, object> row = Table(entity).FirstOrDefault(r => Same(Get(r, "id"), Value(Find(parameters, "id"))));
+            Dictionary<string, object> row = Table(entity).FirstOrDefault(r => Same(Get(r, "id"), Argument(parameters, "id")));
             if (row != null && !(Get(row, column) is DateTime date && date != DateTime.MinValue))
             {
                 row[column] = DateTime.Now;
@@ -193,7 +193,7 @@ namespace Vellaza.SqlServerStandIn
         private Result Notifications(IList<DbParameter> parameters)
         {
             Result result = new Result();
-            int user = ToInt(Value(Find(parameters, "user_id") ?? new StandInParameter()));
+            int user = ToInt(Argument(parameters, "user_id"));
             DbParameter id = Find(parameters, "id");
             foreach (Dictionary<string, object> stored in Table("NotificationLogs"))
             {
@@ -216,7 +216,7 @@ namespace Vellaza.SqlServerStandIn
         private Result TransactionViewer(IList<DbParameter> parameters)
         {
             Result result = new Result();
-            bool pendingOnly = ToInt(Value(Find(parameters, "approvedById") ?? new StandInParameter())) == 0;
+            bool pendingOnly = ToInt(Argument(parameters, "approvedById")) == 0;
             foreach (Dictionary<string, object> line in Table("PurchaseRequestDetail"))
             {
                 Dictionary<string, object> request = Table("PurchaseRequest").FirstOrDefault(r => Same(Get(r, "id"), Get(line, "purchase_request_id")));
@@ -244,10 +244,10 @@ namespace Vellaza.SqlServerStandIn
         private Result PurchasingJournal(IList<DbParameter> parameters)
         {
             Result result = new Result();
-            DateTime start = Value(Find(parameters, "start_date")) is DateTime s ? s.Date : DateTime.MinValue;
-            DateTime end = Value(Find(parameters, "end_date")) is DateTime e ? e.Date : DateTime.MaxValue.Date;
-            string book = Convert.ToString(Value(Find(parameters, "transaction_book_name") ?? new StandInParameter()), Invariant);
-            int company = ToInt(Value(Find(parameters, "company_id") ?? new StandInParameter()));
+            DateTime start = Argument(parameters, "start_date") is DateTime s ? s.Date : DateTime.MinValue;
+            DateTime end = Argument(parameters, "end_date") is DateTime e ? e.Date : DateTime.MaxValue.Date;
+            string book = Convert.ToString(Argument(parameters, "transaction_book_name"), Invariant);
+            int company = ToInt(Argument(parameters, "company_id"));
             foreach (Dictionary<string, object> voucher in Joined("AccountsPayable", Table("AccountsPayable")))
             {
                 if (!(Get(voucher, "date_created") is DateTime date) || date.Date < start || date.Date > end
@@ -280,7 +280,7 @@ namespace Vellaza.SqlServerStandIn
         /// </summary>
         private Result ImportProduct(IList<DbParameter> parameters)
         {
-            Func<string, string> text = column => Convert.ToString(Value(Find(parameters, column) ?? new StandInParameter()), Invariant).Trim();
+            Func<string, string> text = column => Convert.ToString(Argument(parameters, column), Invariant).Trim();
             Func<string, string, int> lookup = (column, table) => ToInt(Table(table).Where(r => text(column) != "" && (Same(Get(r, "name"), text(column)) || Same(Get(r, "code"), text(column))))
                 .Select(r => Get(r, "id")).FirstOrDefault() ?? 0);
             Func<string, decimal> number = column => decimal.TryParse(text(column), System.Globalization.NumberStyles.Any, Invariant, out decimal value) ? value : 0m;
@@ -331,7 +331,7 @@ namespace Vellaza.SqlServerStandIn
 
         private static bool InRange(object date, IList<DbParameter> parameters, string start, string end)
         {
-            object from = Value(Find(parameters, start) ?? new StandInParameter()), to = Value(Find(parameters, end) ?? new StandInParameter());
+            object from = Argument(parameters, start), to = Argument(parameters, end);
             if (!(date is DateTime day))
                 return !(from is DateTime) && !(to is DateTime);
             return (!(from is DateTime a) || day.Date >= a.Date) && (!(to is DateTime b) || day.Date <= b.Date);
@@ -373,8 +373,8 @@ namespace Vellaza.SqlServerStandIn
         private Result ArOutstandingBalance(IList<DbParameter> parameters)
         {
             Result result = new Result();
-            object customer = Value(Find(parameters, "customer_id"));
-            bool owedOnly = Value(Find(parameters, "is_filter") ?? new StandInParameter()) is bool filter && filter;
+            object customer = Argument(parameters, "customer_id");
+            bool owedOnly = Argument(parameters, "is_filter") is bool filter && filter;
             foreach (Dictionary<string, object> invoice in Table("SalesInvoice").Where(i => Same(Get(i, "customer_id"), customer) && Convert.ToString(Get(i, "cancelled_by"), Invariant) == ""))
             {
                 decimal paid = Table("CollectionReceiptsDetail").Where(d => Same(Get(d, "accounts_receivable_id"), Get(invoice, "id"))
@@ -406,7 +406,7 @@ namespace Vellaza.SqlServerStandIn
         private Result SupplierTransactionHistory(IList<DbParameter> parameters)
         {
             Result result = new Result();
-            string supplier = Convert.ToString(Value(Find(parameters, "supplier_name") ?? new StandInParameter()), Invariant);
+            string supplier = Convert.ToString(Argument(parameters, "supplier_name"), Invariant);
             foreach (Dictionary<string, object> order in Joined("PurchaseOrder", Table("PurchaseOrder")))
             {
                 if (!InRange(Get(order, "date"), parameters, "start_date", "end_date") || Convert.ToString(Get(order, "cancelled_by"), Invariant) != ""

@@ -224,19 +224,13 @@ namespace Vellaza.SqlServerStandIn
                 return result;
             result = new Result();
             if (GetDate.IsMatch(sql))
-            {
-                result.Rows.Add(NewRow());
-                result.Rows[0][""] = DateTime.Now;
-                return result;
-            }
+                return Scalar(DateTime.Now);
             // qaQt_fnGetProductItemId(@ref_id): the id of the ProductItem row of that ref_id, else 0.
             Match itemId = ProductItemId.Match(sql);
             if (itemId.Success)
             {
                 object refId = Operand(itemId.Groups["p"].Value, parameters);
-                result.Rows.Add(NewRow());
-                result.Rows[0][""] = Table("ProductItem").Where(r => Same(Get(r, "ref_id"), refId)).Select(r => ToInt(Get(r, "id"))).FirstOrDefault();
-                return result;
+                return Scalar(Table("ProductItem").Where(r => Same(Get(r, "ref_id"), refId)).Select(r => ToInt(Get(r, "id"))).FirstOrDefault());
             }
             // BACKUP DATABASE … TO DISK = @p: a copy of the data file at that path.
             MatchCollection backups = Backup.Matches(sql);
@@ -261,10 +255,7 @@ namespace Vellaza.SqlServerStandIn
                 }
                 string columns = match.Groups["c"].Value;
                 if (columns.StartsWith("COUNT", StringComparison.OrdinalIgnoreCase))
-                {
-                    result.Rows.Add(NewRow());
-                    result.Rows[0][""] = rows.Count();
-                }
+                    return Scalar(rows.Count());
                 else
                 {
                     string[] names = columns == "*" ? null : columns.Split(',').Select(c => c.Trim()).ToArray();
@@ -334,10 +325,7 @@ namespace Vellaza.SqlServerStandIn
         private static object Operand(string text, IList<DbParameter> parameters)
         {
             if (text.StartsWith("@"))
-            {
-                DbParameter parameter = Find(parameters, text);
-                return parameter == null ? DBNull.Value : Value(parameter);
-            }
+                return Argument(parameters, text);
             if (text.StartsWith("'"))
                 return text.Substring(1, text.Length - 2);
             return text.Contains(".") ? (object)decimal.Parse(text, Invariant) : int.Parse(text, Invariant);
@@ -436,6 +424,22 @@ namespace Vellaza.SqlServerStandIn
             {
             }
             return value;
+        }
+
+        /// <summary>A one-row, one-column answer, as a scalar function's SELECT gives.</summary>
+        private static Result Scalar(object value)
+        {
+            Result result = new Result();
+            result.Rows.Add(NewRow());
+            result.Rows[0][""] = value;
+            return result;
+        }
+
+        /// <summary>The value of a parameter, DBNull when it was not sent.</summary>
+        private static object Argument(IList<DbParameter> parameters, string name)
+        {
+            DbParameter parameter = Find(parameters, name);
+            return parameter == null ? DBNull.Value : Value(parameter);
         }
 
         private static DbParameter Find(IList<DbParameter> parameters, string name) => parameters.FirstOrDefault(p => SameName(p.ParameterName, name));
