@@ -115,6 +115,25 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AnAtcCodeRenamedOnItsFormIsSavedWithItsAuditRow()
+        {
+            using (var form = (Form)Open(new AtcPlugin()))
+            {
+                ((ICRUD)form).NewRecord();
+                Find<TextBox>(form, "NametextBox").Text = "WC158";
+                int id = ((ICRUD)form).SaveRecords();
+
+                DoubleClickRow(form, 0);
+                Find<TextBox>(form, "NametextBox").Text = "WC160";
+                Assert.Equal(id, ((ICRUD)form).SaveRecords());
+
+                Assert.Equal("WC160", AtcCodeManager.GetItem(id).mName);
+                var change = Rows("SELECT * FROM qaQt_Audit WHERE row_id = " + id + " AND action = 2").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal("name: WC158 -> WC160", change["field"] + ": " + change["old_value"] + " -> " + change["new_value"]);
+            }
+        }
+
+        [Fact]
         public void ProductItemSaveIsRefusedUntilCodeNamePriceAndABookAreGiven()
         {
             using (var form = (ItemForm)Open(new ItemPlugin()))

@@ -102,6 +102,7 @@ namespace Vellaza.Pelnonix.ProductItemLocal.AtcCode
             myAtcCode.mId = int.Parse(Idlabel.Text);
             myAtcCode.mName = NametextBox.Text;
             myAtcCode.mPercentage = PercentagetextBox.Text == string.Empty ? 0 : double.Parse(PercentagetextBox.Text);
+            myAtcCode.mRemarks = string.Empty;
 
             myAtcCode.mUserFullName = SessionUtil.user_full_name;
             myAtcCode.mConcurrencyId = concurrency_id;
