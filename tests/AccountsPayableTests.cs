@@ -114,6 +114,26 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AReopenedVoucherShowsItsLinesRemarksAndAccountCodes()
+        {
+            ActiveApSeries();
+            using (var form = (VoucherForm)Open(new VoucherPlugin()))
+            {
+                FillVoucher(form);
+                DataGridView view = (DataGridView)Find<UltraGrid>(form, "ultraGrid3").Controls[0];
+                view[view.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Remarks").Index, 0].Value = "Bond paper";
+                Answering(() => form.SaveRecords());
+
+                UltraGrid list = Find<UltraGrid>(form, "ultraGrid1");
+                form.GetType().GetMethod("ultraGrid1_DoubleClickRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { list, new DoubleClickRowEventArgs(list.Rows[0]) });
+
+                var lines = Find<UltraGrid>(form, "ultraGrid3").Rows.Select(r => (AccountsPayableDetails)r.ListObject).OrderBy(x => x.mId).ToList();
+                Assert.Equal(new[] { "Bond paper", "" }, lines.Select(x => x.mRemarks));
+                Assert.Equal(new[] { "5010", "2010" }, lines.Select(x => x.mChartOfAccountIdCode));
+            }
+        }
+
+        [Fact]
         public void OutstandingListOpensOnItsOwnFormAndLists()
         {
             using (var form = (Form)Open(new OutstandingPlugin()))

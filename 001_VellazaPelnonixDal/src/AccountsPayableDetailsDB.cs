@@ -161,6 +161,7 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(mCommand, DbType.Boolean, "@is_payable", myAccountsPayableDetails.mIsPayable);
                 Helpers.CreateParameter(mCommand, DbType.Boolean, "@is_cancelled", myAccountsPayableDetails.mIsCancelled);
                 Helpers.CreateParameter(mCommand, DbType.Double, "@amount_php", myAccountsPayableDetails.mAmountPhp);
+                Helpers.CreateParameter(mCommand, DbType.String, "@remarks", myAccountsPayableDetails.mRemarks);
 
 				// The shared save parameters are added after the fields, and the concurrency and
 				// id values are read back from this command after execution.
@@ -233,6 +234,8 @@ namespace Vellaza.Pelnonix.Dal
             // The concurrency value is kept as a byte array so that Save can hand it back and the
             // procedure can detect a change made by someone else since this read.
             mAccountsPayableDetails.mConcurrencyId = (byte[])myDataRecord.GetValue(myDataRecord.GetOrdinal("concurrency_id"));
+            mAccountsPayableDetails.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            mAccountsPayableDetails.mChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
             mAccountsPayableDetails.mChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
 
             // Debit and credit are split from one signed amount: 150 gives debit 150 and credit 0,
