@@ -81,7 +81,7 @@ namespace Vellaza.Tests
             Form form = NewItem("Ballpen blue");
             int id = Save(form);
             // The product item of a product is written by the database when the product is stored.
-            int item = ClosingDialogs(() => ProductItemManager.Save(new ProductItem { mRefId = id, mRefTable = "Product", mName = "Ballpen blue" }));
+            int item = ProductItemManager.GetProductItemId(id);
             int book = ClosingDialogs(() => TransactionBookManager.Save(new TransactionBook
             {
                 mModuleType = "AP",
@@ -100,6 +100,52 @@ namespace Vellaza.Tests
             Assert.Equal("Ballpen blue", ProductManager.GetItem(id).mName);
             ProductItemPurchase line = ProductItemPurchaseManager.GetList(new ProductItemPurchaseCriteria { mProductItem = item }).Single();
             Assert.Equal(7, line.mChartOfAccountId);
+        }
+
+        [Fact]
+        public void NewProductsPurchasesLinesGiveTheEntriesOfItsApFromReceiving()
+        {
+            BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AP", mDocType = true, mStartNumber = 1, mEndNumber = 9999, mPadLeftValue = 5, mInstanceNumber = "", mState = true });
+            int payee = PayeeInformationManager.Save(new PayeeInformation { mCode = "SUP", mName = "Santos Trading", mPayeeType = "S", mActive = true, mRemarks = "" });
+            int supplier = ClosingDialogs(() => SupplierManager.Save(new S.Supplier { mCode = "SUP", mName = "Santos Trading", mUserId = 1 }));
+            int book = TransactionBookManager.Save(new TransactionBook
+            {
+                mModuleType = "AP", mName = "Purchases", mRemarks = "",
+                mTransactionBookDetailsCollection = new TransactionBookDetailsCollection
+                {
+                    new TransactionBookDetails { mChartOfAccountId = 7, mNormalBalance = true, mNoSequence = 1, mFormulaString = "amount", mRemarks = "" },
+                    new TransactionBookDetails { mChartOfAccountId = 8, mIsPayable = true, mNoSequence = 2, mFormulaString = "amount", mRemarks = "" }
+                }
+            });
+            Form form = NewItem("Ballpen blue");
+            Field<UltraCombo>(form, "PurchasesTransactionBookultraCombo").Value = book;
+            Handle(form, "PurchasesTransactionBookultraCombo_Leave");
+            int product = Save(form);
+            Assert.Equal("Ballpen blue", ProductItemManager.GetItem(ProductItemManager.GetProductItemId(product)).mName);
+            ClosingDialogs(() => ReceivingManager.Save(new S.Receiving
+            {
+                mSupplierId = supplier, mDate = DateTime.Today, mUserId = 1,
+                mReceivingDetailCollection = new S.ReceivingDetailCollection { new S.ReceivingDetail { mProductId = product, mQuantity = 10, mPrice = 25 } }
+            }));
+
+            Vellaza.Pelnonix.Utilities.SessionUtil.mUser = new User { mId = 1, mUserFullName = "System Administrator" };
+            using (var fromReceiving = new Vellaza.Pelnonix.AccountsPayable.SearchListOpenReceiving())
+            {
+                fromReceiving.Show();
+                Field<UltraCombo>(fromReceiving, "CompanyultraCombo").Value = 1;
+                Field<UltraCombo>(fromReceiving, "BranchultraCombo").Value = BranchManager.GetList().First().mId;
+                Field<UltraCombo>(fromReceiving, "SupplierultraCombo").Value = payee;
+                Field<DateTimePicker>(fromReceiving, "DeliverydateTimePicker").Checked = true;
+                Field<DateTimePicker>(fromReceiving, "DueDatedateTimePicker").Checked = true;
+                Field<TextBox>(fromReceiving, "RemarkstextBox").Text = "Ballpens";
+                Field<UltraCombo>(fromReceiving, "TransactionBookultraCombo").Value = book;
+                Handle(fromReceiving, "SupplierultraCombo_Leave");
+                Field<UltraGrid>(fromReceiving, "ultraGrid1").Rows.Single().Cells["mSelect"].Value = true;
+                Answering(() => Handle(fromReceiving, "btnAdd_Click"), dialog => dialog.Controls.Find("Confirmbutton", true).OfType<Button>().Single().PerformClick());
+            }
+
+            AccountsPayable ap = AccountsPayableManager.GetList().Single();
+            Assert.Equal(new[] { "7 250", "8 -250" }, AccountsPayableDetailsManager.GetList(new AccountsPayableDetailsCriteria { mAccountsPayableId = ap.mId }).Select(l => l.mChartOfAccountId + " " + l.mAmount));
         }
 
         [Fact]

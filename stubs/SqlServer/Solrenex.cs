@@ -170,7 +170,28 @@ namespace Vellaza.SqlServerStandIn
                 case "syBa_spProductTempTableForImportItemsInsertUpdateSingleItem":
                     result = ImportProduct(parameters);
                     break;
+                case "syBa_spProductInsertUpdateSingleItem":
+                    result = SavedProduct(parameters);
+                    break;
             }
+        }
+
+        /// <summary>
+        /// A product's save; a new product gets its Pelnonix product item (ref_id the product,
+        /// ref_table "Product", its name), which qaQt_fnGetProductItemId finds.
+        /// </summary>
+        private Result SavedProduct(IList<DbParameter> parameters)
+        {
+            bool insert = ToInt(Argument(parameters, "id")) == 0;
+            Result result = new Result { RowsAffected = Save(Table("Product"), parameters) };
+            if (insert && result.RowsAffected > 0)
+                Save(Table("ProductItem"), new List<DbParameter>
+                {
+                    new StandInParameter { ParameterName = "@ref_id", Value = Argument(parameters, "id") },
+                    new StandInParameter { ParameterName = "@ref_table", Value = "Product" },
+                    new StandInParameter { ParameterName = "@name", Value = Argument(parameters, "name") },
+                });
+            return result;
         }
 
         /// <summary>The save of the conventions; a row without a date (or DateTime.MinValue) gets now.</summary>
@@ -300,7 +321,7 @@ namespace Vellaza.SqlServerStandIn
                 ["unit_price"] = number("UnitPrice"), ["atc_code_id"] = lookup("ATCCode", "AtcCode"), ["remarks"] = text("Remarks"), ["post"] = false,
             };
             List<DbParameter> product = values.Select(v => (DbParameter)new StandInParameter { ParameterName = "@" + v.Key, Value = v.Value }).ToList();
-            Result result = new Result { RowsAffected = Save(Table("Product"), product) };
+            Result result = SavedProduct(product);
             DbParameter id = Find(parameters, "id");
             if (id != null) id.Value = Find(product, "id").Value;
             return result;
