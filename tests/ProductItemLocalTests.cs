@@ -161,6 +161,32 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ItemReopenedAfterBulkSettingsShowsOnlyTheNewLines()
+        {
+            int book = Book("Purchases", 501, 201);
+            ProductItemManager.Save(new ProductItem
+            {
+                mCode = "PI-01", mName = "Bond paper", mRemarks = "",
+                mProductItemPurchaseCollection = new ProductItemPurchaseCollection { new ProductItemPurchase { mChartOfAccountId = 999, mRemarks = "", mFormulaString = "" } }
+            });
+
+            using (var form = (ItemForm)Open(new ItemPlugin()))
+            {
+                UltraGrid list = Find<UltraGrid>(form, "ultraGrid1");
+                list.Rows[0].Cells["mSelect"].Value = true;
+                Answering(() => ((ToolStripMenuItem)list.ContextMenuStrip.Items["bulkSettingsToolStripMenuItem"]).PerformClick(), bulk =>
+                {
+                    Find<UltraCombo>(bulk, "PurchasesTransactionBookultraCombo").Value = book;
+                    Handle(bulk, "PurchasesTransactionBookultraCombo_Leave");
+                    Find<Button>(bulk, "Confirmbutton").PerformClick();
+                });
+
+                DoubleClickRow(form, 0);
+                Assert.Equal(new[] { 501, 201 }, Find<UltraGrid>(form, "ultraGrid2").Rows.Select(r => ((ProductItemPurchase)r.ListObject).mChartOfAccountId));
+            }
+        }
+
+        [Fact]
         public void BulkSettingsApplyTheChosenBooksLinesToEveryTickedItem()
         {
             int book = Book("Purchases", 501, 201);

@@ -71,6 +71,14 @@ namespace Vellaza.SqlServerStandIn
                 case "qaqt_spaccountspayablecancelledinsertupdatebyidencodedby": result = CancelVoucher("AccountsPayable", parameters); break;
                 case "qaqt_spaccountsreceivablecancelledinsertupdatebyidencodedby": result = CancelVoucher("AccountsReceivable", parameters); break;
                 case "qaqt_spfsclosingentrypopulate": result = ClosingEntries(parameters); break;
+                // An item's lines that its save or Bulk Settings replaced (SET disable = 1) are left out.
+                case "qaqt_spproductitempurchasesearchlist":
+                case "qaqt_spproductitemsalessearchlist":
+                case "qaqt_spproductitemcashdisbursementsearchlist":
+                case "qaqt_spproductitemcashreceiptssearchlist":
+                    if (Find(parameters, "disable") == null)
+                        result = Procedure(name, parameters.Concat(new[] { new StandInParameter { ParameterName = "@disable", DbType = DbType.Boolean, Value = false } }).ToList());
+                    break;
                 // @parent_id = 1 is the callers' "every account" mode (UltraComboUtil's pickers, FS
                 // settings, the count), not the accounts under account 1: the search runs without it.
                 case "qaqt_spchartofaccountsearchlist":
