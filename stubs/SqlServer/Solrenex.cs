@@ -27,10 +27,13 @@ namespace Vellaza.SqlServerStandIn
         ///   code as `x_id_name` / `x_id_code`. A `…_by_id` names the user who signed (his
         ///   personnel's name and signature), except the requester and the deliverer, whom the forms
         ///   pick from the personnel; `x_by_id` names table X where there is one (`project_by_id`).
-        ///   A stem ending in `account` names a chart-of-account row; `parent_id` names the row's
-        ///   own table, its main account (`main_account_code`).
+        ///   A stem ending in `account` (and `vatable`, the module settings' VAT account) names a
+        ///   chart-of-account row; `parent_id` names the row's own table, its main account
+        ///   (`main_account_code`).
         /// - the header of a detail row (its table's name starts with the header's): the header's
         ///   columns too, joined in turn (a canvass quote's product, canvass and dates).
+        /// - the columns that a reader reads under a name of its own (JoinedAs), joined in turn,
+        ///   and a sales invoice's gross_amount.
         /// </summary>
         private List<Dictionary<string, object>> Joined(string entity, IEnumerable<Dictionary<string, object>> rows)
         {
@@ -46,7 +49,7 @@ namespace Vellaza.SqlServerStandIn
                 row["amount"] = ToDecimal(row[quantity]) * ToDecimal(row[price]);
             var keys = new Queue<string>(row.Keys.ToList());
             var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            while (keys.Count > 0)
+            while (keys.Count > 0 || Aliased(entity, row, keys))
             {
                 string key = keys.Dequeue();
                 if (!seen.Add(key) || !(row[key] is int id) || id <= 0)
@@ -70,7 +73,39 @@ namespace Vellaza.SqlServerStandIn
                         if (Add(row, cell.Key, cell.Value))
                             keys.Enqueue(cell.Key);
             }
+            if (string.Equals(entity, "SalesInvoice", StringComparison.OrdinalIgnoreCase))
+                Add(row, "gross_amount", Table("SalesInvoiceDetail").Where(d => Same(Get(d, "salesinvoice_id"), Get(row, "id"))).Sum(d => LineTotal(row, d)));
             return row;
+        }
+
+        // <entity>.<column> → the joined column it reads: a canvass's project, a request line's
+        // product as it is named now, a delivery receipt's customer, a billing statement's
+        // delivery receipt and, through it, its customer.
+        private static readonly Dictionary<string, string> JoinedAs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["Canvass.project_by_name"] = "project_name",
+            ["PurchaseRequestDetail.product_name_update"] = "product_id_name",
+            ["DeliveryReceipts.terms"] = "customer_terms",
+            ["DeliveryReceipts.address"] = "customer_address",
+            ["DeliveryReceipts.tin_no"] = "customer_tin_no",
+            ["SalesBillingStatement.dr_no"] = "delivery_receipts_no",
+            ["SalesBillingStatement.customer_id"] = "delivery_receipts_customer_id",
+        };
+
+        /// <summary>Adds the JoinedAs columns that the row lacks and has the source of; true when it queued any.</summary>
+        private static bool Aliased(string entity, Dictionary<string, object> row, Queue<string> keys)
+        {
+            foreach (KeyValuePair<string, string> alias in JoinedAs.Where(a => a.Key.StartsWith(entity + ".", StringComparison.OrdinalIgnoreCase)))
+                if (Add(row, alias.Key.Substring(entity.Length + 1), Get(row, alias.Value)))
+                    keys.Enqueue(alias.Key.Substring(entity.Length + 1));
+            return keys.Count > 0;
+        }
+
+        /// <summary>A sales invoice line's total as the invoice form computes it: less its discount, plus its VAT where the invoice adds VAT.</summary>
+        private static decimal LineTotal(Dictionary<string, object> invoice, Dictionary<string, object> line)
+        {
+            decimal total = ToDecimal(Get(line, "quantity")) * ToDecimal(Get(line, "price")) - ToDecimal(Get(line, "discount_amount"));
+            return Get(invoice, "is_vat") is bool vat && vat ? total + ToDecimal(Get(line, "vat")) : total;
         }
 
         /// <summary>The row that `stem_id` = id names, and its table.</summary>
@@ -91,7 +126,7 @@ namespace Vellaza.SqlServerStandIn
                 string[] words = stem.Split('_');
                 for (int n = words.Length - 1; n > 0 && table == null; n--)
                     table = TableNamed(string.Join("_", words.Take(n)));
-                if (table == null && words.Last() == "account")
+                if (table == null && (words.Last() == "account" || stem == "vatable"))
                     table = TableNamed("chart_of_account");
             }
             if (table == null)

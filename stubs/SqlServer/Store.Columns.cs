@@ -11,7 +11,9 @@ namespace Vellaza.SqlServerStandIn
         // <entity>.<parameter> → column. The customer, supplier and personnel saves send @payment_terms,
         // @payment_type (and @check_if_individual, @vat_rate), which their Dal classes read back from
         // `terms`, `payment_type_id`, `is_individual` and `tax_rate` (CustomerDB.cs:159-161,
-        // SupplierDB.cs:185-188 and 277-280, PersonnelDB.cs:98-101 and 142-145).
+        // SupplierDB.cs:185-188 and 277-280, PersonnelDB.cs:98-101 and 142-145). A collection
+        // receipt line's @amount (its invoice's amount) is read back as `total_amount`
+        // (CollectionReceiptsDetailDB.cs:133, 337).
         private static readonly Dictionary<string, string> StoredAs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
             ["Customer.payment_terms"] = "terms",
@@ -23,6 +25,7 @@ namespace Vellaza.SqlServerStandIn
             ["Personnel.payment_terms"] = "terms",
             ["Personnel.payment_type"] = "payment_type_id",
             ["Personnel.vat_rate"] = "tax_rate",
+            ["CollectionReceiptsDetail.amount"] = "total_amount",
         };
 
         private static string Column(string entity, DbParameter parameter)
