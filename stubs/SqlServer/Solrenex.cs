@@ -403,7 +403,8 @@ namespace Vellaza.SqlServerStandIn
         /// <summary>
         /// A customer's receivables: the lines of his invoices that are not cancelled, each at what
         /// is still owed once the collection receipts' payments of its invoice are taken from the
-        /// invoice's lines in order; @is_filter keeps only lines still owed.
+        /// invoice's line totals (with their VAT) in order; @is_filter keeps only lines still owed.
+        /// billing_no and trx_no name the line's invoice.
         /// </summary>
         private Result ArOutstandingBalance(IList<DbParameter> parameters)
         {
@@ -418,16 +419,16 @@ namespace Vellaza.SqlServerStandIn
                 foreach (Dictionary<string, object> line in Table("SalesInvoiceDetail").Where(d => Same(Get(d, "salesinvoice_id"), Get(invoice, "id"))))
                 {
                     Dictionary<string, object> row = Join("SalesInvoiceDetail", line);
-                    decimal amount = ToDecimal(Get(row, "amount")), applied = Math.Min(paid, amount), owed = amount - applied;
+                    decimal total = LineTotal(invoice, line), applied = Math.Min(paid, total), owed = total - applied;
                     paid -= applied;
                     if (owedOnly && owed <= 0)
                         continue;
-                    decimal share = amount == 0 ? 0 : owed / amount;
-                    row["amount"] = owed;
+                    decimal share = total == 0 ? 0 : owed / total;
+                    row["amount"] = ToDecimal(Get(row, "amount")) * share;
                     row["vat"] = ToDecimal(Get(line, "vat")) * share;
                     row["net_of_vat"] = ToDecimal(Get(line, "net_of_vat")) * share;
                     row["date_created"] = Get(invoice, "date");
-                    row["si_no"] = Get(invoice, "number");
+                    row["si_no"] = row["billing_no"] = row["trx_no"] = Get(invoice, "number");
                     result.Rows.Add(row);
                 }
             }
