@@ -189,6 +189,10 @@ namespace Vellaza.SqlServerStandIn
                 case "syBa_spStatementOfAccountsInsertUpdateSingleItem":
                     result = Dated("StatementOfAccounts", "date", parameters);
                     break;
+                // The form sends a new report's @number empty: the insert numbers it.
+                case "syBa_spWorkAccomplishmentInsertUpdateSingleItem":
+                    result = new Result { RowsAffected = Save(Table("WorkAccomplishment"), parameters.Where(p => !SameName(p.ParameterName, "number") || Convert.ToString(Value(p), Invariant) != "").ToList()) };
+                    break;
                 case "syBa_spNotificationLogsInsertUpdateSingleItem":
                     result = Dated("NotificationLogs", "datetime", parameters);
                     break;
