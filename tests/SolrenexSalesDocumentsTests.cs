@@ -27,7 +27,7 @@ namespace Vellaza.Tests
             PSession.mUser = Vellaza.Pelnonix.Bll.UserManager.GetItem(1);
             PSession.user_full_name = "System Administrator";
             Vellaza.Solrenex.Utilities.SessionUtil.mUser = new Users { mId = 1, mUsername = "admin" };
-            customerId = Vellaza.Solrenex.Dal.CustomerDB.Save(new Customer { mCode = "C1", mName = "Maria Cruz", mAddress = "Cebu", mTinNo = "123" });
+            customerId = Vellaza.Solrenex.Dal.CustomerDB.Save(new Customer { mCode = "C1", mName = "Maria Cruz", mAddress = "Cebu", mTinNo = "123", mPaymentTerms = 30 });
             pen = new Product { mCode = "P1", mName = "Pen", mUnitPrice = 112m, mUnitName = "pc", mUnitId = 1, mCurrencyId = 1 };
             pen.mId = Vellaza.Solrenex.Dal.ProductDB.Save(pen);
             ink = new Product { mCode = "P2", mName = "Ink", mUnitPrice = 56m, mUnitName = "btl", mUnitId = 1, mCurrencyId = 1 };
@@ -184,7 +184,7 @@ namespace Vellaza.Tests
             return id;
         }
 
-        private int SalesInvoiceFromBillingStatement()
+        private int SalesInvoiceFromBillingStatement(Action<Form> beforeSave = null)
         {
             int billingId = ApprovedBillingStatement();
             var form = Open<Vellaza.Solrenex.Sales.SalesInvoice.Default>(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
@@ -193,6 +193,7 @@ namespace Vellaza.Tests
             typeof(Vellaza.Solrenex.Sales.BillingStatement.Default).GetProperty("mSalesBillingStatement").SetValue(picker, SalesBillingStatementManager.GetItem(billingId));
             Answering(() => Call(form, "BrowseBillingStatement_FormClosing", picker, null));
             Get<UltraCombo>(form, "CustomerultraCombo").Value = customerId;
+            beforeSave?.Invoke(form);
             Series("SI", "OR");
             int id = Answering(() => form.SaveRecords());
             form.Close();
@@ -252,6 +253,40 @@ namespace Vellaza.Tests
 
             var line = CollectionReceiptsDetailManager.GetList(new CollectionReceiptsDetailCriteria { mCollectionReceiptsId = id }).Single();
             Assert.Equal(invoiceId, line.mAccountsReceivableId);
+        }
+
+        [Fact]
+        public void CollectionReceiptAndStatementShowTheInvoiceTotalAndWhatIsStillOwed()
+        {
+            int invoiceId = SalesInvoiceFromBillingStatement(invoiceForm =>
+            {
+                Get<TextBox>(invoiceForm, "VATValuetextBox").Text = "12";
+                Get<RadioButton>(invoiceForm, "VatcheckBox").Checked = true;
+            });
+            var invoice = SalesInvoiceManager.GetItem(invoiceId);
+            var billing = SalesBillingStatementManager.GetList(new SalesBillingStatementCriteria()).Single();
+            var delivery = DeliveryReceiptsManager.GetItem(billing.mDeliveryReceiptsId);
+            Assert.Equal((30, "Cebu", "123"), (delivery.mTerms, delivery.mAddress, delivery.mTinNo));
+            Assert.Equal(("Maria Cruz", "Cebu", delivery.mNumber), (billing.mCustomerName, billing.mCustomerAddress, billing.mDRNo));
+            Assert.Equal(439.04m, invoice.mTotalAmount);
+
+            var form = Open<Vellaza.Solrenex.Sales.CollectionReceipts.Default>(new Vellaza.Solrenex.Sales.CollectionReceipts.CollectionReceipts());
+            form.NewRecord();
+            Call(form, "BrowseSalesInvoice_FormClosing", new Vellaza.Solrenex.Sales.SalesInvoice.Default { mSalesInvoice = invoice }, null);
+            var grid = Get<DataGridView>(form, "ItemsdataGridView");
+            ((CollectionReceiptsDetail)grid.Rows[0].DataBoundItem).mAmountPaid = 200m;
+            Answering(() => form.SaveRecords());
+            var line = (CollectionReceiptsDetail)Get<DataGridView>(form, "ItemsdataGridView").Rows[0].DataBoundItem;
+            Assert.Equal((439.04m, 200m, 239.04m), (line.mAmount, line.mAmountPaid, line.mBalance));
+            form.Close();
+
+            var statement = Open<Vellaza.Solrenex.Sales.StatementOfAccounts.Default>(new Vellaza.Solrenex.Sales.StatementOfAccounts.StatementOfAccounts());
+            statement.NewRecord();
+            Get<UltraCombo>(statement, "CustomerultraCombo").Value = customerId;
+            var owed = (SortableBindingList<StatementOfAccountsDetail>)Get<DataGridView>(statement, "ItemsdataGridView").DataSource;
+            Assert.Equal(239.04m, Math.Round(owed.Sum(l => l.mAmount + l.mVat), 2));
+            Assert.All(owed, l => Assert.Equal((invoice.mNumber, invoice.mNumber), (l.mBillingNo, l.mDocNo)));
+            statement.Close();
         }
 
         [Fact]
