@@ -134,7 +134,7 @@ namespace Vellaza.Tests
             foreach (DateTime date in new[] { new DateTime(2026, 1, 15), new DateTime(2026, 2, 15) })
             {
                 int voucher = Vellaza.Pelnonix.Dal.AccountsPayableDB.Save(new P.AccountsPayable { mDateCreated = date, mPayeeInformation = payee, mTransactionBookId = 1, mCompanyNamesId = 1, mSiNo = "SI-" + date.Month, mVatableAccountId = 7, mRemarks = "Bolts" });
-                Vellaza.Pelnonix.Dal.AccountsPayableDetailsDB.Save(new P.AccountsPayableDetails { mAccountsPayableId = voucher, mChartOfAccountId = 5, mAmount = 1120, mIsPayable = true });
+                Vellaza.Pelnonix.Dal.AccountsPayableDetailsDB.Save(new P.AccountsPayableDetails { mAccountsPayableId = voucher, mChartOfAccountId = 5, mAmount = -1120, mIsPayable = true });
                 Vellaza.Pelnonix.Dal.AccountsPayableDetailsDB.Save(new P.AccountsPayableDetails { mAccountsPayableId = voucher, mChartOfAccountId = 7, mAmount = 120 });
             }
             var form = Open<Vellaza.Solrenex.Procurement.Default>(new Vellaza.Solrenex.Procurement.PurchaseJournal());

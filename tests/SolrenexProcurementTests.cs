@@ -226,6 +226,27 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void PurchaseBookShowsAnApAsAPositivePurchaseWithThePayeesAddress()
+        {
+            int supplier = Vellaza.Pelnonix.Bll.PayeeInformationManager.Save(new Vellaza.Pelnonix.BusinessEntities.PayeeInformation
+            { mCode = "S1", mName = "Santos Trading", mPayeeType = "S", mAddress1 = "12 Rizal St., Makati", mActive = true });
+            Vellaza.Pelnonix.Bll.AccountsPayableManager.Save(new Vellaza.Pelnonix.BusinessEntities.AccountsPayable
+            {
+                mCompanyNamesId = 1, mBranchId = 1, mPayeeInformation = supplier, mTransactionBookId = 1, mDateCreated = DateTime.Today, mUserFullName = "admin", mCancelledBy = "",
+                mAccountsPayableDetailsCollection = new Vellaza.Pelnonix.BusinessEntities.AccountsPayableDetailsCollection
+                { new Vellaza.Pelnonix.BusinessEntities.AccountsPayableDetails { mAmount = -22550, mIsPayable = true, mRemarks = "" } },
+            });
+            var plugin = new Procurement.PurchaseJournal();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            Answering(() => ShowAndSettle(form));
+            Call(form, "searchbutton_Click", form, EventArgs.Empty);
+            var row = ((Procurement.Default)form).mPurchaseJournals.Single();
+            Assert.Equal((22550m, "12 Rizal St., Makati"), (row.mAmount, row.mAddress));
+            form.Close();
+        }
+
+        [Fact]
         public void SearchMaterialsOpensACanvassForTheChosenProduct()
         {
             Insert("Product", ("code", "B-1"), ("name", "Hex Bolt"), ("post", true));

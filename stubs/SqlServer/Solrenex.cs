@@ -239,7 +239,7 @@ namespace Vellaza.SqlServerStandIn
         /// <summary>
         /// Purchase Book: one row per accounts payable voucher dated in the range (its date_created), of the
         /// transaction book named (none = all) and the company (0 = all), not cancelled. Its
-        /// amount is what the voucher's payable lines owe, its VAT the lines on its VAT account.
+        /// amount is what the voucher's payable lines (credits) owe, its VAT the lines on its VAT account.
         /// </summary>
         private Result PurchasingJournal(IList<DbParameter> parameters)
         {
@@ -256,13 +256,13 @@ namespace Vellaza.SqlServerStandIn
                     || Convert.ToString(Get(voucher, "cancelled_by"), Invariant) != "")
                     continue;
                 var lines = Table("AccountsPayableDetails").Where(l => Same(Get(l, "accounts_payable_id"), Get(voucher, "id"))).ToList();
-                decimal amount = lines.Where(l => Get(l, "is_payable") is bool payable && payable).Sum(l => ToDecimal(Get(l, "amount")));
+                decimal amount = -lines.Where(l => Get(l, "is_payable") is bool payable && payable).Sum(l => ToDecimal(Get(l, "amount")));
                 decimal vat = lines.Where(l => !(Get(l, "is_payable") is bool payable && payable) && Same(Get(l, "chart_of_account_id"), Get(voucher, "vatable_account_id"))).Sum(l => ToDecimal(Get(l, "amount")));
                 Dictionary<string, object> row = NewRow();
                 row["date"] = date;
                 row["suppliers_tin"] = Get(voucher, "payee_information_tin_no");
                 row["suppliers_name"] = Get(voucher, "payee_information_name");
-                row["address"] = Get(voucher, "payee_information_address");
+                row["address"] = Get(voucher, "payee_information_address_1");
                 row["description"] = Get(voucher, "remarks");
                 row["ref_no"] = Get(voucher, "si_no");
                 row["amount"] = amount;
