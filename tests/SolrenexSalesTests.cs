@@ -110,8 +110,8 @@ namespace Vellaza.Tests
         {
             // the payee row the accounting side keeps for the customer
             int payee = Insert("PayeeInformation", ("name", "Acme Builders"), ("ref_id", customer), ("ref_table", "Customer"));
-            int ar1 = Insert("BrowseAccountsReceivable", ("payee_information", payee), ("trx_no", "0001"), ("si_no", "SI-0001"), ("company_names_id", 1));
-            int ar2 = Insert("BrowseAccountsReceivable", ("payee_information", payee), ("trx_no", "0002"), ("si_no", "SI-0002"), ("company_names_id", 1));
+            int ar1 = Insert("AccountsReceivable", ("payee_information", payee), ("trx_no", "0001"), ("si_no", "SI-0001"), ("company_names_id", 1));
+            int ar2 = Insert("AccountsReceivable", ("payee_information", payee), ("trx_no", "0002"), ("si_no", "SI-0002"), ("company_names_id", 1));
             Insert("AccountsReceivableWac", ("accounts_receivable_id", ar1), ("wac_no", "WAC-1"), ("net_amount", 1000.0), ("ewt", 20.0));
             Insert("AccountsReceivableWac", ("accounts_receivable_id", ar2), ("wac_no", "WAC-2"), ("net_amount", 500.0), ("ewt", 10.0));
             return payee;
@@ -184,6 +184,25 @@ namespace Vellaza.Tests
             Assert.Equal(0, id);
             Assert.Contains(messages, m => m.Contains("series of ACR"));
             Assert.Empty(AcknowledgementReceiptManager.GetList(new AcknowledgementReceiptCriteria()));
+        }
+
+        [Fact]
+        public void BrowseListsTheWacLinesOfASavedArVoucher()
+        {
+            int customer = NewCustomer("Acme Builders");
+            int payee = Insert("PayeeInformation", ("name", "Acme Builders"), ("ref_id", customer), ("ref_table", "Customer"));
+            Series("AR");
+            int ar = Vellaza.Pelnonix.Bll.AccountsReceivableManager.Save(new Vellaza.Pelnonix.BusinessEntities.AccountsReceivable
+            { mCompanyNamesId = 1, mBranchId = 1, mPayeeInformation = payee, mSiNo = "SI-0042", mDateCreated = DateTime.Today, mUserFullName = "admin", mCancelledBy = "" });
+            // its work-accomplishment line, which a module outside this repository records
+            Insert("AccountsReceivableWac", ("accounts_receivable_id", ar), ("wac_no", "WAC-7"), ("net_amount", 800.0), ("ewt", 16.0));
+            Form form = OpenPlugin(new Sales.AcknowledgementReceipt.AcknowledgementReceipt());
+
+            Answering(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
+
+            var line = (AcknowledgementReceiptDetail)Field<DataGridView>(form, "ItemsdataGridView").Rows.Cast<DataGridViewRow>().Single().DataBoundItem;
+            Assert.Equal(("AR0001", "SI-0042", 800m), (line.mTrxNo, line.mServiceInvoiceNo, line.mAmountPaid));
+            Assert.Equal(customer, Field<UltraCombo>(form, "CustomerultraCombo").Value);
         }
 
         private static Form QuotationWithLine(int customer, string customerName = null)

@@ -49,6 +49,8 @@ namespace Vellaza.SqlServerStandIn
                     break;
                 case "qaqt_spaccountspayableoutstanding": result = Outstanding(true, parameters); break;
                 case "qaqt_spaccountsreceivableoutstanding": result = Outstanding(false, parameters); break;
+                case "syba_spbrowseaccountsreceivablesearchlist": result = BrowseReceivables(true, parameters); break;
+                case "syba_spbrowseaccountsreceivableselectsingleitem": result = BrowseReceivables(false, parameters); break;
                 case "qaqt_spaccountspayableprintvoucher": result = PrintVoucherEntries("AccountsPayable", "AP", parameters); break;
                 case "qaqt_spaccountspayableprintvoucher2": result = PrintVoucherProducts("AccountsPayable", parameters); break;
                 case "qaqt_spaccountsreceivableprintvoucher": result = PrintVoucherEntries("AccountsReceivable", "AR", parameters); break;
@@ -319,6 +321,22 @@ namespace Vellaza.SqlServerStandIn
                 row["name"] = Text(Get(coa, "name"));
                 result.Rows.Add(row);
             }
+            return result;
+        }
+
+        /// <summary>
+        /// syBa_spBrowseAccountsReceivableSearchList / SelectSingleItem (the acknowledgement
+        /// receipt's browse, FillDataRecordAccountReceivable): the A.R vouchers of
+        /// @company_names_id (0 = every company's) dated (date_created) in the range, or voucher @id,
+        /// with the names the A.R readers read.
+        /// </summary>
+        private Result BrowseReceivables(bool search, IList<DbParameter> parameters)
+        {
+            Result result = new Result();
+            foreach (Dictionary<string, object> voucher in Table("AccountsReceivable"))
+                if (search ? Matches(parameters, "company_names_id", Get(voucher, "company_names_id")) && InRange(Get(voucher, "date_created"), parameters, "start_date", "end_date")
+                    : Same(Get(voucher, "id"), Argument(parameters, "id")))
+                    result.Rows.Add(WithNames("AccountsReceivable", voucher));
             return result;
         }
 
