@@ -165,23 +165,6 @@ namespace Vellaza.Tests
         }
 
         [Fact]
-        public void AuditTrailListsAPelnonixAndASolrenexChange()
-        {
-            Vellaza.Pelnonix.Bll.CompanyProfileManager.Save(new P.CompanyProfile { mName = "Vellaza", mUserFullName = "Administrator" });
-            int request = ClosingDialogs(() => PurchaseRequestManager.Save(new PurchaseRequest { mDate = DateTime.Today, mDateRequired = DateTime.Today, mUserId = 1, mRequestedById = 1, mDepartmentById = 1 }));
-
-            var form = Open<Form>(new Vellaza.Pelnonix.CompanyProfile.AuditTrail.AuditTrail());
-            Field<DateTimePicker>(form, "StartdateTimePicker").Value = DateTime.Today;
-            Field<DateTimePicker>(form, "EnddateTimePicker").Value = DateTime.Today;
-            Call(form, "Searchbutton_Click", form, EventArgs.Empty);
-
-            var rows = Field<UltraGrid>(form, "ultraGrid1").Rows.Select(r => (P.Audit)r.ListObject).ToList();
-            Assert.Contains(rows, r => r.mTableId == (int)P.Tables.qaQt_CompanyProfile);
-            Assert.Contains(rows, r => r.mRowId == request && r.mTableId != (int)P.Tables.qaQt_CompanyProfile);
-            form.Close();
-        }
-
-        [Fact]
         public void ImportedProductsAreListed()
         {
             var form = new Vellaza.Solrenex.Product.ImportProduct();

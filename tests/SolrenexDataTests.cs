@@ -1,5 +1,9 @@
+using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using Vellaza.Solrenex.Bll;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Dal;
@@ -67,6 +71,26 @@ namespace Vellaza.Tests
                 .Select(r => (table: (int)r["table_id"], action: (int)r["action_id"], row: (int)r["row_id"])).ToList();
             Assert.Contains(((int)Tables.syBa_PurchaseOrder, (int)Actions.Insert, id), audits);
             Assert.Equal(2, audits.Count(a => a.table == (int)Tables.syBa_PurchaseOrderDetail && a.action == (int)Actions.Insert));
+        }
+
+        [Fact]
+        public void EachAuditTrailListsOnlyItsOwnRows()
+        {
+            Vellaza.Pelnonix.Utilities.SessionUtil.user_id = 1;
+            Vellaza.Pelnonix.Bll.CompanyProfileManager.Save(new Vellaza.Pelnonix.BusinessEntities.CompanyProfile { mName = "Vellaza", mUserFullName = "System Administrator" });
+            int warehouse = ClosingDialogs(() => WarehouseManager.Save(new Warehouse { mCode = "WH1", mName = "Main warehouse", mUserId = 1 }));
+
+            var plugin = new Vellaza.Pelnonix.CompanyProfile.AuditTrail.AuditTrail();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            form.Show();
+            form.GetType().GetMethod("Searchbutton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            var pelnonix = ((UltraGrid)form.Controls.Find("ultraGrid1", true).Single()).Rows.Select(r => ((Vellaza.Pelnonix.BusinessEntities.Audit)r.ListObject).mTableId);
+            Assert.All(pelnonix, t => Assert.Equal((int)Vellaza.Pelnonix.BusinessEntities.Tables.qaQt_CompanyProfile, t));
+            Assert.NotEmpty(pelnonix);
+            var solrenex = AuditDB.GetList(new AuditCriteria { mStartDate = DateTime.Today, mEndDate = DateTime.Today.AddDays(1) });
+            Assert.Equal(new[] { warehouse }, solrenex.Select(a => a.mRowId).Distinct());
+            form.Close();
         }
     }
 }

@@ -164,6 +164,12 @@ namespace Vellaza.SqlServerStandIn
                 case "syBa_TransactionViewerSearchList":
                     result = TransactionViewer(parameters);
                     break;
+                // Solrenex's audit trail keeps a table of its own (syBa_Audit, see TableName).
+                case "syBa_spAuditInsertUpdateSingleItem":
+                case "syBa_spAuditSelectSingleItem":
+                case "syBa_spAuditSearchList":
+                    result = Procedure(name.Replace("_spAudit", "_spSolrenexAudit"), parameters);
+                    break;
                 case "syBa_spPIVOTPurchasingJournal":
                     result = PurchasingJournal(parameters);
                     break;

@@ -30,7 +30,8 @@
 // - …spGet<Entity>DetailsById: row @id of <Entity> with the columns of the Personnel row that its
 //   personnel_id names (the user's name and designation at sign-in).
 // - Table names: the prefixes qaQt_, syBa_, qaBi_, qtPr_, the database/schema parts (db.dbo.x) and
-//   [brackets] are dropped, so qaQt_User in SQL text and qaQt_spUser… procedures share table User.
+//   [brackets] are dropped, so qaQt_User in SQL text and qaQt_spUser… procedures share table User;
+//   Solrenex's audit trail (syBa_Audit, syBa_spAudit…) keeps a table of its own, SolrenexAudit.
 // - Text SQL: SELECT GETDATE(); SELECT dbo.qaQt_fnGetProductItemId(@ref_id) (the ProductItem row of
 //   that ref_id, else 0); SELECT * | COUNT(*) | col, … FROM t [WHERE term AND …] [ORDER BY c
 //   [ASC|DESC]]; UPDATE t SET c = v, … WHERE term AND …; a term is `col = @p|number|'text'`, where

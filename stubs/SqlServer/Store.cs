@@ -450,7 +450,8 @@ namespace Vellaza.SqlServerStandIn
 
         private static string Unquote(string text) => text.Replace("[", "").Replace("]", "").Trim();
 
-        private static string TableName(string name) => Prefix.Replace(name.Split('.').Last(), "");
+        // Solrenex's audit trail (syBa_Audit) keeps a table of its own beside Pelnonix's (qaQt_Audit).
+        private static string TableName(string name) => string.Equals(name.Split('.').Last(), "syBa_Audit", StringComparison.OrdinalIgnoreCase) ? "SolrenexAudit" : Prefix.Replace(name.Split('.').Last(), "");
 
         private static object Get(Dictionary<string, object> row, string column) => row.TryGetValue(column, out object value) ? value : DBNull.Value;
 
