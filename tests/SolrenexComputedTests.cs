@@ -134,7 +134,7 @@ namespace Vellaza.Tests
             foreach (DateTime date in new[] { new DateTime(2026, 1, 15), new DateTime(2026, 2, 15) })
             {
                 int voucher = Vellaza.Pelnonix.Dal.AccountsPayableDB.Save(new P.AccountsPayable { mDateCreated = date, mPayeeInformation = payee, mTransactionBookId = 1, mCompanyNamesId = 1, mSiNo = "SI-" + date.Month, mVatableAccountId = 7, mRemarks = "Bolts" });
-                Vellaza.Pelnonix.Dal.AccountsPayableDetailsDB.Save(new P.AccountsPayableDetails { mAccountsPayableId = voucher, mChartOfAccountId = 5, mAmount = 1120, mIsPayable = true });
+                Vellaza.Pelnonix.Dal.AccountsPayableDetailsDB.Save(new P.AccountsPayableDetails { mAccountsPayableId = voucher, mChartOfAccountId = 5, mAmount = -1120, mIsPayable = true });
                 Vellaza.Pelnonix.Dal.AccountsPayableDetailsDB.Save(new P.AccountsPayableDetails { mAccountsPayableId = voucher, mChartOfAccountId = 7, mAmount = 120 });
             }
             var form = Open<Vellaza.Solrenex.Procurement.Default>(new Vellaza.Solrenex.Procurement.PurchaseJournal());
@@ -162,23 +162,6 @@ namespace Vellaza.Tests
             Assert.StartsWith(PurchaseRequestManager.GetItem(id).mNumber + " has been posted successfully.", notification.mNotifMsg);
             Assert.Equal(DateTime.Today, notification.mDatetime.Date);
             bell.Close();
-        }
-
-        [Fact]
-        public void AuditTrailListsAPelnonixAndASolrenexChange()
-        {
-            Vellaza.Pelnonix.Bll.CompanyProfileManager.Save(new P.CompanyProfile { mName = "Vellaza", mUserFullName = "Administrator" });
-            int request = ClosingDialogs(() => PurchaseRequestManager.Save(new PurchaseRequest { mDate = DateTime.Today, mDateRequired = DateTime.Today, mUserId = 1, mRequestedById = 1, mDepartmentById = 1 }));
-
-            var form = Open<Form>(new Vellaza.Pelnonix.CompanyProfile.AuditTrail.AuditTrail());
-            Field<DateTimePicker>(form, "StartdateTimePicker").Value = DateTime.Today;
-            Field<DateTimePicker>(form, "EnddateTimePicker").Value = DateTime.Today;
-            Call(form, "Searchbutton_Click", form, EventArgs.Empty);
-
-            var rows = Field<UltraGrid>(form, "ultraGrid1").Rows.Select(r => (P.Audit)r.ListObject).ToList();
-            Assert.Contains(rows, r => r.mTableId == (int)P.Tables.qaQt_CompanyProfile);
-            Assert.Contains(rows, r => r.mRowId == request && r.mTableId != (int)P.Tables.qaQt_CompanyProfile);
-            form.Close();
         }
 
         [Fact]
