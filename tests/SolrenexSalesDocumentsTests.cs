@@ -331,5 +331,30 @@ namespace Vellaza.Tests
             Assert.Equal(new[] { "392.00", "0.00", "392.00" }, Totals(form));
             form.Close();
         }
+
+        [Fact]
+        public void QuotationMailCarriesItsLineAmounts()
+        {
+            var form = Open<Vellaza.Solrenex.Sales.Quotation.Default>(new Vellaza.Solrenex.Sales.Quotation.SalesQuotation());
+            form.NewRecord();
+            Get<UltraCombo>(form, "CustomerultraCombo").Value = customerId;
+            Get<UltraCombo>(form, "CurrencyultraCombo").Value = 1;
+            AddProduct(form, pen, 2);
+            ((SalesQuotationDetail)Get<DataGridView>(form, "ItemsdataGridView").Rows[0].DataBoundItem).mDiscount = 4;
+            int id = Answering(() => form.SaveRecords());
+            var grid = Get<UltraGrid>(form, "ultraGrid1");
+            grid.ActiveRow = grid.Rows.Cast<UltraGridRow>().Single(r => ((SalesQuotation)r.ListObject).mId == id);
+            Call(form, "LoadFormControlsFromSalesQuotation", SalesQuotationManager.GetItem(id));
+            string body = null;
+            Answering(() => Call(form, "MailViewerlabel_Click", form, EventArgs.Empty), dialog =>
+            {
+                body = ((Vellaza.Solrenex.Sales.MailViewer)dialog).mBody;
+                dialog.Close();
+            });
+
+            // 2 × 112.00 − 4.00
+            Assert.Contains("<td align=\"right\">220.00</td></tr>", body);
+            form.Close();
+        }
     }
 }

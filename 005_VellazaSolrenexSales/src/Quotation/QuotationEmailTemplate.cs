@@ -21,7 +21,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             foreach (SalesQuotationDetail d in items ?? new List<SalesQuotationDetail>())
             {
                 sb.AppendFormat("<tr><td>{0}</td><td align=\"right\">{1:N2}</td><td align=\"right\">{2:N2}</td><td align=\"right\">{3:N2}</td><td align=\"right\">{4:N2}</td></tr>",
-                    WebUtility.HtmlEncode(d.mProductName), d.mQuantity, d.mPrice, d.mDiscount, d.mAmount);
+                    WebUtility.HtmlEncode(d.mProductName), d.mQuantity, d.mPrice, d.mDiscount, d.mQuantity * d.mPrice - d.mDiscount);
             }
             sb.AppendFormat("<tr><td colspan=\"4\"><b>Total Amount</b></td><td align=\"right\"><b>{0:N2}</b></td></tr>", totalAmount);
             sb.Append("</table>");
