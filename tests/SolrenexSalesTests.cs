@@ -303,8 +303,6 @@ namespace Vellaza.Tests
                 int id = SaveReceipt(form);
                 Settle();
                 form.GetType().GetField("lastrecordId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, id);
-                // (Mono's modal loop of the loading window misses the close that comes while the
-                // success message is up; Answering closes it once more)
                 Answering(() => Call(form, "mail"));
                 for (int i = 0; i < 50 && smtp.ReceivedEmailCount == 0; i++) { Application.DoEvents(); Thread.Sleep(100); }
 

@@ -282,8 +282,9 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
 
                                 if (!cancelled)
                                 {
-                                    loadingForm.BeginInvoke(new Action(() =>
+                                    this.BeginInvoke(new Action(() =>
                                     {
+                                        loadingForm.Close();
                                         MessageUtil.Message("Email has been successfully sent...");
                                     }));
                                 }
@@ -292,15 +293,16 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                     }
                     catch (Exception ex)
                     {
-                        loadingForm.BeginInvoke(new Action(() =>
+                        this.BeginInvoke(new Action(() =>
                         {
+                            loadingForm.Close();
                             MessageUtil.Message("Email was not sent successfully.\n" + ex.Message);
                         }));
                     }
                     finally
                     {
                         if (loadingForm != null && !loadingForm.IsDisposed)
-                            loadingForm.BeginInvoke(new Action(() => loadingForm.Close()));
+                            this.BeginInvoke(new Action(() => loadingForm.Close()));
                     }
                 });
 

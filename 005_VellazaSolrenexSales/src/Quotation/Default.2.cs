@@ -568,8 +568,9 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
                     if (!cancelled)
                     {
-                        loadingForm.BeginInvoke(new Action(() =>
+                        this.BeginInvoke(new Action(() =>
                         {
+                            loadingForm.Close();
                             MessageUtil.Message("Email has been successfully sent...");
                         }));
 
@@ -577,8 +578,9 @@ namespace Vellaza.Solrenex.Sales.Quotation
                 }
                 catch (Exception ex)
                 {
-                    loadingForm.BeginInvoke(new Action(() =>
+                    this.BeginInvoke(new Action(() =>
                     {
+                        loadingForm.Close();
                         MessageUtil.Message("Email was not sent successfully.\n" + ex.Message.ToString());
                     }));
                     
@@ -588,7 +590,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
                     // Closing the loading form ends its ShowDialog below. This runs after success,
                     // failure or an early return.
                     if (loadingForm != null && !loadingForm.IsDisposed)
-                        loadingForm.BeginInvoke(new Action(() => loadingForm.Close()));
+                        this.BeginInvoke(new Action(() => loadingForm.Close()));
                 }
             });
 

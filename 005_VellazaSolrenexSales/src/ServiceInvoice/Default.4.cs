@@ -100,7 +100,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             {
                 // The send runs on a pool thread so the loading dialog shown below stays
                 // responsive. Its success and failure messages are posted back through
-                // loadingForm.BeginInvoke.
+                // this.BeginInvoke, each closing the loading window first.
                 Task sendingTask = Task.Run(async () =>
                 {
                     try
@@ -180,16 +180,18 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
 
                         if (!cancelled)
                         {
-                            loadingForm.BeginInvoke(new Action(() =>
+                            this.BeginInvoke(new Action(() =>
                             {
+                                loadingForm.Close();
                                 MessageUtil.Message("Email has been successfully sent...");
                             }));
                         }
                     }
                     catch (Exception ex)
                     {
-                        loadingForm.BeginInvoke(new Action(() =>
+                        this.BeginInvoke(new Action(() =>
                         {
+                            loadingForm.Close();
                             MessageUtil.Message("Email was not sent successfully.\n" + ex.Message.ToString());
                         }));
                     }
@@ -198,7 +200,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                         // Closing the loading form ends the ShowDialog call below on the UI
                         // thread.
                         if (loadingForm != null && !loadingForm.IsDisposed)
-                            loadingForm.BeginInvoke(new Action(() => loadingForm.Close()));
+                            this.BeginInvoke(new Action(() => loadingForm.Close()));
                     }
                 }
                 );
