@@ -171,6 +171,30 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AKeyTypedAfterASearchThatOpensNothingOpensItsModule()
+        {
+            using (MasterForm master = SignedInMainWindow())
+            {
+                Answering(master.Show, dialog =>
+                {
+                    if (!(dialog is LogIn logIn)) { dialog.Close(); return; }
+                    logIn.UserNametextBox.Text = logIn.PasswordtextBox.Text = "admin";
+                    logIn.btnLogIn.PerformClick();
+                });
+                Control box = master.Controls.Find("SearchModuletextBox", true).Single();
+                box.Focus();
+                // each key as the keyboard sends it: key down (0x100), then its character (0x102)
+                foreach (char c in "NoSuch\rAtcCode\r")
+                {
+                    Invoke(box, "WndProc", Message.Create(box.Handle, 0x100, (IntPtr)(c == '\r' ? Keys.Enter : (Keys)char.ToUpper(c)), IntPtr.Zero));
+                    Invoke(box, "WndProc", Message.Create(box.Handle, 0x102, (IntPtr)c, IntPtr.Zero));
+                }
+
+                Assert.Equal("Vellaza.Pelnonix.ProductItemLocal.AtcCode.Default", Assert.Single(master.MdiChildren).GetType().FullName);
+            }
+        }
+
+        [Fact]
         public void AnUnreadNotificationIsPickedUpAndOpensItsTransaction()
         {
             int purchaseRequestId = NewPurchaseRequest();

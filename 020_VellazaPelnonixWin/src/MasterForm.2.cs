@@ -487,10 +487,11 @@ namespace Vellaza.Pelnonix.Win
             if (!string.IsNullOrEmpty(key))
             {
                 ViewModule(key);
-                // Puts the hint back after each search, and moves focus off the box so the next
-                // click starts clean.
+                // Puts the hint back after each search. When no module opened the focus stays in
+                // the box, which is then emptied for the next key.
                 SetPlaceholder();
                 Focus();
+                if (SearchModuletextBox.Focused) ClearPlaceholder();
             }
             else
             {
@@ -504,6 +505,7 @@ namespace Vellaza.Pelnonix.Win
         {
             if (e.KeyCode == Keys.Enter)
             {
+                e.SuppressKeyPress = true;
                 ExecuteSearch();
             }
         }
