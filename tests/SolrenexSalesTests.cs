@@ -215,6 +215,15 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AProductAddedToANewQuotationHasItsAmountAndTheTotal()
+        {
+            Form form = QuotationWithLine(NewCustomer("Acme Builders"));
+
+            Assert.Equal(1000m, Field<DataGridView>(form, "ItemsdataGridView").Rows[0].Cells["mAmount"].Value);
+            Assert.Equal(1000m.ToString("N2"), Field<Label>(form, "TotalAmountlabel").Text);
+        }
+
+        [Fact]
         public void QuotationForAnUnknownCustomerIsRefused()
         {
             NewCustomer("Acme Builders");

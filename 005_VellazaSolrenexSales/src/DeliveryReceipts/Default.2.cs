@@ -433,6 +433,8 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
             ItemsdataGridView.AutoGenerateColumns = false;
             ItemsdataGridView.DataSource = products;
             ItemsdataGridView.Refresh();
+            ItemsdataGridView_CellEndEdit(ItemsdataGridView, new DataGridViewCellEventArgs(ItemsdataGridView.Columns["mQuantity"].Index, products.IndexOf(newDeliveryReceiptsDetail)));
+            CalculateTotalAmount();
         }
 
         private void ProductdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)

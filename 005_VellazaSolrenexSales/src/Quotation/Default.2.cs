@@ -252,6 +252,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             ItemsdataGridView.AutoGenerateColumns = false;
             ItemsdataGridView.DataSource = itemsCollection;
             ItemsdataGridView.Refresh();
+            CalculateTotalAmount();
         }
 
         private void ProductdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -610,6 +610,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             ItemsdataGridView.AutoGenerateColumns = false;
             ItemsdataGridView.DataSource = list;
             ItemsdataGridView.Refresh();
+            ItemsdataGridView_CellEndEdit(ItemsdataGridView, new DataGridViewCellEventArgs(ItemsdataGridView.Columns["mQuantity"].Index, list.IndexOf(mSalesInvoiceDetail)));
         }
 
         private void ProductdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
