@@ -261,6 +261,31 @@ namespace Vellaza.Tests
             Assert.Empty(SalesQuotationManager.GetList(new SalesQuotationCriteria()));
         }
 
+        /// <summary>The texts of a list's filter buttons.</summary>
+        private static string[] Counts(Form form)
+        {
+            var strip = (ToolStrip)form.GetType().GetField("toolStrip1", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+            return strip.Items.OfType<ToolStripButton>().Where(b => b.Tag != null).Select(b => b.Text).ToArray();
+        }
+
+        [Fact]
+        public void SalesListsCountTheirDocumentsByState()
+        {
+            int customer = NewCustomer("Acme Builders");
+            Form quotation = QuotationWithLine(customer);
+            Field<UltraCombo>(quotation, "StatusultraCombo").Value = StatusManager.GetList().Single(s => s.mName == "Accepted").mId;
+            SaveReceipt(quotation);
+            Settle();
+            // one delivery receipt prepared, one checked as well
+            ClosingDialogs(() => DeliveryReceiptsManager.Save(new DeliveryReceipts { mCustomerId = customer, mDate = DateTime.Today, mPreparedById = 1, mUserId = 1 }));
+            ClosingDialogs(() => DeliveryReceiptsManager.Save(new DeliveryReceipts { mCustomerId = customer, mDate = DateTime.Today, mPreparedById = 1, mCheckedById = 1, mUserId = 1 }));
+
+            Form receipts = OpenPlugin(new Sales.DeliveryReceipts.DeliveryReceipts());
+
+            Assert.Equal(new[] { "Sent: 0", "Accepted: 1", "Invoiced: 0", "Cancelled/Declined: 0", "All: 1" }, Counts(quotation));
+            Assert.Equal(new[] { "For Checking: 1", "For Approval: 1", "Approved: 0", "Cancelled: 0", "Invoiced: 0", "All: 2", "Billed: 0" }, Counts(receipts));
+        }
+
         private static int WorkAccomplishment(int customer)
         {
             int project = ClosingDialogs(() => ProjectManager.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 }));

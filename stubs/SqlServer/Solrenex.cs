@@ -386,6 +386,28 @@ namespace Vellaza.SqlServerStandIn
                 case "syBa_fnGetListCanvassTransactionCount":
                     result = CanvassCount(parameters);
                     break;
+                case "syBa_fnGetListSalesQuotationTransactionCount":
+                    result = SalesCount("SalesQuotation", parameters, Quoted, "ForSent", "ForAccepted", "Invoiced", "Declined");
+                    break;
+                case "syBa_fnGetListDeliveryReceiptsTransactionCount":
+                    result = SalesCount("DeliveryReceipts", parameters, d => Signed(d, "ForChecking", NamedBy("SalesBillingStatement", d) ? "Billed" : NamedBy("SalesInvoice", d, "DeliveryReceipts") ? "Invoiced" : null),
+                        "ForChecking", "ForApproval", "Approved", "Cancelled", "Invoiced", "Billed");
+                    break;
+                case "syBa_fnGetListSalesBillingStatementTransactionCount":
+                    result = SalesCount("SalesBillingStatement", parameters, b => Signed(b, "ForChecking", NamedBy("SalesInvoice", b, "SalesBillingStatement") ? "Invoiced" : null),
+                        "ForChecking", "ForApproval", "Approved", "Cancelled", "Invoiced");
+                    break;
+                case "syBa_fnGetListSalesInvoiceTransactionCount":
+                    result = SalesCount("SalesInvoice", parameters, i => Signed(i, "ForNotation"), "ForNotation", "ForApproval", "Approved", "Cancelled");
+                    break;
+                case "syBa_fnGetListAcknowledgementReceiptTransactionCount":
+                    result = SalesCount("AcknowledgementReceipt", parameters, a => Signed(a, "ForChecking"), "ForChecking", "ForApproval", "Approved", "Cancelled");
+                    break;
+                case "syBa_fnGetListServiceInvoiceTransactionCount":
+                    // journalized: an A.R voucher names its number as its S.I no; shown so even when cancelled
+                    result = SalesCount("ServiceInvoice", parameters, s => Table("AccountsReceivable").Any(a => Convert.ToString(Get(a, "si_no"), Invariant).Split(' ').Any(n => n != "" && Same(n, Get(s, "number"))))
+                        ? "Journalized" : Signed(s, "ForChecking"), "ForChecking", "ForApproval", "Approved", "Journalized", "Cancelled");
+                    break;
                 case "syBa_fnGetArOutstandingBalance":
                     result = ArOutstandingBalance(parameters);
                     break;
@@ -430,6 +452,49 @@ namespace Vellaza.SqlServerStandIn
             result.Rows.Add(row);
             return result;
         }
+
+        /// <summary>
+        /// A sales list's status counts: its documents dated in the range, each counted under the
+        /// state that its list paints and its filter buttons filter on; Total counts them all.
+        /// </summary>
+        private Result SalesCount(string table, IList<DbParameter> parameters, Func<Dictionary<string, object>, string> state, params string[] columns)
+        {
+            var documents = Table(table).Where(d => InRange(Get(d, "date"), parameters, "start_date", "end_date")).ToList();
+            Dictionary<string, object> row = NewRow();
+            foreach (string column in columns)
+                row[column] = documents.Count(d => state(d) == column);
+            row["Total"] = documents.Count;
+            Result result = new Result();
+            result.Rows.Add(row);
+            return result;
+        }
+
+        /// <summary>
+        /// A quotation's state by its status, as its list paints it: invoiced over declined (or
+        /// cancelled) over accepted and sent.
+        /// </summary>
+        private string Quoted(Dictionary<string, object> quotation)
+        {
+            string status = Convert.ToString(Get(Join("SalesQuotation", quotation), "status_by_name"), Invariant);
+            return status == "Invoiced" ? status : status == "Declined" || Convert.ToString(Get(quotation, "cancelled_by"), Invariant) != "" ? "Declined" : "For" + status;
+        }
+
+        /// <summary>
+        /// A signed sales document's state, as its list paints it: cancelled over what took it on
+        /// (processed) over approved (checked and approved), for approval (checked) and the first
+        /// stage (prepared, not yet checked).
+        /// </summary>
+        private static string Signed(Dictionary<string, object> document, string first, string processed = null)
+        {
+            bool prepared = ToInt(Get(document, "prepared_by_id")) > 0, isChecked = ToInt(Get(document, "checked_by_id")) > 0, approved = ToInt(Get(document, "approved_by_id")) > 0;
+            if (Convert.ToString(Get(document, "cancelled_by"), Invariant) != "") return "Cancelled";
+            if (processed != null) return processed;
+            return isChecked ? (approved ? "Approved" : "ForApproval") : prepared && !approved ? first : "";
+        }
+
+        /// <summary>True when a row of table was made from the document (its delivery_receipts_id, from the table its browse_ref_table names where given).</summary>
+        private bool NamedBy(string table, Dictionary<string, object> document, string browsed = null) =>
+            Table(table).Any(r => Same(Get(r, "delivery_receipts_id"), Get(document, "id")) && (browsed == null || Same(TableName(Convert.ToString(Get(r, "browse_ref_table"), Invariant)), browsed)));
 
         /// <summary>
         /// A customer's receivables: the lines of his invoices that are not cancelled, each at what
