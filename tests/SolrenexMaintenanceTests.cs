@@ -11,6 +11,7 @@ using Vellaza.Solrenex.Bll;
 using Vellaza.Solrenex.BusinessEntities;
 using Xunit;
 using M = Vellaza.Solrenex.Maintenance;
+using P = Vellaza.Solrenex.Product;
 
 namespace Vellaza.Tests
 {
@@ -245,6 +246,33 @@ namespace Vellaza.Tests
             Assert.Equal(1, Save(f));
             Assert.Equal("admin@example.com", PersonnelManager.GetItem(1).mEmail);
             Assert.Equal("Administrator", PersonnelManager.GetItem(1).mName);
+        }
+
+        [Fact]
+        public void CategorySavedAndPostedIsListedAndPickedForAProduct()
+        {
+            var categories = new P.ProductCategory.Default();
+            IntPtr handle = categories.Handle;
+            categories.Default_Load(null, EventArgs.Empty);
+            categories.NewRecord();
+            Fill(categories, "CodetextBox", "WRT");
+            Fill(categories, "NametextBox", "Writing Instruments");
+
+            ClosingDialogs(() => { Raise(Field<Button>(categories, "SavePostbutton"), "OnClick", EventArgs.Empty); return 0; });
+
+            var posted = (ProductCategory)Field<UltraGrid>(categories, "ultraGrid1").Rows.Single().ListObject;
+            Assert.True(posted.mPost);
+            Form product = Open(new P.ProductPlugin());
+            ((ICRUD)product).NewRecord();
+            Fill(product, "NametextBox", "Ballpen blue");
+            Field<UltraCombo>(product, "CategoryultraCombo").Value = posted.mId;
+            Field<UltraCombo>(product, "UnitultraCombo").Value = UnitManager.GetList().First(u => u.mName == "Piece").mId;
+            Field<UltraCombo>(product, "InventoryultraCombo").Value = UnitManager.GetList().First(u => u.mName == "Piece").mId;
+            Field<UltraCombo>(product, "CurrencyultraCombo").Value = Vellaza.Solrenex.Bll.CurrencyManager.GetList().First(c => c.mCode == "PHP").mId;
+
+            int id = Save(product);
+
+            Assert.Equal(posted.mId, ProductManager.GetItem(id).mProductCategoryId);
         }
     }
 }

@@ -22,7 +22,7 @@
 //   (Store.Columns.cs: e.g. the @payment_terms of a customer, supplier or personnel in `terms`).
 // - …SelectSingleItem: the rows equal to its parameters (in practice @id). …DeleteSingleItem: removes
 //   row @id. …SearchList and …SearchList<suffix>: the rows equal to every parameter that names a
-//   stored column, where null, DBNull, 0 for an id (`id`, `…_id`) and DateTime.MinValue mean "no
+//   stored column, where null, DBNull, 0 for an id (`id`, `…_id`), a @post of false and DateTime.MinValue mean "no
 //   filter"; @start_date/@end_date bound each row by its `date`, else its `date_created`, and
 //   @start_x/@end_x a stored date column x (@start_date_prepared: date_prepared); @record_count
 //   gets the count (Int32). Search and select rows carry the names and amounts that the

@@ -167,8 +167,8 @@ namespace Vellaza.SqlServerStandIn
 
         /// <summary>
         /// The rows equal to every parameter that names a stored column. For a search, null, DBNull,
-        /// 0 for an id and DateTime.MinValue filter nothing, and start_date/end_date bound each row by
-        /// the date it has (`date`, else `date_created`) where the table has dated rows.
+        /// 0 for an id, a post of false and DateTime.MinValue filter nothing, and start_date/end_date
+        /// bound each row by the date it has (`date`, else `date_created`) where the table has dated rows.
         /// Outside a search, no usable parameter gives no rows.
         /// </summary>
         private static List<Dictionary<string, object>> Matching(List<Dictionary<string, object>> rows, IList<DbParameter> parameters, bool search)
@@ -208,7 +208,7 @@ namespace Vellaza.SqlServerStandIn
         {
             if (value is DBNull || value is DateTime date && date == DateTime.MinValue)
                 return true;
-            return (SameName(name, "id") || name.EndsWith("_id", StringComparison.OrdinalIgnoreCase)) && ToInt(value) == 0;
+            return (SameName(name, "id") || name.EndsWith("_id", StringComparison.OrdinalIgnoreCase)) && ToInt(value) == 0 || SameName(name, "post") && Same(value, false);
         }
 
         #endregion
