@@ -384,5 +384,24 @@ namespace Vellaza.Tests
             // a real parent id still lists that parent's accounts
             Assert.Equal(new[] { "Cash on Hand" }, ChartOfAccountManager.GetList(new ChartOfAccountCriteria { mParentId = assets }).Select(a => a.mName));
         }
+
+        [Fact]
+        public void AuditTrailLeavesOutTheRowsOutsideItsDateRange()
+        {
+            CompanyProfileManager.Save(new CompanyProfile { mName = "Vellaza", mUserFullName = "System Administrator" });
+            using (Form form = Open(new Vellaza.Pelnonix.CompanyProfile.AuditTrail.AuditTrail()))
+            {
+                Func<int, int, int> listed = (from, to) =>
+                {
+                    Find<DateTimePicker>(form, "StartdateTimePicker").Value = DateTime.Today.AddDays(from);
+                    Find<DateTimePicker>(form, "EnddateTimePicker").Value = DateTime.Today.AddDays(to);
+                    Handle(form, "Searchbutton_Click");
+                    return Find<UltraGrid>(form, "ultraGrid1").Rows.Count;
+                };
+                Assert.Equal(0, listed(-30, -1));
+                Assert.Equal(0, listed(1, 30));
+                Assert.NotEqual(0, listed(-1, 1));
+            }
+        }
     }
 }

@@ -183,7 +183,7 @@ namespace Vellaza.SqlServerStandIn
                 bool start = SameName(name, "start_date");
                 if (search && (start || SameName(name, "end_date")))
                 {
-                    if (value is DateTime bound && bound != DateTime.MinValue && columns.Contains("date"))
+                    if (value is DateTime bound && bound != DateTime.MinValue)
                         found = found.Where(r => !((Get(r, "date") is DateTime ? Get(r, "date") : Get(r, "date_created")) is DateTime date)
                             || (start ? date.Date >= bound.Date : date.Date <= bound.Date));
                     continue;
