@@ -105,6 +105,26 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AReopenedVoucherShowsItsLinesRemarksAndAccountCodes()
+        {
+            Setup(activeArSeries: true);
+            using (var form = (ArForm)Open(new ArPlugin()))
+            {
+                Fill(form, 1000, 1000);
+                DataGridView view = (DataGridView)Find<UltraGrid>(form, "ultraGrid3").Controls[0];
+                view[view.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Remarks").Index, 0].Value = "Widgets sold";
+                Answering("Yes", () => form.SaveRecords());
+
+                UltraGrid list = Find<UltraGrid>(form, "ultraGrid1");
+                form.GetType().GetMethod("ultraGrid1_DoubleClickRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { list, new DoubleClickRowEventArgs(list.Rows[0]) });
+
+                var lines = Find<UltraGrid>(form, "ultraGrid3").Rows.Select(r => (AccountsReceivableDetails)r.ListObject).OrderBy(x => x.mId).ToList();
+                Assert.Equal(new[] { "Widgets sold", "" }, lines.Select(x => x.mRemarks));
+                Assert.Equal(new[] { "1100", "4000" }, lines.Select(x => x.mChartOfAccountIdCode));
+            }
+        }
+
+        [Fact]
         public void OutstandingOpensItsOwnFormAndListsThroughItsManager()
         {
             using (var form = Open(new OutstandingPlugin()))

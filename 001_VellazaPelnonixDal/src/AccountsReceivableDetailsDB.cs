@@ -184,6 +184,7 @@ namespace Vellaza.Pelnonix.Dal
           Helpers.CreateParameter(dbCommand, DbType.Double, "@amount_php", myAccountsReceivableDetails.mAmountPhp);
           Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_receivable", myAccountsReceivableDetails.mIsReceivable);
           Helpers.CreateParameter(dbCommand, DbType.Boolean, "@is_cancelled", myAccountsReceivableDetails.mIsCancelled);
+          Helpers.CreateParameter(dbCommand, DbType.String, "@remarks", myAccountsReceivableDetails.mRemarks);
 
           // Create standard parameters
           Helpers.SetSaveParameters(dbCommand, myAccountsReceivableDetails);
@@ -264,6 +265,8 @@ namespace Vellaza.Pelnonix.Dal
             // The row version is kept as raw bytes so Save can send it back. A save only succeeds
             // while this value still matches the stored row.
             accountsreceivabledetails.mConcurrencyId = (byte[])myDataRecord.GetValue(myDataRecord.GetOrdinal("concurrency_id"));
+            accountsreceivabledetails.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            accountsreceivabledetails.mChartOfAccountIdCode = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_code"));
 
             accountsreceivabledetails.mChartOfAccountIdName = myDataRecord.GetString(myDataRecord.GetOrdinal("chart_of_account_id_name"));
 
