@@ -15,7 +15,7 @@ namespace Vellaza.Tests
 {
     /// <summary>
     /// Faults seen in use: the company-names audit, the pay-open-A.P book, a double-click on a list's
-    /// text cell, the quotation's product search and the customer's terms.
+    /// text cell, the quotation's product search, the customer's terms and the statement's total.
     /// </summary>
     public class FaultsSeenInUseTests : FreshStore
     {
@@ -170,6 +170,24 @@ namespace Vellaza.Tests
             reopened.Show();
 
             Assert.Equal("30", Find<TextBox>(reopened, "TermstextBox").Text);
+        }
+
+        [Fact]
+        public void AStatementsTotalIsWhatItsLinesOweWithTheirVat()
+        {
+            int customer = ClosingDialogs(() => Vellaza.Solrenex.Bll.CustomerManager.Save(new S.Customer { mCode = "C-1", mName = "Acme Builders", mAddress = "Makati", mUserId = 1 }));
+            int product = ClosingDialogs(() => Vellaza.Solrenex.Bll.ProductManager.Save(new S.Product { mCode = "P-1", mName = "Steel beam", mUnitPrice = 120m, mUnitId = 1, mCurrencyId = 1, mUserId = 1 }));
+            ClosingDialogs(() => Vellaza.Solrenex.Bll.SalesInvoiceManager.Save(new S.SalesInvoice
+            {
+                mCustomerId = customer, mDate = DateTime.Today, mCompanyNamesId = 1, mVAT = true, mUserId = 1,
+                mSalesInvoiceDetailCollection = new S.SalesInvoiceDetailCollection { new S.SalesInvoiceDetail { mProductId = product, mQuantity = 10, mUnitPrice = 120m, mVat = 144m } },
+            }));
+            Form form = Open(new Vellaza.Solrenex.Sales.StatementOfAccounts.StatementOfAccounts());
+            ((ICRUD)form).NewRecord();
+
+            Find<UltraCombo>(form, "CustomerultraCombo").Value = customer;
+
+            Assert.Equal("1,344.00", Find<Label>(form, "TotalAmountlabel").Text);
         }
     }
 }

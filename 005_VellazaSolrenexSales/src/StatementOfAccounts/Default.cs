@@ -170,7 +170,7 @@ namespace Vellaza.Solrenex.Sales.StatementOfAccounts
         private void CalculateTotalAmount()
         {
             var items = (SortableBindingList<StatementOfAccountsDetail>)ItemsdataGridView.DataSource;
-            TotalAmountlabel.Text = items.Sum(x => x.mAmount).ToString("N2");
+            TotalAmountlabel.Text = items.Sum(x => x.mAmount + x.mVat).ToString("N2");
         }
 
         #endregion Load and Save
