@@ -35,7 +35,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             this.EnddateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.ProjectTitletextBox = new System.Windows.Forms.TextBox();
             this.ContractDurationtextBox = new System.Windows.Forms.TextBox();
-            this.NetAmounttextBox = new System.Windows.Forms.TextBox();
             this.RemarkstextBox = new System.Windows.Forms.TextBox();
             this.icrudButton1 = new Vellaza.Solrenex.Controls.ICRUDButton();
             this.dateTimePicker1.Name = "dateTimePicker1";
@@ -52,7 +51,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             this.EnddateTimePicker.Name = "EnddateTimePicker";
             this.ProjectTitletextBox.Name = "ProjectTitletextBox";
             this.ContractDurationtextBox.Name = "ContractDurationtextBox";
-            this.NetAmounttextBox.Name = "NetAmounttextBox";
             this.RemarkstextBox.Name = "RemarkstextBox";
             this.SuspendLayout();
             // 
@@ -106,7 +104,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             this.AddField("Period to", this.EnddateTimePicker);
             this.AddField("Project title", this.ProjectTitletextBox);
             this.AddField("Contract duration", this.ContractDurationtextBox);
-            this.AddField("Net amount", this.NetAmounttextBox);
             this.AddField("Remarks", this.RemarkstextBox);
             this.NumbertextBox.ReadOnly = true;
             this.DescriptiontextBox.Multiline = true;
@@ -156,7 +153,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
         private System.Windows.Forms.DateTimePicker EnddateTimePicker;
         private System.Windows.Forms.TextBox ProjectTitletextBox;
         private System.Windows.Forms.TextBox ContractDurationtextBox;
-        private System.Windows.Forms.TextBox NetAmounttextBox;
         private System.Windows.Forms.TextBox RemarkstextBox;
         private Vellaza.Solrenex.Controls.ICRUDButton icrudButton1;
     }

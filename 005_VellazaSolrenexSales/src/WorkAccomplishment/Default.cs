@@ -86,7 +86,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             EnddateTimePicker.Value = DateTime.Today;
             ProjectTitletextBox.Text = string.Empty;
             ContractDurationtextBox.Text = string.Empty;
-            NetAmounttextBox.Text = "0.00";
             RemarkstextBox.Text = string.Empty;
         }
 
@@ -102,7 +101,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             if (item.mEndAccomplishmentPeriod != DateTime.MinValue) EnddateTimePicker.Value = item.mEndAccomplishmentPeriod;
             ProjectTitletextBox.Text = item.mProjectTitle;
             ContractDurationtextBox.Text = item.mContractDuration;
-            NetAmounttextBox.Text = item.mNetAmount.ToString("N2");
             RemarkstextBox.Text = item.mRemarks;
         }
 
@@ -119,7 +117,6 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             item.mAccomplishmentPeriod = string.Format("{0:MMM d, yyyy} - {1:MMM d, yyyy}", item.mStartAccomplishmentPeriod, item.mEndAccomplishmentPeriod);
             item.mProjectTitle = ProjectTitletextBox.Text;
             item.mContractDuration = ContractDurationtextBox.Text;
-            item.mNetAmount = double.TryParse(NetAmounttextBox.Text, out double net) ? net : 0;
             item.mRemarks = RemarkstextBox.Text;
             item.mPreparedById = SessionUtil.mUser.mId;
             item.mUserId = SessionUtil.mUser.mId;
