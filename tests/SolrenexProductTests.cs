@@ -149,6 +149,29 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void SalesLinePickedByAccountSearchKeepsItsTypedFormula()
+        {
+            int account = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "4010", mName = "Sales" });
+            Form form = NewItem("Ballpen blue");
+            var search = Field<Vellaza.Pelnonix.Controls.SearchAccountsControl1>(form, "searchAccountsControl12");
+            search.mChartOfAccount = ChartOfAccountManager.GetItem(account);
+            Handle(form, "searchAccountsControl12__GetChartOfAccount");
+            var view = (DataGridView)Field<UltraGrid>(form, "ultraGrid3").Controls[0];
+            view.CurrentCell = view["mFormulaString", 0];
+            Assert.True(view.BeginEdit(true));
+            view.EditingControl.Text = "amount / 1.12";
+            view.EndEdit();
+            Save(form);
+
+            ToolStrip toolStrip = Field<ToolStrip>(form, "toolStrip1");
+            toolStrip.Items["refreshtoolStripButton"].PerformClick();
+            toolStrip.Items["toolStripButton1"].PerformClick();
+            DoubleClickRow(form, 0);
+            var line = (ProductItemSales)Field<UltraGrid>(form, "ultraGrid3").Rows.Single().ListObject;
+            Assert.Equal((account, "amount / 1.12"), (line.mChartOfAccountId, line.mFormulaString));
+        }
+
+        [Fact]
         public void ProductWithoutANameIsRefused()
         {
             Form form = NewItem("");

@@ -1444,6 +1444,7 @@ namespace Vellaza.Solrenex.Product
             this.ultraGrid3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGrid3.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn;
             this.ultraGrid3.Name = "ultraGrid3";
+            this.ultraGrid3.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.ultraGrid2_InitializeLayout);
             this.ultraGrid3.ClickCellButton += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.ultraGrid3_ClickCellButton);
             this.ultraGrid3.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.ultraGrid2_InitializeRow);
             // 
@@ -1498,6 +1499,7 @@ namespace Vellaza.Solrenex.Product
             this.ultraGrid4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGrid4.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn;
             this.ultraGrid4.Name = "ultraGrid4";
+            this.ultraGrid4.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.ultraGrid2_InitializeLayout);
             this.ultraGrid4.ClickCellButton += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.ultraGrid4_ClickCellButton);
             this.ultraGrid4.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.ultraGrid2_InitializeRow);
             // 
@@ -1552,6 +1554,7 @@ namespace Vellaza.Solrenex.Product
             this.ultraGrid5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ultraGrid5.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn;
             this.ultraGrid5.Name = "ultraGrid5";
+            this.ultraGrid5.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.ultraGrid2_InitializeLayout);
             this.ultraGrid5.ClickCellButton += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.ultraGrid5_ClickCellButton);
             this.ultraGrid5.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.ultraGrid2_InitializeRow);
             // 
