@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -71,6 +72,54 @@ namespace Vellaza.Tests
                 .Select(r => (table: (int)r["table_id"], action: (int)r["action_id"], row: (int)r["row_id"])).ToList();
             Assert.Contains(((int)Tables.syBa_PurchaseOrder, (int)Actions.Insert, id), audits);
             Assert.Equal(2, audits.Count(a => a.table == (int)Tables.syBa_PurchaseOrderDetail && a.action == (int)Actions.Insert));
+        }
+
+        /// <summary>A row stored through the stand-in's insert procedure for a table.</summary>
+        private static int Insert(string table, params (string name, object value)[] columns)
+        {
+            using (DbCommand command = AppConfiguration.CreateCommand())
+            {
+                command.CommandType = CommandType.StoredProcedure;
+                command.CommandText = "syBa_sp" + table + "InsertUpdateSingleItem";
+                foreach (var (name, value) in new[] { ("id", (object)DBNull.Value) }.Concat(columns))
+                {
+                    DbParameter p = command.CreateParameter();
+                    p.ParameterName = "@" + name;
+                    p.Value = value;
+                    p.Direction = name == "id" ? ParameterDirection.InputOutput : ParameterDirection.Input;
+                    command.Parameters.Add(p);
+                }
+                command.Connection.Open();
+                command.ExecuteNonQuery();
+                command.Connection.Close();
+                return Convert.ToInt32(command.Parameters["@id"].Value);
+            }
+        }
+
+        [Fact]
+        public void AcknowledgementReceiptLinePickedFromTheBrowseShowsItsEwtAndItsBalanceLeavesItOut()
+        {
+            Vellaza.Pelnonix.Utilities.SessionUtil.mUser = Vellaza.Pelnonix.Bll.UserManager.GetItem(1);
+            Vellaza.Solrenex.Utilities.SessionUtil.mUser = new Users { mId = 1 };
+            int customer = ClosingDialogs(() => CustomerManager.Save(new Customer { mCode = "C-1", mName = "Acme Builders", mUserId = 1 }));
+            int payee = Insert("PayeeInformation", ("name", "Acme Builders"), ("ref_id", customer), ("ref_table", "Customer"));
+            int ar = Insert("AccountsReceivable", ("payee_information", payee), ("trx_no", "0001"), ("si_no", "SI-0001"), ("company_names_id", 1));
+            // its work-accomplishment line, which a module outside this repository records
+            Insert("AccountsReceivableWac", ("accounts_receivable_id", ar), ("wac_no", "WAC-1"), ("net_amount", 1000.0), ("ewt", 20.0));
+            var plugin = new Vellaza.Solrenex.Sales.AcknowledgementReceipt.AcknowledgementReceipt();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            form.Show();
+
+            Answering(() => form.GetType().GetMethod("customButton1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }),
+                browser => ((Button)browser.Controls.Find("Selectbutton", true)[0]).PerformClick());
+            var items = (DataGridView)form.Controls.Find("ItemsdataGridView", true)[0];
+            items.CurrentCell = items["mAmountPaid", 0];
+            items.BeginEdit(true);
+            items.EditingControl.Text = "900";
+            items.EndEdit();
+
+            Assert.Equal((20m, 80m), (items["mEwtAmount", 0].Value, items["mBalance", 0].Value));
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             foreach (AcknowledgementReceiptDetail d in items ?? new List<AcknowledgementReceiptDetail>())
             {
                 sb.AppendFormat("<tr><td>{0}</td><td>{1}</td><td align=\"right\">{2:N2}</td><td align=\"right\">{3:N2}</td><td align=\"right\">{4:N2}</td><td align=\"right\">{5:N2}</td></tr>",
-                    WebUtility.HtmlEncode(d.mServiceInvoiceNo), WebUtility.HtmlEncode(d.mTrxNo), d.mInvoiceAmount, d.mEwtAmount, d.mAmountPaid, d.mBalance);
+                    WebUtility.HtmlEncode(d.mServiceInvoiceNo), WebUtility.HtmlEncode(d.mTrxNo), d.mInvoiceAmount, d.mWithholdingTax, d.mAmountPaid, d.mBalance);
                 total += d.mAmountPaid;
             }
             sb.AppendFormat("<tr><td colspan=\"4\"><b>Total Amount Paid</b></td><td align=\"right\"><b>{0:N2}</b></td><td></td></tr>", total);

@@ -163,7 +163,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             this.mInvoiceAmount.DataPropertyName = "mInvoiceAmount";
             this.mInvoiceAmount.HeaderText = "Invoice Amount";
             this.mEwtAmount.Name = "mEwtAmount";
-            this.mEwtAmount.DataPropertyName = "mEwtAmount";
+            this.mEwtAmount.DataPropertyName = "mWithholdingTax";
             this.mEwtAmount.HeaderText = "Ewt Amount";
             this.mAmountPaid.Name = "mAmountPaid";
             this.mAmountPaid.DataPropertyName = "mAmountPaid";
