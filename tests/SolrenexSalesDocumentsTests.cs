@@ -192,7 +192,6 @@ namespace Vellaza.Tests
             var picker = new Vellaza.Solrenex.Sales.BillingStatement.Default();
             typeof(Vellaza.Solrenex.Sales.BillingStatement.Default).GetProperty("mSalesBillingStatement").SetValue(picker, SalesBillingStatementManager.GetItem(billingId));
             Answering(() => Call(form, "BrowseBillingStatement_FormClosing", picker, null));
-            Get<UltraCombo>(form, "CustomerultraCombo").Value = customerId;
             beforeSave?.Invoke(form);
             Series("SI", "OR");
             int id = Answering(() => form.SaveRecords());
@@ -236,6 +235,7 @@ namespace Vellaza.Tests
             int id = SalesInvoiceFromBillingStatement();
 
             Assert.True(id > 0);
+            Assert.Equal(customerId, SalesInvoiceManager.GetItem(id).mCustomerId);
             var lines = SalesInvoiceDetailManager.GetList(new SalesInvoiceDetailCriteria { mSalesinvoiceId = id });
             Assert.Equal(new[] { 2m, 3m }, lines.Select(l => l.mQuantity).OrderBy(q => q));
         }

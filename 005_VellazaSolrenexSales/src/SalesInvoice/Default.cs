@@ -525,6 +525,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             this.RemarksultraTextEditor.Text = myBillingStatement.mRemarks;
             // Marks the billing statement table as the source for the save.
             mBrowseRefTable = "syBa_SalesBillingStatement";
+            this.CustomerultraCombo.Value = Bll.DeliveryReceiptsManager.GetItem(myBillingStatement.mDeliveryReceiptsId).mCustomerId;
             this.ItemsdataGridView.AutoGenerateColumns = false;
             this.ItemsdataGridView.DataSource = list;
             this.DRNotextBox.Focus();
