@@ -241,6 +241,31 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ServiceInvoiceKeepsAPercentageDiscountAndVatAfterReopenAndClearsTheDiscount()
+        {
+            int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });
+            int wac = Vellaza.Solrenex.Dal.WorkAccomplishmentDB.Save(new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customerId, mProjectById = project, mAccomplishmentDescription = "Foundation works", mUserId = 1 });
+            Series("SI");
+            var form = Open<Vellaza.Solrenex.Sales.ServiceInvoice.Default>(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice());
+            form.NewRecord();
+            var picker = new Vellaza.Solrenex.Sales.WorkAccomplishment.Default { SelectedItems = new System.Collections.Generic.List<Vellaza.Solrenex.BusinessEntities.WorkAccomplishment> { WorkAccomplishmentManager.GetItem(wac) } };
+            Call(form, "BrowseWorkAccomplishment_FormClosing", picker, null);
+            var grid = Get<DataGridView>(form, "ItemsdataGridView");
+            grid.Rows[0].Cells["mGrossAmount"].Value = 1120m;
+            Get<RadioButton>(form, "PercentageradioButton").Checked = true;
+            Get<TextBox>(form, "DiscountValuetextBox").Text = "10";
+            Get<RadioButton>(form, "VatcheckBox").Checked = true;
+            Get<TextBox>(form, "VATValuetextBox").Text = "12";
+            int id = Answering(() => form.SaveRecords());
+            Call(form, "LoadFormControlsFromServiceInvoice", ServiceInvoiceManager.GetItem(id));
+
+            Assert.Equal((true, true, "10"), (Get<RadioButton>(form, "PercentageradioButton").Checked, Get<RadioButton>(form, "VatcheckBox").Checked, Get<TextBox>(form, "DiscountValuetextBox").Text));
+            Get<RadioButton>(form, "PesoradioButton").Checked = true;
+            Assert.Equal(0m, ((ServiceInvoiceDetail)grid.Rows[0].DataBoundItem).mDiscount);
+            form.Close();
+        }
+
+        [Fact]
         public void CollectionReceiptCollectsASalesInvoice()
         {
             int invoiceId = SalesInvoiceFromBillingStatement();

@@ -589,7 +589,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                 {                    
                     // Without a percentage discount the stored discount is cleared, so the net
                     // amount below leaves it out.
-                    row.Cells["mDiscount"].Value = 0;
+                    row.Cells["mDiscount"].Value = 0m;
                     decimal GrossAmount = Convert.ToDecimal(row.Cells["mGrossAmount"].Value);
                     decimal NetOfRecoupment = GrossAmount * 0.85M;
                     row.Cells["mNetOfRecoupment"].Value = NetOfRecoupment;
