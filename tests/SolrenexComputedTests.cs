@@ -208,5 +208,33 @@ namespace Vellaza.Tests
             var receipt = DeliveryReceiptsDB.GetItem(DeliveryReceiptsDB.Save(new DeliveryReceipts { mCustomerId = customer, mDate = DateTime.Today, mPreparedById = 1, mCheckedById = 1, mDeliveredById = 1 }));
             Assert.Equal(("Maria Cruz", "Administrator", "Administrator"), (receipt.mCustomerName, receipt.mCheckedByName, receipt.mDeliveredByName));
         }
+
+        [Fact]
+        public void SalesInvoiceFromADeliveryReceiptAndSavedStatementLinesKeepTheNumbersTheyName()
+        {
+            int dr = DeliveryReceiptsDB.Save(new DeliveryReceipts { mCustomerId = customer, mDate = DateTime.Today, mPreparedById = 1, mApprovedById = 1, mPost = true });
+            DeliveryReceiptsDetailDB.Save(new DeliveryReceiptsDetail { mDeliveryreceiptsId = dr, mProductId = bolt, mQuantity = 2, mUnitPrice = 100 });
+            foreach (string prefix in new[] { "SI", "OR" })
+                Vellaza.Pelnonix.Dal.BIRPrefixNoDB.Save(new P.BIRPrefixNo { mModulePrefix = prefix, mState = true, mDocType = true });
+            var form = Open<Vellaza.Solrenex.Sales.SalesInvoice.Default>(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
+            Answering(() => form.NewRecord());
+            Answering(() => Call(form, "BrowseDeliveryReceipts_FormClosing", new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mDeliveryReceipts = DeliveryReceiptsManager.GetItem(dr) }, null));
+            int invoice = 0, soa = 0;
+            Answering(() => invoice = form.SaveRecords());
+            form.Close();
+            Pay(invoice, 50m);
+
+            string drNo = DeliveryReceiptsManager.GetItem(dr).mNumber, siNo = SalesInvoiceManager.GetItem(invoice).mNumber;
+            Assert.Equal(drNo, SalesInvoiceManager.GetItem(invoice).mDRNo);
+            Assert.Equal(drNo, CollectionReceiptsDetailManager.GetList(new CollectionReceiptsDetailCriteria()).Single().mDrNo);
+
+            var statement = Open<Vellaza.Solrenex.Sales.StatementOfAccounts.Default>(new Vellaza.Solrenex.Sales.StatementOfAccounts.StatementOfAccounts());
+            Answering(() => ((Vellaza.Pelnonix.PluginInterface.ICRUD)statement).NewRecord());
+            Field<UltraCombo>(statement, "CustomerultraCombo").Value = customer;
+            Answering(() => soa = statement.SaveRecords());
+            statement.Close();
+            var line = StatementOfAccountsDetailManager.GetList(new StatementOfAccountsDetailCriteria { mSoaId = soa }).Single();
+            Assert.Equal((siNo, siNo, siNo), (line.mBillingNo, line.mRefNo, line.mDocNo));
+        }
     }
 }

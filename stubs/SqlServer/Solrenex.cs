@@ -32,8 +32,9 @@ namespace Vellaza.SqlServerStandIn
         ///   (`main_account_code`).
         /// - the header of a detail row (its table's name starts with the header's): the header's
         ///   columns too, joined in turn (a canvass quote's product, canvass and dates).
-        /// - the columns that a reader reads under a name of its own (JoinedAs), joined in turn,
-        ///   and a sales invoice's gross_amount.
+        /// - the columns that a reader reads under a name of its own (JoinedAs), joined in turn;
+        ///   a sales invoice's gross_amount and dr_no (also its collection receipt lines'), a service
+        ///   invoice's lists of its work accomplishments, an acknowledgement receipt line's trx_no.
         /// </summary>
         private List<Dictionary<string, object>> Joined(string entity, IEnumerable<Dictionary<string, object>> rows)
         {
@@ -74,13 +75,35 @@ namespace Vellaza.SqlServerStandIn
                             keys.Enqueue(cell.Key);
             }
             if (string.Equals(entity, "SalesInvoice", StringComparison.OrdinalIgnoreCase))
+            {
                 Add(row, "gross_amount", Table("SalesInvoiceDetail").Where(d => Same(Get(d, "salesinvoice_id"), Get(row, "id"))).Sum(d => LineTotal(row, d)));
+                Add(row, "dr_no", DrNo(row));
+            }
+            if (string.Equals(entity, "CollectionReceiptsDetail", StringComparison.OrdinalIgnoreCase))
+                Add(row, "dr_no", DrNo(Table("SalesInvoice").FirstOrDefault(i => Same(Get(i, "id"), Get(row, "accounts_receivable_id"))) ?? NewRow()));
+            if (string.Equals(entity, "ServiceInvoice", StringComparison.OrdinalIgnoreCase))
+            {
+                var lines = Table("ServiceInvoiceDetail").Where(d => Same(Get(d, "service_invoice_id"), Get(row, "id"))).Select(d => Join("ServiceInvoiceDetail", d)).ToList();
+                foreach (string column in new[] { "wac_no", "project", "project_title", "contract_duration" })
+                    Add(row, column + "_list", string.Join(", ", lines.Select(l => Text(Get(l, column))).Where(t => t != "").Distinct()));
+            }
+            if (string.Equals(entity, "AcknowledgementReceiptDetail", StringComparison.OrdinalIgnoreCase) && row.ContainsKey("accounts_receivable_trx_no"))
+                Add(row, "trx_no", "AR" + Text(row["accounts_receivable_trx_no"]));
             return row;
+        }
+
+        /// <summary>A sales invoice's dr_no: the number of the document it was made from, delivery_receipts_id in the table that browse_ref_table names.</summary>
+        private string DrNo(Dictionary<string, object> invoice)
+        {
+            string source = TableNamed(TableName(Text(Get(invoice, "browse_ref_table"))));
+            return source == null ? "" : Lookup(source, Get(invoice, "delivery_receipts_id"), "number");
         }
 
         // <entity>.<column> → the joined column it reads: a canvass's project, a request line's
         // product as it is named now, a delivery receipt's customer, a billing statement's
-        // delivery receipt and, through it, its customer.
+        // delivery receipt and, through it, its customer; a service invoice line's work
+        // accomplishment (number, project, title, duration); an acknowledgement receipt line's A.R
+        // voucher and WAC line; a statement line's invoice line and, through it, its invoice.
         private static readonly Dictionary<string, string> JoinedAs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
             ["Canvass.project_by_name"] = "project_name",
@@ -90,6 +113,19 @@ namespace Vellaza.SqlServerStandIn
             ["DeliveryReceipts.tin_no"] = "customer_tin_no",
             ["SalesBillingStatement.dr_no"] = "delivery_receipts_no",
             ["SalesBillingStatement.customer_id"] = "delivery_receipts_customer_id",
+            ["ServiceInvoiceDetail.wac_no"] = "work_accomplishment_no",
+            ["ServiceInvoiceDetail.project_by_id"] = "work_accomplishment_project_by_id",
+            ["ServiceInvoiceDetail.project"] = "project_by_name",
+            ["ServiceInvoiceDetail.project_title"] = "work_accomplishment_project_title",
+            ["ServiceInvoiceDetail.contract_duration"] = "work_accomplishment_contract_duration",
+            ["AcknowledgementReceiptDetail.service_invoice_no"] = "accounts_receivable_si_no",
+            ["AcknowledgementReceiptDetail.accounts_receivable_wac_id"] = "accounts_receivable_detail_id",
+            ["AcknowledgementReceiptDetail.wac_no"] = "accounts_receivable_wac_wac_no",
+            ["StatementOfAccountsDetail.sales_invoice_detail_id"] = "ar_outstanding_bal_id",
+            ["StatementOfAccountsDetail.sales_invoice_id"] = "sales_invoice_detail_salesinvoice_id",
+            ["StatementOfAccountsDetail.billing_no"] = "sales_invoice_no",
+            ["StatementOfAccountsDetail.si_no"] = "sales_invoice_no",
+            ["StatementOfAccountsDetail.trx_no"] = "sales_invoice_no",
         };
 
         /// <summary>Adds the JoinedAs columns that the row lacks and has the source of; true when it queued any.</summary>
