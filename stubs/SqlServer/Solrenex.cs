@@ -480,22 +480,19 @@ namespace Vellaza.SqlServerStandIn
                 if (requested.Contains(ToInt(Get(c, "id")))) return "Requested";
                 return approved ? "Approved" : "";
             };
-            Dictionary<string, object> row = NewRow();
-            foreach (string column in new[] { "ForCanvassing", "ForChecking", "ForApproval", "Approved", "Cancelled", "Requested" })
-                row[column] = canvasses.Count(c => state(c).Replace(" ", "") == column);
-            row["Total"] = canvasses.Count;
-            Result result = new Result();
-            result.Rows.Add(row);
-            return result;
+            return Counted(canvasses, c => state(c).Replace(" ", ""), "ForCanvassing", "ForChecking", "ForApproval", "Approved", "Cancelled", "Requested");
         }
 
         /// <summary>
         /// A sales list's status counts: its documents dated in the range, each counted under the
         /// state that its list paints and its filter buttons filter on; Total counts them all.
         /// </summary>
-        private Result SalesCount(string table, IList<DbParameter> parameters, Func<Dictionary<string, object>, string> state, params string[] columns)
+        private Result SalesCount(string table, IList<DbParameter> parameters, Func<Dictionary<string, object>, string> state, params string[] columns) =>
+            Counted(Table(table).Where(d => InRange(Get(d, "date"), parameters, "start_date", "end_date")).ToList(), state, columns);
+
+        /// <summary>One row: for each column, how many of the documents are in that state; Total counts them all.</summary>
+        private static Result Counted(List<Dictionary<string, object>> documents, Func<Dictionary<string, object>, string> state, params string[] columns)
         {
-            var documents = Table(table).Where(d => InRange(Get(d, "date"), parameters, "start_date", "end_date")).ToList();
             Dictionary<string, object> row = NewRow();
             foreach (string column in columns)
                 row[column] = documents.Count(d => state(d) == column);
