@@ -161,7 +161,7 @@ namespace Vellaza.Solrenex.Product
         #region ICRUD
         /// <summary>
         /// Resets the edit panel to a blank new-record state: id "0", item type General, first
-        /// company's currency, and empty accounting grids.
+        /// company's currency, and empty accounting grids with nothing queued for deletion.
         /// </summary>
         private void EndEditing()
         {
@@ -183,6 +183,10 @@ namespace Vellaza.Solrenex.Product
             ultraGrid4.Refresh();
             ultraGrid5.SetDataBinding(new ProductItemCashReceiptsCollection(), null, true);
             ultraGrid5.Refresh();
+            deleted_ProductItemPurchaseCollection.Clear();
+            deleted_ProductItemSalesCollection.Clear();
+            deleted_ProductItemCashDisbursementCollection.Clear();
+            deleted_ProductItemCashReceiptsCollection.Clear();
             // In edit mode the form closes here, after the panel and grids are already cleared.
             if (mEditMode) Close();
 

@@ -501,8 +501,8 @@ namespace Vellaza.Solrenex.Product
         }
 
         /// <summary>
-        /// Rows removed from each mapping grid are collected here across edits and handed to
-        /// ProductItem on save so they can be deleted from storage.
+        /// Rows removed from each mapping grid during one edit are collected here and handed to
+        /// ProductItem on save so they can be deleted from storage; EndEditing empties them.
         /// </summary>
         ProductItemPurchaseCollection deleted_ProductItemPurchaseCollection = new ProductItemPurchaseCollection();
         ProductItemSalesCollection deleted_ProductItemSalesCollection = new ProductItemSalesCollection();
