@@ -218,7 +218,7 @@ namespace Vellaza.Solrenex.Sales.StatementOfAccounts
                     deleted_items = new StatementOfAccountsDetailCollection();
                 deleted_items.Add(item);
             }
-            ItemsdataGridView.Rows.RemoveAt(e.RowIndex);
+            ((SortableBindingList<StatementOfAccountsDetail>)ItemsdataGridView.DataSource).Remove(item);
             CalculateTotalAmount();
         }
 
