@@ -254,6 +254,9 @@ namespace Vellaza.SqlServerStandIn
                 case "syBa_spProductInsertUpdateSingleItem":
                     result = SavedProduct(parameters);
                     break;
+                case "syBa_spCollectionReceiptsDetailTransactionHitorySelectSingleItem":
+                    result = PaymentHistory(Argument(parameters, "accounts_receivable_id"));
+                    break;
             }
         }
 
@@ -542,9 +545,7 @@ namespace Vellaza.SqlServerStandIn
             bool owedOnly = Argument(parameters, "is_filter") is bool filter && filter;
             foreach (Dictionary<string, object> invoice in Table("SalesInvoice").Where(i => Same(Get(i, "customer_id"), customer) && Convert.ToString(Get(i, "cancelled_by"), Invariant) == ""))
             {
-                decimal paid = Table("CollectionReceiptsDetail").Where(d => Same(Get(d, "accounts_receivable_id"), Get(invoice, "id"))
-                    && Convert.ToString(Get(Table("CollectionReceipts").FirstOrDefault(c => Same(Get(c, "id"), Get(d, "collection_receipts_id"))) ?? NewRow(), "cancelled_by"), Invariant) == "")
-                    .Sum(d => ToDecimal(Get(d, "amount_paid")));
+                decimal paid = PaymentHistory(Get(invoice, "id")).Rows.Sum(r => ToDecimal(r["amount_paid"]));
                 foreach (Dictionary<string, object> line in Table("SalesInvoiceDetail").Where(d => Same(Get(d, "salesinvoice_id"), Get(invoice, "id"))))
                 {
                     Dictionary<string, object> row = Join("SalesInvoiceDetail", line);
@@ -560,6 +561,28 @@ namespace Vellaza.SqlServerStandIn
                     row["si_no"] = row["billing_no"] = row["trx_no"] = Get(invoice, "number");
                     result.Rows.Add(row);
                 }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// An invoice's payment history: its lines on the collection receipts that are not
+        /// cancelled, each with its receipt's date and number, what it paid and the balance it left.
+        /// </summary>
+        private Result PaymentHistory(object invoiceId)
+        {
+            Result result = new Result();
+            foreach (Dictionary<string, object> line in Table("CollectionReceiptsDetail").Where(d => Same(Get(d, "accounts_receivable_id"), invoiceId)))
+            {
+                Dictionary<string, object> receipt = Table("CollectionReceipts").FirstOrDefault(c => Same(Get(c, "id"), Get(line, "collection_receipts_id"))) ?? NewRow();
+                if (Convert.ToString(Get(receipt, "cancelled_by"), Invariant) != "")
+                    continue;
+                Dictionary<string, object> row = NewRow();
+                row["date"] = Get(receipt, "date");
+                row["number"] = Get(receipt, "number");
+                row["amount_paid"] = ToDecimal(Get(line, "amount_paid"));
+                row["balance"] = ToDecimal(Get(line, "balance"));
+                result.Rows.Add(row);
             }
             return result;
         }

@@ -207,14 +207,16 @@ namespace Vellaza.Solrenex.Sales.CollectionReceipts
             var items = (SortableBindingList<CollectionReceiptsDetail>)ItemsdataGridView.DataSource;
             if (items.Any(x => x.mAccountsReceivableId == invoice.mId))
                 return;
+            decimal open = invoice.mTotalAmount - Vellaza.Solrenex.Dal.CollectionReceiptsDetailDB.GetCollectionReceiptsDetailTransactionHitoryData(
+                new CollectionReceiptsDetailCriteria { mAccountsReceivableId = invoice.mId }).Sum(x => x.mAmountPaidTransaction);
             items.Add(new CollectionReceiptsDetail
             {
                 mAccountsReceivableId = invoice.mId,
                 mSiOrNo = invoice.mNumber,
                 mDrNo = invoice.mDRNo,
                 mCustomerName = invoice.mCustomerName,
-                mAmount = invoice.mTotalAmount,
-                mAmountPaid = invoice.mTotalAmount,
+                mAmount = open,
+                mAmountPaid = open,
                 mBalance = 0
             });
             CalculateTotalAmount();
