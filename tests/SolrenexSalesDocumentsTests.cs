@@ -303,6 +303,10 @@ namespace Vellaza.Tests
             Answering(() => form.SaveRecords());
             var line = (CollectionReceiptsDetail)Get<DataGridView>(form, "ItemsdataGridView").Rows[0].DataBoundItem;
             Assert.Equal((439.04m, 200m, 239.04m), (line.mAmount, line.mAmountPaid, line.mBalance));
+            form.NewRecord();
+            Call(form, "BrowseSalesInvoice_FormClosing", new Vellaza.Solrenex.Sales.SalesInvoice.Default { mSalesInvoice = invoice }, null);
+            line = (CollectionReceiptsDetail)grid.Rows[0].DataBoundItem;
+            Assert.Equal((239.04m, 239.04m, 0m), (line.mAmount, line.mAmountPaid, line.mBalance));
             form.Close();
 
             var statement = Open<Vellaza.Solrenex.Sales.StatementOfAccounts.Default>(new Vellaza.Solrenex.Sales.StatementOfAccounts.StatementOfAccounts());
@@ -337,6 +341,25 @@ namespace Vellaza.Tests
             Assert.Contains("Cebu", printed);
             Assert.Contains("224", printed);
             viewer.Close();
+        }
+
+        [Fact]
+        public void StatementLineTakenOutByItsCrossIsLeftOutOfTheTotalAndTheSave()
+        {
+            var form = Open<Vellaza.Solrenex.Sales.StatementOfAccounts.Default>(new Vellaza.Solrenex.Sales.StatementOfAccounts.StatementOfAccounts());
+            form.NewRecord();
+            Get<UltraCombo>(form, "CustomerultraCombo").Value = customerId;
+            var grid = Get<DataGridView>(form, "ItemsdataGridView");
+            var lines = (SortableBindingList<StatementOfAccountsDetail>)grid.DataSource;
+            lines.Add(new StatementOfAccountsDetail { mProductId = pen.mId, mAmount = 224, mBillingNo = "BS-1" });
+            lines.Add(new StatementOfAccountsDetail { mProductId = ink.mId, mAmount = 168, mBillingNo = "BS-2" });
+            Call(form, "ItemsdataGridView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["mDelete"].Index, 0));
+
+            Assert.Equal("168.00", Get<Label>(form, "TotalAmountlabel").Text);
+            int id = Answering(() => form.SaveRecords());
+            var saved = StatementOfAccountsDetailManager.GetList(new StatementOfAccountsDetailCriteria { mSoaId = id });
+            Assert.Equal(new[] { ink.mId }, saved.Select(l => l.mProductId));
+            form.Close();
         }
 
         [Theory]
