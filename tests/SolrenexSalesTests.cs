@@ -320,6 +320,44 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ServiceInvoiceTakesEveryTickedWorkAccomplishment()
+        {
+            int customer = NewCustomer("Acme Builders");
+            int[] wacs = { WorkAccomplishment(customer), WorkAccomplishment(customer) };
+            Series("SI");
+            Form form = Open(new Sales.ServiceInvoice.Default());
+
+            Answering(() => Call(form, "browsecustomButton_Click", form, EventArgs.Empty), picker =>
+            {
+                var list = Field<UltraGrid>(picker, "ultraGrid1");
+                foreach (UltraGridRow row in list.Rows) row.Cells["mConfirm"].Value = true;
+                Call(picker, "Selectbutton_Click", picker, EventArgs.Empty);
+            });
+            foreach (DataGridViewRow line in Field<DataGridView>(form, "ItemsdataGridView").Rows) line.Cells["mGrossAmount"].Value = 1120m;
+            int id = SaveReceipt(form);
+
+            Assert.Equal(wacs, ServiceInvoiceDetailManager.GetList(new ServiceInvoiceDetailCriteria { mServiceInvoiceId = id }).Select(x => x.mWorkAccomplishmentId));
+        }
+
+        [Fact]
+        public void WorkAccomplishmentWithoutAProjectIsRefusedAndSaveAndPostSavesItPostedBackToTheList()
+        {
+            int customer = NewCustomer("Acme Builders");
+            int project = ClosingDialogs(() => ProjectManager.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 }));
+            Form form = OpenPlugin(new Sales.WorkAccomplishment.WorkAccomplishment());
+            ((ICRUD)form).NewRecord();
+            Field<UltraCombo>(form, "CustomerultraCombo").Value = customer;
+
+            Answering(() => ((ICRUD)form).SaveRecords());
+            Assert.Empty(WorkAccomplishmentManager.GetList(new WorkAccomplishmentCriteria()));
+
+            Field<UltraCombo>(form, "ProjectultraCombo").Value = project;
+            Answering(() => Call(Field<Control>(form, "icrudButton1"), "SavePostbutton_Click", null, EventArgs.Empty));
+            Assert.True(WorkAccomplishmentManager.GetList(new WorkAccomplishmentCriteria()).Single().mPost);
+            Assert.True(Field<SplitContainer>(form, "splitContainer1").Panel2Collapsed);
+        }
+
+        [Fact]
         public void WorkAccomplishmentOpensFromANotificationId()
         {
             int wac = WorkAccomplishment(NewCustomer("Acme Builders"));

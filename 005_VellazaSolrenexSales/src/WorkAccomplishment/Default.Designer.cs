@@ -114,6 +114,7 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             this.icrudButton1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.icrudButton1.Name = "icrudButton1";
             this.icrudButton1._SaveRecord += new System.EventHandler(this.icrudButton1__SaveRecord);
+            this.icrudButton1._SavePostRecord += new System.EventHandler(this.icrudButton1__SavePostRecord);
             this.icrudButton1._CancelTransaction += new System.EventHandler(this.icrudButton1__CancelTransaction);
             // 
             // Default

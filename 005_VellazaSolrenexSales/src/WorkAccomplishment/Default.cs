@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Vellaza.Pelnonix.PluginInterface;
 using Vellaza.Solrenex.Bll;
 using Vellaza.Solrenex.Utilities;
 using Vellaza.Solrenex.BusinessEntities;
+using Vellaza.Solrenex.Validation;
 using SessionUtil = Vellaza.Pelnonix.Utilities.SessionUtil;
 
 namespace Vellaza.Solrenex.Sales.WorkAccomplishment
@@ -16,6 +18,7 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
     {
         private bool allow_select, allow_insert, allow_update, allow_delete, allow_print;
         private bool allow_approved, allow_checked, allow_noted, allow_prepared, allow_received;
+        private bool post;
 
         public Default()
         {
@@ -44,6 +47,12 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             dateTimePicker1.Value = first;
             dateTimePicker2.Value = first.AddMonths(1).AddDays(-1);
             Selectbutton.Visible = mFromServiceInvoice;
+            if (mFromServiceInvoice)
+            {
+                // The picker's reports are ticked in their mConfirm cells.
+                ultraGrid1.DisplayLayout.Override.CellClickAction = CellClickAction.CellSelect;
+                ultraGrid1.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.True;
+            }
             EndEditing();
             LoadWorkAccomplishment();
             if (mICRUDToServerNotification)
@@ -87,6 +96,7 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             ProjectTitletextBox.Text = string.Empty;
             ContractDurationtextBox.Text = string.Empty;
             RemarkstextBox.Text = string.Empty;
+            ControlUtil.HidePanel(splitContainer1);
         }
 
         void LoadFormControlsFromWorkAccomplishment(Vellaza.Solrenex.BusinessEntities.WorkAccomplishment item)
@@ -121,6 +131,7 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
             item.mPreparedById = SessionUtil.mUser.mId;
             item.mUserId = SessionUtil.mUser.mId;
             item.mUserFullName = SessionUtil.user_full_name;
+            if (post) item.mPost = true;
         }
 
         #region ICRUD
@@ -139,7 +150,11 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
 
             Vellaza.Solrenex.BusinessEntities.WorkAccomplishment item = isNew ? new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment() : WorkAccomplishmentManager.GetItem(int.Parse(Idlabel.Text));
             LoadWorkAccomplishmentFromFormControls(item);
-            if (!item.Validate())
+            item.Validate();
+            // A service invoice reads the report's customer and project, so neither may be missing.
+            if (item.mCustomerId == 0) item.BrokenRules.Add(new BrokenRule("", "      •  Customer"));
+            if (item.mProjectById == 0) item.BrokenRules.Add(new BrokenRule("", "      •  Project"));
+            if (item.BrokenRules.Count > 0)
             {
                 ValidationListForm validation_list_form = new ValidationListForm();
                 validation_list_form.mBrokenRules = item.BrokenRules;
@@ -206,14 +221,24 @@ namespace Vellaza.Solrenex.Sales.WorkAccomplishment
 
         private void Selectbutton_Click(object sender, EventArgs e)
         {
-            if (ultraGrid1.ActiveRow == null || ultraGrid1.ActiveRow.ListObject == null) return;
-            SelectedItems = new List<Vellaza.Solrenex.BusinessEntities.WorkAccomplishment> { (Vellaza.Solrenex.BusinessEntities.WorkAccomplishment)ultraGrid1.ActiveRow.ListObject };
+            // Every ticked report; with none ticked, the active one.
+            SelectedItems = ultraGrid1.Rows.Cast<UltraGridRow>().Select(r => (Vellaza.Solrenex.BusinessEntities.WorkAccomplishment)r.ListObject).Where(x => x.mConfirm).ToList();
+            if (SelectedItems.Count == 0 && ultraGrid1.ActiveRow != null && ultraGrid1.ActiveRow.ListObject != null)
+                SelectedItems.Add((Vellaza.Solrenex.BusinessEntities.WorkAccomplishment)ultraGrid1.ActiveRow.ListObject);
+            if (SelectedItems.Count == 0) return;
             Close();
         }
 
         private void icrudButton1__SaveRecord(object sender, EventArgs e)
         {
             SaveRecords();
+        }
+
+        private void icrudButton1__SavePostRecord(object sender, EventArgs e)
+        {
+            post = true;
+            SaveRecords();
+            post = false;
         }
 
         private void icrudButton1__CancelTransaction(object sender, EventArgs e)
