@@ -472,7 +472,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         {
             Dictionary<string, Color> colorMappings = new Dictionary<string, Color>
             {
-                { "For Canvassing", Color.White },
+                { "For Notation", Color.White },
                 { "For Checking", Color.FromArgb(255, 204, 153) },
                 { "For Approval", Color.Orange },
                 { "Approved", Color.ForestGreen },
