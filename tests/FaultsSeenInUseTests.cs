@@ -189,5 +189,43 @@ namespace Vellaza.Tests
 
             Assert.Equal("1,344.00", Find<Label>(form, "TotalAmountlabel").Text);
         }
+
+        [Fact]
+        public void ForNotationListsOnlyTheSalesInvoicesNotYetNoted()
+        {
+            int customer = ClosingDialogs(() => Vellaza.Solrenex.Bll.CustomerManager.Save(new S.Customer { mCode = "C-1", mName = "Acme Builders", mAddress = "Makati", mUserId = 1 }));
+            int open = ClosingDialogs(() => Vellaza.Solrenex.Bll.SalesInvoiceManager.Save(new S.SalesInvoice { mCustomerId = customer, mDate = DateTime.Today, mCompanyNamesId = 1, mPreparedById = 1, mUserId = 1 }));
+            ClosingDialogs(() => Vellaza.Solrenex.Bll.SalesInvoiceManager.Save(new S.SalesInvoice { mCustomerId = customer, mDate = DateTime.Today, mCompanyNamesId = 1, mPreparedById = 1, mNotedById = 1, mUserId = 1 }));
+            Form form = Open(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
+
+            Find<ToolStrip>(form, "toolStrip1").Items.OfType<ToolStripButton>().First(b => (string)b.Tag == "For Notation").PerformClick();
+
+            Assert.Equal(new[] { open }, Find<UltraGrid>(form, "ultraGrid1").Rows.Where(r => !r.Hidden).Select(r => ((S.SalesInvoice)r.ListObject).mId));
+        }
+
+        [Fact]
+        public void AReopenedServiceInvoiceKeepsItsTotals()
+        {
+            int customer = ClosingDialogs(() => Vellaza.Solrenex.Bll.CustomerManager.Save(new S.Customer { mCode = "C-1", mName = "Acme Builders", mAddress = "Makati", mUserId = 1 }));
+            int project = ClosingDialogs(() => Vellaza.Solrenex.Bll.ProjectManager.Save(new S.Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 }));
+            int wac = ClosingDialogs(() => Vellaza.Solrenex.Bll.WorkAccomplishmentManager.Save(new S.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customer, mProjectById = project, mAccomplishmentDescription = "Foundation works", mUserId = 1 }));
+            ClosingDialogs(() => BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "SI", mState = true, mDocType = true, mStartNumber = 1, mEndNumber = 999, mPadLeftValue = 4 }));
+            Form form = Open(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice());
+            ((ICRUD)form).NewRecord();
+            var picker = new Vellaza.Solrenex.Sales.WorkAccomplishment.Default { SelectedItems = new System.Collections.Generic.List<S.WorkAccomplishment> { Vellaza.Solrenex.Bll.WorkAccomplishmentManager.GetItem(wac) } };
+            Handle(form, "BrowseWorkAccomplishment_FormClosing", picker, null);
+            var grid = Find<DataGridView>(form, "ItemsdataGridView");
+            grid.CurrentCell = grid.Rows[0].Cells["mGrossAmount"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "10000";
+            grid.EndEdit();
+            Answering(() => ((ICRUD)form).SaveRecords());
+
+            var list = Find<UltraGrid>(form, "ultraGrid1");
+            list.ActiveRow = list.Rows[0];
+            Handle(form, "ultraGrid1_DoubleClickRow", list, new DoubleClickRowEventArgs(list.Rows[0]));
+
+            Assert.Equal(new[] { "8,500.00", "910.71", "1,000.00", "7,500.00" }, new[] { "totalSaleslabel", "vatAmountlabel", "retentionlabel", "totalDuelabel" }.Select(n => Find<Label>(form, n).Text));
+        }
     }
 }

@@ -444,6 +444,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             if (VatInclusivecheckBox.Checked) CalculateVATInclusive();
             if (VatcheckBox.Checked) CalculateAddVat();
             if (ExemptcheckBox.Checked) CalculateExempt();
+            CalculateTotalAmount();
         }
 
         /// <summary>
