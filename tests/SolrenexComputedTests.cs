@@ -236,5 +236,50 @@ namespace Vellaza.Tests
             var line = StatementOfAccountsDetailManager.GetList(new StatementOfAccountsDetailCriteria { mSoaId = soa }).Single();
             Assert.Equal((siNo, siNo, siNo), (line.mBillingNo, line.mRefNo, line.mDocNo));
         }
+
+        [Fact]
+        public void BilledAndInvoicedDocumentsArePaintedSoListedByTheirButtonAndNotOfferedAgain()
+        {
+            int[] dr = Enumerable.Range(0, 3).Select(i => DeliveryReceiptsDB.Save(new DeliveryReceipts { mCustomerId = customer, mDate = DateTime.Today, mPreparedById = 1, mCheckedById = 1, mApprovedById = 1, mPost = true })).ToArray();
+            foreach (int id in dr)
+                DeliveryReceiptsDetailDB.Save(new DeliveryReceiptsDetail { mDeliveryreceiptsId = id, mProductId = bolt, mQuantity = 2, mUnitPrice = 100 });
+            foreach (string prefix in new[] { "BS", "SI", "OR" })
+                Vellaza.Pelnonix.Dal.BIRPrefixNoDB.Save(new P.BIRPrefixNo { mModulePrefix = prefix, mState = true, mDocType = true });
+            var billing = Open<Vellaza.Solrenex.Sales.BillingStatement.Default>(new Vellaza.Solrenex.Sales.BillingStatement.BillingStatement());
+            Answering(() => billing.NewRecord());
+            Answering(() => Call(billing, "BrowseDeliveryReceipts_FormClosing", new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mDeliveryReceipts = DeliveryReceiptsManager.GetItem(dr[0]) }, null));
+            int bs = 0;
+            Answering(() => bs = billing.SaveRecords());
+            billing.Close();
+            SalesBillingStatement approved = SalesBillingStatementManager.GetItem(bs);
+            (approved.mCheckedById, approved.mApprovedById, approved.mPost) = (1, 1, true);
+            SalesBillingStatementDB.Save(approved);
+            foreach (string from in new[] { "DeliveryReceipts", "BillingStatement" })
+            {
+                var invoice = Open<Vellaza.Solrenex.Sales.SalesInvoice.Default>(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
+                Answering(() => invoice.NewRecord());
+                var picker = new Vellaza.Solrenex.Sales.BillingStatement.Default();
+                typeof(Vellaza.Solrenex.Sales.BillingStatement.Default).GetProperty("mSalesBillingStatement").SetValue(picker, SalesBillingStatementManager.GetItem(bs));
+                Answering(() => Call(invoice, "Browse" + from + "_FormClosing", from == "BillingStatement" ? picker : new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mDeliveryReceipts = DeliveryReceiptsManager.GetItem(dr[1]) }, null));
+                Answering(() => invoice.SaveRecords());
+                invoice.Close();
+            }
+
+            var receipts = Open<Vellaza.Solrenex.Sales.DeliveryReceipts.Default>(new Vellaza.Solrenex.Sales.DeliveryReceipts.DeliveryReceipts());
+            var rows = Field<UltraGrid>(receipts, "ultraGrid1").Rows.Cast<UltraGridRow>().OrderBy(r => ((DeliveryReceipts)r.ListObject).mId).ToList();
+            Assert.Equal(new[] { System.Drawing.Color.FromArgb(102, 162, 216), System.Drawing.Color.SteelBlue, System.Drawing.Color.ForestGreen }, rows.Select(r => r.Cells["mNumber"].Appearance.BackColor));
+            Call(receipts, "filteredButton_Click", Field<ToolStripButton>(receipts, "toolStripButton2"), EventArgs.Empty);
+            Assert.Equal(new[] { dr[0] }, rows.Where(r => !r.Hidden).Select(r => ((DeliveryReceipts)r.ListObject).mId));
+            receipts.Close();
+            var statements = Open<Vellaza.Solrenex.Sales.BillingStatement.Default>(new Vellaza.Solrenex.Sales.BillingStatement.BillingStatement());
+            Assert.Equal(System.Drawing.Color.SteelBlue, Field<UltraGrid>(statements, "ultraGrid1").Rows[0].Cells["mNumber"].Appearance.BackColor);
+            statements.Close();
+
+            Func<DeliveryReceiptsCriteria, int[]> offered = criteria => DeliveryReceiptsManager.GetList(criteria).Select(d => d.mId).OrderBy(d => d).ToArray();
+            Assert.Equal(new[] { dr[1], dr[2] }, offered(new DeliveryReceiptsCriteria { mForBs = true }));
+            Assert.Equal(new[] { dr[0], dr[2] }, offered(new DeliveryReceiptsCriteria { mForSi = true }));
+            Assert.Equal(dr, offered(new DeliveryReceiptsCriteria()));
+            Assert.Empty(SalesBillingStatementManager.GetList(new SalesBillingStatementCriteria { mForSi = true }));
+        }
     }
 }

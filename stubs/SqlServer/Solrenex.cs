@@ -13,7 +13,9 @@ namespace Vellaza.SqlServerStandIn
 {
     internal sealed partial class Store
     {
-        private static readonly Regex Function = new Regex(@"^SELECT\s+\*\s+FROM\s+(?:dbo\.)?(?<f>\w+)\(", Options);
+        private static readonly Regex Function = new Regex(@"^SELECT\s+(?<c>\*|\w+)\s+FROM\s+(?:dbo\.)?(?<f>\w+)\(", Options);
+        private static readonly Regex ProcessedIn = new Regex(@"^syBa_fnGetProcessedIn(?<x>\w+)Ids_(?<e>\w+)$");
+        private static readonly Regex ForFlag = new Regex(@"^@?for_(?<x>\w+)$", RegexOptions.IgnoreCase);
 
         #region The join rule
 
@@ -216,6 +218,17 @@ namespace Vellaza.SqlServerStandIn
         {
             if (result != null)
                 return;
+            // A search's @for_<x> true leaves out the documents already processed in x (syBa_fnGetProcessedIn<x>Ids_<Entity>).
+            Match search = Crud.Match(name);
+            List<DbParameter> flags = parameters.Where(p => ForFlag.IsMatch(p.ParameterName) && Value(p) is bool set && set && Later.ContainsKey(Flag(p))).ToList();
+            if (search.Success && search.Groups["op"].Value.StartsWith("SearchList") && flags.Count > 0)
+            {
+                result = Procedure(name, parameters.Except(flags).ToList());
+                result.Rows.RemoveAll(r => flags.Any(f => Processed(search.Groups["e"].Value, Flag(f), r)));
+                DbParameter count = Find(parameters, "record_count");
+                if (count != null) count.Value = result.Rows.Count;
+                return;
+            }
             switch (name)
             {
                 // The insert dates the row: these saves send no date and read it back.
@@ -417,6 +430,14 @@ namespace Vellaza.SqlServerStandIn
             Match match = Function.Match(sql);
             if (result != null || !match.Success)
                 return;
+            Match processed = ProcessedIn.Match(match.Groups["f"].Value);
+            if (processed.Success)
+            {
+                result = new Result();
+                foreach (Dictionary<string, object> document in Table(processed.Groups["e"].Value).Where(d => Processed(processed.Groups["e"].Value, processed.Groups["x"].Value, d)))
+                    result.Rows.Add(new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { [match.Groups["c"].Value] = ToInt(Get(document, "id")) });
+                return;
+            }
             switch (match.Groups["f"].Value)
             {
                 case "syBa_fnGetListCanvassTransactionCount":
@@ -426,11 +447,11 @@ namespace Vellaza.SqlServerStandIn
                     result = SalesCount("SalesQuotation", parameters, Quoted, "ForSent", "ForAccepted", "Invoiced", "Declined");
                     break;
                 case "syBa_fnGetListDeliveryReceiptsTransactionCount":
-                    result = SalesCount("DeliveryReceipts", parameters, d => Signed(d, "ForChecking", NamedBy("SalesBillingStatement", d) ? "Billed" : NamedBy("SalesInvoice", d, "DeliveryReceipts") ? "Invoiced" : null),
+                    result = SalesCount("DeliveryReceipts", parameters, d => Signed(d, "ForChecking", Processed("DeliveryReceipts", "Billing", d) ? "Billed" : Processed("DeliveryReceipts", "Invoice", d) ? "Invoiced" : null),
                         "ForChecking", "ForApproval", "Approved", "Cancelled", "Invoiced", "Billed");
                     break;
                 case "syBa_fnGetListSalesBillingStatementTransactionCount":
-                    result = SalesCount("SalesBillingStatement", parameters, b => Signed(b, "ForChecking", NamedBy("SalesInvoice", b, "SalesBillingStatement") ? "Invoiced" : null),
+                    result = SalesCount("SalesBillingStatement", parameters, b => Signed(b, "ForChecking", Processed("SalesBillingStatement", "Invoice", b) ? "Invoiced" : null),
                         "ForChecking", "ForApproval", "Approved", "Cancelled", "Invoiced");
                     break;
                 case "syBa_fnGetListSalesInvoiceTransactionCount":
@@ -440,9 +461,8 @@ namespace Vellaza.SqlServerStandIn
                     result = SalesCount("AcknowledgementReceipt", parameters, a => Signed(a, "ForChecking"), "ForChecking", "ForApproval", "Approved", "Cancelled");
                     break;
                 case "syBa_fnGetListServiceInvoiceTransactionCount":
-                    // journalized: an A.R voucher names its number as its S.I no; shown so even when cancelled
-                    result = SalesCount("ServiceInvoice", parameters, s => Table("AccountsReceivable").Any(a => Convert.ToString(Get(a, "si_no"), Invariant).Split(' ').Any(n => n != "" && Same(n, Get(s, "number"))))
-                        ? "Journalized" : Signed(s, "ForChecking"), "ForChecking", "ForApproval", "Approved", "Journalized", "Cancelled");
+                    // journalized (shown so even when cancelled): see Processed
+                    result = SalesCount("ServiceInvoice", parameters, s => Processed("ServiceInvoice", "AR", s) ? "Journalized" : Signed(s, "ForChecking"), "ForChecking", "ForApproval", "Approved", "Journalized", "Cancelled");
                     break;
                 case "syBa_fnGetArOutstandingBalance":
                     result = ArOutstandingBalance(parameters);
@@ -470,14 +490,13 @@ namespace Vellaza.SqlServerStandIn
         {
             var canvasses = Table("Canvass").Where(c => InRange(Get(c, "date_prepared"), parameters, "start_date", "end_date")
                 && InRange(Get(c, "date_needed"), parameters, "start_date_needed", "end_date_needed")).ToList();
-            var requested = new HashSet<int>(Table("PurchaseRequest").Select(r => ToInt(Get(r, "canvass_id"))));
             Func<Dictionary<string, object>, string> state = c =>
             {
                 bool prepared = ToInt(Get(c, "prepared_by_id")) > 0, isChecked = ToInt(Get(c, "checked_by_id")) > 0, approved = ToInt(Get(c, "approved_by_id")) > 0;
                 if (Convert.ToString(Get(c, "cancelled_by"), Invariant) != "") return "Cancelled";
                 if (prepared && !isChecked && !approved) return Convert.ToString(Get(c, "status"), Invariant);
                 if (prepared && isChecked && !approved) return "ForApproval";
-                if (requested.Contains(ToInt(Get(c, "id")))) return "Requested";
+                if (Processed("Canvass", "PR", c)) return "Requested";
                 return approved ? "Approved" : "";
             };
             return Counted(canvasses, c => state(c).Replace(" ", ""), "ForCanvassing", "ForChecking", "ForApproval", "Approved", "Cancelled", "Requested");
@@ -525,9 +544,35 @@ namespace Vellaza.SqlServerStandIn
             return isChecked ? (approved ? "Approved" : "ForApproval") : prepared && !approved ? first : "";
         }
 
-        /// <summary>True when a row of table was made from the document (its delivery_receipts_id, from the table its browse_ref_table names where given).</summary>
-        private bool NamedBy(string table, Dictionary<string, object> document, string browsed = null) =>
-            Table(table).Any(r => Same(Get(r, "delivery_receipts_id"), Get(document, "id")) && (browsed == null || Same(TableName(Convert.ToString(Get(r, "browse_ref_table"), Invariant)), browsed)));
+        // The tables of the later documents that processed_in_<x> and @for_<x> name (a service invoice names a work accomplishment by its lines).
+        private static readonly Dictionary<string, string[]> Later = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["Invoice"] = new[] { "SalesInvoice", "ServiceInvoiceDetail" }, ["Billing"] = new[] { "SalesBillingStatement" }, ["AR"] = new[] { "AccountsReceivable" },
+            ["PR"] = new[] { "PurchaseRequest" }, ["PO"] = new[] { "PurchaseOrder" }, ["RR"] = new[] { "Receiving" }, ["DR"] = new[] { "DeliveryReceipts" }, ["Canvass"] = new[] { "Canvass" },
+        };
+
+        /// <summary>The x of a @for_x flag as Later names it: si the invoice, bs the billing.</summary>
+        private static string Flag(DbParameter flag)
+        {
+            string x = ForFlag.Match(flag.ParameterName).Groups["x"].Value;
+            return SameName(x, "si") ? "Invoice" : SameName(x, "bs") ? "Billing" : x;
+        }
+
+        /// <summary>
+        /// True when a later document of x was made from the document of entity: a row of x's tables
+        /// holds its id in `entity_id` (delivery_receipts_id, canvass_id), or, where the row names the
+        /// table it was browsed from (a sales invoice's browse_ref_table), in delivery_receipts_id.
+        /// A service invoice is processed in an A.R voucher that names its number as its S.I no.
+        /// </summary>
+        private bool Processed(string entity, string x, Dictionary<string, object> document)
+        {
+            if (SameName(entity, "ServiceInvoice") && SameName(x, "AR"))
+                return Table("AccountsReceivable").Any(a => Text(Get(a, "si_no")).Split(' ').Any(n => n != "" && Same(n, Get(document, "number"))));
+            string column = Regex.Replace(entity, "(?<=[a-z])(?=[A-Z])", "_").ToLowerInvariant() + "_id";
+            return Later.TryGetValue(x, out string[] tables) && tables.Any(t => Table(t).Any(r => r.ContainsKey("browse_ref_table")
+                ? Same(TableName(Text(r["browse_ref_table"])), entity) && Same(Get(r, "delivery_receipts_id"), Get(document, "id"))
+                : Same(Get(r, column), Get(document, "id"))));
+        }
 
         /// <summary>
         /// A customer's receivables: the lines of his invoices that are not cancelled, each at what
