@@ -37,7 +37,11 @@ namespace Vellaza.Tests
         private static T Open<T>(Vellaza.Pelnonix.PluginInterface.IPlugin plugin) where T : Form
         {
             plugin.Initialize();
-            var form = (T)plugin.mForm;
+            return Shown((T)plugin.mForm);
+        }
+
+        private static T Shown<T>(T form) where T : Form
+        {
             Answering(() => form.Show());
             for (int i = 0; i < 30; i++)
             {
@@ -277,7 +281,9 @@ namespace Vellaza.Tests
 
             Func<DeliveryReceiptsCriteria, int[]> offered = criteria => DeliveryReceiptsManager.GetList(criteria).Select(d => d.mId).OrderBy(d => d).ToArray();
             Assert.Equal(new[] { dr[1], dr[2] }, offered(new DeliveryReceiptsCriteria { mForBs = true }));
-            Assert.Equal(new[] { dr[0], dr[2] }, offered(new DeliveryReceiptsCriteria { mForSi = true }));
+            var picker = Shown(new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mFromSalesInvoice = true });
+            Assert.Equal(new[] { dr[0], dr[2] }, Field<UltraGrid>(picker, "ultraGrid1").Rows.Cast<UltraGridRow>().Select(r => ((DeliveryReceipts)r.ListObject).mId).OrderBy(d => d));
+            picker.Close();
             Assert.Equal(dr, offered(new DeliveryReceiptsCriteria()));
             Assert.Empty(SalesBillingStatementManager.GetList(new SalesBillingStatementCriteria { mForSi = true }));
         }

@@ -200,7 +200,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
                             ultraGrid1.Refresh();
                         }
                     }
-                    if (mFromSalesBillingStatement == true)
+                    else if (mFromSalesBillingStatement == true)
                     {
                         criteria = new DeliveryReceiptsCriteria();
                         criteria.mForBs = mFromSalesBillingStatement;
