@@ -14,8 +14,9 @@
 //
 // The conventions it carries out (Store.cs):
 // - <prefix>_sp<Entity>InsertUpdateSingleItem stores every parameter as a column of table <Entity>
-//   (names without '@', case-insensitive). @id null/DBNull/0 inserts with the next id, `number`
-//   (running count), `date_created` (now) and `disable` false; otherwise it updates row @id. A
+//   (names without '@', case-insensitive). @id null/DBNull/0 inserts with the next id (never one
+//   given before, as an identity), `number` (running count), `date_created` (now) and `disable`
+//   false; otherwise it updates row @id. A
 //   non-null @concurrency_id that differs from the stored one, or an unknown id, gives 0 rows
 //   affected; success gives 1 and hands back @id (boxed Int32) and @concurrency_id (new 8 bytes).
 //   A parameter that the table's readers read under another column name is stored under that name

@@ -39,6 +39,8 @@ namespace Vellaza.SqlServerStandIn
 
         private readonly string path;
         private readonly Dictionary<string, List<Dictionary<string, object>>> tables = new Dictionary<string, List<Dictionary<string, object>>>(StringComparer.OrdinalIgnoreCase);
+        // The highest id given per table, kept in the file: an id is never given twice, as by an identity.
+        private readonly Dictionary<List<Dictionary<string, object>>, int> lastIds = new Dictionary<List<Dictionary<string, object>>, int>();
 
         /// <summary>The store of one file, shared by every connection in the process that names it.</summary>
         public static Store For(string dataSource)
@@ -138,7 +140,8 @@ namespace Vellaza.SqlServerStandIn
             Dictionary<string, object> row;
             if (id == 0)
             {
-                id = rows.Select(r => ToInt(Get(r, "id"))).DefaultIfEmpty().Max() + 1;
+                lastIds.TryGetValue(rows, out int last);
+                lastIds[rows] = id = Math.Max(last, rows.Select(r => ToInt(Get(r, "id"))).DefaultIfEmpty().Max()) + 1;
                 row = NewRow();
                 row["id"] = id;
                 row["number"] = rows.Select(r => ToInt(Get(r, "number"))).DefaultIfEmpty().Max() + 1;
@@ -469,7 +472,7 @@ namespace Vellaza.SqlServerStandIn
 
         #region The XML file
 
-        // <Store><Table name="User"><Row><id type="Int32">1</id><photo type="DBNull" />…</Row></Table></Store>
+        // <Store><Table name="User" last_id="1"><Row><id type="Int32">1</id><photo type="DBNull" />…</Row></Table></Store>
         private void Load(string file)
         {
             XmlDocument document = new XmlDocument { PreserveWhitespace = true };
@@ -477,6 +480,7 @@ namespace Vellaza.SqlServerStandIn
             foreach (XmlElement table in document.DocumentElement.ChildNodes.OfType<XmlElement>())
             {
                 List<Dictionary<string, object>> rows = Table(table.GetAttribute("name"));
+                if (table.HasAttribute("last_id")) lastIds[rows] = XmlConvert.ToInt32(table.GetAttribute("last_id"));
                 foreach (XmlElement element in table.ChildNodes.OfType<XmlElement>())
                 {
                     Dictionary<string, object> row = NewRow();
@@ -510,6 +514,7 @@ namespace Vellaza.SqlServerStandIn
                 {
                     writer.WriteStartElement("Table");
                     writer.WriteAttributeString("name", table.Key);
+                    if (lastIds.TryGetValue(table.Value, out int last)) writer.WriteAttributeString("last_id", XmlConvert.ToString(last));
                     foreach (Dictionary<string, object> row in table.Value)
                     {
                         writer.WriteStartElement("Row");
