@@ -34,7 +34,8 @@ namespace Vellaza.SqlServerStandIn
         ///   columns too, joined in turn (a canvass quote's product, canvass and dates).
         /// - the columns that a reader reads under a name of its own (JoinedAs), joined in turn;
         ///   a sales invoice's gross_amount and dr_no (also its collection receipt lines'), a service
-        ///   invoice's lists of its work accomplishments, an acknowledgement receipt line's trx_no.
+        ///   invoice's lists of its work accomplishments and its lines' accomplishment period (as
+        ///   the work accomplishment form writes it), an acknowledgement receipt line's trx_no.
         /// </summary>
         private List<Dictionary<string, object>> Joined(string entity, IEnumerable<Dictionary<string, object>> rows)
         {
@@ -87,6 +88,8 @@ namespace Vellaza.SqlServerStandIn
                 foreach (string column in new[] { "wac_no", "project", "project_title", "contract_duration" })
                     Add(row, column + "_list", string.Join(", ", lines.Select(l => Text(Get(l, column))).Where(t => t != "").Distinct()));
             }
+            if (string.Equals(entity, "ServiceInvoiceDetail", StringComparison.OrdinalIgnoreCase) && Get(row, "work_accomplishment_start_accomplishment_period") is DateTime start)
+                Add(row, "accomplishment_period", string.Format("{0:MMM d, yyyy} - {1:MMM d, yyyy}", start, Get(row, "work_accomplishment_end_accomplishment_period")));
             if (string.Equals(entity, "AcknowledgementReceiptDetail", StringComparison.OrdinalIgnoreCase) && row.ContainsKey("accounts_receivable_trx_no"))
                 Add(row, "trx_no", "AR" + Text(row["accounts_receivable_trx_no"]));
             return row;
@@ -100,9 +103,10 @@ namespace Vellaza.SqlServerStandIn
         }
 
         // <entity>.<column> → the joined column it reads: a canvass's project, a request line's
-        // product as it is named now, a delivery receipt's customer, a billing statement's
-        // delivery receipt and, through it, its customer; a service invoice line's work
-        // accomplishment (number, project, title, duration); an acknowledgement receipt line's A.R
+        // product as it is named now, a delivery receipt's customer, a delivery receipt line's
+        // receipt (as its search names it), a billing statement's delivery receipt and, through
+        // it, its customer; a service invoice line's work accomplishment (number, project, title,
+        // duration, description); an acknowledgement receipt's customer TIN, its line's A.R
         // voucher and WAC line; a statement line's invoice line and, through it, its invoice.
         private static readonly Dictionary<string, string> JoinedAs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
@@ -111,6 +115,7 @@ namespace Vellaza.SqlServerStandIn
             ["DeliveryReceipts.terms"] = "customer_terms",
             ["DeliveryReceipts.address"] = "customer_address",
             ["DeliveryReceipts.tin_no"] = "customer_tin_no",
+            ["DeliveryReceiptsDetail.delivery_receipt_id"] = "deliveryreceipts_id",
             ["SalesBillingStatement.dr_no"] = "delivery_receipts_no",
             ["SalesBillingStatement.customer_id"] = "delivery_receipts_customer_id",
             ["ServiceInvoiceDetail.wac_no"] = "work_accomplishment_no",
@@ -118,6 +123,8 @@ namespace Vellaza.SqlServerStandIn
             ["ServiceInvoiceDetail.project"] = "project_by_name",
             ["ServiceInvoiceDetail.project_title"] = "work_accomplishment_project_title",
             ["ServiceInvoiceDetail.contract_duration"] = "work_accomplishment_contract_duration",
+            ["ServiceInvoiceDetail.accomplishment_description"] = "work_accomplishment_accomplishment_description",
+            ["AcknowledgementReceipt.customer_tin"] = "customer_tin_no",
             ["AcknowledgementReceiptDetail.service_invoice_no"] = "accounts_receivable_si_no",
             ["AcknowledgementReceiptDetail.accounts_receivable_wac_id"] = "accounts_receivable_detail_id",
             ["AcknowledgementReceiptDetail.wac_no"] = "accounts_receivable_wac_wac_no",
