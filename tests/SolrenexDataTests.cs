@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -140,6 +141,71 @@ namespace Vellaza.Tests
             var solrenex = AuditDB.GetList(new AuditCriteria { mStartDate = DateTime.Today, mEndDate = DateTime.Today.AddDays(1) });
             Assert.Equal(new[] { warehouse }, solrenex.Select(a => a.mRowId).Distinct());
             form.Close();
+        }
+
+        private static Form Opened(Vellaza.Pelnonix.PluginInterface.IPlugin plugin)
+        {
+            Vellaza.Solrenex.Utilities.SessionUtil.mUser = new Users { mId = 1, mUsername = "admin" };
+            plugin.Initialize();
+            plugin.mForm.Show();
+            return plugin.mForm;
+        }
+
+        private static T Lines<T>(Form form, string load, object document)
+        {
+            form.GetType().GetMethod(load, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { document });
+            return ((System.Collections.IEnumerable)((DataGridView)form.GetType().GetField("ItemsdataGridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).DataSource).Cast<T>().Single();
+        }
+
+        [Fact]
+        public void TwoDeliveryReceiptsReopenWithOnlyTheirOwnLines()
+        {
+            Form form = Opened(new Vellaza.Solrenex.Sales.DeliveryReceipts.DeliveryReceipts());
+            int customer = ClosingDialogs(() => CustomerManager.Save(new Customer { mCode = "C-1", mName = "Acme Builders", mUserId = 1 }));
+            int[] products = { 7, 8 }, receipts = products.Select(product => ClosingDialogs(() => DeliveryReceiptsManager.Save(new DeliveryReceipts
+            {
+                mCustomerId = customer, mDate = DateTime.Today, mDateReceived = DateTime.Today, mPreparedById = 1, mUserId = 1,
+                mDeliveryReceiptsDetailCollection = new DeliveryReceiptsDetailCollection { new DeliveryReceiptsDetail { mProductId = product, mQuantity = 1 } },
+            }))).ToArray();
+
+            Assert.Equal(products, receipts.Select(r => Lines<DeliveryReceiptsDetail>(form, "LoadFormControlsFromDeliveryReceipts", DeliveryReceiptsManager.GetItem(r)).mProductId));
+            form.Close();
+        }
+
+        [Fact]
+        public void ReopenedServiceInvoiceLineAndReceiptShowWhatTheirWorkAccomplishmentAndCustomerHold()
+        {
+            int customer = ClosingDialogs(() => CustomerManager.Save(new Customer { mCode = "C-1", mName = "Acme Builders", mTinNo = "123-456-789-000", mUserId = 1 }));
+            int wac = ClosingDialogs(() => WorkAccomplishmentManager.Save(new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customer,
+                mAccomplishmentDescription = "Foundation works", mStartAccomplishmentPeriod = new DateTime(2024, 1, 1), mEndAccomplishmentPeriod = new DateTime(2024, 1, 31), mUserId = 1 }));
+            int invoice = ClosingDialogs(() => ServiceInvoiceManager.Save(new ServiceInvoice { mDate = DateTime.Today, mCustomerId = customer, mCompanyId = 1, mUserId = 1,
+                mServiceInvoiceDetailCollection = new ServiceInvoiceDetailCollection { new ServiceInvoiceDetail { mWorkAccomplishmentId = wac } } }));
+            int receipt = ClosingDialogs(() => AcknowledgementReceiptManager.Save(new AcknowledgementReceipt { mDate = DateTime.Today, mCustomerId = customer, mUserId = 1 }));
+
+            var line = Lines<ServiceInvoiceDetail>(Opened(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice()), "LoadFormControlsFromServiceInvoice", ServiceInvoiceManager.GetItem(invoice));
+            Assert.Equal(("Foundation works", "Jan 1, 2024 - Jan 31, 2024"), (line.mAccomplishmentDescription, line.mAccomplishmentPeriod));
+            Form form = Opened(new Vellaza.Solrenex.Sales.AcknowledgementReceipt.AcknowledgementReceipt());
+            form.GetType().GetMethod("LoadFormControlsFromAcknowledgementReceipt", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { AcknowledgementReceiptManager.GetItem(receipt) });
+            Assert.Equal("123-456-789-000", form.Controls.Find("TintextBox", true)[0].Text);
+        }
+
+        [Fact]
+        public void AnIdIsNotGivenTwiceAfterADeleteNorOnceTheFileIsOpenedAgain()
+        {
+            var first = new Warehouse { mCode = "WH1", mName = "Main warehouse", mUserId = 1 };
+            first.mId = ClosingDialogs(() => WarehouseManager.Save(first));
+            ClosingDialogs(() => WarehouseManager.Delete(first));
+            var second = new Warehouse { mCode = "WH2", mName = "Annex", mUserId = 1 };
+            second.mId = ClosingDialogs(() => WarehouseManager.Save(second));
+            ClosingDialogs(() => WarehouseManager.Delete(second));
+            // the same data file, opened by a new run
+            string file = Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "vellaza.xml"), again = Path.Combine(Path.GetTempPath(), "vellaza-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(again);
+            File.Copy(file, Path.Combine(again, "vellaza.xml"));
+            AppDomain.CurrentDomain.SetData("DataDirectory", again);
+            int third = ClosingDialogs(() => WarehouseManager.Save(new Warehouse { mCode = "WH3", mName = "Yard", mUserId = 1 }));
+
+            Assert.Equal(3, new[] { first.mId, second.mId, third }.Distinct().Count());
         }
     }
 }
