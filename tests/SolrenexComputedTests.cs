@@ -282,7 +282,7 @@ namespace Vellaza.Tests
             Func<DeliveryReceiptsCriteria, int[]> offered = criteria => DeliveryReceiptsManager.GetList(criteria).Select(d => d.mId).OrderBy(d => d).ToArray();
             Assert.Equal(new[] { dr[1], dr[2] }, offered(new DeliveryReceiptsCriteria { mForBs = true }));
             var offeredForInvoice = Shown(new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mFromSalesInvoice = true });
-            Assert.Equal(new[] { dr[0], dr[2] }, Field<UltraGrid>(offeredForInvoice, "ultraGrid1").Rows.Cast<UltraGridRow>().Select(r => ((DeliveryReceipts)r.ListObject).mId).OrderBy(d => d));
+            Assert.Equal(new[] { dr[2] }, Field<UltraGrid>(offeredForInvoice, "ultraGrid1").Rows.Cast<UltraGridRow>().Select(r => ((DeliveryReceipts)r.ListObject).mId).OrderBy(d => d));
             offeredForInvoice.Close();
             Assert.Equal(dr, offered(new DeliveryReceiptsCriteria()));
             Assert.Empty(SalesBillingStatementManager.GetList(new SalesBillingStatementCriteria { mForSi = true }));

@@ -225,13 +225,14 @@ namespace Vellaza.SqlServerStandIn
         {
             if (result != null)
                 return;
-            // A search's @for_<x> true leaves out the documents already processed in x (syBa_fnGetProcessedIn<x>Ids_<Entity>).
+            // A search's @for_<x> true leaves out the documents already processed in x (syBa_fnGetProcessedIn<x>Ids_<Entity>);
+            // for an invoice also those billed, which reach their invoice through the billing statement.
             Match search = Crud.Match(name);
             List<DbParameter> flags = parameters.Where(p => ForFlag.IsMatch(p.ParameterName) && Value(p) is bool set && set && Later.ContainsKey(Flag(p))).ToList();
             if (search.Success && search.Groups["op"].Value.StartsWith("SearchList") && flags.Count > 0)
             {
                 result = Procedure(name, parameters.Except(flags).ToList());
-                result.Rows.RemoveAll(r => flags.Any(f => Processed(search.Groups["e"].Value, Flag(f), r)));
+                result.Rows.RemoveAll(r => flags.Any(f => Processed(search.Groups["e"].Value, Flag(f), r) || Flag(f) == "Invoice" && Processed(search.Groups["e"].Value, "Billing", r)));
                 DbParameter count = Find(parameters, "record_count");
                 if (count != null) count.Value = result.Rows.Count;
                 return;
