@@ -649,7 +649,7 @@ namespace Vellaza.SqlServerStandIn
             if (!Table(entity).Any(v => Same(Get(v, "id"), id)))
                 return result;
             Dictionary<string, object> row = NewRow();
-            row["id"] = Table(entity + "Cancelled").Select(r => ToInt(Get(r, "id"))).DefaultIfEmpty().Max() + 1;
+            row["id"] = NextId(Table(entity + "Cancelled"));
             row["date_created"] = DateTime.Now;
             row["encoded_by"] = Text(Argument(parameters, "encoded_by"));
             row["reference_id"] = ToInt(id);

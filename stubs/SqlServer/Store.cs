@@ -140,8 +140,7 @@ namespace Vellaza.SqlServerStandIn
             Dictionary<string, object> row;
             if (id == 0)
             {
-                lastIds.TryGetValue(rows, out int last);
-                lastIds[rows] = id = Math.Max(last, rows.Select(r => ToInt(Get(r, "id"))).DefaultIfEmpty().Max()) + 1;
+                id = NextId(rows);
                 row = NewRow();
                 row["id"] = id;
                 row["number"] = rows.Select(r => ToInt(Get(r, "number"))).DefaultIfEmpty().Max() + 1;
@@ -166,6 +165,13 @@ namespace Vellaza.SqlServerStandIn
             if (versionParameter != null) versionParameter.Value = newVersion.Clone();
             WriteFile();
             return 1;
+        }
+
+        /// <summary>The id of a new row of a table: one it never gave before, as an identity.</summary>
+        private int NextId(List<Dictionary<string, object>> rows)
+        {
+            lastIds.TryGetValue(rows, out int last);
+            return lastIds[rows] = Math.Max(last, rows.Select(r => ToInt(Get(r, "id"))).DefaultIfEmpty().Max()) + 1;
         }
 
         /// <summary>
