@@ -61,5 +61,21 @@ namespace Vellaza.Tests
             Assert.Equal("Maria Cruz", chosen.mName);
             Assert.Equal("", box.Text);
         }
+
+        [Fact]
+        public void TheCustomerDialogShowsNoSaveAndPostItCannotDo()
+        {
+            SessionUtil.user_id = 1;
+            SessionUtil.mUser = Vellaza.Pelnonix.Bll.UserManager.GetItem(1);
+            var plugin = new Vellaza.Solrenex.Sales.DeliveryReceipts.DeliveryReceipts();
+            plugin.Initialize();
+            plugin.mForm.Show();
+            var customer = (Control)plugin.mForm.GetType().GetField("CustomerultraCombo", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(plugin.mForm);
+            ToolStripItem addCustomer = customer.ContextMenuStrip.Items[0];
+
+            bool shown = true;
+            Answering(addCustomer.PerformClick, dialog => { shown = dialog.Controls.Find("SavePostbutton", true)[0].Visible; dialog.Close(); });
+            Assert.False(shown);
+        }
     }
 }

@@ -5,13 +5,20 @@ namespace Vellaza.Solrenex.Controls
 {
     /// <summary>
     /// The action buttons of an edit panel; each raises its event for the form. The Sign button
-    /// shows only when mSignVisible is set.
+    /// shows only when mSignVisible is set; Save & Print and Save & Post only where the form handles them.
     /// </summary>
     public partial class ICRUDButton : UserControl
     {
         public ICRUDButton()
         {
             InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            SaveAndPrintbutton.Visible = _SaveAndPrint != null;
+            SavePostbutton.Visible = _SavePostRecord != null;
+            base.OnLoad(e);
         }
 
         public event EventHandler _SaveRecord;
