@@ -403,5 +403,28 @@ namespace Vellaza.Tests
                 Assert.Contains(saved.mNumber, mail.MessageParts[0].BodyData);
             }
         }
+
+        [Fact]
+        public void NoMailBodyLineOfSeveralDocumentLinesPassesSmtpsThousandCharacters()
+        {
+            var invoice = new ServiceInvoiceDetailCollection();
+            var receipt = new List<AcknowledgementReceiptDetail>();
+            var quotation = new List<SalesQuotationDetail>();
+            for (int i = 0; i < 10; i++)
+            {
+                invoice.Add(new ServiceInvoiceDetail { mWacNumber = "WAC-" + i, mAccomplishmentDescription = "Foundation works", mAccomplishmentPeriod = "Jan 1 - Jan 31", mGrossAmount = 1120m });
+                receipt.Add(new AcknowledgementReceiptDetail { mServiceInvoiceNo = "SI-" + i, mTrxNo = "000" + i, mAmountPaid = 1000m });
+                quotation.Add(new SalesQuotationDetail { mProductName = "Steel beam", mQuantity = 4, mPrice = 250m });
+            }
+
+            string[] bodies =
+            {
+                new Sales.ServiceInvoice.ServiceInvoiceEmailTemplate().GenerateServiceInvoiceDetailEmail(0, invoice),
+                new Sales.AcknowledgementReceipt.AcknowledgementReceiptEmailTemplate().GenerateAcknowledgementReceiptDetailEmail(0, receipt),
+                new Sales.Quotation.QuotationEmailTemplate().GenerateQuotationEmail("Q-0001", 10000m, "", quotation)
+            };
+
+            Assert.All(bodies, body => Assert.All(body.Split('\n'), line => Assert.InRange(line.Length, 0, 1000)));
+        }
     }
 }
