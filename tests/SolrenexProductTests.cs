@@ -127,6 +127,32 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void LineDeletedOnAProductIsNotDeletedByTheSaveOfAnotherOpenedFromTheList()
+        {
+            int book = TransactionBookManager.Save(new TransactionBook { mModuleType = "AP", mName = "Purchases", mRemarks = "",
+                mTransactionBookDetailsCollection = new TransactionBookDetailsCollection { new TransactionBookDetails { mChartOfAccountId = 7, mNormalBalance = true, mRemarks = "Inventory" } } });
+            Form first = NewItem("Ballpen blue");
+            Field<UltraCombo>(first, "PurchasesTransactionBookultraCombo").Value = book;
+            Handle(first, "PurchasesTransactionBookultraCombo_Leave");
+            int item = ProductItemManager.GetProductItemId(Save(first));
+            Form form = NewItem("Ballpen red");
+            Save(form);
+            Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
+            UltraGrid list = Field<UltraGrid>(form, "ultraGrid1");
+            Func<string, int> row = name => list.Rows.Single(r => ((S.Product)r.ListObject).mName == name).Index;
+
+            DoubleClickRow(form, row("Ballpen blue"));
+            UltraGrid lines = Field<UltraGrid>(form, "ultraGrid2");
+            lines.ActiveRow = lines.Rows[0];
+            Answering("Yes", () => Handle(form, "ultraGrid2_ClickCellButton", new CellEventArgs(lines.Rows[0].Cells["mDeleteButton"])));
+            Handle(form, "collapsePanelControl1__HidePanel");
+            DoubleClickRow(form, row("Ballpen red"));
+            Save(form);
+
+            Assert.Single(ProductItemPurchaseManager.GetList(new ProductItemPurchaseCriteria { mProductItem = item }));
+        }
+
+        [Fact]
         public void NewProductsPurchasesLinesGiveTheEntriesOfItsApFromReceiving()
         {
             BIRPrefixNoManager.Save(new BIRPrefixNo { mModulePrefix = "AP", mDocType = true, mStartNumber = 1, mEndNumber = 9999, mPadLeftValue = 5, mInstanceNumber = "", mState = true });

@@ -413,6 +413,10 @@ namespace Vellaza.Solrenex.Product
             // Index -1 marks a row that is not a data row, such as a header or add row, so nothing
             // is loaded for it.
             if (e.Row.Index == -1) return;
+            deleted_ProductItemPurchaseCollection.Clear();
+            deleted_ProductItemSalesCollection.Clear();
+            deleted_ProductItemCashDisbursementCollection.Clear();
+            deleted_ProductItemCashReceiptsCollection.Clear();
             Vellaza.Solrenex.BusinessEntities.Product p = ProductManager.GetItem(_mId);
             LoadFormControlsFromUser(p);
             ControlUtil.ExpandPanel(splitContainer1);
