@@ -210,6 +210,27 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void CanvassesPurchaseRequestBrowseLeavesOutARequestACanvassNames()
+        {
+            int canvassed = Insert("PurchaseRequest", ("number", "PR-1"), ("date", DateTime.Today), ("post", true));
+            int open = Insert("PurchaseRequest", ("number", "PR-2"), ("date", DateTime.Today), ("post", true));
+            ClosingDialogs(() => CanvassManager.Save(new Canvass { mPurchaseRequestId = canvassed, mDatePrepared = DateTime.Today, mDateNeeded = DateTime.Today, mStatus = "For Canvassing" }));
+
+            var plugin = new Procurement.Canvass.Canvass();
+            plugin.Initialize();
+            Form form = plugin.mForm;
+            Answering(() => ShowAndSettle(form));
+            List<int> offered = null;
+            Answering(() => Call(form, "PrBrowsecustomButton_Click", form, EventArgs.Empty), dialog =>
+            {
+                offered = Field<UltraGrid>(dialog, "ultraGrid1").Rows.Select(r => ((PurchaseRequest)r.ListObject).mId).ToList();
+                dialog.Close();
+            });
+            Assert.Equal(new[] { open }, offered);
+            form.Close();
+        }
+
+        [Fact]
         public void PurchaseBookListsTheJournalOfADateRangeOnTheConfiguredProvider()
         {
             var plugin = new Procurement.PurchaseJournal();

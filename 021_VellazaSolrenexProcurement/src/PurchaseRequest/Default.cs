@@ -27,6 +27,7 @@ namespace Vellaza.Solrenex.Procurement.PurchaseRequest
             var criteria = new PurchaseRequestCriteria();
             criteria.mStartDatePrepared = startDate;
             criteria.mEndDatePrepared = endDate;
+            criteria.mForCanvass = mFromPurchaseRequest;
             return PurchaseRequestManager.GetList(criteria);
         }
 
