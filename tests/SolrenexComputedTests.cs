@@ -280,7 +280,7 @@ namespace Vellaza.Tests
             statements.Close();
 
             Func<DeliveryReceiptsCriteria, int[]> offered = criteria => DeliveryReceiptsManager.GetList(criteria).Select(d => d.mId).OrderBy(d => d).ToArray();
-            Assert.Equal(new[] { dr[1], dr[2] }, offered(new DeliveryReceiptsCriteria { mForBs = true }));
+            Assert.Equal(new[] { dr[2] }, offered(new DeliveryReceiptsCriteria { mForBs = true }));
             var offeredForInvoice = Shown(new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mFromSalesInvoice = true });
             Assert.Equal(new[] { dr[2] }, Field<UltraGrid>(offeredForInvoice, "ultraGrid1").Rows.Cast<UltraGridRow>().Select(r => ((DeliveryReceipts)r.ListObject).mId).OrderBy(d => d));
             offeredForInvoice.Close();

@@ -204,6 +204,17 @@ namespace Vellaza.Tests
             return new[] { "TotalAmountlabel", "Vatlabel", "TotalAmountDuelabel" }.Select(n => Get<Label>(form, n).Text).ToArray();
         }
 
+        /// <summary>The ids that the D.R. picker lists, opened as the sales invoice (or the billing statement) opens it.</summary>
+        private static int[] Offered(bool forInvoice)
+        {
+            var picker = new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mFromSalesInvoice = forInvoice, mFromSalesBillingStatement = !forInvoice };
+            Answering(() => { picker.Show(); return 0; });
+            Pump();
+            int[] ids = Get<UltraGrid>(picker, "ultraGrid1").Rows.Cast<UltraGridRow>().Select(r => ((DeliveryReceipts)r.ListObject).mId).ToArray();
+            picker.Close();
+            return ids;
+        }
+
         #endregion
 
         [Fact]
@@ -393,6 +404,34 @@ namespace Vellaza.Tests
             var row = grid.Rows.Cast<UltraGridRow>().Single(r => ((DeliveryReceipts)r.ListObject).mId == id);
             Assert.Equal(System.Drawing.Color.OrangeRed, row.Cells["mNumber"].Appearance.BackColor);
             form.Close();
+        }
+
+        [Fact]
+        public void InvoicedDeliveryReceiptIsNotOfferedToABillingStatement()
+        {
+            int invoiced = ApprovedDeliveryReceipt(), open = ApprovedDeliveryReceipt();
+            var form = Open<Vellaza.Solrenex.Sales.SalesInvoice.Default>(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
+            Answering(() => { form.NewRecord(); return 0; });
+            Answering(() => Call(form, "BrowseDeliveryReceipts_FormClosing", new Vellaza.Solrenex.Sales.DeliveryReceipts.Default { mDeliveryReceipts = DeliveryReceiptsManager.GetItem(invoiced) }, null));
+            Series("SI", "OR");
+            Assert.True(Answering(() => form.SaveRecords()) > 0);
+            form.Close();
+
+            Assert.Equal(new[] { open }, Offered(false));
+        }
+
+        [Fact]
+        public void CancelledDeliveryReceiptIsOfferedToNeitherPicker()
+        {
+            int cancelled = ApprovedDeliveryReceipt(), open = ApprovedDeliveryReceipt();
+            var form = Open<Vellaza.Solrenex.Sales.DeliveryReceipts.Default>(new Vellaza.Solrenex.Sales.DeliveryReceipts.DeliveryReceipts());
+            var grid = Get<UltraGrid>(form, "ultraGrid1");
+            grid.ActiveRow = grid.Rows.Cast<UltraGridRow>().Single(r => ((DeliveryReceipts)r.ListObject).mId == cancelled);
+            Answering(() => { form.DeleteRecords(); return 0; });
+            form.Close();
+
+            Assert.Equal(new[] { open }, Offered(true));
+            Assert.Equal(new[] { open }, Offered(false));
         }
 
         [Fact]

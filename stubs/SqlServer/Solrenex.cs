@@ -225,14 +225,16 @@ namespace Vellaza.SqlServerStandIn
         {
             if (result != null)
                 return;
-            // A search's @for_<x> true leaves out the documents already processed in x (syBa_fnGetProcessedIn<x>Ids_<Entity>);
-            // for an invoice also those billed, which reach their invoice through the billing statement.
+            // A search's @for_<x> true leaves out the documents already processed in x (syBa_fnGetProcessedIn<x>Ids_<Entity>)
+            // and the cancelled ones; for an invoice also those billed, which reach their invoice through the billing
+            // statement, and for a billing statement those already invoiced.
             Match search = Crud.Match(name);
             List<DbParameter> flags = parameters.Where(p => ForFlag.IsMatch(p.ParameterName) && Value(p) is bool set && set && Later.ContainsKey(Flag(p))).ToList();
             if (search.Success && search.Groups["op"].Value.StartsWith("SearchList") && flags.Count > 0)
             {
                 result = Procedure(name, parameters.Except(flags).ToList());
-                result.Rows.RemoveAll(r => flags.Any(f => Processed(search.Groups["e"].Value, Flag(f), r) || Flag(f) == "Invoice" && Processed(search.Groups["e"].Value, "Billing", r)));
+                result.Rows.RemoveAll(r => Text(Get(r, "cancelled_by")) != "" || flags.Any(f => Processed(search.Groups["e"].Value, Flag(f), r)
+                    || Flag(f) == "Invoice" && Processed(search.Groups["e"].Value, "Billing", r) || Flag(f) == "Billing" && Processed(search.Groups["e"].Value, "Invoice", r)));
                 DbParameter count = Find(parameters, "record_count");
                 if (count != null) count.Value = result.Rows.Count;
                 return;
