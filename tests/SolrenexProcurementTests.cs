@@ -176,36 +176,24 @@ namespace Vellaza.Tests
         }
 
         [Fact]
-        public void BrowsedPurchaseRequestLoadsItsLinesUnlessCancelled()
+        public void BrowsedPurchaseRequestLoadsItsLinesAndACancelledOneIsNotOffered()
         {
             int open = Insert("PurchaseRequest", ("number", "PR-1"), ("date", DateTime.Today), ("date_required", DateTime.Today.AddDays(3)), ("post", true));
             Insert("PurchaseRequestDetail", ("purchase_request_id", open), ("product_name_update", "Hex Bolt"), ("quantity", 4m));
-            int cancelled = Insert("PurchaseRequest", ("number", "PR-2"), ("date", DateTime.Today), ("post", true), ("cancelled_by", "Administrator"));
+            Insert("PurchaseRequest", ("number", "PR-2"), ("date", DateTime.Today), ("post", true), ("cancelled_by", "Administrator"));
 
             var plugin = new Procurement.Canvass.Canvass();
             plugin.Initialize();
             Form form = plugin.mForm;
             Answering(() => ShowAndSettle(form));
-            foreach (int pick in new[] { cancelled, open })
+            Answering(() => Call(form, "PrBrowsecustomButton_Click", form, EventArgs.Empty), dialog =>
             {
-                List<string> texts = Answering(() => Call(form, "PrBrowsecustomButton_Click", form, EventArgs.Empty), dialog =>
-                {
-                    var grid = Field<UltraGrid>(dialog, "ultraGrid1");
-                    DoubleClick(grid, grid.Rows.Single(r => ((PurchaseRequest)r.ListObject).mId == pick).Index);
-                });
-                var lines = Field<DataGridView>(form, "ItemsdataGridView");
-                if (pick == cancelled)
-                {
-                    Assert.Contains("Already cancelled. Cannot proceed this transaction.", texts);
-                    Assert.Equal("0", Field<Label>(form, "purchaseRequestIdlabel").Text);
-                    Assert.Equal(0, lines.Rows.Count);
-                }
-                else
-                {
-                    Assert.Equal(open.ToString(), Field<Label>(form, "purchaseRequestIdlabel").Text);
-                    Assert.Equal("Hex Bolt", lines.Rows[0].Cells["mProductName"].Value);
-                }
-            }
+                var grid = Field<UltraGrid>(dialog, "ultraGrid1");
+                Assert.Equal(new[] { open }, grid.Rows.Select(r => ((PurchaseRequest)r.ListObject).mId));
+                DoubleClick(grid, 0);
+            });
+            Assert.Equal(open.ToString(), Field<Label>(form, "purchaseRequestIdlabel").Text);
+            Assert.Equal("Hex Bolt", Field<DataGridView>(form, "ItemsdataGridView").Rows[0].Cells["mProductName"].Value);
             form.Close();
         }
 
