@@ -227,5 +227,22 @@ namespace Vellaza.Tests
 
             Assert.Equal(new[] { "8,500.00", "910.71", "1,000.00", "7,500.00" }, new[] { "totalSaleslabel", "vatAmountlabel", "retentionlabel", "totalDuelabel" }.Select(n => Find<Label>(form, n).Text));
         }
+
+        [Fact]
+        public void ACrossOnANewCollectionReceiptsLineLeavesItOutOfTheSave()
+        {
+            Form form = Open(new Vellaza.Solrenex.Sales.CollectionReceipts.CollectionReceipts());
+            ((ICRUD)form).NewRecord();
+            var grid = Find<DataGridView>(form, "ItemsdataGridView");
+            var lines = (Vellaza.Solrenex.Bll.SortableBindingList<S.CollectionReceiptsDetail>)grid.DataSource;
+            lines.Add(new S.CollectionReceiptsDetail { mAccountsReceivableId = 1, mAmount = 224, mAmountPaid = 224 });
+            lines.Add(new S.CollectionReceiptsDetail { mAccountsReceivableId = 2, mAmount = 168, mAmountPaid = 168 });
+
+            Handle(form, "ItemsdataGridView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["mDelete"].Index, 0));
+            int id = 0;
+            Answering(() => id = ((ICRUD)form).SaveRecords());
+
+            Assert.Equal(new[] { 2 }, Vellaza.Solrenex.Bll.CollectionReceiptsDetailManager.GetList(new S.CollectionReceiptsDetailCriteria { mCollectionReceiptsId = id }).Select(l => l.mAccountsReceivableId));
+        }
     }
 }

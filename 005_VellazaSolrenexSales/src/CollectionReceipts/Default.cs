@@ -241,7 +241,7 @@ namespace Vellaza.Solrenex.Sales.CollectionReceipts
                     deleted_items = new CollectionReceiptsDetailCollection();
                 deleted_items.Add(item);
             }
-            ItemsdataGridView.Rows.RemoveAt(e.RowIndex);
+            ((SortableBindingList<CollectionReceiptsDetail>)ItemsdataGridView.DataSource).Remove(item);
             CalculateTotalAmount();
         }
 
