@@ -493,7 +493,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
                 // Removed lines are kept so the save can delete them from storage; taking the row
                 // out of the grid alone would leave the stored detail in place.
                 deleted_items.Add(x);
-                ItemsdataGridView.Rows.Remove(ItemsdataGridView.CurrentRow);
+                ((SortableBindingList<SalesBillingStatementDetail>)ItemsdataGridView.DataSource).Remove(x);
             }
         }
 

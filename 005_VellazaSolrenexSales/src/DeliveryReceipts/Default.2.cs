@@ -449,7 +449,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
                 if (deleted_items == null)
                     deleted_items = new DeliveryReceiptsDetailCollection();
                 deleted_items.Add(item);
-                ItemsdataGridView.Rows.Remove(ItemsdataGridView.CurrentRow);
+                ((SortableBindingList<DeliveryReceiptsDetail>)ItemsdataGridView.DataSource).Remove(item);
             }
         }
 

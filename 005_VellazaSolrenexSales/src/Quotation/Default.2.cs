@@ -273,7 +273,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
                     // Removed details are collected so saving can delete them; the list is created
                     // on first use.
                     deleted_items.Add(mySelectedValue);
-                    ItemsdataGridView.Rows.Remove(ItemsdataGridView.CurrentRow);
+                    ((SortableBindingList<SalesQuotationDetail>)ItemsdataGridView.DataSource).Remove(mySelectedValue);
 
                     CalculateTotalAmount();
                 }

@@ -629,7 +629,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
 
                 deleted_items.Add(item);
 
-                ItemsdataGridView.Rows.Remove(ItemsdataGridView.CurrentRow);
+                ((SortableBindingList<SalesInvoiceDetail>)ItemsdataGridView.DataSource).Remove(item);
             }
         }
 

@@ -569,7 +569,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
                     // Saved and unsaved rows alike are added to deleted_items before the row is
                     // dropped from the bound list.
                     deleted_items.Add(detail);
-                    ItemsdataGridView.Rows.Remove(ItemsdataGridView.CurrentRow);
+                    ((SortableBindingList<CanvassDetail>)ItemsdataGridView.DataSource).Remove(detail);
                 }
             }
 
