@@ -244,5 +244,25 @@ namespace Vellaza.Tests
 
             Assert.Equal(new[] { 2 }, Vellaza.Solrenex.Bll.CollectionReceiptsDetailManager.GetList(new S.CollectionReceiptsDetailCriteria { mCollectionReceiptsId = id }).Select(l => l.mAccountsReceivableId));
         }
+
+        [Fact]
+        public void ACrossOnANewQuotationsLineSavesTheLineLeft()
+        {
+            int customer = ClosingDialogs(() => Vellaza.Solrenex.Bll.CustomerManager.Save(new S.Customer { mCode = "C-1", mName = "Acme Builders", mAddress = "Makati", mUserId = 1 }));
+            Form form = Open(new Vellaza.Solrenex.Sales.Quotation.SalesQuotation());
+            ((ICRUD)form).NewRecord();
+            Find<UltraCombo>(form, "CustomerultraCombo").Value = customer;
+            var grid = Find<DataGridView>(form, "ItemsdataGridView");
+            var lines = (Vellaza.Solrenex.Bll.SortableBindingList<S.SalesQuotationDetail>)grid.DataSource;
+            lines.Add(new S.SalesQuotationDetail { mProductId = 1, mProductName = "Steel beam", mQuantity = 2, mPrice = 250 });
+            lines.Add(new S.SalesQuotationDetail { mProductId = 2, mProductName = "Cement bag", mQuantity = 3, mPrice = 180 });
+            grid.CurrentCell = grid.Rows[0].Cells["mDelete"];
+
+            Answering(() => Handle(form, "ProductdataGridView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["mDelete"].Index, 0)));
+            int id = 0;
+            Answering(() => id = ((ICRUD)form).SaveRecords());
+
+            Assert.Equal(new[] { 2 }, Vellaza.Solrenex.Bll.SalesQuotationDetailManager.GetList(new S.SalesQuotationDetailCriteria { mSalesQuotationId = id }).Select(l => l.mProductId));
+        }
     }
 }
