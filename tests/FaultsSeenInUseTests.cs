@@ -227,5 +227,42 @@ namespace Vellaza.Tests
 
             Assert.Equal(new[] { "8,500.00", "910.71", "1,000.00", "7,500.00" }, new[] { "totalSaleslabel", "vatAmountlabel", "retentionlabel", "totalDuelabel" }.Select(n => Find<Label>(form, n).Text));
         }
+
+        [Fact]
+        public void ACrossOnANewCollectionReceiptsLineLeavesItOutOfTheSave()
+        {
+            Form form = Open(new Vellaza.Solrenex.Sales.CollectionReceipts.CollectionReceipts());
+            ((ICRUD)form).NewRecord();
+            var grid = Find<DataGridView>(form, "ItemsdataGridView");
+            var lines = (Vellaza.Solrenex.Bll.SortableBindingList<S.CollectionReceiptsDetail>)grid.DataSource;
+            lines.Add(new S.CollectionReceiptsDetail { mAccountsReceivableId = 1, mAmount = 224, mAmountPaid = 224 });
+            lines.Add(new S.CollectionReceiptsDetail { mAccountsReceivableId = 2, mAmount = 168, mAmountPaid = 168 });
+
+            Handle(form, "ItemsdataGridView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["mDelete"].Index, 0));
+            int id = 0;
+            Answering(() => id = ((ICRUD)form).SaveRecords());
+
+            Assert.Equal(new[] { 2 }, Vellaza.Solrenex.Bll.CollectionReceiptsDetailManager.GetList(new S.CollectionReceiptsDetailCriteria { mCollectionReceiptsId = id }).Select(l => l.mAccountsReceivableId));
+        }
+
+        [Fact]
+        public void ACrossOnANewQuotationsLineSavesTheLineLeft()
+        {
+            int customer = ClosingDialogs(() => Vellaza.Solrenex.Bll.CustomerManager.Save(new S.Customer { mCode = "C-1", mName = "Acme Builders", mAddress = "Makati", mUserId = 1 }));
+            Form form = Open(new Vellaza.Solrenex.Sales.Quotation.SalesQuotation());
+            ((ICRUD)form).NewRecord();
+            Find<UltraCombo>(form, "CustomerultraCombo").Value = customer;
+            var grid = Find<DataGridView>(form, "ItemsdataGridView");
+            var lines = (Vellaza.Solrenex.Bll.SortableBindingList<S.SalesQuotationDetail>)grid.DataSource;
+            lines.Add(new S.SalesQuotationDetail { mProductId = 1, mProductName = "Steel beam", mQuantity = 2, mPrice = 250 });
+            lines.Add(new S.SalesQuotationDetail { mProductId = 2, mProductName = "Cement bag", mQuantity = 3, mPrice = 180 });
+            grid.CurrentCell = grid.Rows[0].Cells["mDelete"];
+
+            Answering(() => Handle(form, "ProductdataGridView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["mDelete"].Index, 0)));
+            int id = 0;
+            Answering(() => id = ((ICRUD)form).SaveRecords());
+
+            Assert.Equal(new[] { 2 }, Vellaza.Solrenex.Bll.SalesQuotationDetailManager.GetList(new S.SalesQuotationDetailCriteria { mSalesQuotationId = id }).Select(l => l.mProductId));
+        }
     }
 }
