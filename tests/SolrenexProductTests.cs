@@ -102,22 +102,30 @@ namespace Vellaza.Tests
             Assert.Equal(7, line.mChartOfAccountId);
         }
 
-        [Fact]
-        public void CancelledProductsQueuedLinesAreNotDeletedByAnotherProductsSave()
+        /// <summary>Saves "Ballpen blue" with one purchases line (its product item's id in item) and "Ballpen red",
+        /// then opens blue from the list; row gives a product's row in the list.</summary>
+        private Form BlueWithAPurchasesLineOpenedFromTheListAfterRed(out int item, out Func<string, int> row)
         {
             int book = TransactionBookManager.Save(new TransactionBook { mModuleType = "AP", mName = "Purchases", mRemarks = "",
                 mTransactionBookDetailsCollection = new TransactionBookDetailsCollection { new TransactionBookDetails { mChartOfAccountId = 7, mNormalBalance = true, mRemarks = "Inventory" } } });
             Form first = NewItem("Ballpen blue");
             Field<UltraCombo>(first, "PurchasesTransactionBookultraCombo").Value = book;
             Handle(first, "PurchasesTransactionBookultraCombo_Leave");
-            int item = ProductItemManager.GetProductItemId(Save(first));
+            item = ProductItemManager.GetProductItemId(Save(first));
             Form form = NewItem("Ballpen red");
             Save(form);
             Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
             UltraGrid list = Field<UltraGrid>(form, "ultraGrid1");
-            Func<string, int> row = name => list.Rows.Single(r => ((S.Product)r.ListObject).mName == name).Index;
+            row = name => list.Rows.Single(r => ((S.Product)r.ListObject).mName == name).Index;
 
             DoubleClickRow(form, row("Ballpen blue"));
+            return form;
+        }
+
+        [Fact]
+        public void CancelledProductsQueuedLinesAreNotDeletedByAnotherProductsSave()
+        {
+            Form form = BlueWithAPurchasesLineOpenedFromTheListAfterRed(out int item, out Func<string, int> row);
             Handle(form, "PurchasesTransactionBookultraCombo_Leave");
             Answering("Yes", ((ICRUD)form).CancelTransaction);
             DoubleClickRow(form, row("Ballpen red"));
@@ -129,19 +137,7 @@ namespace Vellaza.Tests
         [Fact]
         public void LineDeletedOnAProductIsNotDeletedByTheSaveOfAnotherOpenedFromTheList()
         {
-            int book = TransactionBookManager.Save(new TransactionBook { mModuleType = "AP", mName = "Purchases", mRemarks = "",
-                mTransactionBookDetailsCollection = new TransactionBookDetailsCollection { new TransactionBookDetails { mChartOfAccountId = 7, mNormalBalance = true, mRemarks = "Inventory" } } });
-            Form first = NewItem("Ballpen blue");
-            Field<UltraCombo>(first, "PurchasesTransactionBookultraCombo").Value = book;
-            Handle(first, "PurchasesTransactionBookultraCombo_Leave");
-            int item = ProductItemManager.GetProductItemId(Save(first));
-            Form form = NewItem("Ballpen red");
-            Save(form);
-            Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
-            UltraGrid list = Field<UltraGrid>(form, "ultraGrid1");
-            Func<string, int> row = name => list.Rows.Single(r => ((S.Product)r.ListObject).mName == name).Index;
-
-            DoubleClickRow(form, row("Ballpen blue"));
+            Form form = BlueWithAPurchasesLineOpenedFromTheListAfterRed(out int item, out Func<string, int> row);
             UltraGrid lines = Field<UltraGrid>(form, "ultraGrid2");
             lines.ActiveRow = lines.Rows[0];
             Answering("Yes", () => Handle(form, "ultraGrid2_ClickCellButton", new CellEventArgs(lines.Rows[0].Cells["mDeleteButton"])));
