@@ -131,6 +131,22 @@ namespace Vellaza.Tests
             Answering(() => id = ((ICRUD)form).SaveRecords());
             return id;
         }
+
+        /// <summary>The signed-in user's mail account, sending through this machine's port.</summary>
+        private static void MailThrough(int port)
+        {
+            var settings = Vellaza.Solrenex.Utilities.Properties.Settings.Default;
+            settings.smtp_host = "127.0.0.1";
+            settings.smtp_port = port;
+            settings.smtp_ssl = false;
+            using (DbCommand command = Vellaza.Solrenex.Dal.AppConfiguration.CreateCommand())
+            {
+                command.CommandText = "UPDATE Personnel SET email = 'sales@vellaza.test', app_password = 'app-pass' WHERE id = 1";
+                command.Connection.Open();
+                command.ExecuteNonQuery();
+                command.Connection.Close();
+            }
+        }
         #endregion
 
         [Fact]
@@ -169,6 +185,28 @@ namespace Vellaza.Tests
 
             Assert.Contains(messages, m => m.Contains("still in the checking stage"));
             Assert.True(string.IsNullOrEmpty(AcknowledgementReceiptManager.GetItem(id).mCancelledBy));
+        }
+
+        [Fact]
+        public void ReceiptMailThatNoServerTakesIsNotReportedAsSent()
+        {
+            OpenReceivables(NewCustomer("Acme Builders", "buyer@acme.test"));
+            Series("ACR");
+            Form form = OpenPlugin(new Sales.AcknowledgementReceipt.AcknowledgementReceipt());
+            Answering(() => Call(form, "customButton1_Click", form, EventArgs.Empty), PickAllLines);
+            int id = SaveReceipt(form);
+            Settle();
+            // a port that nothing listens on
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            MailThrough(((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+            listener.Stop();
+
+            List<string> messages = Answering(() => Call(form, "mail", id));
+            Settle();
+
+            Assert.Contains(messages, m => m.StartsWith("An unexpected error occurred"));
+            Assert.DoesNotContain(messages, m => m.Contains("successfully sent"));
         }
 
         [Fact]
@@ -376,17 +414,7 @@ namespace Vellaza.Tests
         {
             using (SimpleSmtpServer smtp = SimpleSmtpServer.Start(2525 + new Random().Next(1000)))
             {
-                var settings = Vellaza.Solrenex.Utilities.Properties.Settings.Default;
-                settings.smtp_host = "127.0.0.1";
-                settings.smtp_port = smtp.Configuration.Port;
-                settings.smtp_ssl = false;
-                using (DbCommand command = Vellaza.Solrenex.Dal.AppConfiguration.CreateCommand())
-                {
-                    command.CommandText = "UPDATE Personnel SET email = 'sales@vellaza.test', app_password = 'app-pass' WHERE id = 1";
-                    command.Connection.Open();
-                    command.ExecuteNonQuery();
-                    command.Connection.Close();
-                }
+                MailThrough(smtp.Configuration.Port);
                 Form form = QuotationWithLine(NewCustomer("Acme Builders", "buyer@acme.test"));
 
                 // Save & Post: the save, then the mail of the saved quotation (the list that the

@@ -278,6 +278,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                                 catch (Exception ex)
                                 {
                                     MessageUtil.Message("An unexpected error occurred: " + ex.Message);
+                                    cancelled = true;
                                 }
 
                                 if (!cancelled)

@@ -176,6 +176,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                         catch (Exception ex)
                         {
                             MessageUtil.Message("An unexpected error occurred: " + ex.Message);
+                            cancelled = true;
                         }
 
                         if (!cancelled)
