@@ -210,6 +210,19 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void SavePostOfAnEmptyReceiptEndsAtTheRuleList()
+        {
+            Series("ACR");
+            Form form = OpenPlugin(new Sales.AcknowledgementReceipt.AcknowledgementReceipt());
+
+            var windows = new List<string>();
+            List<string> messages = Answering(() => Call(form, "icrudButton1__SavePostRecord", form, EventArgs.Empty), dialog => { windows.Add(dialog.GetType().Name); dialog.Close(); });
+
+            Assert.Equal(new[] { "ValidationListForm" }, windows);
+            Assert.Empty(messages);
+        }
+
+        [Fact]
         public void ReceiptIsNotSavedWithoutAnActiveSeries()
         {
             OpenReceivables(NewCustomer("Acme Builders"));

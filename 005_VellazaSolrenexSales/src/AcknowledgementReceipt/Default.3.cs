@@ -613,6 +613,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
             lastrecordId = int.Parse(Idlabel.Text);
 
             int acknowledgementReceiptId = SaveRecords();
+            if (acknowledgementReceiptId <= 0) return;
             Vellaza.Solrenex.BusinessEntities.AcknowledgementReceipt ar = AcknowledgementReceiptManager.GetItem(acknowledgementReceiptId);
             // Email is sent only for approved receipts, meaning a non-zero approver id.
             if (ar.mApprovedById == 0)

@@ -456,6 +456,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             lastrecordId = int.Parse(Idlabel.Text);
 
             int result = SaveRecords();
+            if (result <= 0) return;
 
             // The record is reloaded by the id returned from the save, so the approval check sees
             // the saved state.
