@@ -139,7 +139,10 @@ namespace Vellaza.Pelnonix.Dal
 			
 			// No records were updated
 			if (returnValue == 0)
+			{
+				myCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update accountcategory as it has been updated by someone else");
+			}
 			
 			// Update concurrencyId
 			myAccountCategory.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);		
