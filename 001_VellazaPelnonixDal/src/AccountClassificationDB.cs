@@ -134,7 +134,10 @@ namespace Vellaza.Pelnonix.Dal
 			
 			// No records were updated
 			if (returnValue == 0)
+			{
+				myCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update accountclassification as it has been updated by someone else");
+			}
 			
 			// Update concurrencyId
 			myAccountClassification.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);		
