@@ -133,7 +133,10 @@ namespace Vellaza.Pelnonix.Dal
 			
 			// No records were updated
 			if (returnValue == 0)
+			{
+				myCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update accountgroup as it has been updated by someone else");
+			}
 			
 			// Update concurrencyId
 			myAccountGroup.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);		
