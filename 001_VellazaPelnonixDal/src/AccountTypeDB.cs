@@ -134,6 +134,7 @@ namespace Vellaza.Pelnonix.Dal {
     			// first.
     			if (nRowsAffected == 0)
     			{
+    				myDbCommand.Connection.Close();
     				throw new DBConcurrencyException("Can't update accounttype as it has been updated by someone else");
     			}
 
