@@ -158,7 +158,10 @@ namespace Vellaza.Pelnonix.Dal
 			
 			// No records were updated
 			if (returnValue == 0)
+			{
+				myCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update accountspayablecancelled as it has been updated by someone else");
+			}
 			
 			// Update concurrencyId
 			myAccountsPayableCancelled.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);		
