@@ -657,6 +657,16 @@ namespace Vellaza.Pelnonix.Dal
                 param.Value = 0;
                 cmd.Parameters.Add(param);
 
+                if (accountspayableCriteria.mStartDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", accountspayableCriteria.mStartDate);
+
+                if (accountspayableCriteria.mEndDate != DateTime.MinValue)
+                    Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date", accountspayableCriteria.mEndDate);
+
+                Helpers.CreateParameter(cmd, DbType.Int32, "@company_names_id", accountspayableCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@transaction_book_id", accountspayableCriteria.mTransactionBookId);
+                Helpers.CreateParameter(cmd, DbType.String, "@option_type", accountspayableCriteria.mOptionType);
+
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
@@ -727,15 +737,15 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(cmd, DbType.String, "@posted_by", myAccountsPayable.mPostedBy);
                 Helpers.CreateParameter(cmd, DbType.String, "@posted_by_designation", myAccountsPayable.mPostedByDesignation);
                 if (myAccountsPayable.mPostedByDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmd, DbType.String, "@posted_by_date", myAccountsPayable.mPostedByDate);
+                    Helpers.CreateParameter(cmd, DbType.DateTime, "@posted_by_date", myAccountsPayable.mPostedByDate);
                 Helpers.CreateParameter(cmd, DbType.String, "@checked_by", myAccountsPayable.mCheckedBy);
                 Helpers.CreateParameter(cmd, DbType.String, "@checked_by_designation", myAccountsPayable.mCheckedByDesignation);
                 if (myAccountsPayable.mCheckedByDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmd, DbType.String, "@checked_by_date", myAccountsPayable.mCheckedByDate);
+                    Helpers.CreateParameter(cmd, DbType.DateTime, "@checked_by_date", myAccountsPayable.mCheckedByDate);
                 Helpers.CreateParameter(cmd, DbType.String, "@approved_by", myAccountsPayable.mApprovedBy);
                 Helpers.CreateParameter(cmd, DbType.String, "@approved_by_designation", myAccountsPayable.mApprovedByDesignation);
                 if (myAccountsPayable.mApprovedByDate != DateTime.MinValue)
-                    Helpers.CreateParameter(cmd, DbType.String, "@approved_by_date", myAccountsPayable.mApprovedByDate);
+                    Helpers.CreateParameter(cmd, DbType.DateTime, "@approved_by_date", myAccountsPayable.mApprovedByDate);
                 Helpers.CreateParameter(cmd, DbType.Int32, "@currency_id", myAccountsPayable.mCurrencyId);
                 Helpers.CreateParameter(cmd, DbType.Double, "@currency_rate", myAccountsPayable.mCurrencyRate);
 
