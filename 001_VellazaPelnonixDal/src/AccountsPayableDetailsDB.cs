@@ -174,6 +174,7 @@ namespace Vellaza.Pelnonix.Dal
 				// report at least one row on every successful insert or update.
 				if(mRecordAffected == 0)
 				{
+					mCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update accountspayabledetails as it has been updated by someone else");
 				}
 
