@@ -147,6 +147,7 @@ namespace Vellaza.Pelnonix.Dal
 				// update is refused instead of overwriting another user's change.
 				if(mRecordAffected == 0)
 				{
+					mCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update accountspayableproductdetails as it has been updated by someone else");
 				}
 
