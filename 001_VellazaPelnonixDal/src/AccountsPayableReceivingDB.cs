@@ -252,6 +252,7 @@ namespace Vellaza.Pelnonix.Dal
 				// update must report the rows they change.
 				if(mRecordAffected == 0)
 				{
+					mCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update accountspayablereceiving as it has been updated by someone else");
 				}
 
