@@ -455,6 +455,11 @@ namespace Vellaza.Pelnonix.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "qaQt_spAccountsReceivableSearchList";
 
+				if (accountsreceivableCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", accountsreceivableCriteria.mStartDate);
+				if (accountsreceivableCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", accountsreceivableCriteria.mEndDate);
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@company_names_id", accountsreceivableCriteria.mCompanyNamesId);
+				Helpers.CreateParameter(dbCommand, DbType.String, "@option_type", accountsreceivableCriteria.mOptionType);
+
                 DbParameter param = dbCommand.CreateParameter();
                 param.DbType = DbType.Int32;
                 param.Direction = ParameterDirection.InputOutput;
@@ -466,8 +471,8 @@ namespace Vellaza.Pelnonix.Dal
                 dbCommand.Connection.Close();
 
 				// The stored procedure is expected to write the row count into @record_count; the
-				// cast throws if it comes back as DBNull. No search filters are passed here, so
-				// the count is for the procedure's defaults, not for the criteria argument.
+				// cast throws if it comes back as DBNull. The same search filters as GetList are
+				// passed, so the count is for the criteria argument.
 				return (int)dbCommand.Parameters["@record_count"].Value;
             }
 		}
