@@ -130,6 +130,7 @@ namespace Vellaza.Pelnonix.Dal
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "qaQt_spAccountsReceivableDetailsSearchList"; 
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@accounts_receivable_id", accountsreceivabledetailsCriteria.mAccountsReceivableId);
                 
                 // The count comes back through an input/output parameter seeded with 0. Its value
                 // is only valid after the command has run.
