@@ -106,6 +106,8 @@ namespace Vellaza.Pelnonix.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "qaQt_spAccountsReceivableProductDetailsSearchList";
 
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@accounts_receivable_id", accountsreceivableproductdetailsCriteria.mAccountsReceivableId);
+
                 // The row count is returned through the @record_count input/output parameter
                 // seeded with 0, and it is read only after execution.
                 DbParameter totalRowsParameter = dbCommand.CreateParameter();
@@ -163,6 +165,8 @@ namespace Vellaza.Pelnonix.Dal
           Helpers.SetSaveParameters(dbCommand, myAccountsReceivableProductDetails);
 
           dbCommand.Connection.Open();
+          try
+          {
           int result = dbCommand.ExecuteNonQuery();
 
           if (result == 0)
@@ -177,7 +181,11 @@ namespace Vellaza.Pelnonix.Dal
           myAccountsReceivableProductDetails.mConcurrencyId = Helpers.GetConcurrencyId(dbCommand);
           retrnResult = Helpers.GetBusinessBaseId(dbCommand);
           
-          dbCommand.Connection.Close();
+          }
+          finally
+          {
+            dbCommand.Connection.Close();
+          }
         }
 
         return retrnResult;
