@@ -164,6 +164,7 @@ namespace Vellaza.Pelnonix.Dal {
     			// before the concurrency id is refreshed, so the entity keeps its old value.
     			if (nRowsAffected == 0)
     			{
+    				myDbCommand.Connection.Close();
     				throw new DBConcurrencyException("Can't update approvalcode as it has been updated by someone else");
     			}
 
