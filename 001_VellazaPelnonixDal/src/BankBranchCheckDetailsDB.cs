@@ -107,6 +107,8 @@ namespace Vellaza.Pelnonix.Dal
 				recordCount.Value = 0;
 				dbCommand.Parameters.Add(recordCount);
 				
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@bank_branch_id", bankbranchcheckdetailsCriteria.mBankBranchId);
+				
 				dbCommand.Connection.Open();
 				dbCommand.ExecuteNonQuery();
 				dbCommand.Connection.Close();
