@@ -253,6 +253,7 @@ namespace Vellaza.Pelnonix.Dal
 			_myBankReconDetails.mRefId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ref_id"));
 			_myBankReconDetails.mRefTable = myDataRecord.GetString(myDataRecord.GetOrdinal("ref_table"));
 			_myBankReconDetails.mRefNo = myDataRecord.GetString(myDataRecord.GetOrdinal("ref_no"));
+			if (myDataRecord["transaction_date"] != DBNull.Value) _myBankReconDetails.mTransactionDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("transaction_date"));
 			_myBankReconDetails.mCheckNo = myDataRecord.GetString(myDataRecord.GetOrdinal("check_no"));
 			_myBankReconDetails.mPayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("payee_information_name"));
 			_myBankReconDetails.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
