@@ -121,7 +121,7 @@ namespace Vellaza.Pelnonix.Dal
                 int result = cmd.ExecuteNonQuery();
                 // Zero affected rows means the write matched nothing. This is treated as another
                 // writer having changed the branch since it was loaded.
-                if (result == 0) throw new System.Data.DBConcurrencyException("Can't update branch as it has been updated by someone else");
+                if (result == 0) { cmd.Connection.Close(); throw new System.Data.DBConcurrencyException("Can't update branch as it has been updated by someone else"); }
                 // Both values are read from the executed command, so they must come after
                 // ExecuteNonQuery. The refreshed token lets the next Save pass the concurrency
                 // check.
