@@ -105,5 +105,16 @@ namespace Vellaza.Tests
             Assert.Equal(0, AccountTypeManager.Delete(new AccountType { mId = 4242 }));
             Assert.Equal(0, Rows("SELECT * FROM qaQt_Audit").Rows.Count);
         }
+
+        [Fact]
+        public void CashReceiptVoucherNumberKeepsOnePrefixWhenSavedAgain()
+        {
+            int id = CashReceiptVoucherDB.Save(new CashReceiptVoucher { mTrxNo = "0001" });
+            CashReceiptVoucher stored = CashReceiptVoucherDB.GetItem(id);
+            Assert.Equal("CRV0001", stored.mTrxNo);
+
+            CashReceiptVoucherDB.Save(stored);
+            Assert.Equal("CRV0001", CashReceiptVoucherDB.GetItem(id).mTrxNo);
+        }
     }
 }

@@ -147,6 +147,10 @@ namespace Vellaza.Pelnonix.Dal
 			{
 				cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = "qaQt_spCashReceiptVoucherSearchList";
+                if (cashreceiptvoucherCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", cashreceiptvoucherCriteria.mStartDate);
+                if (cashreceiptvoucherCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date", cashreceiptvoucherCriteria.mEndDate);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@company_names_id", cashreceiptvoucherCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(cmd, DbType.String, "@option_type", cashreceiptvoucherCriteria.mOptionType);
 
 				DbParameter param = cmd.CreateParameter();
 				param.DbType = DbType.Int32;
@@ -183,7 +187,7 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(cmd, DbType.Int32, "@company_names_id", myCashReceiptVoucher.mCompanyNamesId);
                 Helpers.CreateParameter(cmd, DbType.Int32, "@branch_id", myCashReceiptVoucher.mBranchId);
                 Helpers.CreateParameter(cmd, DbType.DateTime, "@transaction_date", myCashReceiptVoucher.mTransactionDate);
-                Helpers.CreateParameter(cmd, DbType.String, "@trx_no", myCashReceiptVoucher.mTrxNo);
+                Helpers.CreateParameter(cmd, DbType.String, "@trx_no", myCashReceiptVoucher.mTrxNo != null && myCashReceiptVoucher.mTrxNo.StartsWith("CRV", StringComparison.Ordinal) ? myCashReceiptVoucher.mTrxNo.Substring(3) : myCashReceiptVoucher.mTrxNo);
                 Helpers.CreateParameter(cmd, DbType.Int32, "@payment_type_id", myCashReceiptVoucher.mPaymentTypeId);
                 Helpers.CreateParameter(cmd, DbType.String, "@or_number", myCashReceiptVoucher.mOrNumber);
                 Helpers.CreateParameter(cmd, DbType.Int32, "@payee_information", myCashReceiptVoucher.mPayeeInformation);
@@ -237,6 +241,7 @@ namespace Vellaza.Pelnonix.Dal
                     // SetSaveParameters no longer matches the stored row, so a zero count is
                     // treated as a lost race, not as a missing row; the caller must reload the
                     // voucher and reapply its changes before saving again.
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update cashreceiptvoucher as it has been updated by someone else");
                 }
                 // The new concurrency id is read back into the entity so that a second Save on the
@@ -286,8 +291,8 @@ namespace Vellaza.Pelnonix.Dal
             myCashReceiptVoucher.mDateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
             myCashReceiptVoucher.mTransactionDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("transaction_date"));
             // The stored trx_no has no prefix; the prefix is added only here, so the value shown
-            // from GetItem and GetList differs from what Save sends back in @trx_no. A voucher
-            // read this way and saved again sends the prefixed text.
+            // from GetItem and GetList differs from what Save sends back in @trx_no. Save removes
+            // the prefix again before sending the value.
             myCashReceiptVoucher.mTrxNo = "CRV" + myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
             myCashReceiptVoucher.mPaymentTypeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("payment_type_id"));
             myCashReceiptVoucher.mOrNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("or_number"));
