@@ -102,6 +102,7 @@ namespace Vellaza.Pelnonix.Dal
                 recordCount.ParameterName = "@record_count";
                 recordCount.Value = 0;
                 myCommand.Parameters.Add(recordCount);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@cash_receipt_voucher_id", cashreceiptvoucherdetailCriteria.mCashReceiptVoucherId);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
@@ -144,22 +145,27 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.SetSaveParameters(myCommand, myCashReceiptVoucherDetail);
 
                 myCommand.Connection.Open();
-
-                int rowsAffected = myCommand.ExecuteNonQuery();
-                // Zero rows affected means the stored row no longer matches the concurrency token
-                // sent with the save. The caller gets a concurrency error rather than silently
-                // overwriting another user's change.
-                if (rowsAffected == 0)
+                try
                 {
-                    throw new DBConcurrencyException("Can't update cashreceiptvoucherdetail as it has been updated by someone else");
+                    int rowsAffected = myCommand.ExecuteNonQuery();
+                    // Zero rows affected means the stored row no longer matches the concurrency token
+                    // sent with the save. The caller gets a concurrency error rather than silently
+                    // overwriting another user's change.
+                    if (rowsAffected == 0)
+                    {
+                        throw new DBConcurrencyException("Can't update cashreceiptvoucherdetail as it has been updated by someone else");
+                    }
+                    // The new token and id are read only after ExecuteNonQuery, since output
+                    // parameters are filled only once the procedure has run.
+                    myCashReceiptVoucherDetail.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);
+                    // The same procedure inserts or updates, and the returned id is the one the
+                    // database assigned or kept.
+                    cashreceiptvoucherdetailId = Helpers.GetBusinessBaseId(myCommand);
                 }
-                // The new token and id are read only after ExecuteNonQuery, since output
-                // parameters are filled only once the procedure has run.
-                myCashReceiptVoucherDetail.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);
-                // The same procedure inserts or updates, and the returned id is the one the
-                // database assigned or kept.
-                cashreceiptvoucherdetailId = Helpers.GetBusinessBaseId(myCommand);
-                myCommand.Connection.Close();
+                finally
+                {
+                    myCommand.Connection.Close();
+                }
             }
 
             return cashreceiptvoucherdetailId;
