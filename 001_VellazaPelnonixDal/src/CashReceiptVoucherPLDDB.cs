@@ -133,6 +133,8 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.SetSaveParameters(myCommand, myCashReceiptVoucherPLD);
 
                 myCommand.Connection.Open();
+                try
+                {
 
                 // Zero rows affected means another save changed the row since it was read, so the
                 // save is refused with a concurrency error.
@@ -147,7 +149,11 @@ namespace Vellaza.Pelnonix.Dal
                 // Returns the id of the inserted or updated link row between the voucher and the
                 // payee ledger entry.
                 cashreceiptvoucherpldId = Helpers.GetBusinessBaseId(myCommand);
-                myCommand.Connection.Close();
+                }
+                finally
+                {
+                    myCommand.Connection.Close();
+                }
             }
 
             return cashreceiptvoucherpldId;
