@@ -140,6 +140,7 @@ namespace Vellaza.Pelnonix.Dal
                 // meaning someone else saved first. The update is refused.
                 if (rowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update cashreceiptvouchersi as it has been updated by someone else");
                 }
                 // Output values are read only after the procedure has run. The entity takes the
