@@ -150,10 +150,8 @@ namespace Vellaza.Pelnonix.Dal
                 paramLineInput.DbType = DbType.Int32;
                 paramLineInput.Direction = ParameterDirection.Input;
                 paramLineInput.ParameterName = "@parent_id";
-                // Parent id is fixed at 1 here, not taken from the criteria. The count can
-                // therefore differ from the number of rows GetList returns for the same criteria
-                // whenever mParentId is not 1.
-                paramLineInput.Value = 1;
+                // Parent id is taken from the criteria, the same as in GetList.
+                paramLineInput.Value = chartofaccountCriteria.mParentId;
                 myCommand.Parameters.Add(paramLineInput);
 
                 if (!string.IsNullOrEmpty(chartofaccountCriteria.mCode)) Helpers.CreateParameter(myCommand, DbType.String, "@code", chartofaccountCriteria.mCode);
