@@ -83,8 +83,7 @@ namespace Vellaza.Pelnonix.Dal
         }
 
         /// <summary>
-        /// No criteria are sent at all, so the count does not reflect the fs_settings filter that
-        /// GetList applies.
+        /// Sends the same fs_settings filter that GetList applies, so the count reflects it.
         /// </summary>
         public static int SelectCountForGetList(ChartOfAccountFSCriteria chartofaccountfsCriteria)
         {
@@ -92,6 +91,8 @@ namespace Vellaza.Pelnonix.Dal
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spChartOfAccountFSSearchList";
+
+                Helpers.CreateParameter(myCommand, DbType.String, "@fs_settings", chartofaccountfsCriteria.mFsSettings);
 
                 DbParameter paramOutput = myCommand.CreateParameter();
                 paramOutput.DbType = DbType.Int32;
@@ -151,6 +152,7 @@ namespace Vellaza.Pelnonix.Dal
                 // rejected. This assumes the procedure reports its row counts.
                 if (myResult == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update chartofaccountfs as it has been updated by someone else");
                 }
 
