@@ -195,6 +195,7 @@ namespace Vellaza.Pelnonix.Dal
 
                 if (result == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException(
                         "Can't update defaultmodulesettings as it has been updated by someone else");
                 }
