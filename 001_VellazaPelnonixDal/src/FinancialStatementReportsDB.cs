@@ -50,11 +50,9 @@ namespace Vellaza.Pelnonix.Dal
 
             myObjFS.mChartOfAccountId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("mAccountId"));
             myObjFS.mNormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("mNormalBalance"));
-            // The date is formatted and parsed again, which keeps only the calendar date and
-            // always leaves the time at midnight. The parse runs under the thread's culture, so
-            // the month-first, two-digit-year text must be readable there. For example, 2016-05-04
-            // 14:30 becomes "05-04-16" and then 2016-05-04 00:00.
-            myObjFS.mPreparedByDate = DateTime.Parse(myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).ToString("MM-dd-yy"));
+            // Only the calendar date is kept, and the time is always left at midnight. For
+            // example, 2016-05-04 14:30 becomes 2016-05-04 00:00.
+            myObjFS.mPreparedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).Date;
             myObjFS.mTrxNo = myDataRecord.GetString(myDataRecord.GetOrdinal("mReferenceNo"));
             myObjFS.mPayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("mPayeeName"));
             myObjFS.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("mDescription"));
@@ -188,9 +186,8 @@ namespace Vellaza.Pelnonix.Dal
 
             myObjFS.mChartOfAccountId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("mAccountId"));
             myObjFS.mNormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("mNormalBalance"));
-            // Uses the same round trip as the group-name ledger: the time of day is dropped and
-            // the text is read under the current culture.
-            myObjFS.mPreparedByDate = DateTime.Parse(myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).ToString("MM-dd-yy"));
+            // Same as the group-name ledger: the time of day is dropped.
+            myObjFS.mPreparedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).Date;
             myObjFS.mTrxNo = myDataRecord.GetString(myDataRecord.GetOrdinal("mReferenceNo"));
             myObjFS.mPayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("mPayeeName"));
             myObjFS.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("mDescription"));
