@@ -208,6 +208,13 @@ namespace Vellaza.Pelnonix.Dal
 
                 myCommand.Parameters.Add(InputOutputParameter);
 
+                if (generaljournalCriteria.mStartDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", generaljournalCriteria.mStartDate); /// OPTIONAL ///
+                if (generaljournalCriteria.mEndDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", generaljournalCriteria.mEndDate); /// OPTIONAL ///
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", generaljournalCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(myCommand, DbType.String, "@option_type", generaljournalCriteria.mOptionType);
+
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
                 myCommand.Connection.Close();
@@ -266,15 +273,15 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(myCommand, DbType.String, "@posted_by", myGeneralJournal.mPostedBy);
                 Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_designation", myGeneralJournal.mPostedByDesignation);
                 if (myGeneralJournal.mPostedByDate != DateTime.MinValue)
-                    Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_date", myGeneralJournal.mPostedByDate); /// OPTIONAL ///
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@posted_by_date", myGeneralJournal.mPostedByDate); /// OPTIONAL ///
                 Helpers.CreateParameter(myCommand, DbType.String, "@checked_by", myGeneralJournal.mCheckedBy);
                 Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_designation", myGeneralJournal.mCheckedByDesignation);
                 if (myGeneralJournal.mCheckedByDate != DateTime.MinValue)
-                    Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_date", myGeneralJournal.mCheckedByDate); /// OPTIONAL ///
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@checked_by_date", myGeneralJournal.mCheckedByDate); /// OPTIONAL ///
                 Helpers.CreateParameter(myCommand, DbType.String, "@approved_by", myGeneralJournal.mApprovedBy);
                 Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_designation", myGeneralJournal.mApprovedByDesignation);
                 if (myGeneralJournal.mApprovedByDate != DateTime.MinValue)
-                    Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_date", myGeneralJournal.mApprovedByDate); /// OPTIONAL ///
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@approved_by_date", myGeneralJournal.mApprovedByDate); /// OPTIONAL ///
 
                 // Helpers.GetConcurrencyId and Helpers.GetBusinessBaseId read back from this same
                 // command after it runs. They depend on whatever parameters this call adds, so it
@@ -293,6 +300,7 @@ namespace Vellaza.Pelnonix.Dal
                 if (myRowsEffected == 0)
                 {
                     // Update Failed
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update generaljournal as it has been updated by someone else");
                 }
 
