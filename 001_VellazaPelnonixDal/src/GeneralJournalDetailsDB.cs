@@ -83,6 +83,8 @@ namespace Vellaza.Pelnonix.Dal
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spGeneralJournalDetailsSearchList";
 
+                Helpers.CreateParameter(cmd, DbType.Int32, "@general_journal_id", generaljournaldetailsCriteria.mGeneralJournalId);
+
                 DbParameter outputParameter = cmd.CreateParameter();
                 outputParameter.DbType = DbType.Int32;
                 // Set as InputOutput and seeded with 0. The procedure must assign it, because a
@@ -125,6 +127,8 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.SetSaveParameters(cmd, myGeneralJournalDetails);
 
             	cmd.Connection.Open();
+                try
+                {
                 int result = cmd.ExecuteNonQuery();
                 // Zero affected rows is read as a concurrency conflict: the row changed after it
                 // was loaded.
@@ -133,7 +137,11 @@ namespace Vellaza.Pelnonix.Dal
                 // Storing the new token lets a later Save of this object succeed.
                 myGeneralJournalDetails.mConcurrencyId = Helpers.GetConcurrencyId(cmd);
                 id = Helpers.GetBusinessBaseId(cmd);
-                cmd.Connection.Close();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
 
             return id;
