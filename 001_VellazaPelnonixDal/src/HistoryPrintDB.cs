@@ -125,6 +125,8 @@ namespace Vellaza.Pelnonix.Dal
                 // GetBusinessBaseId read back after execution.
                 Helpers.SetSaveParameters(_myCommand, myHistoryPrint);
                 _myCommand.Connection.Open();
+                try
+                {
 
                 int _myRowsReturned = _myCommand.ExecuteNonQuery();
 			    // Zero affected rows is taken to mean the stored concurrency value no longer
@@ -138,7 +140,11 @@ namespace Vellaza.Pelnonix.Dal
 			    // rejected as stale.
 			    myHistoryPrint.mConcurrencyId = Helpers.GetConcurrencyId(_myCommand);
 			    _myReturnValue = Helpers.GetBusinessBaseId(_myCommand);
-                _myCommand.Connection.Close();
+                }
+                finally
+                {
+                    _myCommand.Connection.Close();
+                }
             }
 
 		    return _myReturnValue;
