@@ -120,6 +120,7 @@ namespace Vellaza.Pelnonix.Dal
 			    if (_myRowsReturned == 0)
 			    {
 				    // Concurrency Violation
+				    _myCommand.Connection.Close();
 				    throw new DBConcurrencyException("Can't update incomestatementgrouping as it has been updated by someone else");
 			    }
 			    // Refreshed so that this object can be saved again without a false conflict.
