@@ -115,6 +115,7 @@ namespace Vellaza.Pelnonix.Dal
 			    if (_myRowsReturned == 0)
 			    {
 				    // Concurrency Violation
+				    _myCommand.Connection.Close();
 				    throw new DBConcurrencyException("Can't update inventory as it has been updated by someone else");
 			    }
 			    // The new concurrency value must be stored here, or the next save of this object
