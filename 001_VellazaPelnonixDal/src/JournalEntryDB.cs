@@ -117,6 +117,10 @@ namespace Vellaza.Pelnonix.Dal
                 myCmd.CommandType = CommandType.StoredProcedure;
                 myCmd.CommandText = "qaQt_spJournalEntrySearchList";
 
+                if (journalentryCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCmd, DbType.DateTime, "@start_date", journalentryCriteria.mStartDate);
+                if (journalentryCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCmd, DbType.DateTime, "@end_date", journalentryCriteria.mEndDate);
+                Helpers.CreateParameter(myCmd, DbType.Int32, "@company_names_id", journalentryCriteria.mCompanyNamesId);
+
                 DbParameter myCount = myCmd.CreateParameter();
                 myCount.DbType = DbType.Int32;
                 myCount.Direction = ParameterDirection.InputOutput;
