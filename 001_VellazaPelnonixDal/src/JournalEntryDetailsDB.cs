@@ -84,6 +84,8 @@ namespace Vellaza.Pelnonix.Dal
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spJournalEntryDetailsSearchList";
 
+                Helpers.CreateParameter(cmd, DbType.Int32, "@journal_entry_id", journalentrydetailsCriteria.mJournalEntryId);
+
                 DbParameter outputParameter = cmd.CreateParameter();
                 outputParameter.DbType = DbType.Int32;
                 // Set as InputOutput and seeded with 0 so that a value is sent in. The procedure
