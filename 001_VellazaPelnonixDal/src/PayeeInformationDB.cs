@@ -65,7 +65,7 @@ namespace Vellaza.Pelnonix.Dal
 
             myCommand.Connection.Open();
 
-            using (DbDataReader dataReader = myCommand.ExecuteReader())
+            using (DbDataReader dataReader = myCommand.ExecuteReader(CommandBehavior.CloseConnection))
             {
                if (dataReader.Read())
                {
@@ -196,6 +196,7 @@ namespace Vellaza.Pelnonix.Dal
             // the save is rejected with no fields copied back.
             if (rowAffected == 0)
             {
+               myCommand.Connection.Close();
                throw new DBConcurrencyException("Can't update payeeinformation as it has been updated by someone else");
             }
 
