@@ -129,6 +129,7 @@ namespace Vellaza.Pelnonix.Dal
             // Zero affected rows is treated as a conflicting edit and the save is rejected.
             if (rowAffected == 0)
             {
+               myCommand.Connection.Close();
                throw new DBConcurrencyException("Can't update payeeinformationledger as it has been updated by someone else");
             }
 
