@@ -128,6 +128,8 @@ namespace Vellaza.Pelnonix.Dal
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spPayeeInformationLedgerDetailSearchList";
 
+                Helpers.CreateParameter(cmd, DbType.Int32,"@payee_information_id", payeeinformationledgerdetailCriteria.mPayeeInformationId);
+
                 DbParameter recordCountParam = cmd.CreateParameter();
                 recordCountParam.DbType = DbType.Int32;
                 // InputOutput with a starting value of 0 is needed so the procedure can write the
@@ -188,6 +190,7 @@ namespace Vellaza.Pelnonix.Dal
                 // unchanged.
                 if (rowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update payeeinformationledgerdetail as it has been updated by someone else");
                 }
                 // The new concurrency value is stored back on the entity, so a second Save of the
