@@ -132,6 +132,7 @@ namespace Vellaza.Pelnonix.Dal
                 // date. This is raised as DBConcurrencyException.
                 if (rowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update paymentfor as it has been updated by someone else");
                 }
                 // Refreshing the concurrency value lets the same instance be saved again without a
