@@ -133,6 +133,7 @@ namespace Vellaza.Pelnonix.Dal
                 // as DBConcurrencyException, and the entity's concurrency value is not updated.
                 if (rowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update paymenttype as it has been updated by someone else");
                 }
                 // The fresh concurrency value must be stored back, or a repeated save of this
