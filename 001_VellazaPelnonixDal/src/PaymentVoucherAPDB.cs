@@ -132,6 +132,7 @@ namespace Vellaza.Pelnonix.Dal
                 // not as a missing row.
                 if (rowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update paymentvoucherap as it has been updated by someone else");
                 }
                 // The returned concurrency value replaces the old one, so the next save of this
