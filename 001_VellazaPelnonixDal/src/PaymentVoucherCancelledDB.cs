@@ -150,6 +150,7 @@ namespace Vellaza.Pelnonix.Dal
                 // silent no-op.
                 if (recordsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update paymentvouchercancelled as it has been updated by someone else");
                 }
 
