@@ -81,6 +81,8 @@ namespace Vellaza.Pelnonix.Dal
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spPaymentVoucherDetailSearchList";
 
+                Helpers.CreateParameter(cmd, DbType.Int32, "@payment_voucher_id", paymentvoucherdetailCriteria.mPaymentVoucherId);
+
                 DbParameter prmRecordCount = cmd.CreateParameter();
                 prmRecordCount.DbType = DbType.Int32;
                 prmRecordCount.Direction = ParameterDirection.InputOutput;
@@ -132,6 +134,7 @@ namespace Vellaza.Pelnonix.Dal
                 // so the object keeps the values it had before the call.
                 if (rowAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update paymentvoucherdetail as it has been updated by someone else");
                 }
                 // These are read only after ExecuteNonQuery, because values the procedure sends
