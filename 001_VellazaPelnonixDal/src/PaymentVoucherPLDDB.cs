@@ -125,6 +125,7 @@ namespace Vellaza.Pelnonix.Dal
                 // someone else. The throw leaves the object's concurrency id and id untouched.
                 if (rowAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update paymentvoucherpld as it has been updated by someone else");
                 }
                 // These output values exist only after execution, so they are read after the call
