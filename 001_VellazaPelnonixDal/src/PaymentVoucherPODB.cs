@@ -150,6 +150,7 @@ namespace Vellaza.Pelnonix.Dal
                 // row first, so its concurrency value no longer matches.
                 if (result ==  0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update paymentvoucherpo as it has been updated by someone else");
                 }
 
