@@ -192,6 +192,8 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.SetSaveParameters(cmd, myPaymentVoucherPayroll);
                 
                 cmd.Connection.Open();
+                try
+                {
                 int rowAffected = cmd.ExecuteNonQuery();
                 // Zero affected rows means nothing was written, which is reported as a concurrent
                 // change. Nothing is copied back onto the object before the throw.
@@ -203,8 +205,11 @@ namespace Vellaza.Pelnonix.Dal
                 // returned by this save.
                 myPaymentVoucherPayroll.mConcurrencyId = Helpers.GetConcurrencyId(cmd);
                 id = Helpers.GetBusinessBaseId(cmd);
-
+                }
+                finally
+                {
                 cmd.Connection.Close();
+                }
             }
 
             // A null id from GetBusinessBaseId makes this cast throw, not return 0.
