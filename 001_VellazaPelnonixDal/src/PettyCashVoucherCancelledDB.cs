@@ -168,6 +168,7 @@ namespace Vellaza.Pelnonix.Dal
                 // record was changed elsewhere since it was loaded.
                 if (result ==  0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update pettycashvouchercancelled as it has been updated by someone else");
                 }
 
