@@ -226,13 +226,13 @@ namespace Vellaza.Pelnonix.Dal
                 if (myPettyCashVoucher.mPreparedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@prepared_by_date", myPettyCashVoucher.mPreparedByDate);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@posted_by", myPettyCashVoucher.mPostedBy);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@posted_by_designation", myPettyCashVoucher.mPostedByDesignation);
-                if (myPettyCashVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.String, "@posted_by_date", myPettyCashVoucher.mPostedByDate);
+                if (myPettyCashVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@posted_by_date", myPettyCashVoucher.mPostedByDate);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@checked_by", myPettyCashVoucher.mCheckedBy);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@checked_by_designation", myPettyCashVoucher.mCheckedByDesignation);
-                if (myPettyCashVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.String, "@checked_by_date", myPettyCashVoucher.mCheckedByDate);
+                if (myPettyCashVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@checked_by_date", myPettyCashVoucher.mCheckedByDate);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@approved_by", myPettyCashVoucher.mApprovedBy);
                 Helpers.CreateParameter(dbCommand, DbType.String, "@approved_by_designation", myPettyCashVoucher.mApprovedByDesignation);
-                if (myPettyCashVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.String, "@approved_by_date", myPettyCashVoucher.mApprovedByDate);
+                if (myPettyCashVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@approved_by_date", myPettyCashVoucher.mApprovedByDate);
                 // SetSaveParameters adds the identity and concurrency parameters that the row
                 // count check and the two reads below depend on. It must stay before the command
                 // is executed.
@@ -246,6 +246,7 @@ namespace Vellaza.Pelnonix.Dal
                 // overwriting another user's edit.
                 if (intRowsAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update pettycashvoucher as it has been updated by someone else");
                 }
 
