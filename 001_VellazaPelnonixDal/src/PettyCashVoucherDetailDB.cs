@@ -140,6 +140,7 @@ namespace Vellaza.Pelnonix.Dal
 				// since this entity was loaded. The entity is left as it was.
 				if(rowsAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update pettycashvoucherdetail as it has been updated by someone else");
 				}
 
