@@ -135,6 +135,7 @@ namespace Vellaza.Pelnonix.Dal
 				// unchanged.
 				if(rowsAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update productitemcashdisbursement as it has been updated by someone else");
 				}
 
