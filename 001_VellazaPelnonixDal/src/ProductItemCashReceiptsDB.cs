@@ -86,6 +86,7 @@ namespace Vellaza.Pelnonix.Dal
 				countParameter.ParameterName = "@record_count";
 				countParameter.Value = 0;
 				dbCommand.Parameters.Add(countParameter);
+				Helpers.CreateParameter(dbCommand,DbType.Int32, "@product_item", productItemcashreceiptsCriteria.mProductItem);
 				
 				dbCommand.Connection.Open();
 				dbCommand.ExecuteNonQuery();
@@ -134,6 +135,7 @@ namespace Vellaza.Pelnonix.Dal
 				// on the entity are changed in that case.
 				if(rowsAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update productItemcashreceipts as it has been updated by someone else");
 				}
 
