@@ -50,6 +50,8 @@ namespace Vellaza.Pelnonix.Dal
 
 				// Execute the command
 				cmd.Connection.Open();
+				try
+				{
 				int result = cmd.ExecuteNonQuery();
 				// Zero affected rows means the concurrency check in the procedure matched no row,
 				// so the item changed after it was loaded. Nothing is written, and the caller gets
@@ -61,9 +63,12 @@ namespace Vellaza.Pelnonix.Dal
 				// The id is read from the command after execution, so an insert returns the id the
 				// database assigned.
 				productitemId = Helpers.GetBusinessBaseId(cmd);
-
+				}
+				finally
+				{
 				// Close connection
 				cmd.Connection.Close();
+				}
 			}
 
 			return productitemId;
