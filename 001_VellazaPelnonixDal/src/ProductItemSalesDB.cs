@@ -45,6 +45,8 @@ namespace Vellaza.Pelnonix.Dal
 
 				// Execute the command
 				cmd.Connection.Open();
+				try
+				{
 				int result = cmd.ExecuteNonQuery();
 				// No affected row means the stored concurrency value no longer matches, so another
 				// user has changed the row.
@@ -55,8 +57,12 @@ namespace Vellaza.Pelnonix.Dal
 				productitemsalesId = Helpers.GetBusinessBaseId(cmd);
 
 
+				}
+				finally
+				{
 				// Close connection
 				cmd.Connection.Close();
+				}
 			}
 
 			return productitemsalesId;
@@ -139,6 +145,7 @@ namespace Vellaza.Pelnonix.Dal
 
 				// Name of the stored procedure we are calling..
 				cmd.CommandText = "qaQt_spProductItemSalesSearchList";
+				Helpers.CreateParameter(cmd, DbType.Int32 , "@product_item", productitemsalesCriteria.mProductItem );
 
 				// This will capture count 
 				DbParameter outputParam = cmd.CreateParameter();
