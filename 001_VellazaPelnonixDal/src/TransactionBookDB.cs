@@ -25,6 +25,8 @@ namespace Vellaza.Pelnonix.Dal
                 cmd.CommandText = "qaQt_spTransactionBookSelectSingleItem";
                 Helpers.CreateParameter(cmd, DbType.Int32, "@id", transactionbookId);
                 cmd.Connection.Open();
+                try
+                {
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
                     if (reader.Read())
@@ -33,7 +35,11 @@ namespace Vellaza.Pelnonix.Dal
                     }
                     reader.Close();
                 }
+                }
+                finally
+                {
                 cmd.Connection.Close();
+                }
             }
             return myTransactionBook;
         }
@@ -115,7 +121,8 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.SetSaveParameters(cmd, myTransactionBook);
                 
                 cmd.Connection.Open();
-
+                try
+                {
 
                 int result = cmd.ExecuteNonQuery();
                 // No rows affected means the stored concurrency id no longer matches, which is
@@ -127,8 +134,11 @@ namespace Vellaza.Pelnonix.Dal
 
                 myTransactionBook.mConcurrencyId = Helpers.GetConcurrencyId(cmd);
 				itemId = Helpers.GetBusinessBaseId(cmd);
-
+                }
+                finally
+                {
                 cmd.Connection.Close();
+                }
             }
 			return itemId;
         }
