@@ -248,6 +248,8 @@ namespace Vellaza.Pelnonix.Dal
                 cmd.CommandText = "qaQt_spTransactionBookDetailsSearchList";
 
                 
+                Helpers.CreateParameter(cmd, DbType.Int32, "@transaction_book_id", transactionbookdetailsCriteria.mTransactionBookId);
+
                 DbParameter paramRecordCount = cmd.CreateParameter();
                 paramRecordCount.DbType = DbType.Int32;
                 paramRecordCount.Direction = ParameterDirection.InputOutput;
