@@ -160,18 +160,24 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.SetSaveParameters(dbcmd, myTransactionClose);
 
                 dbcmd.Connection.Open();
-                int iRowAffected = dbcmd.ExecuteNonQuery();
-                // Zero rows affected is treated as a lost optimistic-concurrency race: the stored
-                // concurrency_id no longer matched the one this entity carried.
-                if (iRowAffected == 0)
+                try
                 {
-                    throw new System.Data.DBConcurrencyException("Can't update transactionclose as it has been updated by someone else");
+                    int iRowAffected = dbcmd.ExecuteNonQuery();
+                    // Zero rows affected is treated as a lost optimistic-concurrency race: the stored
+                    // concurrency_id no longer matched the one this entity carried.
+                    if (iRowAffected == 0)
+                    {
+                        throw new System.Data.DBConcurrencyException("Can't update transactionclose as it has been updated by someone else");
+                    }
+                    // The entity takes the new concurrency_id so a following Save with the same object
+                    // does not fail the check above.
+                    myTransactionClose.mConcurrencyId = Helpers.GetConcurrencyId(dbcmd);
+                    iRet = Helpers.GetBusinessBaseId(dbcmd);
                 }
-                // The entity takes the new concurrency_id so a following Save with the same object
-                // does not fail the check above.
-                myTransactionClose.mConcurrencyId = Helpers.GetConcurrencyId(dbcmd);
-                iRet = Helpers.GetBusinessBaseId(dbcmd);
-                dbcmd.Connection.Close();
+                finally
+                {
+                    dbcmd.Connection.Close();
+                }
             }
             return iRet;
         }
