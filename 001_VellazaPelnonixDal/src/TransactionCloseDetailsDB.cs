@@ -124,6 +124,7 @@ namespace Vellaza.Pelnonix.Dal
                 // reported as a concurrent change.
                 if (iRowAffected == 0)
                 {
+                    dbcmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update transactionclosedetails as it has been updated by someone else");
                 }
                 // Keeping the new concurrency_id lets the same object be saved again without a
