@@ -126,6 +126,7 @@ namespace Vellaza.Pelnonix.Dal
                 // Zero affected rows means another save changed the row since it was read.
                 if (iRowAffected == 0)
                 {
+                    dbcmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update transactionprefix as it has been updated by someone else");
                 }
                 // Refreshing the concurrency_id keeps repeated saves of this object from failing.
