@@ -168,6 +168,7 @@ namespace Vellaza.Pelnonix.Dal
                 // Zero affected rows is taken as a concurrent change, not as a missing row.
                 if (iRowAffected == 0)
                 {
+                    dbcmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update useraccess as it has been updated by someone else");
                 }
                 // Keeping the new concurrency_id lets the same object be saved again.
