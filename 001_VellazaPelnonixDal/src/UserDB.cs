@@ -289,6 +289,7 @@ namespace Vellaza.Pelnonix.Dal
                 //Looks like we need to check for a Concurrency error
                 if (numAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update user as it has been updated by someone else");
                 }
 
