@@ -55,16 +55,16 @@ namespace Vellaza.Pelnonix.Audit
                 auditcollection.Add(audit);
             }
 
-            // The module name is compared as a reference-typed value, and ToString on a null old
-            // or new name would throw before the entry is added.
+            // The module name is compared as a reference-typed value, so a null old or new name
+            // is recorded as null rather than converted with ToString.
             if (accountspayablereceiving.mModuleName != accountspayablereceivingOld.mModuleName)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, accountspayablereceiving);
 
                 audit.mField = "module_name";
-                audit.mOldValue = accountspayablereceivingOld.mModuleName.ToString();
-                audit.mNewValue = accountspayablereceiving.mModuleName.ToString();
+                audit.mOldValue = accountspayablereceivingOld.mModuleName == null ? null : accountspayablereceivingOld.mModuleName.ToString();
+                audit.mNewValue = accountspayablereceiving.mModuleName == null ? null : accountspayablereceiving.mModuleName.ToString();
 
                 auditcollection.Add(audit);
             }
