@@ -29,8 +29,8 @@ namespace Vellaza.Pelnonix.Audit
       oAudit = new Vellaza.Pelnonix.BusinessEntities.Audit();
       LoadCommonData(ref oAudit,approvalcode);
       oAudit.mField = "remarks";
-      oAudit.mOldValue = approvalcodeOld.mRemarks.ToString();
-      oAudit.mNewValue = approvalcode.mRemarks.ToString();
+      oAudit.mOldValue = (approvalcodeOld.mRemarks ?? string.Empty).ToString();
+      oAudit.mNewValue = (approvalcode.mRemarks ?? string.Empty).ToString();
       oAuditCollection.Add(oAudit);
       }
       return oAuditCollection;
