@@ -66,8 +66,8 @@ namespace Vellaza.Pelnonix.Audit
       oAudit = new Vellaza.Pelnonix.BusinessEntities.Audit();
       LoadCommonData(ref oAudit,approvalcoderequest);
       oAudit.mField = "remarks";
-      oAudit.mOldValue = approvalcoderequestOld.mRemarks.ToString();
-      oAudit.mNewValue = approvalcoderequest.mRemarks.ToString();
+      oAudit.mOldValue = System.Convert.ToString(approvalcoderequestOld.mRemarks);
+      oAudit.mNewValue = System.Convert.ToString(approvalcoderequest.mRemarks);
       oAuditCollection.Add(oAudit);
       }
       return oAuditCollection;
