@@ -32,8 +32,8 @@ namespace Vellaza.Pelnonix.Audit
                 lcoAudit = new BusinessEntities.Audit();
                 LoadCommonData(ref lcoAudit, branch);
                 lcoAudit.mField = "remarks";
-                lcoAudit.mOldValue = branchOld.mRemarks.ToString();
-                lcoAudit.mNewValue = branch.mRemarks.ToString();
+                lcoAudit.mOldValue = branchOld.mRemarks == null ? null : branchOld.mRemarks.ToString();
+                lcoAudit.mNewValue = branch.mRemarks == null ? null : branch.mRemarks.ToString();
                 lcoAuditCollection.Add(lcoAudit);
             }
             return lcoAuditCollection;
