@@ -67,8 +67,8 @@ namespace Vellaza.Pelnonix.Audit
                 oAudit = new Vellaza.Pelnonix.BusinessEntities.Audit();
                 LoadCommonData(ref oAudit, payeeinformation);
                 oAudit.mField = "address_2";
-                oAudit.mOldValue = payeeinformationOld.mAddress2.ToString();
-                oAudit.mNewValue = payeeinformation.mAddress2.ToString();
+                oAudit.mOldValue = Convert.ToString(payeeinformationOld.mAddress2);
+                oAudit.mNewValue = Convert.ToString(payeeinformation.mAddress2);
 				aCol.Add(oAudit); 
             }
 
@@ -232,7 +232,7 @@ namespace Vellaza.Pelnonix.Audit
             }
 
             
-            // Only the middle name tolerates null: Convert.ToString returns an empty string for a
+            // The middle name also tolerates null: Convert.ToString returns an empty string for a
             // null string, so clearing or setting it from null logs without throwing.
             if (payeeinformation.mMiddlename != payeeinformationOld.mMiddlename)
             {
