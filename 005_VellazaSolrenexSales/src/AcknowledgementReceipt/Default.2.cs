@@ -424,8 +424,11 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                 {
                     lf.FormClosing += new FormClosingEventHandler(CredentialsConfirmation_FormClosing);
                     lf.ShowDialog();
-                    LoadFormControlsFromAcknowledgementReceipt(ar);
-                    ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
+                    if (lf.m_Confirm)
+                    {
+                        LoadFormControlsFromAcknowledgementReceipt(ar);
+                        ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
+                    }
                 }
                 else
                 {
@@ -440,8 +443,11 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                 {
                     lf.FormClosing += new FormClosingEventHandler(CredentialsConfirmation_FormClosing);
                     lf.ShowDialog();
-                    LoadFormControlsFromAcknowledgementReceipt(ar);
-                    ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
+                    if (lf.m_Confirm)
+                    {
+                        LoadFormControlsFromAcknowledgementReceipt(ar);
+                        ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
+                    }
                 }
                 else
                 {
