@@ -164,7 +164,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
         private void ItemsdataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == ItemsdataGridView.Columns["mSalesChargeAmount"].Index)
+            if (e.RowIndex >= 0 && e.ColumnIndex == ItemsdataGridView.Columns["mSalesChargeAmount"].Index)
             {
                 if (ItemsdataGridView[e.ColumnIndex, e.RowIndex] is DataGridViewButtonCell)
                 {
