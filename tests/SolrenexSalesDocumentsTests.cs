@@ -373,6 +373,20 @@ namespace Vellaza.Tests
             form.Close();
         }
 
+        [Fact]
+        public void ClickOnTheDeleteColumnsHeaderKeepsTheDeliveryReceiptsLine()
+        {
+            var form = Open<Vellaza.Solrenex.Sales.DeliveryReceipts.Default>(new Vellaza.Solrenex.Sales.DeliveryReceipts.DeliveryReceipts());
+            form.NewRecord();
+            AddProduct(form, pen, 2);
+            var grid = Get<DataGridView>(form, "ItemsdataGridView");
+            grid.CurrentCell = grid.Rows[0].Cells["mQuantity"];
+            Call(form, "ProductdataGridView_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["mDelete"].Index, -1));
+
+            Assert.Single((SortableBindingList<DeliveryReceiptsDetail>)grid.DataSource);
+            form.Close();
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
