@@ -82,6 +82,12 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         {
             Vellaza.Pelnonix.Utilities.LoginCredentials Credentials = (Vellaza.Pelnonix.Utilities.LoginCredentials)sender;
 
+            // A login closed without a signed-in user leaves both signature fields untouched.
+            if (string.IsNullOrEmpty(Credentials.mUserName))
+            {
+                return;
+            }
+
             // Only the field remembered in clickedTextBox is filled; if it is neither field,
             // closing the login does nothing.
             if (clickedTextBox == ApprovedBytextBox)
