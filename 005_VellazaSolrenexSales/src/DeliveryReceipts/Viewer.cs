@@ -25,6 +25,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         public Viewer()
         {
             InitializeComponent();
+            this.FormClosed += (s, e) => { rd.Dispose(); };
         }
 
         public int mId
@@ -57,6 +58,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         private void Viewer_Load(object sender, EventArgs e)
         {
             // The parameter names below must match the parameter fields of DrSubRpt.
+            rd.Dispose();
             rd = new DrSubRpt();
             var dr = DeliveryReceiptsManager.GetItem(mId);
             var drdc = new DeliveryReceiptsDetailCriteria();
