@@ -486,6 +486,10 @@ namespace Vellaza.Solrenex.Sales.Quotation
                 cancellationTokenSource.Cancel();
             };
 
+            string totalAmountText = TotalAmountlabel.Text;
+            List<object> attachmentValues = AttachmentdataGridView.Rows.Cast<DataGridViewRow>()
+                .Where(r => !r.IsNewRow).Select(r => r.Cells["mFileName"].Value).ToList();
+
             Task sendingTask = Task.Run(async () =>
             {
                 try
@@ -543,20 +547,19 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
                     // decimal.Parse with its default number style accepts the group separators N2
                     // added, e.g. "1,234.50".
-                    string emailBody = template.GenerateQuotationEmail(quotation.mNumber, decimal.Parse(TotalAmountlabel.Text), quotation.mNotes, itemsList);
+                    string emailBody = template.GenerateQuotationEmail(quotation.mNumber, decimal.Parse(totalAmountText), quotation.mNotes, itemsList);
                     message.Body = emailBody;
                     message.IsBodyHtml = true;
 
                     // Files go out only when the quotation is flagged mWithQuote. Each row's
                     // mFileName is the full path picked on disk, so the file must still exist
                     // there.
-                    if (quotation.mWithQuote && AttachmentdataGridView.Rows.Count > 0)
+                    if (quotation.mWithQuote && attachmentValues.Count > 0)
                     {
-                        foreach (DataGridViewRow row in AttachmentdataGridView.Rows)
+                        foreach (object value in attachmentValues)
                         {
-                            if (!row.IsNewRow)
                             {
-                                string filePath = row.Cells["mFileName"].Value.ToString();
+                                string filePath = value.ToString();
                                 message.Attachments.Add(new Attachment(filePath));
                             }
                         }
@@ -719,7 +722,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
 
         private void AttachmentdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == -1)
+            if (e.ColumnIndex == -1 || e.RowIndex < 0)
                 return;
             if (AttachmentdataGridView.Columns[e.ColumnIndex].Name == "mRemove")
             {
