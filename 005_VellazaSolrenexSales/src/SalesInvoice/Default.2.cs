@@ -355,6 +355,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             {
                 mSalesInvoice = item;
                 this.Close();
+                return;
             }
 
             LoadFormControlsFromSalesInvoice(item);
@@ -615,7 +616,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
 
         private void ProductdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == -1) return;
+            if (e.ColumnIndex == -1 || e.RowIndex < 0) return;
 
             if (ItemsdataGridView.Columns[e.ColumnIndex].Name == "mDelete")
             {
