@@ -252,6 +252,27 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AReopenedSalesInvoiceTotalsAllItsLines()
+        {
+            int id = SalesInvoiceFromBillingStatement();
+            var form = Open<Vellaza.Solrenex.Sales.SalesInvoice.Default>(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
+
+            Call(form, "LoadFormControlsFromSalesInvoice", SalesInvoiceManager.GetItem(id));
+
+            // 2 × 112.00 + 3 × 56.00
+            Assert.Equal(new[] { "392.00", "0.00", "392.00" }, Totals(form));
+            form.Close();
+        }
+
+        [Fact]
+        public void SalesInvoiceIsSavedWithItsCreditMemo()
+        {
+            int id = SalesInvoiceFromBillingStatement(form => Get<TextBox>(form, "CreditMemotextBox").Text = "5");
+
+            Assert.Equal(5, SalesInvoiceManager.GetItem(id).mCreditmemoById);
+        }
+
+        [Fact]
         public void ServiceInvoiceKeepsAPercentageDiscountAndVatAfterReopenAndClearsTheDiscount()
         {
             int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });

@@ -297,6 +297,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
             mySalesInvoice.mDRNo = this.DRNotextBox.Text;
             mySalesInvoice.mPONo = this.CustomerPOtextBox.Text;
             if (string.IsNullOrEmpty(this.CreditMemotextBox.Text)) mySalesInvoice.mCreditmemoById = 0;
+            else mySalesInvoice.mCreditmemoById = Int32.TryParse(this.CreditMemotextBox.Text, out int creditMemoId) ? creditMemoId : 0;
             // The preparer is always the signed-in user, taken from the Pelnonix SessionUtil. mUserId
             // below comes from the Solrenex SessionUtil instead.
             mySalesInvoice.mPreparedById = Vellaza.Pelnonix.Utilities.SessionUtil.mUser.mId;
@@ -412,9 +413,9 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                 // The line amount is recomputed from quantity and unit price instead of using the
                 // stored amount, e.g. 3 x 150.00 = 450.00.
                 item.mAmount = item.mQuantity * item.mUnitPrice;
-                tAmount = (item.mQuantity * item.mUnitPrice) - item.mWithholdingTax;
-                tDiscount = item.mDiscountAmount;
-                tVat = item.mVat;
+                tAmount += (item.mQuantity * item.mUnitPrice) - item.mWithholdingTax;
+                tDiscount += item.mDiscountAmount;
+                tVat += item.mVat;
                 list.Add(item);
             }
 
