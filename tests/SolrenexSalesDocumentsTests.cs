@@ -298,6 +298,26 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ServiceInvoicePercentageDiscountFollowsAnEditedGrossAmount()
+        {
+            int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });
+            int wac = Vellaza.Solrenex.Dal.WorkAccomplishmentDB.Save(new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customerId, mProjectById = project, mAccomplishmentDescription = "Foundation works", mUserId = 1 });
+            var form = Open<Vellaza.Solrenex.Sales.ServiceInvoice.Default>(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice());
+            form.NewRecord();
+            Call(form, "BrowseWorkAccomplishment_FormClosing", new Vellaza.Solrenex.Sales.WorkAccomplishment.Default { SelectedItems = new System.Collections.Generic.List<Vellaza.Solrenex.BusinessEntities.WorkAccomplishment> { WorkAccomplishmentManager.GetItem(wac) } }, null);
+            Get<RadioButton>(form, "PercentageradioButton").Checked = true;
+            Get<TextBox>(form, "DiscountValuetextBox").Text = "10";
+            var grid = Get<DataGridView>(form, "ItemsdataGridView");
+
+            grid.Rows[0].Cells["mGrossAmount"].Value = 1000m;
+            Call(form, "ItemsdataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["mGrossAmount"].Index, 0));
+
+            // 10% of 1,000.00
+            Assert.Equal(100m, ((ServiceInvoiceDetail)grid.Rows[0].DataBoundItem).mDiscount);
+            form.Close();
+        }
+
+        [Fact]
         public void CollectionReceiptCollectsASalesInvoice()
         {
             int invoiceId = SalesInvoiceFromBillingStatement();

@@ -403,7 +403,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                 {
                     lCredentialsConfirmation.FormClosing += CredentialsConfirmation_FormClosing;
                     lCredentialsConfirmation.ShowDialog();
-                    LoadFormControlsFromServiceInvoice(lServiceInvoice);
+                    if (lCredentialsConfirmation.m_Confirm) LoadFormControlsFromServiceInvoice(lServiceInvoice);
                     ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
                 }
                 else
@@ -420,7 +420,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                     lCredentialsConfirmation.FormClosing += CredentialsConfirmation_FormClosing;
                     lCredentialsConfirmation.ShowDialog();
                     
-                    LoadFormControlsFromServiceInvoice(lServiceInvoice);
+                    if (lCredentialsConfirmation.m_Confirm) LoadFormControlsFromServiceInvoice(lServiceInvoice);
                     ControlUtil.DisableControlContent(splitContainer1.Panel2, false);
                 }
                 else
@@ -478,6 +478,13 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                     {
                         decimal GrossAmount = Convert.ToDecimal(row.Cells["mGrossAmount"].Value);
                         decimal discount = Convert.ToDecimal(row.Cells["mDiscount"].Value);
+                        decimal percentageValue;
+                        if (PercentageradioButton.Checked &&
+                            decimal.TryParse(DiscountValuetextBox.Text, out percentageValue))
+                        {
+                            discount = GrossAmount * percentageValue / 100;
+                            row.Cells["mDiscount"].Value = discount;
+                        }
                         // Worked example for a gross of 1000 with no discount and a 2% ATC rate:
                         // net of recoupment 850, net of VAT 850 / 1.12 = 758.93, VAT 91.07,
                         // retention 100, recoupment 150, EWT 15.18, net amount 1000 - 100 - 150 -
