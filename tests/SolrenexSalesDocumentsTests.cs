@@ -318,6 +318,26 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ServiceInvoiceAddedVatFollowsAnEditedGrossAmount()
+        {
+            int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });
+            int wac = Vellaza.Solrenex.Dal.WorkAccomplishmentDB.Save(new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customerId, mProjectById = project, mAccomplishmentDescription = "Foundation works", mUserId = 1 });
+            var form = Open<Vellaza.Solrenex.Sales.ServiceInvoice.Default>(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice());
+            form.NewRecord();
+            Call(form, "BrowseWorkAccomplishment_FormClosing", new Vellaza.Solrenex.Sales.WorkAccomplishment.Default { SelectedItems = new System.Collections.Generic.List<Vellaza.Solrenex.BusinessEntities.WorkAccomplishment> { WorkAccomplishmentManager.GetItem(wac) } }, null);
+            Get<RadioButton>(form, "VatcheckBox").Checked = true;
+            Get<TextBox>(form, "VATValuetextBox").Text = "12";
+            var grid = Get<DataGridView>(form, "ItemsdataGridView");
+
+            grid.Rows[0].Cells["mGrossAmount"].Value = 1000m;
+            Call(form, "ItemsdataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["mGrossAmount"].Index, 0));
+
+            // 12% of the net of recoupment, 1,000.00 × 0.85 = 850.00
+            Assert.Equal("102.00", Get<Label>(form, "vatAmountlabel").Text);
+            form.Close();
+        }
+
+        [Fact]
         public void CollectionReceiptCollectsASalesInvoice()
         {
             int invoiceId = SalesInvoiceFromBillingStatement();

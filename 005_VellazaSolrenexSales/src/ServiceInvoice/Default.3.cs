@@ -399,11 +399,11 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                     sng.Cells["mVat"].Value = ((mNetOfRecoupment / 1.12m) - mDiscount) * 0.12m;
                     var mGrossAmount = Convert.ToDecimal(sng.Cells["mGrossAmount"].Value);
                     var mRetention = Convert.ToDecimal(sng.Cells["mRetention"].Value);
-                    var mEwt_KEY = Convert.ToDecimal(sng.Cells["mEwt"].Value);
+                    var mEwt_KEY = atccode != null ? ((mNetOfRecoupment / 1.12m) - mDiscount) * (decimal)(atccode.mPercentage / 100) : 0.0M;
                     var mRecoupment = Convert.ToDecimal(sng.Cells["mRecoupment"].Value);
 
-                    // mNetAmount uses the mEwt value read above, which is the value before this
-                    // pass recomputes EWT below.
+                    // mNetAmount uses the EWT computed above, which is the same value this pass
+                    // writes to mEwt below.
                     sng.Cells["mNetAmount"].Value = mGrossAmount - mRecoupment - mDiscount - mRetention - mEwt_KEY;
 
                     if (atccode != null)
@@ -439,9 +439,9 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                     {
                         var mNetOfRecoupment = Convert.ToDecimal(sng.Cells["mNetOfRecoupment"].Value);
                         var mDiscount = Convert.ToDecimal(sng.Cells["mDiscount"].Value);
-                        var mNetOfDiscount = Convert.ToDecimal(sng.Cells["mNetOfDiscount"].Value);
+                        var mNetOfDiscount = mNetOfRecoupment - mDiscount;
                         var mNetAmount = Convert.ToDecimal(sng.Cells["mNetAmount"].Value);
-                        // VAT is taken from the net of discount read before that cell is rewritten
+                        // VAT is taken from the net of discount that is written to that cell
                         // below. A rate of 12 on 10,000 gives 1,200.
                         var vatamount = (mNetOfDiscount * vatValue) / 100;
                         sng.Cells["mNetOfDiscount"].Value = mNetOfRecoupment - mDiscount;
