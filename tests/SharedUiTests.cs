@@ -63,6 +63,23 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void EnterOnTheCustomerListHandsBackOnlyTheChosenCustomer()
+        {
+            CustomerDB.Save(new Customer { mCode = "C1", mName = "John Santos", mAddress = "Makati" });
+            CustomerDB.Save(new Customer { mCode = "C2", mName = "Maria Cruz", mAddress = "Cebu" });
+
+            var search = new SearchCustomerUserControl();
+            string chosen = "";
+            search._GetCustomer += (s, e) => chosen += search.mCustomer.mName + ";";
+            search.Controls.Find("ultraTextEditor1", true)[0].Text = "cebu";
+
+            // Enter on the list comes as a key down, then a key press.
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search.mUltraGrid, new object[] { new KeyEventArgs(Keys.Enter) });
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search.mUltraGrid, new object[] { new KeyPressEventArgs('\r') });
+            Assert.Equal("Maria Cruz;", chosen);
+        }
+
+        [Fact]
         public void TheCustomerDialogShowsNoSaveAndPostItCannotDo()
         {
             SessionUtil.user_id = 1;

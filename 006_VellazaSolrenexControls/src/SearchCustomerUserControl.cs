@@ -230,7 +230,7 @@ namespace Vellaza.Solrenex.Controls
             {
                  // Check weather the grid's rows count is not 0.
                 // On that time call get customer method.
-                if (SearchCustomerUltraGrid.Rows.Count > 0)
+                if (SearchCustomerUltraGrid.Visible && SearchCustomerUltraGrid.Rows.Count > 0)
                 {
                     // Get the customer detail method.
                     GetCustomer();
