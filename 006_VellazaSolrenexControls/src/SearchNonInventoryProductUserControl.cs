@@ -107,9 +107,10 @@ namespace Vellaza.Solrenex.Controls
                 frm.FormClosing += new FormClosingEventHandler( QtyForm_FormClosing );
                 // ShowDialog blocks until the form closes, so mQuantity is set before the
                 // selection is raised. If the form closes without mAccept, mQuantity keeps its
-                // earlier value, yet the row is still picked.
+                // earlier value and no row is picked.
                 frm.ShowDialog( );
-                GetProduct2();
+                if ( frm.mAccept )
+                    GetProduct2();
             }
             else
                 GetProduct2();
@@ -203,11 +204,11 @@ namespace Vellaza.Solrenex.Controls
 
         private void ultraTextEditor1_KeyPress( object sender, KeyPressEventArgs e )
         {
-            // Enter picks only when the grid has rows. The pick relies on the active row set by
+            // Enter picks only when the grid is shown and has rows. The pick relies on the active row set by
             // LoadProducts.
             if ( Convert.ToInt32( e.KeyChar ) == 13 ) // enter
             {
-                if ( GeneratedultraGrid.Rows.Count > 0 )
+                if ( GeneratedultraGrid.Visible && GeneratedultraGrid.Rows.Count > 0 )
                 {
                     GetProduct( );
                 }
