@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.Common;
 
 using Vellaza.Solrenex.BusinessEntities;
@@ -105,10 +106,10 @@ namespace Vellaza.Solrenex.Dal
     {
         BIRReports oReports = new BIRReports();
 
-        // The date is formatted as MM-dd-yy and parsed back, which drops the time of day, but
-        // DateTime.Parse reads the text with the current culture, so a culture with day-first
-        // order can misread or reject it; any change to the format must keep the two in step.
-        oReports.mPreparedByDate = DateTime.Parse(myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).ToString("MM-dd-yy"));
+        // The date is formatted as MM-dd-yy and parsed back, which drops the time of day; both
+        // steps use the invariant culture with the same format, and any change to the format must
+        // keep the two in step.
+        oReports.mPreparedByDate = DateTime.ParseExact(myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).ToString("MM-dd-yy", CultureInfo.InvariantCulture), "MM-dd-yy", CultureInfo.InvariantCulture);
         oReports.mTrxNo = myDataRecord.GetString(myDataRecord.GetOrdinal("mReferenceNo"));
         oReports.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("mDescription"));
         // Account code and title are joined as "code - title", for example "1010 - Cash"; a null
