@@ -191,7 +191,7 @@ namespace Vellaza.Solrenex.Dal
             myBudgetRequestDetail.mProductId= myDataRecord.GetInt32(myDataRecord.GetOrdinal("product_id"));
             myBudgetRequestDetail.mItemNo= myDataRecord.GetInt32(myDataRecord.GetOrdinal("item_no"));
             myBudgetRequestDetail.mRefNo = myDataRecord.GetString(myDataRecord.GetOrdinal("ref_no"));
-            myBudgetRequestDetail.mBudgetAllocation = myDataRecord.GetString(myDataRecord.GetOrdinal("product_name"));
+            myBudgetRequestDetail.mBudgetAllocation = myDataRecord.GetString(myDataRecord.GetOrdinal("budget_allocation"));
             myBudgetRequestDetail.mBudgetPeriod = myDataRecord.GetString(myDataRecord.GetOrdinal("budget_period"));
             myBudgetRequestDetail.mStartDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("start_date"));
             myBudgetRequestDetail.mEndDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("end_date"));
