@@ -225,6 +225,7 @@ namespace Vellaza.Solrenex.Dal
         // concurrency conflict, not as a silent no-op.
         if (lvAffectedRecords == 0)
         {
+          lvCmd.Connection.Close();
           throw new DBConcurrencyException("Can't update canvass as it has been updated by someone else");
         }
 
