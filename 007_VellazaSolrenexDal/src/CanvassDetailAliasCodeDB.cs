@@ -150,6 +150,7 @@ namespace Vellaza.Solrenex.Dal
         // No affected rows is treated as a concurrency conflict and raised as an exception.
         if (lvAffectedRecords == 0)
         {
+          lvCmd.Connection.Close();
           throw new DBConcurrencyException("Can't update canvassdetailaliascode as it has been updated by someone else");
         }
 
