@@ -248,21 +248,27 @@ namespace Vellaza.Solrenex.Dal
 				
 				myCommand.Connection.Open();
 				
+				try
+				{
 				int rowsAffected = myCommand.ExecuteNonQuery();
 				
 				// Zero affected rows is taken as a concurrency conflict, so the procedure must
 				// report at least one affected row on success and must not suppress row counts.
 				if (rowsAffected == 0)
                 {
-                    // The exception leaves the using block, which disposes the command without the
-                    // explicit Close below.
+                    // The exception leaves the using block, which disposes the command; the finally
+                    // below closes the connection first.
                     throw new DBConcurrencyException("Can't update canvassdetail as it has been updated by someone else");
                 }
 
                 // The id is read only after a successful execute; for an insert it is the new key.
                 retVal = Helpers.GetBusinessBaseId(myCommand);
+				}
+				finally
+				{
 
                 myCommand.Connection.Close();
+				}
 			}
 			return retVal;
 		}
