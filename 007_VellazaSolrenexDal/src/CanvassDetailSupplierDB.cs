@@ -148,6 +148,8 @@ namespace Vellaza.Solrenex.Dal
 				
 				myCommand.Connection.Open();
 				
+				try
+				{
 				int rowsAffected = myCommand.ExecuteNonQuery();
 				
 				// Zero affected rows means the row changed or vanished since it was loaded, so the
@@ -159,7 +161,11 @@ namespace Vellaza.Solrenex.Dal
 
                 retVal = Helpers.GetBusinessBaseId(myCommand);
 
+				}
+				finally
+				{
                 myCommand.Connection.Close();
+				}
 			}
 			return retVal;
 		}
