@@ -90,11 +90,14 @@ namespace Vellaza.Solrenex.Dal
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spCollectionReceiptsDetailSearchList";
 
+                Helpers.CreateParameter(cmd, DbType.Int32, "@collection_receipts_id", collectionreceiptsdetailCriteria.mCollectionReceiptsId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", collectionreceiptsdetailCriteria.mId);
+
                 DbParameter myNewParameter = cmd.CreateParameter();
                 myNewParameter.DbType = DbType.Int32;
                 // @record_count is InputOutput and seeded with 0 so the procedure can both receive
-                // it and overwrite it. It runs the same search procedure as GetList, but only this
-                // parameter is sent.
+                // it and overwrite it. It runs the same search procedure as GetList, with the same
+                // criteria values.
                 myNewParameter.Direction = ParameterDirection.InputOutput;
                 myNewParameter.ParameterName = "@record_count";
                 myNewParameter.Value = 0;
