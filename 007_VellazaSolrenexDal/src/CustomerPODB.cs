@@ -95,6 +95,7 @@ namespace Vellaza.Solrenex.Dal
                 // Starts at 0 because the procedure receives this InputOutput value as input.
                 cmdParam.Value = 0;
                 cmdGet.Parameters.Add(cmdParam);
+                Helpers.CreateParameter(cmdGet, DbType.Boolean, "@for_dr", customerpoCriteria.mForDr);
 
               
                  
