@@ -114,7 +114,8 @@ namespace Vellaza.Solrenex.Dal
             using (DbCommand Command = AppConfiguration.CreateCommand())
             {
                 Command.CommandType = CommandType.Text;
-                Command.CommandText = "UPDATE solrenexVellazaLog_db.dbo.syBa_NotificationLogs SET is_read = 1 WHERE is_read = 0";
+                Command.CommandText = "UPDATE solrenexVellazaLog_db.dbo.syBa_NotificationLogs SET is_read = 1 WHERE is_read = 0 AND current_user_id = @user_id";
+                Helpers.CreateParameter(Command, DbType.Int32, "@user_id", myDashboard.mUserId);
 
                 Helpers.SetSaveParameters(Command, myDashboard);
 
