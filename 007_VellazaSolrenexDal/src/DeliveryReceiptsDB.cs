@@ -88,6 +88,8 @@ namespace Vellaza.Solrenex.Dal
                 parameter.ParameterName = "@record_count";
                 parameter.Value = 0;
                 Command.Parameters.Add(parameter);
+                Helpers.CreateParameter(Command, DbType.Boolean, "@for_si", deliveryreceiptsCriteria.mForSi);
+                Helpers.CreateParameter(Command, DbType.Boolean, "@for_bs", deliveryreceiptsCriteria.mForBs);
 
                 if (deliveryreceiptsCriteria.mStartDate != DateTime.MinValue)
                     Helpers.CreateParameter(Command, DbType.DateTime, "@start_date", deliveryreceiptsCriteria.mStartDate);
