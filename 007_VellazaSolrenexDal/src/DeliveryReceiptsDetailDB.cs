@@ -158,6 +158,7 @@ namespace Vellaza.Solrenex.Dal
 				// is then never read.
 				if (noOfRowAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update deliveryreceiptsdetail as it has been updated by someone else");
 				}
 				// Read only after ExecuteNonQuery, because the id arrives through a parameter
