@@ -154,6 +154,7 @@ namespace Vellaza.Solrenex.Dal
 				// refused.
 				if (noOfRowAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update department as it has been updated by someone else");
 				}
 				id = Helpers.GetBusinessBaseId(dbCommand);
