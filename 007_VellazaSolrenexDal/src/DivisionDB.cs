@@ -149,6 +149,7 @@ namespace Vellaza.Solrenex.Dal
 				// Zero affected rows is reported as a concurrent update by someone else.
 				if (noOfRowAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update division as it has been updated by someone else");
 				}
 				id = Helpers.GetBusinessBaseId(dbCommand);
