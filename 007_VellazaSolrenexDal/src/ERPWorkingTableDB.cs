@@ -32,24 +32,30 @@ namespace Vellaza.Solrenex.Dal
 
 
                 dbCommand.Connection.Open();
-                // The reader is disposed by the using block even when HasRows is false, so the
-                // Close inside the if is not the only way it gets closed.
-                using (System.Data.Common.DbDataReader dataReader = dbCommand.ExecuteReader())
+                try
                 {
-                    if (dataReader.HasRows)
+                    // The reader is disposed by the using block even when HasRows is false, so the
+                    // Close inside the if is not the only way it gets closed.
+                    using (System.Data.Common.DbDataReader dataReader = dbCommand.ExecuteReader())
                     {
-                        // Replacing the collection here keeps the result the same as the empty one
-                        // created above when rows exist; callers receive a new instance either
-                        // way.
-                        MyERPWorkingTables = new BusinessEntities.ERPWorkingTableCollection();
-                        while (dataReader.Read())
+                        if (dataReader.HasRows)
                         {
-                            MyERPWorkingTables.Add(FillRSMDataRecord(dataReader));
+                            // Replacing the collection here keeps the result the same as the empty one
+                            // created above when rows exist; callers receive a new instance either
+                            // way.
+                            MyERPWorkingTables = new BusinessEntities.ERPWorkingTableCollection();
+                            while (dataReader.Read())
+                            {
+                                MyERPWorkingTables.Add(FillRSMDataRecord(dataReader));
+                            }
+                            dataReader.Close();
                         }
-                        dataReader.Close();
                     }
                 }
-                dbCommand.Connection.Close();
+                finally
+                {
+                    dbCommand.Connection.Close();
+                }
 
             }
             return MyERPWorkingTables;
