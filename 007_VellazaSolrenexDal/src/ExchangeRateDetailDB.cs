@@ -112,6 +112,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(dbCommand, myExchangeRateDetail);
 
                 dbCommand.Connection.Open();
+                try
+                {
                 int rowAffected = dbCommand.ExecuteNonQuery();
                 // Zero affected rows is treated as a concurrent change by another user.
                 if (rowAffected == 0)
@@ -122,7 +124,11 @@ namespace Vellaza.Solrenex.Dal
                 {
                     result = Helpers.GetBusinessBaseId(dbCommand);
                 }
+                }
+                finally
+                {
                 dbCommand.Connection.Close();
+                }
             }
             return result;
         }
