@@ -144,6 +144,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(myDbCommand, myInventoryCategory);
 
                 myDbCommand.Connection.Open();
+                try
+                {
 
                 int numRes = myDbCommand.ExecuteNonQuery();
                 // No affected row means another user changed or removed the record, so the
@@ -156,7 +158,11 @@ namespace Vellaza.Solrenex.Dal
                 // The id is only read after a successful row count check.
                 inventoryCategoryId = Helpers.GetBusinessBaseId(myDbCommand);
 
-                myDbCommand.Connection.Close();
+                }
+                finally
+                {
+                    myDbCommand.Connection.Close();
+                }
             }
 
             return inventoryCategoryId;
