@@ -46,8 +46,7 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
-        /// The criteria argument is never added as a parameter, so filtering can only happen inside
-        /// the procedure itself.
+        /// The criteria are passed to the procedure the same way as in SelectCountForGetList.
         /// </summary>
         public static InventoryCollection GetList(InventoryCriteria inventoryCriteria)
         {
@@ -57,6 +56,17 @@ namespace Vellaza.Solrenex.Dal
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spInventorySearchList";
+
+                if (inventoryCriteria != null)
+                {
+                    if (!String.IsNullOrEmpty(inventoryCriteria.mCode))
+                        Helpers.CreateParameter(myDbCommand, DbType.String, "@code", inventoryCriteria.mCode);
+
+                    if (!String.IsNullOrEmpty(inventoryCriteria.mName))
+                        Helpers.CreateParameter(myDbCommand, DbType.String, "@name", inventoryCriteria.mName);
+
+                    Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", inventoryCriteria.mId);
+                }
 
                 myDbCommand.Connection.Open();
 
@@ -142,18 +152,23 @@ namespace Vellaza.Solrenex.Dal
 
                 myDbCommand.Connection.Open();
 
-                int numRes = myDbCommand.ExecuteNonQuery();
-                // A save that touches no row is reported as a concurrent edit, so the procedure
-                // must not suppress its row count.
-                if (numRes == 0)
+                try
                 {
-                    throw new DBConcurrencyException("Can't update inventory as it has been updated by someone else");
+                    int numRes = myDbCommand.ExecuteNonQuery();
+                    // A save that touches no row is reported as a concurrent edit, so the procedure
+                    // must not suppress its row count.
+                    if (numRes == 0)
+                    {
+                        throw new DBConcurrencyException("Can't update inventory as it has been updated by someone else");
+                    }
+
+                    // Reached only after the row count check passes, with the connection still open.
+                    inventoryId = Helpers.GetBusinessBaseId(myDbCommand);
                 }
-
-                // Reached only after the row count check passes, with the connection still open.
-                inventoryId = Helpers.GetBusinessBaseId(myDbCommand);
-
-                myDbCommand.Connection.Close();
+                finally
+                {
+                    myDbCommand.Connection.Close();
+                }
             }
 
             return inventoryId;
