@@ -104,8 +104,8 @@ namespace Vellaza.Solrenex.Dal
                 returnParameter.Value = 0;
                 myDbCommand.Parameters.Add(returnParameter);
 
-                // The id is always added, 0 included.
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", issuanceCriteria.mId);
+                // The for-is flag is always added, as in GetList.
+                Helpers.CreateParameter(myDbCommand, DbType.Boolean, "@for_is", issuanceCriteria.mForIs);
 
                 if (issuanceCriteria.mStartDate != DateTime.MinValue)
                     Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", issuanceCriteria.mStartDate);
