@@ -249,6 +249,7 @@ namespace Vellaza.Solrenex.Dal
                 // save is reported as a concurrency conflict.
                 if (rowaffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update issuancereservation as it has been updated by someone else");
                 }
                 // Output parameters are only available after ExecuteNonQuery has finished, so this
