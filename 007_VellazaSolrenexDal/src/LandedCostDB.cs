@@ -201,6 +201,7 @@ namespace Vellaza.Solrenex.Dal
                 int rowaffected = dbCommand.ExecuteNonQuery();
                 if (rowaffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update landedcost as it has been updated by someone else");
                 }
                 // Read after the execute, when output parameters have been filled.
