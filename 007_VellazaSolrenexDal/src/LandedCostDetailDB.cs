@@ -167,6 +167,7 @@ namespace Vellaza.Solrenex.Dal
                 // procedure that runs SET NOCOUNT ON would make every save look like a conflict.
                 if (iNumRows == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update landedcostdetail as it has been updated by someone else");
                 }
                 // The id is read from the output parameter before the connection is closed. On
