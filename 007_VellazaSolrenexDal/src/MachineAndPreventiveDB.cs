@@ -57,9 +57,11 @@ namespace Vellaza.Solrenex.Dal
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
 
-                // No criteria parameters are sent, so the list is whatever the procedure returns
-                // with its defaults, whatever meterCriteria holds.
+                // The criteria are sent the same way as in SelectCountForGetList, so both match.
                 myDbCommand.CommandText = "syBa_spMachineAndPreventiveSearchList";
+                if (!string.IsNullOrEmpty(meterCriteria.mCode)) Helpers.CreateParameter(myDbCommand, DbType.String, "@code", meterCriteria.mCode);
+                if (!string.IsNullOrEmpty(meterCriteria.mName)) Helpers.CreateParameter(myDbCommand, DbType.String, "@name", meterCriteria.mName);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterCriteria.mId);
 
                 myDbCommand.Connection.Open();
 
