@@ -146,6 +146,7 @@ namespace Vellaza.Solrenex.Dal
                 // is reported as a concurrent update.
                 if (iNumRows == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update materialrequest as it has been updated by someone else");
                 }
                 // The id comes from the command's output parameter, read before the connection is
