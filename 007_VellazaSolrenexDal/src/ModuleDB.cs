@@ -83,10 +83,16 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter(dbCommand, DbType.String, "@sub_group", myModule.mSubGroup);
 				Helpers.SetSaveParameters(dbCommand, myModule);
 				dbCommand.Connection.Open();
+				try
+				{
 				int rowsAffected = dbCommand.ExecuteNonQuery();
 				if (rowsAffected == 0) throw new DBConcurrencyException("Can't update module as it has been updated by someone else");
 				rv = Helpers.GetBusinessBaseId(dbCommand);
+				}
+				finally
+				{
 				dbCommand.Connection.Close();
+				}
 			}
 			return rv;
 		}				
