@@ -56,6 +56,7 @@ namespace Vellaza.Solrenex.Dal
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "solrenexVellazaLog_db.dbo.syBa_spNotificationLogsSearchList";
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@user_id", notificationlogsCriteria.mUserId);
 				DbParameter countParameter = dbCommand.CreateParameter();
 				countParameter.DbType = DbType.Int32;
 				countParameter.Direction = ParameterDirection.InputOutput;
