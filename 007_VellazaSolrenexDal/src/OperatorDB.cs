@@ -34,6 +34,12 @@ namespace Vellaza.Solrenex.Dal
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "syBa_spOperatorSearchList";
+				if (producttrackingCriteria != null)
+				{
+					if (!String.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", producttrackingCriteria.mCode);
+					if (!String.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", producttrackingCriteria.mName);
+					Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", producttrackingCriteria.mId);
+				}
 				dbCommand.Connection.Open();
 				using (DbDataReader dataDataReader = dbCommand.ExecuteReader())
 				{
