@@ -30,6 +30,8 @@ namespace Vellaza.Solrenex.Dal
                 mDbCommand.CommandText = "syBa_spProductCategorySelectSingleItem";
                 Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", productCategoryId);
                 mDbCommand.Connection.Open();
+                try
+                {
                 using (DbDataReader mDataReader = mDbCommand.ExecuteReader())
                 {
                     // Only the first row is read; any further rows the procedure returns are
@@ -40,7 +42,11 @@ namespace Vellaza.Solrenex.Dal
                     }
                     mDataReader.Close();
                 }
-                mDbCommand.Connection.Close();
+                }
+                finally
+                {
+                    mDbCommand.Connection.Close();
+                }
             }
             return mProductCategory;
         }
@@ -69,6 +75,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", productCategoryCriteria.mId);
                 Helpers.CreateParameter(mDbCommand, DbType.Boolean, "@post", productCategoryCriteria.mPost);
                 mDbCommand.Connection.Open();
+                try
+                {
                 using (DbDataReader mDataReader = mDbCommand.ExecuteReader())
                 {
                     if (mDataReader.HasRows)
@@ -81,7 +89,11 @@ namespace Vellaza.Solrenex.Dal
                         mDataReader.Close();
                     }
                 }
-                mDbCommand.Connection.Close();
+                }
+                finally
+                {
+                    mDbCommand.Connection.Close();
+                }
             }
             return mProductCategoryCollection;
         }
@@ -108,12 +120,19 @@ namespace Vellaza.Solrenex.Dal
                 mDbCommand.Parameters.Add(outParm);
                 if (!string.IsNullOrEmpty(productCategoryCriteria.mCode)) Helpers.CreateParameter(mDbCommand, DbType.String, "@code", productCategoryCriteria.mCode);
                 if (!string.IsNullOrEmpty(productCategoryCriteria.mName)) Helpers.CreateParameter(mDbCommand, DbType.String, "@name", productCategoryCriteria.mName);
-                // The count does not send @post while the list does, so a count can cover rows the
-                // list filters out by post.
+                // The count sends the same filters as the list, including @post, so it covers the
+                // same rows.
                 Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", productCategoryCriteria.mId);
+                Helpers.CreateParameter(mDbCommand, DbType.Boolean, "@post", productCategoryCriteria.mPost);
                 mDbCommand.Connection.Open();
-                mDbCommand.ExecuteNonQuery();
-                mDbCommand.Connection.Close();
+                try
+                {
+                    mDbCommand.ExecuteNonQuery();
+                }
+                finally
+                {
+                    mDbCommand.Connection.Close();
+                }
                 // The cast throws if the procedure leaves @record_count as DBNull.
                 return (int)mDbCommand.Parameters["@record_count"].Value;
 
@@ -148,6 +167,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter(mDbCommand, DbType.Int32, "@inventory_category_id", myProductCategory.mInventoryCategoryId);
                 Helpers.SetSaveParameters(mDbCommand, myProductCategory);
                 mDbCommand.Connection.Open();
+                try
+                {
                 // Zero affected rows is taken to mean the row changed since it was read, so the
                 // save is reported as a concurrent edit rather than silently doing nothing.
                 int recordsAffected = mDbCommand.ExecuteNonQuery();
@@ -159,7 +180,11 @@ namespace Vellaza.Solrenex.Dal
                 // Reads the id of the saved row from the command after execution, so for an insert
                 // this is the newly assigned id.
                 newId = Helpers.GetBusinessBaseId(mDbCommand);
-                mDbCommand.Connection.Close();
+                }
+                finally
+                {
+                    mDbCommand.Connection.Close();
+                }
 
             }
             return newId;
@@ -179,8 +204,14 @@ namespace Vellaza.Solrenex.Dal
                 mDbCommand.CommandText = "syBa_spProductCategoryDeleteSingleItem";
                 Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", id);
                 mDbCommand.Connection.Open();
-                recordsAffected = mDbCommand.ExecuteNonQuery();
-                mDbCommand.Connection.Close();
+                try
+                {
+                    recordsAffected = mDbCommand.ExecuteNonQuery();
+                }
+                finally
+                {
+                    mDbCommand.Connection.Close();
+                }
             }
             // False means no row had that id; a missing row is not an error here.
             return recordsAffected > 0;
