@@ -168,6 +168,9 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter( dbCommand, DbType.Int32, "@id",
                                             productCriteria.mId );
 
+                Helpers.CreateParameter(dbCommand, DbType.String, "@filter_item_type",
+                                            productCriteria.mFilterByItemType);
+
                 dbCommand.Connection.Open();
                 // The result rows are not read here. Only the output parameter is used.
                 dbCommand.ExecuteNonQuery();
