@@ -63,9 +63,13 @@ namespace Vellaza.Solrenex.Dal
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
-                // The criteria argument is not passed to the procedure here, so the full list is
-                // returned whatever the criteria hold.
+                // The criteria are passed the same way as in SelectCountForGetList, so the list
+                // matches the count.
                 dbCommand.CommandText = "syBa_spProductGroupingSearchList";
+
+                if (!string.IsNullOrEmpty(productgroupingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", productgroupingCriteria.mCode);
+                if (!string.IsNullOrEmpty(productgroupingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", productgroupingCriteria.mName);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", productgroupingCriteria.mId);
 
                 dbCommand.Connection.Open();
                 using (DbDataReader reader = dbCommand.ExecuteReader())
