@@ -59,9 +59,12 @@ namespace Vellaza.Solrenex.Dal
             using (DbCommand mDbCommand = AppConfiguration.CreateCommand())
             {
                 mDbCommand.CommandType = CommandType.StoredProcedure;
-                // No criteria parameters are added here, so the procedure runs with its own
-                // defaults and the criteria argument has no effect on the rows returned.
+                // Criteria parameters are added as in SelectCountForGetList, so the rows returned
+                // match the filtered count.
                 mDbCommand.CommandText = "syBa_spProductLocationSearchList";
+                if (!string.IsNullOrEmpty(productlocationCriteria.mCode)) Helpers.CreateParameter(mDbCommand, DbType.String, "@code", productlocationCriteria.mCode);
+                if (!string.IsNullOrEmpty(productlocationCriteria.mName)) Helpers.CreateParameter(mDbCommand, DbType.String, "@name", productlocationCriteria.mName);
+                Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", productlocationCriteria.mId);
                
                 mDbCommand.Connection.Open();
                 using (DbDataReader mDataReader = mDbCommand.ExecuteReader())
@@ -144,6 +147,8 @@ namespace Vellaza.Solrenex.Dal
                 // procedure decides between insert and update.
                 Helpers.SetSaveParameters(mDbCommand, myProductLocation);
                 mDbCommand.Connection.Open();
+                try
+                {
                 int recordsAffected = mDbCommand.ExecuteNonQuery();
                 // Zero affected rows is taken to mean the row changed since it was read, so the
                 // save is reported as a concurrent edit rather than silently doing nothing.
@@ -155,7 +160,11 @@ namespace Vellaza.Solrenex.Dal
                 // Reads the id of the saved row from the command after execution, so for an insert
                 // this is the newly assigned id.
                 newId = Helpers.GetBusinessBaseId(mDbCommand);
-                mDbCommand.Connection.Close();
+                }
+                finally
+                {
+                    mDbCommand.Connection.Close();
+                }
 
             }
             return newId;
