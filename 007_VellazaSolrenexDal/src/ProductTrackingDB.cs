@@ -59,9 +59,12 @@ namespace Vellaza.Solrenex.Dal
             using (DbCommand mDbCommand = AppConfiguration.CreateCommand())
             {
                 mDbCommand.CommandType = CommandType.StoredProcedure;
-                // No criteria parameters are added here, so the procedure runs with its own
-                // defaults and the criteria argument has no effect on the rows returned.
+                // Code and name are sent only when non-empty, so an empty filter leaves the
+                // procedure's default for that parameter in place.
                 mDbCommand.CommandText = "syBa_spProductTrackingSearchList";
+                if (!string.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(mDbCommand, DbType.String, "@code", producttrackingCriteria.mCode);
+                if (!string.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(mDbCommand, DbType.String, "@name", producttrackingCriteria.mName);
+                Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", producttrackingCriteria.mId);
                
                 mDbCommand.Connection.Open();
                 using (DbDataReader mDataReader = mDbCommand.ExecuteReader())
