@@ -59,9 +59,12 @@ namespace Vellaza.Solrenex.Dal
             using (DbCommand mDbCommand = AppConfiguration.CreateCommand())
             {
                 mDbCommand.CommandType = CommandType.StoredProcedure;
-                // No criteria parameters are added here, so the procedure runs with its own
-                // defaults and the criteria argument has no effect on the rows returned.
+                // Code and name are sent only when non-empty, so an empty filter leaves the
+                // procedure's default for that parameter in place.
                 mDbCommand.CommandText = "syBa_spProductTypeSearchList";
+                if (!string.IsNullOrEmpty(productTypeCriteria.mCode)) Helpers.CreateParameter(mDbCommand, DbType.String, "@code", productTypeCriteria.mCode);
+                if (!string.IsNullOrEmpty(productTypeCriteria.mName)) Helpers.CreateParameter(mDbCommand, DbType.String, "@name", productTypeCriteria.mName);
+                Helpers.CreateParameter(mDbCommand, DbType.Int32, "@id", productTypeCriteria.mId);
                
                 mDbCommand.Connection.Open();
                 using (DbDataReader mDataReader = mDbCommand.ExecuteReader())
@@ -148,6 +151,7 @@ namespace Vellaza.Solrenex.Dal
                 int recordsAffected = mDbCommand.ExecuteNonQuery();
                 if (recordsAffected == 0)
                 {
+                    mDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update productType as it has " +
                         "been updated by someone else");
                 }
