@@ -157,6 +157,7 @@ namespace Vellaza.Solrenex.Dal
                 // "nothing to save".
                 if (rowAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update project as it has been updated by someone else");
                 }
 
