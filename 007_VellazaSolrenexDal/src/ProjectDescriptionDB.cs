@@ -160,6 +160,7 @@ namespace Vellaza.Solrenex.Dal
                 // reported as a conflict.
                 if (rowAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update project as it has been updated by someone else");
                 }
 
