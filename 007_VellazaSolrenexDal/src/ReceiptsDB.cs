@@ -176,8 +176,8 @@ namespace Vellaza.Solrenex.Dal
 
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
-                dbCommand.CommandType = CommandType.Text;
-                dbCommand.CommandText = "syBa_GetListNonInventoryItems;";
+                dbCommand.CommandType = CommandType.StoredProcedure;
+                dbCommand.CommandText = "syBa_GetListNonInventoryItems";
                 Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", criteria.mStartDate);
                 Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", criteria.mEndDate);
                 dbCommand.Connection.Open();
