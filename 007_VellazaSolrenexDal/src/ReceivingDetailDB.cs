@@ -214,6 +214,7 @@ namespace Vellaza.Solrenex.Dal {
                 // exception skips the id lookup and leaves the method without a return value.
                 int numRowsAffected = myCommand.ExecuteNonQuery();
                 if (numRowsAffected == 0) {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update receiving as it has been updated by someone else");
                 }
                 // This must run after ExecuteNonQuery. The id is only available on the command
