@@ -56,8 +56,7 @@ namespace Vellaza.Solrenex.Dal
                 // procedure's own default applies.
                 if (returntosupplierCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", returntosupplierCriteria.mStartDate);
                 if (returntosupplierCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", returntosupplierCriteria.mEndDate);
-                // @for_rfs is always sent in the list but not in SelectCountForGetList, so the
-                // count can differ from the list when it is set.
+                // @for_rfs is always sent, in the list and in SelectCountForGetList.
                 Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_rfs", returntosupplierCriteria.mForRfs);
 
                 myCommand.Connection.Open();
@@ -98,6 +97,7 @@ namespace Vellaza.Solrenex.Dal
                 // Same MinValue rule as GetList: an unset date adds no parameter.
                 if (returntosupplierCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", returntosupplierCriteria.mStartDate);
                 if (returntosupplierCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", returntosupplierCriteria.mEndDate);
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_rfs", returntosupplierCriteria.mForRfs);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
@@ -149,6 +149,7 @@ namespace Vellaza.Solrenex.Dal
                 // DBConcurrencyException.
                 if (result == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new
                         DBConcurrencyException("Can't update returntosupplier as it has been updated by someone else");
                 }
