@@ -137,6 +137,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero affected rows is reported as a concurrent edit.
                 if (result == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new
                         DBConcurrencyException("Can't update returntosupplierdetail as it has been updated by someone else");
                 }
