@@ -179,10 +179,10 @@ namespace Vellaza.Solrenex.Dal
 				
 				int rowAffected = dbCommand.ExecuteNonQuery();
 				// Zero rows affected is taken as a concurrency conflict: the row changed or went
-				// away since it was loaded. An exception here leaves the connection to be released
-				// by the using block.
+				// away since it was loaded. The connection is closed before the exception is thrown.
 				if (rowAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new System.Data.DBConcurrencyException("Can't update returntowarehouse as it has been updated by someone else");
 				}
 				
