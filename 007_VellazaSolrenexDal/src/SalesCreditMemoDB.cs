@@ -171,6 +171,7 @@ namespace Vellaza.Solrenex.Dal
 					// a missing record.
 					if (retVal == 0)
 					{
+						dbCommand.Connection.Close();
 						throw (new DBConcurrencyException("Can't update salescreditmemo as it has been updated by someone else"));
 					}
 
