@@ -22,6 +22,7 @@ namespace Vellaza.Solrenex.Dal
 			SalesDebitMemoDetail salesdebitmemodetail = null;
 
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			using (dbCommand.Connection)
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "syBa_spSalesDebitMemoDetailSelectSingleItem";
@@ -55,6 +56,7 @@ namespace Vellaza.Solrenex.Dal
 			SalesDebitMemoDetailCollection mySalesDebitMemoDetailCollection = new SalesDebitMemoDetailCollection();
 			
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			using (dbCommand.Connection)
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				
@@ -94,6 +96,7 @@ namespace Vellaza.Solrenex.Dal
 			int totalRecords = 0;
 			
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			using (dbCommand.Connection)
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				
@@ -128,6 +131,7 @@ namespace Vellaza.Solrenex.Dal
 			int salesdebitmemodetailId = 0;
 
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			using (dbCommand.Connection)
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "syBa_spSalesDebitMemoDetailInsertUpdateSingleItem";
@@ -171,6 +175,7 @@ namespace Vellaza.Solrenex.Dal
 			int recordCount = 0;
 
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
+			using (dbCommand.Connection)
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "syBa_spSalesDebitMemoDetailDeleteSingleItem";
