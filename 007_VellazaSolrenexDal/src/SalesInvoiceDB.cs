@@ -134,13 +134,12 @@ namespace Vellaza.Solrenex.Dal
 			{
 				dbCommand.CommandType = CommandType.Text;
 
-				// Both names always appear in the text; if a date is left at MinValue its
-				// parameter is not added and the server rejects the query for an undeclared
-				// variable.
+				// Both names always appear in the text; a date left at MinValue is sent as
+				// NULL so that both variables are always declared.
 				dbCommand.CommandText = "SELECT * FROM syBa_fnGetListSalesInvoiceTransactionCount(@start_date, @end_date)";
 
-				if (mySalesInvoiceCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", mySalesInvoiceCriteria.mStartDate);
-				if (mySalesInvoiceCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", mySalesInvoiceCriteria.mEndDate);
+				if (mySalesInvoiceCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", mySalesInvoiceCriteria.mStartDate); else Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", System.DBNull.Value);
+				if (mySalesInvoiceCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", mySalesInvoiceCriteria.mEndDate); else Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", System.DBNull.Value);
 
 				dbCommand.Connection.Open();
 
