@@ -189,6 +189,7 @@ namespace Vellaza.Solrenex.Dal
 				// returning an id.
 				if (rowAffected == 0)
 				{
+					cmd.Connection.Close();
 					throw new DBConcurrencyException("Can't update salesquotation as it has been updated by someone else");	
 				}
 
