@@ -144,18 +144,23 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(dbCommand, mySalesQuotationDetail);
 
                 dbCommand.Connection.Open();
-                int rowCount = dbCommand.ExecuteNonQuery();
+                try
+                {
+                    int rowCount = dbCommand.ExecuteNonQuery();
 
-                // Zero affected rows is taken to mean another user changed the record first, and
-                // surfaces as DBConcurrencyException.
-                if (rowCount == 0)
-                    throw new DBConcurrencyException("Can't update salesquotationdetail as it has been updated by someone else");
+                    // Zero affected rows is taken to mean another user changed the record first, and
+                    // surfaces as DBConcurrencyException.
+                    if (rowCount == 0)
+                        throw new DBConcurrencyException("Can't update salesquotationdetail as it has been updated by someone else");
 
-                // Reads the id back from the command after execution; for a new item this is the
-                // id the database assigned.
-                salesquotationdetailId = Helpers.GetBusinessBaseId(dbCommand);
-
-                dbCommand.Connection.Close();
+                    // Reads the id back from the command after execution; for a new item this is the
+                    // id the database assigned.
+                    salesquotationdetailId = Helpers.GetBusinessBaseId(dbCommand);
+                }
+                finally
+                {
+                    dbCommand.Connection.Close();
+                }
             }
 
             return salesquotationdetailId;
