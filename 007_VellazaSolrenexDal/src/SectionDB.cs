@@ -133,6 +133,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(dbCommand, mySection);
 
                 dbCommand.Connection.Open();
+                try
+                {
                 int rowCount = dbCommand.ExecuteNonQuery();
 
                 // No affected rows means the record was changed by someone else since it was
@@ -143,8 +145,11 @@ namespace Vellaza.Solrenex.Dal
                 // Reads the saved id back from the command, which for a new section is the
                 // database-assigned one.
                 sectionId = Helpers.GetBusinessBaseId(dbCommand);
-
+                }
+                finally
+                {
                 dbCommand.Connection.Close();
+                }
             }
 
             return sectionId;
