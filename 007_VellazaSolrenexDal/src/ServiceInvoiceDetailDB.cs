@@ -141,6 +141,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(dbCommand, myServiceInvoiceDetail);
 
                 dbCommand.Connection.Open();
+                try
+                {
 
                 intRecordAffected = dbCommand.ExecuteNonQuery();
 
@@ -153,7 +155,11 @@ namespace Vellaza.Solrenex.Dal
 
                 intRecordAffected = Helpers.GetBusinessBaseId(dbCommand);
 
-                dbCommand.Connection.Close();
+                }
+                finally
+                {
+                    dbCommand.Connection.Close();
+                }
             }
             return intRecordAffected;
         }
