@@ -34,6 +34,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter(cmd, DbType.Int32, "@id", producttrackingId);
 
                 cmd.Connection.Open();
+                try
+                {
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
                     // Only the first row is mapped; any further rows the procedure returns are
@@ -44,7 +46,11 @@ namespace Vellaza.Solrenex.Dal
                     }
                     reader.Close();
                 }
-                cmd.Connection.Close();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
 
             return producttracking;
@@ -64,9 +70,12 @@ namespace Vellaza.Solrenex.Dal
             {
 
                 cmd.CommandType = CommandType.StoredProcedure;
-                // The criteria argument is not passed to the procedure here, so this list is not
-                // narrowed by code, name or ID, while the count method does send them.
+                // The criteria are sent the same way as in the count method, so this list is
+                // narrowed by code, name and ID.
                 cmd.CommandText = "syBa_spShippingMethodSearchList";
+                if (!string.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(cmd, DbType.String, "@code", producttrackingCriteria.mCode);
+                if (!string.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(cmd, DbType.String, "@name", producttrackingCriteria.mName);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", producttrackingCriteria.mId);
 
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
@@ -160,6 +169,8 @@ namespace Vellaza.Solrenex.Dal
                 #endregion
 
                 cmd.Connection.Open();
+                try
+                {
                 int recordsAffected = cmd.ExecuteNonQuery();
                 // Zero affected rows is taken as a lost concurrent update, so the procedure must
                 // report at least one row for a successful save.
@@ -171,8 +182,11 @@ namespace Vellaza.Solrenex.Dal
                 // Read after execution because the identifier comes back through a parameter set
                 // by the procedure.
                 id = Helpers.GetBusinessBaseId(cmd);
-
-                cmd.Connection.Close();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
 
             return id;
