@@ -171,19 +171,24 @@ namespace Vellaza.Solrenex.Dal
                 #endregion
 
                 cmd.Connection.Open();
-                int recordsAffected = cmd.ExecuteNonQuery();
-                // No affected rows is reported as a concurrency conflict, so the procedure must
-                // count the row it saved.
-                if (recordsAffected == 0)
+                try
                 {
-                    throw new DBConcurrencyException("Can't update statementofaccounts as it has been updated by someone else");
+                    int recordsAffected = cmd.ExecuteNonQuery();
+                    // No affected rows is reported as a concurrency conflict, so the procedure must
+                    // count the row it saved.
+                    if (recordsAffected == 0)
+                    {
+                        throw new DBConcurrencyException("Can't update statementofaccounts as it has been updated by someone else");
+                    }
+
+                    // Taken from the command after execution because the procedure returns the key
+                    // through a parameter.
+                    id = Helpers.GetBusinessBaseId(cmd);
                 }
-
-                // Taken from the command after execution because the procedure returns the key
-                // through a parameter.
-                id = Helpers.GetBusinessBaseId(cmd);
-
-                cmd.Connection.Close();
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
 
             return id;
