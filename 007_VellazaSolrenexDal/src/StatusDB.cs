@@ -31,19 +31,24 @@ namespace Vellaza.Solrenex.Dal
                 // The record id is the only input; the procedure decides which row matches.
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@id",meterId);
                 myCommand.Connection.Open();
-
-                using (DbDataReader myDataReader = myCommand.ExecuteReader())
+                try
                 {
-                    // Only the first row is read; any further rows the procedure returns are
-                    // ignored.
-                    if (myDataReader.Read())
+                    using (DbDataReader myDataReader = myCommand.ExecuteReader())
                     {
-                        myStatus = FillDataRecord(myDataReader);
+                        // Only the first row is read; any further rows the procedure returns are
+                        // ignored.
+                        if (myDataReader.Read())
+                        {
+                            myStatus = FillDataRecord(myDataReader);
 
+                        }
+                        myDataReader.Close();
                     }
-                    myDataReader.Close();
                 }
-                myCommand.Connection.Close();
+                finally
+                {
+                    myCommand.Connection.Close();
+                }
             }
             return myStatus;
         }
