@@ -56,6 +56,11 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spSupplierCategorySearchList";
+                if (!string.IsNullOrEmpty(meterCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
+                if (!string.IsNullOrEmpty(meterCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
