@@ -118,10 +118,11 @@ namespace Vellaza.Solrenex.Dal
 
                 cmd.Connection.Open();
                 int nRowsAffected = cmd.ExecuteNonQuery();
-                // A save that touches no row throws DBConcurrencyException before the connection
-                // is closed here.
+                // A save that touches no row closes the connection and throws
+                // DBConcurrencyException.
                 if (nRowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update system configuration as it has been updated by someone else.");
                 }
                 rc = Helpers.GetBusinessBaseId(cmd);
