@@ -54,6 +54,14 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spTypeOfIndustrySearchList";
+                if (meterCriteria != null)
+                {
+                    if (!string.IsNullOrEmpty(meterCriteria.mCode))
+                        Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
+                    if (!string.IsNullOrEmpty(meterCriteria.mName))
+                        Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
+                    Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                }
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
@@ -139,6 +147,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(cmd, myTypeOfIndustry);
 
                 cmd.Connection.Open();
+                try
+                {
                 int nRowsAffected = cmd.ExecuteNonQuery();
                 // A save that touches no row is reported as a concurrent change and throws
                 // DBConcurrencyException.
@@ -149,7 +159,11 @@ namespace Vellaza.Solrenex.Dal
                 // Read only after ExecuteNonQuery, since output values exist only once the command
                 // has run.
                 rc = Helpers.GetBusinessBaseId(cmd);
-                cmd.Connection.Close();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             return rc;
         }
