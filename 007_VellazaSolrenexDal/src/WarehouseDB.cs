@@ -36,6 +36,8 @@ namespace Vellaza.Solrenex.Dal
 
                 // create the Warehouse object and hydrate it using the IDataRecord
                 comm.Connection.Open();
+                try
+                {
                 using (DbDataReader reader = comm.ExecuteReader())
                 {
                     // Only the first row is read. With no matching row the method returns null.
@@ -47,7 +49,11 @@ namespace Vellaza.Solrenex.Dal
                     // close the reader and connection
                     reader.Close();
                 }
-                comm.Connection.Close();
+                }
+                finally
+                {
+                    comm.Connection.Close();
+                }
             }
 
             // return our Warehouse object
@@ -180,6 +186,8 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.SetSaveParameters(comm, myWarehouse);
 
                 comm.Connection.Open();
+                try
+                {
                 int result = comm.ExecuteNonQuery();
 
                 // Test to see it the save did nothing because somebody else changed the BusinessRecordTimestamp
@@ -190,9 +198,12 @@ namespace Vellaza.Solrenex.Dal
                 // The new or existing id is read from the command's parameters, which are only
                 // filled after execution.
                 id = Helpers.GetBusinessBaseId(comm);
-
+                }
+                finally
+                {
                 // close the database connection
                 comm.Connection.Close();
+                }
             }
 
             return id;
@@ -220,10 +231,15 @@ namespace Vellaza.Solrenex.Dal
 
                 // open the connection and execute the query
                 comm.Connection.Open();
+                try
+                {
                 result = comm.ExecuteNonQuery();
-
+                }
+                finally
+                {
                 // close the connection
                 comm.Connection.Close();
+                }
             }
 
             // True only when at least one row was affected. A missing id gives false, and so does
