@@ -121,11 +121,12 @@ namespace Vellaza.Solrenex.Dal
 
                 myCommand.Connection.Open();
 
-                // Zero affected rows is reported as a concurrency conflict. The connection is then
-                // closed by disposal of the command.
+                // Zero affected rows is reported as a concurrency conflict. The connection is
+                // closed before the exception is thrown.
                 int i = myCommand.ExecuteNonQuery();
                 if (i == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update workcenter as it has been updated by someone else");
                 }
 
