@@ -174,6 +174,23 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void LeavingThePayrollComboOnATextThatMatchesNoPayrollClearsItsLabels()
+        {
+            using (Form form = Open(new PayrollPlugin(), 74))
+            {
+                UltraCombo payroll = Find<UltraCombo>(form, "PaymentVoucherPayrollultraCombo");
+                ChoosePayrollSetup(payroll);
+                Handle(form, "PaymentVoucherPayrollultraCombo_Leave", payroll, EventArgs.Empty);
+
+                // The combo hands back a typed text that matches no payroll as its Value, with no active row.
+                payroll.Value = "Year-end bonus";
+                Handle(form, "PaymentVoucherPayrollultraCombo_Leave", payroll, EventArgs.Empty);
+
+                Assert.Equal("", Find<Label>(form, "PaymentVoucherPayrollIdlabel").Text + Find<Label>(form, "GroupPayrolllabel").Text);
+            }
+        }
+
+        [Fact]
         public void PayrollTotalsCountPositiveAmountsAsDebitsAndNegativeOnesAsCredits()
         {
             using (Form form = Open(new PayrollPlugin(), 74))

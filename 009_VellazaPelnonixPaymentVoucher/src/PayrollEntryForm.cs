@@ -266,7 +266,7 @@ namespace Vellaza.Pelnonix.PaymentVoucher
         /// </summary>
         private void PaymentVoucherPayrollultraCombo_Leave(object sender, EventArgs e)
         {
-            if (PaymentVoucherPayrollultraCombo.Value == null)
+            if (PaymentVoucherPayrollultraCombo.Value == null || PaymentVoucherPayrollultraCombo.ActiveRow == null)
             {
                 PaymentVoucherPayrollIdlabel.Text = string.Empty;
                 GroupPayrollIdlabel.Text = string.Empty;
