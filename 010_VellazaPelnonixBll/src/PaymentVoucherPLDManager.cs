@@ -287,8 +287,9 @@ namespace Vellaza.Pelnonix.Bll
 
               switch (_sortColumn.ToUpperInvariant())
               {
-                  // Only the column name "FIELD", in any case, compares mRemarks. For any other
+                  // Only the column names "REMARKS" and "FIELD", in any case, compare mRemarks. For any other
                   // name every pair compares equal.
+                  case "REMARKS":
                   case "FIELD": result = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                       break;
               }
