@@ -250,6 +250,7 @@ namespace Vellaza.Pelnonix.Bll
 
                 switch(_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD": //[field]
                         // Ordinal, case-insensitive comparison of mRemarks; a null value sorts
                         // before any string.

@@ -221,6 +221,7 @@ namespace Vellaza.Pelnonix.Bll
                 // at 0, so every pair compares equal.
                 switch(_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD": //[field]
                         // Ordinal, case-insensitive comparison of mRemarks; a null value sorts
                         // before any string.

@@ -178,6 +178,7 @@ using Vellaza.Pelnonix.Audit;
                 // List.Sort, which is not stable.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -191,6 +191,7 @@ namespace Vellaza.Pelnonix.Bll
                 // every pair compare equal, and the reversal factor cannot change a zero.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         toReturn = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase); break;
                     default: break;

@@ -193,6 +193,7 @@ namespace Vellaza.Pelnonix.Bll
                 // pair, so the order is left to List.Sort, which is not stable.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         toReturn = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase); break;
                     default: break;

@@ -190,6 +190,7 @@ namespace Vellaza.Pelnonix.Bll
                 // produces it.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         CompareResult = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

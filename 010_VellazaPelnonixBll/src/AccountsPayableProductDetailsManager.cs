@@ -104,6 +104,7 @@ namespace Vellaza.Pelnonix.Bll
                 // pair.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         CompareResult = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

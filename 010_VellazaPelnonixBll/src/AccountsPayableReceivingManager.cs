@@ -346,6 +346,7 @@ namespace Vellaza.Pelnonix.Bll
                 // Any column other than FIELD leaves returnVal at 0, so every pair compares equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         // Compares mRemarks ordinally, ignoring case. A null value sorts before
                         // any string.

@@ -322,6 +322,7 @@ namespace Vellaza.Pelnonix.Bll
                 // Columns other than FIELD compare every pair as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         // Ordinal, case-insensitive comparison of mRemarks. A null value sorts
                         // first.

@@ -328,6 +328,7 @@ namespace Vellaza.Pelnonix.Bll
                 // Any column other than FIELD makes every pair compare equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         // mRemarks is compared ordinally, ignoring case. A null value orders
                         // before any string.

@@ -293,6 +293,7 @@ namespace Vellaza.Pelnonix.Bll
 				// them is not defined by any field.
 				switch (_sortColumn.ToUpperInvariant())
 				{
+					case "REMARKS":
 					case "FIELD":
 						returnValue = string.Compare(x.mRemarks, y.mRemarks, System.StringComparison.OrdinalIgnoreCase);
 						break;

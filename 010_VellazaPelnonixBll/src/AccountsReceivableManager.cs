@@ -386,6 +386,7 @@ namespace Vellaza.Pelnonix.Bll
 				// and the order is not defined.
 				switch (_sortColumn.ToUpperInvariant())
 				{
+					case "REMARKS":
 					case "FIELD":
 						returnValue = string.Compare(x.mRemarks, y.mRemarks, System.StringComparison.OrdinalIgnoreCase);
 						break;

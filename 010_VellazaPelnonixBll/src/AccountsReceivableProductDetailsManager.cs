@@ -194,6 +194,7 @@ using Vellaza.Pelnonix.Audit;
                 // items equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

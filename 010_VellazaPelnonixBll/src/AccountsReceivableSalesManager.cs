@@ -197,6 +197,7 @@ using Vellaza.Pelnonix.Audit;
                 // Only "FIELD" compares values; any other name makes every pair compare equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -220,6 +220,7 @@ namespace Vellaza.Pelnonix.Bll
                 int result = 0;
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -93,6 +93,7 @@ namespace Vellaza.Pelnonix.Bll
                 // unspecified order.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -96,6 +96,7 @@ namespace Vellaza.Pelnonix.Bll
                 // leaves items in an unspecified order because List.Sort is not stable.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -84,6 +84,7 @@ namespace Vellaza.Pelnonix.Bll
                 // unspecified because List.Sort is not stable.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

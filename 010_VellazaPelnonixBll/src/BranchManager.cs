@@ -313,6 +313,7 @@ namespace Vellaza.Pelnonix.Bll
 				// name leaves every pair equal.
 				switch (_sortColumn.ToUpperInvariant())
 				{
+					case "REMARKS":
 					case "FIELD":
 						value = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 						break;

@@ -243,6 +243,7 @@ namespace Vellaza.Pelnonix.Bll
 	            // column name leaves every pair equal, so no reordering is asked for.
 	            switch (_sortColumn.ToUpperInvariant()) 
 	            { 
+		            case "REMARKS":
 		            case "FIELD": 
 			            result = string.Compare(x.mRemarks,y.mRemarks, StringComparison.OrdinalIgnoreCase); 
 			            break; 

@@ -237,6 +237,7 @@ namespace Vellaza.Pelnonix.Bll
 	            // make every comparison 0.
 	            switch (_sortColumn.ToUpperInvariant()) 
 	            { 
+		            case "REMARKS":
 		            case "FIELD": 
 			            result = string.Compare(x.mRemarks,y.mRemarks, StringComparison.OrdinalIgnoreCase); 
 			            break; 

@@ -221,6 +221,7 @@ namespace Vellaza.Pelnonix.Bll
 	            // equal.
 	            switch (_sortColumn.ToUpperInvariant()) 
 	            { 
+		            case "REMARKS":
 		            case "FIELD": 
 			            result = string.Compare(x.mRemarks,y.mRemarks, StringComparison.OrdinalIgnoreCase); 
 			            break; 

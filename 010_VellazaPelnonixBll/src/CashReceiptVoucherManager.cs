@@ -298,6 +298,7 @@ namespace Vellaza.Pelnonix.Bll
 				// name leaves every pair equal, so the sort gives no defined order.
 				switch (_sortColumn.ToUpperInvariant())
 				{
+					case "REMARKS":
 					case "FIELD":
                         nRetVal = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 						break;

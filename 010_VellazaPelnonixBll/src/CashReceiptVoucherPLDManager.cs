@@ -195,6 +195,7 @@ namespace Vellaza.Pelnonix.Bll
 				// pairs equal.
 				switch (_sortColumn.ToUpperInvariant())
 				{
+					case "REMARKS":
 					case "FIELD":
                         nRetVal = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 						break;

@@ -190,6 +190,7 @@ namespace Vellaza.Pelnonix.Bll
                 int value = 0;
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         value = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

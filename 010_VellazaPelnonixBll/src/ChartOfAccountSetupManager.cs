@@ -171,6 +171,7 @@ namespace Vellaza.Pelnonix.Bll
                 // every pair equal, so Sort imposes no order on the list.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+					case "REMARKS":
 					case "FIELD":
 					result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 					break;

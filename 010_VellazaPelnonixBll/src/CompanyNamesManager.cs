@@ -187,6 +187,7 @@ namespace Vellaza.Pelnonix.Bll
                 // Only "FIELD" sorts, on mRemarks. Other names compare every pair as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+					case "REMARKS":
 					case "FIELD":
 					result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 					break;

@@ -165,6 +165,7 @@ namespace Vellaza.Pelnonix.Bll
                 // columns make all items compare equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+					case "REMARKS":
 					case "FIELD":
 					result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 					break;

@@ -305,6 +305,7 @@ namespace Vellaza.Pelnonix.Bll
 				// equal.
 				switch (_sortColumn.ToUpperInvariant())
 				{
+					case "REMARKS":
 					case "FIELD":
 						value = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 						break;

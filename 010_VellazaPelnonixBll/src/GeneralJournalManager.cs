@@ -311,6 +311,7 @@ namespace Vellaza.Pelnonix.Bll
                 // leaves the result at 0, so the items compare as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         {
                             // In an ordinal comparison a null mRemarks sorts before any non-null

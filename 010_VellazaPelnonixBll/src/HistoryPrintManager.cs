@@ -213,6 +213,7 @@ namespace Vellaza.Pelnonix.Bll
                 // column leaves retVal at 0, so all records compare equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+					case "REMARKS":
 					case "FIELD":
 						// Compares mRemarks ordinally, ignoring case.
 						retVal = String.Compare(x.mRemarks,

@@ -209,6 +209,7 @@ namespace Vellaza.Pelnonix.Bll
                 // order is then left to the sort routine.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+					case "REMARKS":
 					case "FIELD":
 						retVal = String.Compare(x.mRemarks,
 												y.mRemarks,

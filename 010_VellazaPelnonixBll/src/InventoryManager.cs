@@ -193,6 +193,7 @@ namespace Vellaza.Pelnonix.Bll
                 // Unknown columns return 0 for every pair.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                           retVal = String.Compare(x.mRemarks,
                                                 y.mRemarks,

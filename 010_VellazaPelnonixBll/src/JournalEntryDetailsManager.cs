@@ -233,6 +233,7 @@ namespace Vellaza.Pelnonix.Bll
 
                 {
 
+                    case "REMARKS":
                     case "FIELD":
 
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);

@@ -267,6 +267,7 @@ namespace Vellaza.Pelnonix.Bll
                 // makes all items compare as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         {
                             // In this ordinal comparison that ignores case, a null mRemarks sorts

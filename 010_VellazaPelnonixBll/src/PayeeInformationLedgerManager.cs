@@ -253,6 +253,7 @@ namespace Vellaza.Pelnonix.Bll
                 // compare as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         {
                             result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);

@@ -198,6 +198,7 @@ namespace Vellaza.Pelnonix.Bll
                 // column makes every pair compare equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

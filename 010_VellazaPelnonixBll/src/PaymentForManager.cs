@@ -179,6 +179,7 @@ namespace Vellaza.Pelnonix.Bll
                 // columns compare all items as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         result = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -305,6 +305,7 @@ namespace Vellaza.Pelnonix.Bll
                 // leaves the result at 0, so the order stays unchanged.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         // Remarks are compared ordinally and without regard to case.
                         returnValue = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);

@@ -322,6 +322,7 @@ namespace Vellaza.Pelnonix.Bll
                 // Unknown column names give 0 for every pair, which leaves the order unchanged.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         returnValue = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

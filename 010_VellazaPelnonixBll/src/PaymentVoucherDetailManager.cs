@@ -287,6 +287,7 @@ namespace Vellaza.Pelnonix.Bll
                 // any other name yields 0.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         returnValue = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;

@@ -154,6 +154,7 @@ namespace Vellaza.Pelnonix.Bll
                 int returnValue = 0;
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         // The comparison ignores case and uses ordinal order, so it does not
                         // follow culture rules.

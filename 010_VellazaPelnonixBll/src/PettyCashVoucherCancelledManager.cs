@@ -296,6 +296,7 @@ namespace Vellaza.Pelnonix.Bll
               {
                   // Only "FIELD", in any case, compares mRemarks. For any other column name every
                   // pair compares equal.
+                  case "REMARKS":
                   case "FIELD": result = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                       break;
               }

@@ -201,6 +201,7 @@ namespace Vellaza.Pelnonix.Bll
 				int num = 0;
 				switch (_sortColumn.ToUpperInvariant())
 				{
+                    case "REMARKS":
                     case "FIELD":
 					num = String.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
 					break;

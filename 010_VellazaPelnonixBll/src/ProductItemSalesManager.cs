@@ -233,6 +233,7 @@ namespace Vellaza.Pelnonix.Bll
                 // column compares every pair as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         {
                             _valRet = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);

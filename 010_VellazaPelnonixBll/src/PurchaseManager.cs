@@ -201,6 +201,7 @@ namespace Vellaza.Pelnonix.Bll
                 // equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         {
                             _valRet = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);

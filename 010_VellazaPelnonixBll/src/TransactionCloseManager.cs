@@ -211,6 +211,7 @@ namespace Vellaza.Pelnonix.Bll
                 int comparisonResult = 0;
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                             comparisonResult = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                             break;

@@ -98,6 +98,7 @@ namespace Vellaza.Pelnonix.Bll
                 // result at 0, so all items compare as equal.
                 switch (_sortColumn.ToUpperInvariant())
                 {
+                    case "REMARKS":
                     case "FIELD":
                         compareResult = string.Compare(x.mRemarks, y.mRemarks, StringComparison.OrdinalIgnoreCase);
                         break;
