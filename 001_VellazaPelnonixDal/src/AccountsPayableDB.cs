@@ -761,6 +761,7 @@ namespace Vellaza.Pelnonix.Dal
                 // loaded, so the save is refused instead of overwriting their change.
                 if (rowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update accountspayable as it has been updated by someone else");
                 }
                 // The new concurrency token is read back from the command only after a successful
