@@ -190,6 +190,7 @@ namespace Vellaza.Pelnonix.Dal
 
           if (rowAffected == 0)
           {
+            cmd.Connection.Close();
             throw new DBConcurrencyException("Can't update accountspayablereversingentries as it has been updated by someone else");
           }
 
