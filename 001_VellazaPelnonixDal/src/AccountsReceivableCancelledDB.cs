@@ -170,6 +170,7 @@ namespace Vellaza.Pelnonix.Dal
 
           if (rowAffected == 0)
           {
+            cmd.Connection.Close();
             throw new DBConcurrencyException("Can't update accountsreceivablecancelled as it has been updated by someone else");
           }
 
