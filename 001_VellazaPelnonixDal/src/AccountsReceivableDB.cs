@@ -562,6 +562,7 @@ namespace Vellaza.Pelnonix.Dal
                 // and skip the check.
                 if (returnValue == 0)
                 {
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update accountsreceivable as it has been updated by someone else");
                 }                
                 // The new concurrency token is copied back onto the entity so a second Save of the
