@@ -197,6 +197,7 @@ namespace Vellaza.Pelnonix.Dal
           // refused instead of silently overwriting a newer change.
           if (result == 0)
           {
+            dbCommand.Connection.Close();
             throw new DBConcurrencyException("Can't update accountsreceivabledetails as it has been updated by someone else");
           }
 
