@@ -243,6 +243,7 @@ namespace Vellaza.Pelnonix.Dal
           // reporting success.
           if (result == 0)
           {
+            dbCommand.Connection.Close();
             throw new DBConcurrencyException("Can't update accountsreceivablesales as it has been updated by someone else");
           }
 
