@@ -132,6 +132,7 @@ namespace Vellaza.Pelnonix.Dal {
     			// only after a successful write.
     			if (nRowsAffected == 0)
     			{
+    				myDbCommand.Connection.Close();
     				throw new DBConcurrencyException("Can't update approvalcoderequest as it has been updated by someone else");
     			}
 
