@@ -128,6 +128,7 @@ namespace Vellaza.Pelnonix.Dal {
     			// id is refreshed only after a successful write.
     			if (nRowsAffected == 0)
     			{
+    				myDbCommand.Connection.Close();
     				throw new DBConcurrencyException("Can't update atccode as it has been updated by someone else");
     			}
 
