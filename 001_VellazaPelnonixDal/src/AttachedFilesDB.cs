@@ -198,6 +198,7 @@ namespace Vellaza.Pelnonix.Dal
 			// procedure sets NOCOUNT ON, the count is -1 and passes this check.
 			if (recordsAffected == 0)
 			{
+				dbCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update attachedfiles as it has been updated by someone else");
 			}
 			
