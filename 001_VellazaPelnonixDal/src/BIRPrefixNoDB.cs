@@ -144,6 +144,7 @@ namespace Vellaza.Pelnonix.Dal
                 // is rejected instead of silently doing nothing.
                 if (recordsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update birprefixno as it has been updated by someone else");
                 }
 
