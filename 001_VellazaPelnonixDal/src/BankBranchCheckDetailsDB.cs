@@ -155,6 +155,7 @@ namespace Vellaza.Pelnonix.Dal
 			// procedure with NOCOUNT ON passes this check.
 			if (recordsAffected == 0)
 			{
+				dbCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update bankbranchcheckdetails as it has been updated by someone else");
 			}
 			
