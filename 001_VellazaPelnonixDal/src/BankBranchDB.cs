@@ -149,6 +149,7 @@ namespace Vellaza.Pelnonix.Dal
 			// NOCOUNT ON passes this check.
 			if (recordsAffected == 0)
 			{
+				dbCommand.Connection.Close();
 				throw new System.Data.DBConcurrencyException("Can't update bankbranch as it has been updated by someone else");
 			}
 			
