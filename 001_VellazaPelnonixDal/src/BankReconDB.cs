@@ -137,6 +137,7 @@ namespace Vellaza.Pelnonix.Dal
 				// SET NOCOUNT ON would make every save throw here.
 				if (_rowAffected == 0)
 				{
+					myCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update bankrecon as it has been updated by someone else");
 				}
 				// Both values are read before the connection closes; output parameters are only
