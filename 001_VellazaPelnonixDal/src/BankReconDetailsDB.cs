@@ -209,6 +209,7 @@ namespace Vellaza.Pelnonix.Dal
 				// procedure reporting its row count.
 				if (_rowAffected == 0)
 				{
+					myCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update bankrecondetails as it has been updated by someone else");
 				}
 				myBankReconDetails.mConcurrencyId = Helpers.GetConcurrencyId(myCommand);
