@@ -150,6 +150,7 @@ namespace Vellaza.Pelnonix.Dal
                 // returned as 0.
                 if (recordsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update cashreceiptvoucherap as it has been updated by someone else");
                 }
 
