@@ -152,6 +152,7 @@ namespace Vellaza.Pelnonix.Dal {
                 // the concurrency id the caller last read, so a row changed by another user since
                 // then matches nothing.
                 if (rowsUpdated == 0) {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update cashreceiptvouchercancelled as it has been updated by someone else");
                 }
                 
