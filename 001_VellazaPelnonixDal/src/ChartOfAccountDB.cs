@@ -225,6 +225,7 @@ namespace Vellaza.Pelnonix.Dal
                 // does not use SET NOCOUNT ON, because that would also report zero.
                 if (myResult == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update chartofaccount as it has been updated by someone else");
                 }
 
