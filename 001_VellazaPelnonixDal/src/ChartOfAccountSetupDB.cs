@@ -116,6 +116,7 @@ namespace Vellaza.Pelnonix.Dal
 				// token no longer matched, so the caller must reload before saving again.
 				if (rowAffected == 0)
 				{
+					myCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update chartofaccountsetup as it has been updated by someone else");
 				}
 				// The fresh token is stored back on the entity so a second Save on the same
