@@ -178,6 +178,7 @@ namespace Vellaza.Pelnonix.Dal
 				// row first and the stale version is rejected rather than overwritten.
 				if (rowAffected == 0)
 				{
+					myCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update companynames as it has been updated by someone else");
 				}
 				// The returned token replaces the old one so later saves of this instance match
