@@ -535,16 +535,14 @@ namespace Vellaza.Pelnonix.Dal
 				if (myAccountsReceivable.mPreaparedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@preapared_by_date", myAccountsReceivable.mPreaparedByDate);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@posted_by", myAccountsReceivable.mPostedBy);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@posted_by_designation", myAccountsReceivable.mPostedByDesignation);
-				// This and the other signature dates below are sent as DbType.String while the
-				// read side treats them as datetimes; the text form depends on the current
-				// culture, so changing the type changes what the procedure receives.
-				if (myAccountsReceivable.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.String, "@posted_by_date", myAccountsReceivable.mPostedByDate);
+				// This and the other signature dates below are sent as datetimes, as the read side treats them.
+				if (myAccountsReceivable.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@posted_by_date", myAccountsReceivable.mPostedByDate);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@checked_by", myAccountsReceivable.mCheckedBy);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@checked_by_designation", myAccountsReceivable.mCheckedByDesignation);
-				if (myAccountsReceivable.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.String, "@checked_by_date", myAccountsReceivable.mCheckedByDate);
+				if (myAccountsReceivable.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@checked_by_date", myAccountsReceivable.mCheckedByDate);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@approved_by", myAccountsReceivable.mApprovedBy);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@approved_by_designation", myAccountsReceivable.mApprovedByDesignation);
-				if (myAccountsReceivable.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.String, "@approved_by_date", myAccountsReceivable.mApprovedByDate);
+				if (myAccountsReceivable.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@approved_by_date", myAccountsReceivable.mApprovedByDate);
 				Helpers.CreateParameter(dbCommand, DbType.Int32, "@currency_id", myAccountsReceivable.mCurrencyId);
 				Helpers.CreateParameter(dbCommand, DbType.Double, "@currency_rate", myAccountsReceivable.mCurrencyRate);
 
