@@ -199,7 +199,7 @@ namespace Vellaza.Pelnonix.Dal
                 // Date fields equal to DateTime.MinValue mean "not set"; the parameter is left out
                 // so the procedure falls back to its own default instead of receiving an
                 // out-of-range date.
-                if (myCashReceiptVoucher.mCheckDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.String, "@check_date", myCashReceiptVoucher.mCheckDate);
+                if (myCashReceiptVoucher.mCheckDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@check_date", myCashReceiptVoucher.mCheckDate);
                 Helpers.CreateParameter(cmd, DbType.Int32, "@transaction_book_id", myCashReceiptVoucher.mTransactionBookId);
                 Helpers.CreateParameter(cmd, DbType.String, "@validate_by", myCashReceiptVoucher.mValidateBy);
                 if (myCashReceiptVoucher.mValidateByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@validate_by_date", myCashReceiptVoucher.mValidateByDate);
@@ -213,13 +213,13 @@ namespace Vellaza.Pelnonix.Dal
                 if (myCashReceiptVoucher.mPreparedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@prepared_by_date", myCashReceiptVoucher.mPreparedByDate);
                 Helpers.CreateParameter(cmd, DbType.String, "@posted_by", myCashReceiptVoucher.mPostedBy);
                 Helpers.CreateParameter(cmd, DbType.String, "@posted_by_designation", myCashReceiptVoucher.mPostedByDesignation);
-                if (myCashReceiptVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.String, "@posted_by_date", myCashReceiptVoucher.mPostedByDate);
+                if (myCashReceiptVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@posted_by_date", myCashReceiptVoucher.mPostedByDate);
                 Helpers.CreateParameter(cmd, DbType.String, "@checked_by", myCashReceiptVoucher.mCheckedBy);
                 Helpers.CreateParameter(cmd, DbType.String, "@checked_by_designation", myCashReceiptVoucher.mCheckedByDesignation);
-                if (myCashReceiptVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.String, "@checked_by_date", myCashReceiptVoucher.mCheckedByDate);
+                if (myCashReceiptVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@checked_by_date", myCashReceiptVoucher.mCheckedByDate);
                 Helpers.CreateParameter(cmd, DbType.String, "@approved_by", myCashReceiptVoucher.mApprovedBy);
                 Helpers.CreateParameter(cmd, DbType.String, "@approved_by_designation", myCashReceiptVoucher.mApprovedByDesignation);
-                if (myCashReceiptVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.String, "@approved_by_date", myCashReceiptVoucher.mApprovedByDate);
+                if (myCashReceiptVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@approved_by_date", myCashReceiptVoucher.mApprovedByDate);
                 Helpers.CreateParameter(cmd, DbType.String, "@crv_type", myCashReceiptVoucher.mCrType);
 
                 Helpers.CreateParameter(cmd, DbType.Int32, "@currency_id", myCashReceiptVoucher.mCurrencyId);
