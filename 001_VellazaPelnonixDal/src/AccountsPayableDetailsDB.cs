@@ -113,9 +113,9 @@ namespace Vellaza.Pelnonix.Dal
 				mCommand.CommandType = CommandType.StoredProcedure;
 				mCommand.CommandText = "qaQt_spAccountsPayableDetailsSearchList";
 				
-				// Only the count parameter is sent, with no accounts payable filter, so the
-				// procedure returns its count through this input-output parameter rather than as
-				// rows.
+				// The same accounts payable filter as GetList is sent, and the procedure returns its
+				// count through this input-output parameter rather than as rows.
+				Helpers.CreateParameter(mCommand, DbType.Int32, "@accounts_payable_id", accountspayabledetailsCriteria.mAccountsPayableId);
 				DbParameter mOutputParameter = mCommand.CreateParameter();
 				mOutputParameter.DbType = DbType.Int32;
 				mOutputParameter.Direction = ParameterDirection.InputOutput;
