@@ -88,8 +88,9 @@ namespace Vellaza.Pelnonix.Dal
 				mCommand.CommandType = CommandType.StoredProcedure;
 				mCommand.CommandText = "qaQt_spAccountsPayableProductDetailsSearchList";
 				
-				// No filter is sent; the count comes back only through this input-output
-				// parameter, which starts at 0.
+				// The same filter as GetList is sent; the count comes back only through this
+				// input-output parameter, which starts at 0.
+				Helpers.CreateParameter(mCommand, DbType.Int32, "@accounts_payable_id", accountspayableproductdetailsCriteria.mAccountsPayableId);
 				DbParameter mOutputParameter = mCommand.CreateParameter();
 				mOutputParameter.DbType = DbType.Int32;
 				mOutputParameter.Direction = ParameterDirection.InputOutput;
