@@ -78,6 +78,7 @@ namespace Vellaza.Pelnonix.Dal
 				myParam.ParameterName = "@record_count";
 				myParam.Value = 0;
 				myCommand.Parameters.Add(myParam);
+				Helpers.CreateParameter(myCommand, DbType.String, "@setup_name", chartofaccountsetupCriteria.mSetupName);
 				myCommand.Connection.Open();
 				myCommand.ExecuteNonQuery();
 				myCommand.Connection.Close();
