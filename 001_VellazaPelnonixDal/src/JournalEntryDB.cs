@@ -180,6 +180,7 @@ namespace Vellaza.Pelnonix.Dal
                 // so another user saved first. Nothing is written in that case.
                 if (result == 0)
                 {
+                    myCmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update journalentry as it has been updated by someone else");
                 }
                 // The new concurrency id is copied back so a later save of this same object is not
