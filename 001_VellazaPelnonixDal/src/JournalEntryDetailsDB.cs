@@ -132,7 +132,11 @@ namespace Vellaza.Pelnonix.Dal
                 int result = cmd.ExecuteNonQuery();
                 // Zero affected rows means the write matched nothing. This is treated as another
                 // writer having changed the row since it was loaded.
-                if (result == 0) throw new System.Data.DBConcurrencyException("Can't update journalentrydetails as it has been updated by someone else");
+                if (result == 0)
+                {
+                    cmd.Connection.Close();
+                    throw new System.Data.DBConcurrencyException("Can't update journalentrydetails as it has been updated by someone else");
+                }
                 // Both values come from the executed command, so they must be read after
                 // ExecuteNonQuery. Keeping the new token lets the next Save of the same object
                 // pass the concurrency check.
