@@ -302,6 +302,7 @@ namespace Vellaza.Pelnonix.Dal
                 // DBConcurrencyException and nothing is written.
                 if (rowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update paymentvoucher as it has been updated by someone else");
                 }
 
