@@ -48,7 +48,11 @@ namespace Vellaza.Pelnonix.Dal
 				int result = cmd.ExecuteNonQuery();
 				// Zero rows affected means another save changed this row since it was loaded, so
 				// the write is rejected.
-				if (result == 0) throw new DBConcurrencyException("Can't update productitempurchase as it has been updated by someone else");
+				if (result == 0)
+				{
+					cmd.Connection.Close();
+					throw new DBConcurrencyException("Can't update productitempurchase as it has been updated by someone else");
+				}
 
 				// Get ConcurrencyId - it is a byte array so we don't do this through an output parameter
 				myProductItemPurchase.mConcurrencyId = Helpers.GetConcurrencyId(cmd);
