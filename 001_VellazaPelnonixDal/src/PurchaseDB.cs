@@ -125,6 +125,7 @@ namespace Vellaza.Pelnonix.Dal
                 int result = cmd.ExecuteNonQuery();
                 if (result == 0)
                 {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update purchase as it has been updated by someone else");
                 }
 
