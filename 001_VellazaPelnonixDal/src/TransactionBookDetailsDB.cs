@@ -299,6 +299,7 @@ namespace Vellaza.Pelnonix.Dal
                 // Zero affected rows is treated as a lost update by another user.
                 if (result == 0)
                 {
+                    cmd.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update transactionbookdetails as it has been updated by someone else");
                 }
 
