@@ -214,6 +214,10 @@ namespace Vellaza.Pelnonix.Dal
                 myRecordCountParameter.ParameterName = "@record_count";
                 myRecordCountParameter.Value = 0;
                 myCommand.Parameters.Add(myRecordCountParameter);
+                if( paymentvoucherCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", paymentvoucherCriteria.mStartDate);
+                if( paymentvoucherCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", paymentvoucherCriteria.mEndDate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", paymentvoucherCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(myCommand, DbType.String, "@option_type", paymentvoucherCriteria.mOptionType);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
@@ -260,7 +264,7 @@ namespace Vellaza.Pelnonix.Dal
                 // DateTime.MinValue means the date is not set. Leaving the parameter out lets the
                 // stored procedure use its own default, normally NULL, so a year-0001 date is
                 // never sent. The same rule applies to every optional date below.
-                if( myPaymentVoucher.mCheckDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@check_date", myPaymentVoucher.mCheckDate);
+                if( myPaymentVoucher.mCheckDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@check_date", myPaymentVoucher.mCheckDate);
                 Helpers.CreateParameter(myCommand, DbType.String, "@validate_by", myPaymentVoucher.mValidateBy);
                 // This mirrors FillDataRecord, which leaves the property at DateTime.MinValue when
                 // the column is DBNull. A voucher read and saved again therefore keeps its NULL
@@ -275,13 +279,13 @@ namespace Vellaza.Pelnonix.Dal
                 if( myPaymentVoucher.mPreparedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@prepared_by_date", myPaymentVoucher.mPreparedByDate);
                 Helpers.CreateParameter(myCommand, DbType.String, "@posted_by", myPaymentVoucher.mPostedBy);
                 Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_designation", myPaymentVoucher.mPostedByDesignation);
-                if( myPaymentVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@posted_by_date", myPaymentVoucher.mPostedByDate);
+                if( myPaymentVoucher.mPostedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@posted_by_date", myPaymentVoucher.mPostedByDate);
                 Helpers.CreateParameter(myCommand, DbType.String, "@checked_by", myPaymentVoucher.mCheckedBy);
                 Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_designation", myPaymentVoucher.mCheckedByDesignation);
-                if( myPaymentVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@checked_by_date", myPaymentVoucher.mCheckedByDate);
+                if( myPaymentVoucher.mCheckedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@checked_by_date", myPaymentVoucher.mCheckedByDate);
                 Helpers.CreateParameter(myCommand, DbType.String, "@approved_by", myPaymentVoucher.mApprovedBy);
                 Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_designation", myPaymentVoucher.mApprovedByDesignation);
-                if( myPaymentVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.String, "@approved_by_date", myPaymentVoucher.mApprovedByDate);
+                if( myPaymentVoucher.mApprovedByDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@approved_by_date", myPaymentVoucher.mApprovedByDate);
                 Helpers.CreateParameter(myCommand, DbType.Double, "@tax_rate", myPaymentVoucher.mTaxRate);
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@atc_code_id", myPaymentVoucher.mAtcCodeId);
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@currency_id", myPaymentVoucher.mCurrencyId);
