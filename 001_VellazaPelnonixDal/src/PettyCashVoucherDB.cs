@@ -168,6 +168,11 @@ namespace Vellaza.Pelnonix.Dal
                 outputParameter.ParameterName = "@record_count";
                 outputParameter.Value = 0;
                 cmd.Parameters.Add(outputParameter);
+                if (pettycashvoucherCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", pettycashvoucherCriteria.mStartDate);
+                if (pettycashvoucherCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date", pettycashvoucherCriteria.mEndDate);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@company_names_id", pettycashvoucherCriteria.mCompanyNamesId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@transaction_book_id", pettycashvoucherCriteria.mTransactionBookId);
+                Helpers.CreateParameter(cmd, DbType.String, "@option_type", pettycashvoucherCriteria.mOptionType);
 
                 // Execute the Command and Return Count
                 cmd.Connection.Open();
