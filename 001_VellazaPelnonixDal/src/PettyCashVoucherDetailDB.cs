@@ -91,6 +91,7 @@ namespace Vellaza.Pelnonix.Dal
 				countParameter.ParameterName = "@record_count";
 				countParameter.Value = 0;
 				dbCommand.Parameters.Add(countParameter);
+				Helpers.CreateParameter(dbCommand,DbType.Int32, "@petty_cash_voucher_id", pettycashvoucherdetailCriteria.mPettyCashVoucherId);
 				
 				dbCommand.Connection.Open();
 				dbCommand.ExecuteNonQuery();
