@@ -86,6 +86,7 @@ namespace Vellaza.Pelnonix.Dal
 				countParameter.ParameterName = "@record_count";
 				countParameter.Value = 0;
 				dbCommand.Parameters.Add(countParameter);
+				Helpers.CreateParameter(dbCommand,DbType.Int32, "@product_item", productitemcashdisbursementCriteria.mProductItem);
 				
 				dbCommand.Connection.Open();
 				dbCommand.ExecuteNonQuery();
