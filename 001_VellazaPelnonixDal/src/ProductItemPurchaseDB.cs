@@ -151,6 +151,7 @@ namespace Vellaza.Pelnonix.Dal
 				outputParam.ParameterName = "@record_count";
 				outputParam.Value		= 0;
 				cmd.Parameters.Add(outputParam);
+				Helpers.CreateParameter(cmd, DbType.Int32 , "@product_item", productitempurchaseCriteria.mProductItem );
 
 				// Last operation before querying database is to open the connection
 				cmd.Connection.Open();
