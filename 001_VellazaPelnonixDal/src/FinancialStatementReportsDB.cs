@@ -744,9 +744,8 @@ namespace Vellaza.Pelnonix.Dal
 
             myObjFS.mChartOfAccountId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("mAccountId"));
             myObjFS.mNormalBalance = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("mNormalBalance"));
-            // This ledger formats with a four-digit year and slashes, unlike the other ledgers,
-            // before parsing back. The stored value is still the date at midnight.
-            myObjFS.mPreparedByDate = DateTime.Parse(myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).ToString("MM/dd/yyyy"));
+            // As in the other ledgers, only the calendar date is kept, at midnight.
+            myObjFS.mPreparedByDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("mDateCreated")).Date;
             myObjFS.mTrxNo = myDataRecord.GetString(myDataRecord.GetOrdinal("mReferenceNo"));
             myObjFS.mPayeeInformationName = myDataRecord.GetString(myDataRecord.GetOrdinal("mPayeeName"));
             myObjFS.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("mDescription"));
