@@ -342,6 +342,7 @@ namespace Vellaza.Solrenex.Dal
                     // ExecuteNonQuery returns 0 only when the procedure touched no row, so a zero
                     // count is taken to mean the stored concurrency stamp no longer matched and
                     // the save is refused rather than silently lost.
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update acknowledgementreceipt as it has been updated by someone else");
                 }
 
