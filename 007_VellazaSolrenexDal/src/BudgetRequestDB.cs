@@ -214,10 +214,11 @@ namespace Vellaza.Solrenex.Dal
 
                 // The stored procedure reports zero rows affected when nothing was written, so
                 // zero is treated as a concurrency conflict on the assumption that someone else
-                // changed or removed the row first. The exception leaves the connection open until
-                // the using block disposes the command.
+                // changed or removed the row first. The connection is closed before the exception
+                // leaves the using block.
                 if (rowAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update budgetrequest as it has been updated by someone else");
                 }
 
