@@ -141,6 +141,7 @@ namespace Vellaza.Solrenex.Dal
                 // caller never gets an id for an unsaved item.
                 if (rowAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update budgetrequestdetail as it has been updated by someone else");
                 }
 
