@@ -251,10 +251,11 @@ namespace Vellaza.Solrenex.Dal
                 // save parameters from SetSaveParameters detect that.
                 int recordAffected = DbCommand.ExecuteNonQuery();
 
-                // When this throws, the connection is left open until the using block disposes the
-                // command. No id is returned for a save that was rejected.
+                // The connection is closed before this throws, since disposing the command does not
+                // close it. No id is returned for a save that was rejected.
                 if (recordAffected == 0)
                 {
+                    DbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update collectionreceipts as it has been updated by someone else");
                 }
 
