@@ -146,6 +146,7 @@ namespace Vellaza.Solrenex.Dal
                 // succeeds.
                 if (rowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update collectionreceiptsdetail as it has been updated by someone else");
                 }
 
