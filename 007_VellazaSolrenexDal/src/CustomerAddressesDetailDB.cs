@@ -150,6 +150,7 @@ namespace Vellaza.Solrenex.Dal
                 // removed the row since it was loaded.
                 if (result == 0)
                 {
+                    cmdSave.Connection.Close();
                     throw new DBConcurrencyException("Can't update customeraddressesdetail as it has been updated by someone else");
                 }
                 //Get the CustomerAddressesDetail_Id if the Save operation was a Create operation.
