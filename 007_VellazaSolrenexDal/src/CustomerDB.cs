@@ -175,6 +175,7 @@ namespace Vellaza.Solrenex.Dal
                 // if result == 0, then no rows are affected & the update failed due to concurrency reason
                 if (result == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update customer as it has been updated by someone else");
                 }
 
