@@ -225,6 +225,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero affected rows means another user changed the order first.
                 if (result == 0)
                 {
+                    cmdSave.Connection.Close();
                     throw new DBConcurrencyException("Can't update customerpo as it has been updated by someone else");
                 }
                 //Get the CustomerPO_Id if the Save operation was a Create operation.
