@@ -132,6 +132,7 @@ namespace Vellaza.Solrenex.Dal
                 // No affected rows means another user changed the line item first.
                 if (result == 0)
                 {
+                    cmdSave.Connection.Close();
                     throw new DBConcurrencyException("Can't update customerpodetail as it has been updated by someone else");
                 }
                 //Get the CustomerPODetail_Id if the Save operation was a Create operation.
