@@ -225,6 +225,7 @@ namespace Vellaza.Solrenex.Dal
 
                 if (rowsAffected == 0)
                 {
+                    command.Connection.Close();
                     throw new DBConcurrencyException("Can't update deliveryreceipts as it has been updated by someone else");
                 }
 
