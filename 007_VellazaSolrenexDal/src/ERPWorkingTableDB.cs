@@ -200,6 +200,7 @@ namespace Vellaza.Solrenex.Dal
                 // report at least one affected row on every successful insert or update.
                 if (rowAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update erpworkingtable as it has been updated by someone else");
                 }
                 else
