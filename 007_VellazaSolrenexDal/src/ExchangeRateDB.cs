@@ -121,6 +121,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero affected rows is treated as a concurrent change by another user.
                 if (rowAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update exchangerate as it has been updated by someone else");
                 }
                 else
