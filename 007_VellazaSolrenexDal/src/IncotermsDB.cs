@@ -149,6 +149,7 @@ namespace Vellaza.Solrenex.Dal
                 // a nonzero row count on every successful insert or update.
                 if (numRes == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update meter as it has been updated by someone else");
                 }
 
