@@ -164,6 +164,7 @@ namespace Vellaza.Solrenex.Dal
                 // row count on success.
                 if (numRes == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update issuance as it has been updated by someone else");
                 }
 
