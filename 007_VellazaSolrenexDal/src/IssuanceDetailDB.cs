@@ -196,9 +196,9 @@ namespace Vellaza.Solrenex.Dal
                 int rowaffected = dbCommand.ExecuteNonQuery();
                 if (rowaffected == 0)
                 {
-                    // Thrown before Connection.Close, but the using block still disposes the
-                    // command; the open connection is released only if disposing the command also
-                    // releases it.
+                    // The connection is closed first, since disposing the command does not close
+                    // it.
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update issuancedetail as it has been updated by someone else");
                 }
                 // Read after ExecuteNonQuery because output parameters are only filled once the
