@@ -147,6 +147,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero affected rows is reported as a conflict with another update.
                 if (iNumRows == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update materialrequestdetail as it has been updated by someone else");
                 }
                 // Read before closing. This is the new id on insert or the existing id on update.
