@@ -149,6 +149,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero rows affected is reported as a concurrent update conflict.
                 if (rowAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update project as it has been updated by someone else");
                 }
 
