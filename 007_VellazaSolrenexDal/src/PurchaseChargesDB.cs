@@ -144,6 +144,7 @@ namespace Vellaza.Solrenex.Dal
                 // DBConcurrencyException.
                 if (rowAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update meter as it has been updated by someone else");
                 }
 
