@@ -183,10 +183,10 @@ namespace Vellaza.Solrenex.Dal
                 int recordsAffected = myDbCommand.ExecuteNonQuery();
 
                 // Zero rows affected is taken as a lost concurrency check: the row changed or
-                // vanished since it was loaded. The connection is left to the using block when
-                // this throws.
+                // vanished since it was loaded. The connection is closed before this throws.
                 if (recordsAffected == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update purchasedebitmemo as it has been updated by someone else");
                 }
                 // Read only after ExecuteNonQuery, since output parameters are populated by then.
