@@ -132,6 +132,7 @@ namespace Vellaza.Solrenex.Dal
                 // no-op.
                 if (recordsAffected == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update purchasecreditmemodetail as it has been updated by someone else");
                 }
                 purchasecreditmemodetailId = Helpers.GetBusinessBaseId(myDbCommand);
