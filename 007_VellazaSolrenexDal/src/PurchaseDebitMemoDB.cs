@@ -221,12 +221,12 @@ namespace Vellaza.Solrenex.Dal
                 // would not fire.
                 if (rows == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update purchasedebitmemo as it has been updated by someone else");
                 }
 
                 // Reads the id after execution, while the command and its parameters are still
-                // alive. The connection is not closed if the exception above is thrown, but the
-                // using block still disposes the command.
+                // alive.
                 retValue = Helpers.GetBusinessBaseId(myCommand);
                 myCommand.Connection.Close();
             }
