@@ -144,6 +144,7 @@ namespace Vellaza.Solrenex.Dal
                 // memo save.
                 if (rows == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update purchasedebitmemodetail as it has been updated by someone else");
                 }
 
