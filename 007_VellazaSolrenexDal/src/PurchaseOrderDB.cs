@@ -206,6 +206,7 @@ namespace Vellaza.Solrenex.Dal
                 // NOCOUNT inside it would make every save throw here.
                 if (impactedRecordCount == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update purchaseOrder as it has been updated by someone else");
                 }
                 else
