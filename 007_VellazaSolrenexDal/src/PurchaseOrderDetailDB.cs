@@ -153,6 +153,7 @@ namespace Vellaza.Solrenex.Dal
 				// removed since it was loaded.
 				if (rows == 0)
 				{
+					theCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update purchaseorderdetail as it has been updated by someone else");
 				}
 				// Read only after ExecuteNonQuery, since output parameters are filled once the
