@@ -194,6 +194,7 @@ namespace Vellaza.Solrenex.Dal
                 // Save throws instead of returning an id.
                 if (rowAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException(message: "Can't update purchaseorderprintdetail as it has been updated by someone else");
                 }
 
