@@ -165,6 +165,7 @@ namespace Vellaza.Solrenex.Dal
                 // a DBConcurrencyException instead of a silent no-op.
                 if (myRowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update purchaseRequest as it has been updated by someone else");
                 }
                 // Read while the connection is still open and before Close, because the id is
