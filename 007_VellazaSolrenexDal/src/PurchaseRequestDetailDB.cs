@@ -201,6 +201,7 @@ namespace Vellaza.Solrenex.Dal
 				// Zero rows affected is reported as a concurrency conflict, not a silent no-op.
 				if (rows == 0)
 				{
+					theCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update purchaserequestdetail as it has been updated by someone else");
 				}
 				id = Helpers.GetBusinessBaseId(theCommand);
