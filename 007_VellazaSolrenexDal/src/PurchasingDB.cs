@@ -179,6 +179,7 @@ namespace Vellaza.Solrenex.Dal
                 // no-op.
                 if (rowAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException(message: "Can't update purchasing as it has been updated by someone else");
                 }
 
