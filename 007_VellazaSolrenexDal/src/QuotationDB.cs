@@ -205,6 +205,7 @@ namespace Vellaza.Solrenex.Dal
                 /// if concurrency error occur
                 if(rowAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update quotation as it has been updated by someone else");
                 }                
                 // The id is read only after the row count check, so a failed save never reports an
