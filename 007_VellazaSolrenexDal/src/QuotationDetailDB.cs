@@ -183,6 +183,7 @@ namespace Vellaza.Solrenex.Dal
                 /// if concurrency error occur
                 if(rowAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update quotationdetail as it has been updated by someone else");
                 }                
                 // The id is read back only after a successful write.
