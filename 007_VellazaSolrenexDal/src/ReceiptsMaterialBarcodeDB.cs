@@ -316,10 +316,11 @@ namespace Vellaza.Solrenex.Dal
 
                 int rows = DbCommand.ExecuteNonQuery();
 
-                // Zero affected rows is treated as a concurrent change; the exception leaves the
-                // using block, which disposes the command without reaching the Close call.
+                // Zero affected rows is treated as a concurrent change; the connection is closed
+                // before the exception is thrown.
                 if (rows == 0)
                 {
+                    DbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update receiptsmaterialbarcode as it has been updated by someone else");
                 }
 
