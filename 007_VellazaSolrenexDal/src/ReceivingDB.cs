@@ -274,6 +274,7 @@ namespace Vellaza.Solrenex.Dal
         // treated as a lost concurrent update and the command is not read for an id.
         if (rowsAffected == 0)
         {
+          dbCommand.Connection.Close();
           throw new DBConcurrencyException("Can't update receiving as it has been updated by someone else");
         }
 
