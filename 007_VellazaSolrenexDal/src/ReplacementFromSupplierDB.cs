@@ -156,6 +156,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero affected rows is reported as a concurrent update by another user.
                 if (rows == 0)
                 {
+                    DbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update replacementfromsupplier as it has been updated by someone else");
                 }
 
