@@ -140,10 +140,10 @@ namespace Vellaza.Solrenex.Dal
                 myCommand.Connection.Open();
                 int result = myCommand.ExecuteNonQuery();
                 // Zero affected rows means the procedure matched no row for the save parameters,
-                // reported as a concurrent edit; the thrown exception skips the explicit Close,
-                // leaving it to the command's disposal.
+                // reported as a concurrent edit; the connection is closed before the exception.
                 if (result == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new
                         DBConcurrencyException("Can't update replacementfromsupplierdetail as it has been updated by someone else");
                 }
