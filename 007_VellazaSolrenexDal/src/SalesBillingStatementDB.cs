@@ -239,6 +239,7 @@ namespace Vellaza.Solrenex.Dal
                 // is returned for a failed write.
                 if (RecordsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update salesbillingstatement as it has been updated by someone else");
                 }
                 // Read only after ExecuteNonQuery, since the value comes back from the executed
