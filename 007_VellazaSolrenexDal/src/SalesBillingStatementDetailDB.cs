@@ -145,6 +145,7 @@ namespace Vellaza.Solrenex.Dal
                 // not read.
                 if (RecordsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update salesbillingstatementdetail as it has been updated by someone else");
                 }
                 Identity = Helpers.GetBusinessBaseId(myCommand);
