@@ -161,6 +161,7 @@ namespace Vellaza.Solrenex.Dal
 					// No affected rows is reported as a concurrency conflict.
 					if (retVal == 0)
 					{
+						dbCommand.Connection.Close();
 						throw (new DBConcurrencyException("Can't update salescreditmemodetail as it has been updated by someone else"));
 					}
 
