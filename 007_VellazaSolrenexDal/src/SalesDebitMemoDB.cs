@@ -193,6 +193,7 @@ namespace Vellaza.Solrenex.Dal
 
 					if (retVal == 0)
 					{
+						dbCommand.Connection.Close();
 						throw (new DBConcurrencyException("Can't update salesdebitmemo as it has been updated by someone else"));
 					}
 
