@@ -207,6 +207,7 @@ namespace Vellaza.Solrenex.Dal
 				// treated as a concurrent edit or delete.
 				if (rowAffected == 0)
 				{
+					cmd.Connection.Close();
 					throw new DBConcurrencyException("Can't update salesinvoicedetail as it has been updated by someone else");	
 				}
 
