@@ -279,6 +279,7 @@ namespace Vellaza.Solrenex.Dal
                 // report a nonzero count whenever a save succeeds.
                 if (intRecordAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update serviceinvoice as it has been updated by someone else");
                 }
 
