@@ -213,6 +213,7 @@ namespace Vellaza.Solrenex.Dal
                 // count the saved row.
                 if (recordsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update statementofaccountsdetail as it has been updated by someone else");
                 }
 
