@@ -162,6 +162,7 @@ namespace Vellaza.Solrenex.Dal
                 // vanished after it was read.
                 if (rowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update supplieraccreditation as it has been updated by someone else");
                 }
 
