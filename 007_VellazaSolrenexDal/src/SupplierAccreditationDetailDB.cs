@@ -189,6 +189,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero rows affected is reported as a concurrent change by another user.
                 if (rowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update supplieraccreditationdetail as it has been updated by someone else");
                 }
 
