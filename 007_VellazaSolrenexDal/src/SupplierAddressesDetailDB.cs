@@ -158,6 +158,7 @@ namespace Vellaza.Solrenex.Dal
                 // Zero affected rows is treated as someone else having updated the address first.
                 if (rowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update supplieraddressesdetail as it has been updated by someone else");
                 }
 
