@@ -172,6 +172,7 @@ namespace Vellaza.Solrenex.Dal
                 // id.
                 if (nRowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update supplier_categorydetail as it has been updated by someone else");
                 }
                 // Read only after ExecuteNonQuery, since output values exist only once the command
