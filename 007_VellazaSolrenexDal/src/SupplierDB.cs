@@ -201,6 +201,7 @@ namespace Vellaza.Solrenex.Dal
                 /// if concurrency error occur
                 if(rowAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update supplier as it has been updated by someone else");
                 }                
                 // The id is only read after the concurrency check passes.
