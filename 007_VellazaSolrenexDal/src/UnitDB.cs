@@ -130,6 +130,7 @@ namespace Vellaza.Solrenex.Dal
                 int noOfRowAffected = dbCommand.ExecuteNonQuery();
                 if (noOfRowAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update unit as it has been updated by someone else");
                 }
                 id = Helpers.GetBusinessBaseId(dbCommand);
