@@ -294,9 +294,10 @@ namespace Vellaza.Solrenex.Dal
 
                 int i = myCommand.ExecuteNonQuery();
                 // Zero affected rows is treated as a lost concurrent update. The connection is
-                // closed by disposing the command rather than by the Close call below.
+                // closed before the exception is thrown.
                 if (i == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update workaccomplishment as it has been updated by someone else");
                 }
 
