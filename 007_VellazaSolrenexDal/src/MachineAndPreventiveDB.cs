@@ -163,6 +163,7 @@ namespace Vellaza.Solrenex.Dal
                 // procedure reporting row counts.
                 if (iNumRows == 0)
                 {
+                    myDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update meter as it has been updated by someone else");
                 }
                 // Read while the command is still live. This is the new id on insert or the
