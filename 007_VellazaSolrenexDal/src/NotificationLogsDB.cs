@@ -104,7 +104,11 @@ namespace Vellaza.Solrenex.Dal
 				Helpers.SetSaveParameters(dbCommand, myNotificationLogs);
 				dbCommand.Connection.Open();
 				int rowsAffected = dbCommand.ExecuteNonQuery();
-				if (rowsAffected == 0) throw new DBConcurrencyException("Can't update notificationlogs as it has been updated by someone else");
+				if (rowsAffected == 0)
+				{
+					dbCommand.Connection.Close();
+					throw new DBConcurrencyException("Can't update notificationlogs as it has been updated by someone else");
+				}
 				rv = Helpers.GetBusinessBaseId(dbCommand);
 				dbCommand.Connection.Close();
 			}
