@@ -96,7 +96,11 @@ namespace Vellaza.Solrenex.Dal
 				Helpers.SetSaveParameters(dbCommand, myOperator);
 				dbCommand.Connection.Open();
 				int rowsAffected = dbCommand.ExecuteNonQuery();
-				if (rowsAffected == 0) throw new DBConcurrencyException("Can't update producttracking as it has been updated by someone else");
+				if (rowsAffected == 0)
+				{
+					dbCommand.Connection.Close();
+					throw new DBConcurrencyException("Can't update producttracking as it has been updated by someone else");
+				}
 				rv = Helpers.GetBusinessBaseId(dbCommand);
 				dbCommand.Connection.Close();
 			}
