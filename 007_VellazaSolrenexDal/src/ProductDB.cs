@@ -386,6 +386,7 @@ namespace Vellaza.Solrenex.Dal
                 int rowsAffected = dbCommand.ExecuteNonQuery();
                 if (rowsAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException(
                         "Can't update product as it has been updated by someone else");
                 }
@@ -499,6 +500,7 @@ namespace Vellaza.Solrenex.Dal
                 int rowsAffected = dbCommand.ExecuteNonQuery();
                 if (rowsAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException(
                         "Can't update product as it has been updated by someone else");
                 }
