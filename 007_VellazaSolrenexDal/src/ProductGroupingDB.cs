@@ -170,6 +170,7 @@ namespace Vellaza.Solrenex.Dal
                 // row first.
                 if (affectedRows == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException
                        ("Can't update productgrouping as it has been updated by someone else");
                 }
