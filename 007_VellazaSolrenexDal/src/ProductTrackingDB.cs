@@ -152,6 +152,7 @@ namespace Vellaza.Solrenex.Dal
                 // save is reported as a concurrent edit rather than silently doing nothing.
                 if (recordsAffected == 0)
                 {
+                    mDbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update producttracking as it has " +
                         "been updated by someone else");
                 }
