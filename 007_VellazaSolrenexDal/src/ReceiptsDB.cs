@@ -87,6 +87,7 @@ namespace Vellaza.Solrenex.Dal
                 {
                     // Thrown before the id is read, so a caller that catches it gets no id and the
                     // connection is released by the using block.
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update receiptsmaterialsinspection as it has been updated by someone else");
                 }
                 // Read only after ExecuteNonQuery, since output values are filled in once the
@@ -679,6 +680,7 @@ namespace Vellaza.Solrenex.Dal
                 int rowsAffected = dbCommand.ExecuteNonQuery();
                 if (rowsAffected == 0)
                 {
+                    dbCommand.Connection.Close();
                     throw new DBConcurrencyException("Can't update inventorytrackinglogs as it has been updated by someone else");
                 }
                 id = Helpers.GetBusinessBaseId(dbCommand);
