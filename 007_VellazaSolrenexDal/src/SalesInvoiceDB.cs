@@ -226,6 +226,7 @@ namespace Vellaza.Solrenex.Dal
 				// procedure must not turn off row counts.
 				if (rowsAffected == 0)
 				{
+					dbCommand.Connection.Close();
 					throw new DBConcurrencyException("Can't update salesinvoice as it has been updated by someone else");
 				}
 
