@@ -171,6 +171,7 @@ namespace Vellaza.Solrenex.Dal
                 // since it was loaded. The exception leaves the caller's object unchanged.
                 if (rowsAffected == 0)
                 {
+                    myCommand.Connection.Close();
                     throw new System.Data.DBConcurrencyException("Can't update meter as it has been updated by someone else");
                 }
 
