@@ -152,6 +152,7 @@ namespace Vellaza.Solrenex.Dal
                 // DBConcurrencyException instead of returning.
                 if (nRowsAffected == 0)
                 {
+                    cmd.Connection.Close();
                     throw new DBConcurrencyException("Can't update meter as it has been updated by someone else");
                 }
                 // Read only after ExecuteNonQuery, since output values exist only once the command
