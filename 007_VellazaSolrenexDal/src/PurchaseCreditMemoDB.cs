@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Dal
             return myPurchaseCreditMemoCollection;
         }
 
-        public static int SelectCountForGetList(PurchaseCreditMemo purchasedebitmemoCriteria)
+        public static int SelectCountForGetList(PurchaseCreditMemoCriteria purchasedebitmemoCriteria)
         {
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
@@ -92,6 +92,9 @@ namespace Vellaza.Solrenex.Dal
                 // integer, since a DBNull here would make the cast throw.
                 myParam.Value = 0;
                 myDbCommand.Parameters.Add(myParam);
+                if (purchasedebitmemoCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", purchasedebitmemoCriteria.mStartDate);
+                if (purchasedebitmemoCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", purchasedebitmemoCriteria.mEndDate);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@current_user", purchasedebitmemoCriteria.mUserId);
 
                 myDbCommand.Connection.Open();
                 myDbCommand.ExecuteNonQuery();
