@@ -87,9 +87,9 @@ namespace Vellaza.Solrenex.Dal
 				// if the procedure leaves it null.
 				matchingRows.Value = 0;
 				theCommand.Parameters.Add(matchingRows);
-				// Only the order id is passed here, unlike GetList, which also sends the request
-				// line id.
+				// The same ids as GetList are passed.
 				Helpers.CreateParameter(theCommand, DbType.Int32, "@purchase_order_id", purchaseorderdetailCriteria.mPurchaseOrderId);
+				Helpers.CreateParameter(theCommand, DbType.Int32, "@purchase_request_detail_id", purchaseorderdetailCriteria.mPurchaseRequestDetailId);
 
 				theCommand.Connection.Open();
 				theCommand.ExecuteNonQuery();
