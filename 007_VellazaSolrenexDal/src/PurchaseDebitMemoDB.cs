@@ -112,6 +112,11 @@ namespace Vellaza.Solrenex.Dal
                 myRecordCount.Value = 0;
 
                 myCommand.Parameters.Add(myRecordCount);
+                if (purchasedebitmemoCriteria.mStartDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", purchasedebitmemoCriteria.mStartDate);
+                if (purchasedebitmemoCriteria.mEndDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", purchasedebitmemoCriteria.mEndDate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@current_user", purchasedebitmemoCriteria.mUserId);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
