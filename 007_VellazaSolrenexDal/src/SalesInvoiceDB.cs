@@ -88,8 +88,8 @@ namespace Vellaza.Solrenex.Dal
 		}
 
 		/// <summary>
-		/// Unlike GetList, the for_sic, for_dm and for_cm flags are not sent here, so the count and
-		/// the list may be filtered differently.
+		/// As in GetList, the for_sic, for_dm and for_cm flags are sent here, so the count and the
+		/// list are filtered alike.
 		/// </summary>
 		public static int SelectCountForGetList(SalesInvoiceCriteria salesinvoiceCriteria)
 		{	
@@ -108,6 +108,9 @@ namespace Vellaza.Solrenex.Dal
 				dbParam_TotalRecords.Value = 0;
 				dbCommand.Parameters.Add(dbParam_TotalRecords);
 
+				Helpers.CreateParameter(dbCommand, DbType.Boolean, "@for_sic", salesinvoiceCriteria.mForSic);
+				Helpers.CreateParameter(dbCommand, DbType.Boolean, "@for_dm", salesinvoiceCriteria.mForDm);
+				Helpers.CreateParameter(dbCommand, DbType.Boolean, "@for_cm", salesinvoiceCriteria.mForCm);
 				if (salesinvoiceCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@start_date", salesinvoiceCriteria.mStartDate);
 				if (salesinvoiceCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", salesinvoiceCriteria.mEndDate);
 				dbCommand.Connection.Open();
