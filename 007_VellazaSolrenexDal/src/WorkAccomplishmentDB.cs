@@ -149,7 +149,7 @@ namespace Vellaza.Solrenex.Dal
             }
             return myWorkAccomplishmentCollection;
         }
-        public static int SelectCountForGetList(WorkAccomplishment workaccomplishmentCriteria)
+        public static int SelectCountForGetList(WorkAccomplishmentCriteria workaccomplishmentCriteria)
         {
             using (var myCommand = AppConfiguration.CreateCommand())
             {
@@ -166,6 +166,8 @@ namespace Vellaza.Solrenex.Dal
 
                 if (workaccomplishmentCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", workaccomplishmentCriteria.mStartDate);
                 if (workaccomplishmentCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", workaccomplishmentCriteria.mEndDate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@current_user", workaccomplishmentCriteria.mUserId);
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_si", workaccomplishmentCriteria.mForSi);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
