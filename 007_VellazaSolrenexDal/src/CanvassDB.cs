@@ -68,8 +68,7 @@ namespace Vellaza.Solrenex.Dal
         Helpers.CreateParameter(lvCmd, DbType.DateTime, "@end_date_needed",
            canvassCriteria.mEndDateNeeded ?? (Object)DBNull.Value);
 
-        // The PR and PO flags and the current user are sent only here. SelectCountForGetList omits
-        // them, so its count may not match the size of this list.
+        // The PR and PO flags and the current user are sent here and in SelectCountForGetList.
         Helpers.CreateParameter(lvCmd, DbType.Boolean, "@for_pr", canvassCriteria.mForPr);
         Helpers.CreateParameter(lvCmd, DbType.Boolean, "@for_po", canvassCriteria.mForPo);
         Helpers.CreateParameter(lvCmd, DbType.Int32, "@current_user", canvassCriteria.mUserId);
@@ -121,6 +120,9 @@ namespace Vellaza.Solrenex.Dal
 
         Helpers.CreateParameter(lvCmd, DbType.DateTime, "@end_date_needed",
            canvassCriteria.mEndDateNeeded ?? (Object)DBNull.Value);
+        Helpers.CreateParameter(lvCmd, DbType.Boolean, "@for_pr", canvassCriteria.mForPr);
+        Helpers.CreateParameter(lvCmd, DbType.Boolean, "@for_po", canvassCriteria.mForPo);
+        Helpers.CreateParameter(lvCmd, DbType.Int32, "@current_user", canvassCriteria.mUserId);
 
         lvCmd.Connection.Open();
         lvCmd.ExecuteNonQuery();
