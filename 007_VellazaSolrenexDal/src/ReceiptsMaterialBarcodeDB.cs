@@ -181,6 +181,9 @@ namespace Vellaza.Solrenex.Dal
                 dbParameter.Value = 0;
 
                 cmd.Parameters.Add(dbParameter);
+                Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", receiptsmaterialbarcodeCriteria.mStartDate == DateTime.MinValue ? SqlDateTime.MinValue.Value : receiptsmaterialbarcodeCriteria.mStartDate);
+                Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date", receiptsmaterialbarcodeCriteria.mEndDate == DateTime.MinValue ? SqlDateTime.MinValue.Value : receiptsmaterialbarcodeCriteria.mEndDate);
+                Helpers.CreateParameter(cmd, DbType.Boolean, "@is_assigned", receiptsmaterialbarcodeCriteria.mIsBarcoded);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
