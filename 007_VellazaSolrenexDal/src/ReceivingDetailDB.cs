@@ -161,9 +161,9 @@ namespace Vellaza.Solrenex.Dal {
                 myParameter.ParameterName = "@record_count";
                 myParameter.Value = 0;
                 myCommand.Parameters.Add(myParameter);
-                // Only @receiving_id is supplied here, while GetList on the same procedure also
-                // passes @purchase_order_detail_id.
+                // The same ids as GetList on the same procedure are supplied.
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@receiving_id", receivingCriteria.mReceivingId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@purchase_order_detail_id", receivingCriteria.mPurchaseOrderDetailId);
                 
                 myCommand.Connection.Open();
                 // ExecuteNonQuery is used because only the output parameter matters. Any rows the
