@@ -90,7 +90,7 @@ namespace Vellaza.Solrenex.Dal
         }
 
         //no pagin
-        public static int SelectCountForGetList(BudgetRequest budgetrequestCriteria)
+        public static int SelectCountForGetList(BudgetRequestCriteria budgetrequestCriteria)
         {
             int budgetrequestCount;
 
@@ -107,6 +107,15 @@ namespace Vellaza.Solrenex.Dal
                 outputParameter.ParameterName = "@record_count";
                 outputParameter.Value = 0;
                 myCommand.Parameters.Add(outputParameter);
+                if (budgetrequestCriteria.mStartDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date", budgetrequestCriteria.mStartDate);
+                if (budgetrequestCriteria.mEndDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", budgetrequestCriteria.mEndDate);
+                if (budgetrequestCriteria.mStartRequiredDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_required_date", budgetrequestCriteria.mStartRequiredDate);
+                if (budgetrequestCriteria.mEndRequiredDate != DateTime.MinValue)
+                    Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_required_date", budgetrequestCriteria.mEndRequiredDate);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@current_user", budgetrequestCriteria.mUserId);
 
                 myCommand.Connection.Open();
                 // ExecuteNonQuery is used because only the output parameter is needed, not the
