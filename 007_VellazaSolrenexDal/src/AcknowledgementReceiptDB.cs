@@ -107,6 +107,8 @@ namespace Vellaza.Solrenex.Dal
                 // InputOutput and is sent as well as returned.
                 total.Value = 0; // default to 0
                 myDbCommand.Parameters.Add(total);
+                if (acknowledgementreceiptCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", acknowledgementreceiptCriteria.mStartDate);
+                if (acknowledgementreceiptCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", acknowledgementreceiptCriteria.mEndDate);
 
                 myDbCommand.Connection.Open();
                 myDbCommand.ExecuteNonQuery();
