@@ -95,8 +95,7 @@ namespace Vellaza.Solrenex.Dal
 
                 // @record_count is sent as InputOutput with a starting value of 0, and the same
                 // search procedure as GetList is called, so its presence is what asks for a count
-                // instead of rows. Unlike GetList, @for_rr, @for_cm and @current_user are not sent
-                // here, so the count uses whatever defaults the procedure gives them.
+                // instead of rows. The filters are sent as in GetList.
                 DbParameter myParameter = myCommand.CreateParameter();
                 myParameter.DbType = DbType.Int32;
                 myParameter.Direction = ParameterDirection.InputOutput;
@@ -115,6 +114,10 @@ namespace Vellaza.Solrenex.Dal
 
                 if (purchaseOrderCriteria.mEndDeliveryDate != DateTime.MinValue)
                     Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_delivery_date", purchaseOrderCriteria.mEndDeliveryDate);
+
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_rr", purchaseOrderCriteria.mForRr);
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_cm", purchaseOrderCriteria.mForCm);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@current_user", purchaseOrderCriteria.mUserId);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
