@@ -53,7 +53,7 @@ namespace Vellaza.Solrenex.Dal
 				theCommand.CommandText = "syBa_spPurchaseRequestDetailSearchList";
 				Helpers.CreateParameter(theCommand, DbType.Int32, "@purchase_request_id", purchaserequestdetailCriteria.mPurchaseRequestId);
                 Helpers.CreateParameter(theCommand, DbType.Int32, "@canvass_detail_id", purchaserequestdetailCriteria.mCanvassDetailId);
-                // Id filter passed only by GetList; the count call below does not send it.
+                // Id filter, also sent by the count call below.
                 Helpers.CreateParameter(theCommand, DbType.Int32, "@id", purchaserequestdetailCriteria.mId);
 
 				theCommand.Connection.Open();
@@ -87,6 +87,7 @@ namespace Vellaza.Solrenex.Dal
 				theCommand.Parameters.Add(matchingRows);
 				Helpers.CreateParameter(theCommand, DbType.Int32, "@purchase_request_id", purchaserequestdetailCriteria.mPurchaseRequestId);
                 Helpers.CreateParameter(theCommand, DbType.Int32, "@canvass_detail_id", purchaserequestdetailCriteria.mCanvassDetailId);
+                Helpers.CreateParameter(theCommand, DbType.Int32, "@id", purchaserequestdetailCriteria.mId);
 
 				theCommand.Connection.Open();
 				theCommand.ExecuteNonQuery();
