@@ -96,6 +96,9 @@ namespace Vellaza.Solrenex.Dal
                 if (purchaseRequestCriteria.mEndDatePrepared != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date", purchaseRequestCriteria.mEndDatePrepared);
                 if (purchaseRequestCriteria.mStartDateNeeded != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@start_date_needed", purchaseRequestCriteria.mStartDateNeeded);
                 if (purchaseRequestCriteria.mEndDateNeeded != DateTime.MinValue) Helpers.CreateParameter(myCommand, DbType.DateTime, "@end_date_needed", purchaseRequestCriteria.mEndDateNeeded);
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_po", purchaseRequestCriteria.mForPo);
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_canvass", purchaseRequestCriteria.mForCanvass);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@current_user", purchaseRequestCriteria.mUserId);
                 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
