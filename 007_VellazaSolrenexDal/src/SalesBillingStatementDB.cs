@@ -95,6 +95,7 @@ namespace Vellaza.Solrenex.Dal
                 myRecordParameter.Value = 0;
                 myCommand.Parameters.Add(myRecordParameter);
 
+                Helpers.CreateParameter(myCommand, DbType.Boolean, "@for_si", salesbillingstatementCriteria.mForSi);
                 // DateTime.MinValue means no bound. The parameter is left out entirely so the
                 // procedure's own default applies.
                 if (salesbillingstatementCriteria.mStartDate != DateTime.MinValue)
