@@ -150,8 +150,7 @@ namespace Vellaza.Solrenex.Dal
       using (DbCommand dbCommand = AppConfiguration.CreateCommand())
       {
         dbCommand.CommandType = CommandType.StoredProcedure;
-        // Same procedure as GetList, but only the count is wanted here, so @for_dm and
-        // @current_user are never sent and the procedure's own defaults apply to them.
+        // Same procedure and filters as GetList, but only the count is wanted here.
         dbCommand.CommandText = "syBa_spReceivingSearchList";
 
         //Parameter for the output record count
@@ -170,6 +169,9 @@ namespace Vellaza.Solrenex.Dal
 
         if (receivingCriteria.mEndDate != DateTime.MinValue)
           Helpers.CreateParameter(dbCommand, DbType.DateTime, "@end_date", receivingCriteria.mEndDate);
+
+        Helpers.CreateParameter(dbCommand, DbType.Boolean, "@for_dm", receivingCriteria.mForDm);
+        Helpers.CreateParameter(dbCommand, DbType.Int32, "@current_user", receivingCriteria.mUserId);
 
         dbCommand.Connection.Open();
         dbCommand.ExecuteNonQuery();
