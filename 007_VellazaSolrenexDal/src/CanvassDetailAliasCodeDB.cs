@@ -45,8 +45,8 @@ namespace Vellaza.Solrenex.Dal
 
 
     /// <summary>
-    /// Sends no filter parameters, so the criteria argument is unused and the procedure returns its
-    /// unfiltered list. Returns an empty collection, never null, when there are no rows.
+    /// Sends the same filter parameters as SelectCountForGetList. Returns an empty collection, never
+    /// null, when there are no rows.
     /// </summary>
     public static CanvassDetailAliasCodeCollection GetList(
       CanvassDetailAliasCodeCriteria canvassdetailaliascodeCriteria)
@@ -57,6 +57,14 @@ namespace Vellaza.Solrenex.Dal
       {
         lvCmd.CommandType = CommandType.StoredProcedure;
         lvCmd.CommandText = "syBa_spCanvassDetailAliasCodeSearchList";
+
+        if (!string.IsNullOrEmpty(canvassdetailaliascodeCriteria.mAliascode))
+        Helpers.CreateParameter(lvCmd, DbType.String,"@aliasCode",canvassdetailaliascodeCriteria.mAliascode);
+
+        if (!string.IsNullOrEmpty(canvassdetailaliascodeCriteria.mAliasdescription))
+        Helpers.CreateParameter(lvCmd, DbType.String, "@aliasDescription", canvassdetailaliascodeCriteria.mAliasdescription);
+
+        Helpers.CreateParameter(lvCmd, DbType.Int32, "@id", canvassdetailaliascodeCriteria.mId);
         lvCmd.Connection.Open();
 
         using (DbDataReader lvRdr = lvCmd.ExecuteReader())
