@@ -47,8 +47,7 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
-        /// The criteria argument is not passed to the procedure, so the list is whatever the
-        /// procedure returns with no parameters.
+        /// The criteria are passed to the procedure the same way as in SelectCountForGetList.
         /// </summary>
         public static IncotermsCollection GetList(IncotermsCriteria meterCriteria)
         {
@@ -58,6 +57,14 @@ namespace Vellaza.Solrenex.Dal
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spIncotermsSearchList";
+
+                if (!String.IsNullOrEmpty(meterCriteria.mCode))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@code", meterCriteria.mCode);
+
+                if (!String.IsNullOrEmpty(meterCriteria.mName))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@name", meterCriteria.mName);
+
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterCriteria.mId);
 
                 myDbCommand.Connection.Open();
 
