@@ -48,7 +48,7 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
-        /// The criteria argument is not sent, so the procedure runs with no filter parameters.
+        /// The criteria are sent the same way as in SelectCountForGetList.
         /// </summary>
         public static InventoryCategoryCollection GetList(InventoryCategoryCriteria inventoryCriteria)
         {
@@ -58,6 +58,14 @@ namespace Vellaza.Solrenex.Dal
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spInventoryCategorySearchList";
+
+                if (!String.IsNullOrEmpty(inventoryCriteria.mCode))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@code", inventoryCriteria.mCode);
+
+                if (!String.IsNullOrEmpty(inventoryCriteria.mName))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@name", inventoryCriteria.mName);
+
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", inventoryCriteria.mId);
 
                 myDbCommand.Connection.Open();
 
