@@ -43,8 +43,7 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
-        /// No filters are passed here, so the result is every row the procedure returns whatever
-        /// the criteria hold; the count below applies filters, so the two can differ.
+        /// The same filters as the count below are passed, so the two agree.
         /// </summary>
         public static PurchaseChargesCollection GetList(PurchaseChargesCriteria meterCriteria)
         {
@@ -54,6 +53,14 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spPurchaseChargesSearchList";
+
+                if (!String.IsNullOrEmpty(meterCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
+
+                if (!String.IsNullOrEmpty(meterCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
+
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
 
                 cmd.Connection.Open();
 
