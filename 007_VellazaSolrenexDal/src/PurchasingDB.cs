@@ -70,6 +70,14 @@ namespace Vellaza.Solrenex.Dal
                 dbCommand.CommandType = CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spPurchasingSearchList";
 
+                // Search Parameters, as in SelectCountForGetList; a null criteria gets all
+                if (purchasingCriteria != null)
+                {
+                    if (!string.IsNullOrEmpty(purchasingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", purchasingCriteria.mCode);
+                    if (!string.IsNullOrEmpty(purchasingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", purchasingCriteria.mName);
+                    Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", purchasingCriteria.mId);
+                }
+
                 // Open the database connection
                 dbCommand.Connection.Open();
 
