@@ -53,10 +53,10 @@ namespace Vellaza.Solrenex.Dal
             return myStatus;
         }
         /// <summary>
-        /// Reads all status records from the database.
+        /// Reads the status records matching the criteria from the database.
         /// </summary>
-        /// <param name="meterCriteria">Status criteria object; the records are not filtered by it.</param>
-        /// <returns>All status records.</returns>
+        /// <param name="meterCriteria">Status criteria object, sent as in SelectCountForGetList.</param>
+        /// <returns>The matching status records.</returns>
         public static StatusCollection GetList(StatusCriteria meterCriteria)
         {
             // Starts empty so that a search with no rows returns an empty collection, never null.
@@ -65,9 +65,15 @@ namespace Vellaza.Solrenex.Dal
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
-                // No parameters are added here, so every call returns the same list whatever the
-                // criteria hold.
+                // The criteria are sent the same way as in SelectCountForGetList.
                 myCommand.CommandText = "syBa_spStatusSearchList";
+                if (!string.IsNullOrEmpty(meterCriteria.mCode))
+                    Helpers.CreateParameter(myCommand, DbType.String, "@code", meterCriteria.mCode);
+
+                if (!string.IsNullOrEmpty(meterCriteria.mName))
+                    Helpers.CreateParameter(myCommand, DbType.String, "@name", meterCriteria.mName);
+
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", meterCriteria.mId);
                 myCommand.Connection.Open();
 
                 using (DbDataReader myDataReader = myCommand.ExecuteReader())
