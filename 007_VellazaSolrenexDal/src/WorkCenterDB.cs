@@ -42,8 +42,8 @@ namespace Vellaza.Solrenex.Dal
             return myWorkCenter;
         }
         /// <summary>
-        /// The criteria are not sent here, so the procedure returns its unfiltered list. The result
-        /// is an empty collection, never null, when there are no rows.
+        /// The criteria are sent as in SelectCountForGetList. The result is an empty collection,
+        /// never null, when there are no rows.
         /// </summary>
         public static WorkCenterCollection GetList(WorkCenterCriteria workcenterCriteria)
         {
@@ -53,6 +53,10 @@ namespace Vellaza.Solrenex.Dal
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "syBa_spWorkCenterSearchList";
+
+                if (!string.IsNullOrEmpty(workcenterCriteria.mCode)) Helpers.CreateParameter(myCommand, DbType.String, "@code", workcenterCriteria.mCode);
+                if (!string.IsNullOrEmpty(workcenterCriteria.mName)) Helpers.CreateParameter(myCommand, DbType.String, "@name", workcenterCriteria.mName);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", workcenterCriteria.mId);
 
                 myCommand.Connection.Open();
                 using (var myDataReader = myCommand.ExecuteReader())
