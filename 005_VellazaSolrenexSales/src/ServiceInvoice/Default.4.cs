@@ -101,6 +101,8 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                 // The send runs on a pool thread so the loading dialog shown below stays
                 // responsive. Its success and failure messages are posted back through
                 // this.BeginInvoke, each closing the loading window first.
+                List<object> attachmentValues = AttachmentdataGridView.Rows.Cast<DataGridViewRow>()
+                    .Where(r => !r.IsNewRow).Select(r => r.Cells["mFileName"].Value).ToList();
                 Task sendingTask = Task.Run(async () =>
                 {
                     try
@@ -132,19 +134,13 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                         // mFileName cell is used as a file path.
                         if (po.mWithQuote)
                         {
-                            if (AttachmentdataGridView.Rows.Count > 0)
+                            // The file names were read on the UI thread before the send
+                            // started; the grid's new-entry placeholder row was skipped there.
+                            foreach (object value in attachmentValues)
                             {
-                                foreach (DataGridViewRow row in AttachmentdataGridView.Rows)
-                                {
-                                    // The grid's new-entry placeholder row has no file and is
-                                    // skipped.
-                                    if (!row.IsNewRow)
-                                    {
-                                        string filePath = row.Cells["mFileName"].Value.ToString();
-                                        System.Net.Mail.Attachment attachment = new System.Net.Mail.Attachment(filePath);
-                                        message.Attachments.Add(attachment);
-                                    }
-                                }
+                                string filePath = value.ToString();
+                                System.Net.Mail.Attachment attachment = new System.Net.Mail.Attachment(filePath);
+                                message.Attachments.Add(attachment);
                             }
                         }
 
