@@ -42,6 +42,8 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                         decimal value = Convert.ToDecimal(row.Cells["mUnitPrice"].Value);
                         decimal amount = quantity * value;
                         row.Cells["mAmount"].Value = amount;
+                        if (PercentageradioButton.Checked && decimal.TryParse(DiscountValuetextBox.Text, out decimal discForAll))
+                            row.Cells["mDiscountAmount"].Value = amount * discForAll / 100;
                     }
                 }
 
