@@ -214,7 +214,7 @@ namespace Vellaza.Pelnonix.PaymentVoucher
         {
             // These checks only look at the combo values, not at the id labels that
             // LoadPayrollEntry parses.
-            if (PaymentVoucherPayrollultraCombo.Value == null)
+            if (PaymentVoucherPayrollultraCombo.Value == null || PaymentVoucherPayrollultraCombo.ActiveRow == null)
             {
                 MessageUtil.Message("Please select payroll setup");
                 return;
