@@ -34,6 +34,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
         public Viewer()
         {
             InitializeComponent();
+            this.FormClosed += (s, e) => { rd.Dispose(); };
         }
 
         private void Viewer_Load(object sender, EventArgs e)
