@@ -19,6 +19,7 @@ namespace Vellaza.Solrenex.Sales.CollectionReceipts
         public Viewer()
         {
             InitializeComponent();
+            this.FormClosed += (s, e) => { rd.Dispose(); };
         }
 
         public int mId { get; set; }
