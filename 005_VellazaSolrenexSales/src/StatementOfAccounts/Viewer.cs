@@ -12,6 +12,7 @@ namespace Vellaza.Solrenex.Sales.StatementOfAccounts
         public Viewer()
         {
             InitializeComponent();
+            this.FormClosed += (s, e) => { rd.Dispose(); };
         }
       
        
