@@ -480,7 +480,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
         private void ProductdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == -1)
+            if (e.ColumnIndex == -1 || e.RowIndex == -1)
                 return;
 
             if (ItemsdataGridView.Columns[e.ColumnIndex].Name == "mDelete")
