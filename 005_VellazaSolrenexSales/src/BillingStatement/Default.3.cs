@@ -106,6 +106,8 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
         private void Credentials_FormClosing(object sender, FormClosingEventArgs e)
         {
             var item = (Pelnonix.Utilities.LoginCredentials)sender;
+            if (!item.m_Confirm)
+                return;
 
             // Check which TextBox triggered the FormClosing event
             if (clickedTextBox == ApprovedBytextBox)
