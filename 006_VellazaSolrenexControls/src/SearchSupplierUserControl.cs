@@ -113,7 +113,7 @@ namespace Vellaza.Solrenex.Controls
 
         private void SearchSupplierUltraTextEditor_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyChar) == 13 && SearchSupplierUltraGrid.Rows.Count > 0)
+            if (Convert.ToInt32(e.KeyChar) == 13 && SearchSupplierUltraGrid.Visible && SearchSupplierUltraGrid.Rows.Count > 0)
                 GetSupplier();
         }
     }
