@@ -138,7 +138,10 @@ namespace Vellaza.Solrenex.Controls
                 return;
 
             if (ProductultraGrid.Rows.Count > 0)
-                GetProduct();
+            {
+                if (ProductultraGrid.Visible)
+                    GetProduct();
+            }
             // The typed text stays, so the form can offer it as a new product's name.
             else if (ultraTextEditor1.Text.Trim() != string.Empty && ProductSelected != null)
                 ProductSelected(this, new ProductSelectedEventArgs(new Product()));
