@@ -297,14 +297,20 @@ namespace Vellaza.Tests
             form.Close();
         }
 
-        [Fact]
-        public void ServiceInvoicePercentageDiscountFollowsAnEditedGrossAmount()
+        private Vellaza.Solrenex.Sales.ServiceInvoice.Default ServiceInvoiceOfOneWorkAccomplishment()
         {
             int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });
             int wac = Vellaza.Solrenex.Dal.WorkAccomplishmentDB.Save(new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customerId, mProjectById = project, mAccomplishmentDescription = "Foundation works", mUserId = 1 });
             var form = Open<Vellaza.Solrenex.Sales.ServiceInvoice.Default>(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice());
             form.NewRecord();
             Call(form, "BrowseWorkAccomplishment_FormClosing", new Vellaza.Solrenex.Sales.WorkAccomplishment.Default { SelectedItems = new System.Collections.Generic.List<Vellaza.Solrenex.BusinessEntities.WorkAccomplishment> { WorkAccomplishmentManager.GetItem(wac) } }, null);
+            return form;
+        }
+
+        [Fact]
+        public void ServiceInvoicePercentageDiscountFollowsAnEditedGrossAmount()
+        {
+            var form = ServiceInvoiceOfOneWorkAccomplishment();
             Get<RadioButton>(form, "PercentageradioButton").Checked = true;
             Get<TextBox>(form, "DiscountValuetextBox").Text = "10";
             var grid = Get<DataGridView>(form, "ItemsdataGridView");
@@ -320,11 +326,7 @@ namespace Vellaza.Tests
         [Fact]
         public void ServiceInvoiceAddedVatFollowsAnEditedGrossAmount()
         {
-            int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });
-            int wac = Vellaza.Solrenex.Dal.WorkAccomplishmentDB.Save(new Vellaza.Solrenex.BusinessEntities.WorkAccomplishment { mDate = DateTime.Today, mCustomerId = customerId, mProjectById = project, mAccomplishmentDescription = "Foundation works", mUserId = 1 });
-            var form = Open<Vellaza.Solrenex.Sales.ServiceInvoice.Default>(new Vellaza.Solrenex.Sales.ServiceInvoice.ServiceInvoice());
-            form.NewRecord();
-            Call(form, "BrowseWorkAccomplishment_FormClosing", new Vellaza.Solrenex.Sales.WorkAccomplishment.Default { SelectedItems = new System.Collections.Generic.List<Vellaza.Solrenex.BusinessEntities.WorkAccomplishment> { WorkAccomplishmentManager.GetItem(wac) } }, null);
+            var form = ServiceInvoiceOfOneWorkAccomplishment();
             Get<RadioButton>(form, "VatcheckBox").Checked = true;
             Get<TextBox>(form, "VATValuetextBox").Text = "12";
             var grid = Get<DataGridView>(form, "ItemsdataGridView");
