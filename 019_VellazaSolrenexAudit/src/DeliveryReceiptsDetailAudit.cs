@@ -77,15 +77,15 @@ namespace Vellaza.Solrenex.Audit
                 auditcollection.Add(audit);
             }
 
-            // If the comparison uses string equality, a change from null to text passes this check
-            // and the ToString calls then need both values to be non-null.
+            // A change from null to text passes this check; Convert.ToString gives null for a null
+            // value instead of throwing.
             if (deliveryreceiptsdetail.mRemarks != deliveryreceiptsdetailOld.mRemarks)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, deliveryreceiptsdetail);
                 audit.mField = "remarks";
-                audit.mOldValue = deliveryreceiptsdetailOld.mRemarks.ToString();
-                audit.mNewValue = deliveryreceiptsdetail.mRemarks.ToString();
+                audit.mOldValue = System.Convert.ToString(deliveryreceiptsdetailOld.mRemarks);
+                audit.mNewValue = System.Convert.ToString(deliveryreceiptsdetail.mRemarks);
                 auditcollection.Add(audit);
             }
 
