@@ -558,10 +558,8 @@ namespace Vellaza.Solrenex.Sales.Quotation
                     {
                         foreach (object value in attachmentValues)
                         {
-                            {
-                                string filePath = value.ToString();
-                                message.Attachments.Add(new Attachment(filePath));
-                            }
+                            string filePath = value.ToString();
+                            message.Attachments.Add(new Attachment(filePath));
                         }
                     }
 

@@ -406,10 +406,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                     // writes to mEwt below.
                     sng.Cells["mNetAmount"].Value = mGrossAmount - mRecoupment - mDiscount - mRetention - mEwt_KEY;
 
-                    if (atccode != null)
-                        sng.Cells["mEwt"].Value = ((mNetOfRecoupment / 1.12m) - mDiscount) * (decimal)(atccode.mPercentage / 100);
-                    else
-                        sng.Cells["mEwt"].Value = 0.0M;
+                    sng.Cells["mEwt"].Value = mEwt_KEY;
                 }
             }
             else
