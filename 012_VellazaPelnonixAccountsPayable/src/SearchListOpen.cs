@@ -221,8 +221,9 @@ namespace Vellaza.Pelnonix.AccountsPayable
 
             foreach (UltraGridRow dr in ultraGrid1.Rows)
             {
-                // Only ticked rows produce journal lines. The same rule decides the payable links
-                // below, so both lists cover the same payables.
+                // Only ticked rows still visible under the grid filter produce journal lines. The same
+                // rule decides the payable links below, so both lists cover the same payables.
+                if (dr.IsFilteredOut) continue;
                 if (!(bool)dr.Cells["mSelect"].Value) continue;
 
                 double currency_rate;
@@ -269,6 +270,7 @@ namespace Vellaza.Pelnonix.AccountsPayable
 
             foreach (UltraGridRow dr in ultraGrid1.Rows)
             {
+                if (dr.IsFilteredOut) continue;
                 if (!(bool)dr.Cells["mSelect"].Value) continue;
 
                 // The row's bound object must be an AccountsPayable, as bound in
