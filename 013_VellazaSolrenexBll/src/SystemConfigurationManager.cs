@@ -123,8 +123,7 @@ namespace Vellaza.Solrenex.Bll
             return mySystemConfiguration;
         }
         /// <summary>
-        /// Unlike the other managers, Save writes no audit entries, so neither an insert nor an
-        /// update of a setting is recorded.
+        /// Save records an audit entry for both an insert and an update of a setting.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Update, true)]
         public static int Save(SystemConfiguration mySystemConfiguration)
@@ -139,7 +138,16 @@ namespace Vellaza.Solrenex.Bll
             {
                 // The returned id is not copied back to mId, so a new object still reports zero
                 // after saving.
+                bool isNew = mySystemConfiguration.mId == 0;
+                if (!isNew)
+                {
+                    AuditUpdate(mySystemConfiguration);
+                }
                 int myOutParam = SystemConfigurationDB.Save(mySystemConfiguration);
+                if (isNew)
+                {
+                    AuditInsert(mySystemConfiguration, myOutParam);
+                }
 
                 myScope.Complete();
                 return myOutParam;
@@ -161,7 +169,7 @@ namespace Vellaza.Solrenex.Bll
         }
 
         /// <summary>
-        /// Not called anywhere in this class; inserts go unaudited.
+        /// Called from Save after a new row is inserted.
         /// </summary>
         private static void AuditInsert(SystemConfiguration mySystemConfiguration, int id)
         {
@@ -186,7 +194,7 @@ namespace Vellaza.Solrenex.Bll
         }
 
         /// <summary>
-        /// Not called from Save. It reads the stored row as the before-values, so it is only
+        /// Called from Save. It reads the stored row as the before-values, so it is only
         /// meaningful before the row is overwritten.
         /// </summary>
         private static void AuditUpdate(SystemConfiguration mySystemConfiguration)

@@ -57,8 +57,13 @@ namespace Vellaza.Pelnonix.Win
                     return;
                 }
             }
+            // Save audits each changed setting; the entry names the signed-in user.
             foreach (SystemConfiguration systemConfiguration in mSystemConfigurationCollection)
+            {
+                systemConfiguration.mUserId = SessionUtil.user_id;
+                systemConfiguration.mUserFullName = SessionUtil.user_full_name;
                 SystemConfigurationManager.Save(systemConfiguration);
+            }
 
             MessageUtil.Message("System configuration saved. It takes effect at the next start.");
         }
