@@ -146,9 +146,9 @@ namespace Vellaza.Pelnonix.ProductItemLocal
         {
             get 
             {
-                // Returns 0 when the active row has no index in the grid (-1). Otherwise it reads
-                // the mId cell.
-                if (ultraGrid1.ActiveRow.Index == -1) return 0;
+                // Returns 0 when there is no active row or it has no index in the grid (-1).
+                // Otherwise it reads the mId cell.
+                if (ultraGrid1.ActiveRow == null || ultraGrid1.ActiveRow.Index == -1) return 0;
                 return int.Parse(ultraGrid1.ActiveRow.Cells["mId"].Text);
             }
         }
@@ -501,7 +501,8 @@ namespace Vellaza.Pelnonix.ProductItemLocal
             {
                 MessageBox.Show(MessageUtil.delete_exemption, SessionUtil.business_name + " - ProductItem", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            else
+            // With no active row there is nothing to delete (GetItem(0) would give null), as in AtcCode.
+            else if (_mProductItemId != 0)
             {
                 if (MessageUtil.MessageQuestion("Are you sure you want to delete  this record"))
                 {
