@@ -409,9 +409,9 @@ namespace Vellaza.Pelnonix.AccountsReceivable
 
                         LoadFormControlsFromAccountsReceivable(myAccountsReceivable);
                         // Posted records open read-only. This runs after
-                        // LoadFormControlsFromAccountsReceivable, so it overrides the lock that
+                        // LoadFormControlsFromAccountsReceivable and keeps the lock that
                         // method set from the voucher number.
-                        ultraTabControl1.Enabled = GetOptionType() == "POSTED" ? false : true;
+                        ultraTabControl1.Enabled = GetOptionType() == "POSTED" || myAccountsReceivable.mCrvTrxNo != string.Empty ? false : true;
                         Signatoriespanel.Visible = true;
                         ControlUtil.ExpandPanel2(this.splitContainer1);
                     }
