@@ -61,6 +61,7 @@ namespace Vellaza.Solrenex.Product
             if (type == "General")
             {
                 CategoryultraCombo.ReadOnly = false;
+                CodetextBox.ReadOnly = false;
                 ProjectultraCombo.ReadOnly = true;
                 ProjectDescriptionultraCombo.ReadOnly = true;
                 ProjectPhaseultraCombo.ReadOnly = true;
@@ -80,6 +81,7 @@ namespace Vellaza.Solrenex.Product
             else if (type == "Project Related")
             {
                 CategoryultraCombo.ReadOnly = true;
+                CodetextBox.ReadOnly = false;
                 ProjectultraCombo.ReadOnly = false;
                 ProjectDescriptionultraCombo.ReadOnly = false;
                 ProjectPhaseultraCombo.ReadOnly = false;
