@@ -97,6 +97,8 @@ namespace Vellaza.Solrenex.Product
             SalesTransactionBookultraCombo.Value = myProduct.mChartOfAccountIdSales;
             CashDisbursementTransactionBookultraCombo.Value = myProduct.mCashDisbursementId;
             CashReceiptsTransactionBookultraCombo.Value = myProduct.mCashReceiptsId;
+            mLoadedCashDisbursementBookId = CashDisbursementTransactionBookultraCombo.Value;
+            mLoadedCashReceiptsBookId = CashReceiptsTransactionBookultraCombo.Value;
             AtcCodeultraCombo.Value = myProduct.mAtcCodeId;
             // A product without a linked ProductItem (id 0 or less) keeps the four accounting
             // grids as they were, so EndEditing must have emptied them first or rows from the

@@ -48,11 +48,17 @@ namespace Vellaza.Solrenex.Product
 			this.CodetextBox.Focus();
 		}
 
+		// Book ids whose lines are currently shown in the disbursement and receipts grids.
+		private object mLoadedCashDisbursementBookId;
+		private object mLoadedCashReceiptsBookId;
+
 		private void CashDisbursementTransactionBookultraCombo_Leave(object sender, EventArgs e)
 		{
 			// With nothing selected the grid stays as it is. The cast below expects the combo
 			// value to hold an int id whenever it is not null.
 			if (this.CashDisbursementTransactionBookultraCombo.Value == null) return;
+			if (this.ultraGrid4.Rows.Count > 0 && object.Equals(this.CashDisbursementTransactionBookultraCombo.Value, this.mLoadedCashDisbursementBookId)) return;
+			this.mLoadedCashDisbursementBookId = this.CashDisbursementTransactionBookultraCombo.Value;
 			// Changing the book replaces the whole grid. Bound rows are queued as deleted first,
 			// so the rows they replace get removed on save.
 			if (this.ultraGrid4.Rows.Count > 0)
@@ -102,6 +108,8 @@ namespace Vellaza.Solrenex.Product
 		private void CashReceiptsTransactionBookultraCombo_Leave(object sender, EventArgs e)
 		{
 			if (this.CashReceiptsTransactionBookultraCombo.Value == null) return;
+			if (this.ultraGrid5.Rows.Count > 0 && object.Equals(this.CashReceiptsTransactionBookultraCombo.Value, this.mLoadedCashReceiptsBookId)) return;
+			this.mLoadedCashReceiptsBookId = this.CashReceiptsTransactionBookultraCombo.Value;
 			// Leaving the combo after choosing another book throws away every current receipt line
 			// and queues it for deletion.
 			if (this.ultraGrid5.Rows.Count > 0)
