@@ -154,17 +154,16 @@ namespace Vellaza.Solrenex.Audit
                         NotificationLogsMessages.transaction);
             }
 
-            // This != compares string values. If either side is null, the ToString calls below
-            // throw a NullReferenceException, so remarks are expected to be non-null on both
-            // records. The same applies to subject_for_email and notes.
+            // This != compares string values. A null on either side is recorded as an empty
+            // string. The same applies to subject_for_email and notes.
             if (acknowledgementreceipt.mRemarks != acknowledgementreceiptOld.mRemarks)
             {
                 auditItem = new BusinessEntities.Audit();
                 LoadCommonData(ref auditItem, acknowledgementreceipt);
 
                 auditItem.mField = "remarks";
-                auditItem.mOldValue = acknowledgementreceiptOld.mRemarks.ToString();
-                auditItem.mNewValue = acknowledgementreceipt.mRemarks.ToString();
+                auditItem.mOldValue = acknowledgementreceiptOld.mRemarks ?? string.Empty;
+                auditItem.mNewValue = acknowledgementreceipt.mRemarks ?? string.Empty;
 
                 acl.Add(auditItem);
             }
@@ -211,8 +210,8 @@ namespace Vellaza.Solrenex.Audit
                 LoadCommonData(ref auditItem, acknowledgementreceipt);
 
                 auditItem.mField = "subject_for_email";
-                auditItem.mOldValue = acknowledgementreceiptOld.mSubjectForEmail.ToString();
-                auditItem.mNewValue = acknowledgementreceipt.mSubjectForEmail.ToString();
+                auditItem.mOldValue = acknowledgementreceiptOld.mSubjectForEmail ?? string.Empty;
+                auditItem.mNewValue = acknowledgementreceipt.mSubjectForEmail ?? string.Empty;
 
                 acl.Add(auditItem);
             }
@@ -223,8 +222,8 @@ namespace Vellaza.Solrenex.Audit
                 LoadCommonData(ref auditItem, acknowledgementreceipt);
 
                 auditItem.mField = "notes";
-                auditItem.mOldValue = acknowledgementreceiptOld.mNotes.ToString();
-                auditItem.mNewValue = acknowledgementreceipt.mNotes.ToString();
+                auditItem.mOldValue = acknowledgementreceiptOld.mNotes ?? string.Empty;
+                auditItem.mNewValue = acknowledgementreceipt.mNotes ?? string.Empty;
 
                 acl.Add(auditItem);
             }
