@@ -193,16 +193,16 @@ namespace Vellaza.Solrenex.Audit
                 acl.Add(auditItem);
             }
 
-            // As with receipts, the string fields from here on call ToString on both values. A
-            // null on either side throws instead of being recorded.
+            // As with receipts, the string fields from here on convert both values with
+            // Convert.ToString, so a null on either side is recorded instead of throwing.
             if (budgetrequest.mRemarks != budgetrequestOld.mRemarks)
             {
                 auditItem = new BusinessEntities.Audit();
                 LoadCommonData(ref auditItem, budgetrequest);
 
                 auditItem.mField = "remarks";
-                auditItem.mOldValue = budgetrequestOld.mRemarks.ToString();
-                auditItem.mNewValue = budgetrequest.mRemarks.ToString();
+                auditItem.mOldValue = System.Convert.ToString(budgetrequestOld.mRemarks);
+                auditItem.mNewValue = System.Convert.ToString(budgetrequest.mRemarks);
 
                 acl.Add(auditItem);
             }
@@ -249,8 +249,8 @@ namespace Vellaza.Solrenex.Audit
                 LoadCommonData(ref auditItem, budgetrequest);
 
                 auditItem.mField = "subject_for_email";
-                auditItem.mOldValue = budgetrequestOld.mSubjectForEmail.ToString();
-                auditItem.mNewValue = budgetrequest.mSubjectForEmail.ToString();
+                auditItem.mOldValue = System.Convert.ToString(budgetrequestOld.mSubjectForEmail);
+                auditItem.mNewValue = System.Convert.ToString(budgetrequest.mSubjectForEmail);
 
                 acl.Add(auditItem);
             }
@@ -261,8 +261,8 @@ namespace Vellaza.Solrenex.Audit
                 LoadCommonData(ref auditItem, budgetrequest);
 
                 auditItem.mField = "notes";
-                auditItem.mOldValue = budgetrequestOld.mNotes.ToString();
-                auditItem.mNewValue = budgetrequest.mNotes.ToString();
+                auditItem.mOldValue = System.Convert.ToString(budgetrequestOld.mNotes);
+                auditItem.mNewValue = System.Convert.ToString(budgetrequest.mNotes);
 
                 acl.Add(auditItem);
             }
