@@ -61,8 +61,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, budgetrequestdetail);
                 audit.mField = "ref_no";
-                audit.mOldValue = budgetrequestdetailOld.mRefNo.ToString();
-                audit.mNewValue = budgetrequestdetail.mRefNo.ToString();
+                audit.mOldValue = budgetrequestdetailOld.mRefNo?.ToString() ?? string.Empty;
+                audit.mNewValue = budgetrequestdetail.mRefNo?.ToString() ?? string.Empty;
                 auditCollection.Add(audit);
             }
 
@@ -125,8 +125,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, budgetrequestdetail);
                 audit.mField = "description";
-                audit.mOldValue = budgetrequestdetailOld.mDescription.ToString();
-                audit.mNewValue = budgetrequestdetail.mDescription.ToString();
+                audit.mOldValue = budgetrequestdetailOld.mDescription?.ToString() ?? string.Empty;
+                audit.mNewValue = budgetrequestdetail.mDescription?.ToString() ?? string.Empty;
                 auditCollection.Add(audit);
             }
             return auditCollection;
