@@ -86,15 +86,14 @@ namespace Vellaza.Solrenex.Audit
                 auditcollection.Add(audit);
             }
 
-            // Remarks go through ToString after the comparison, so a null remark on either side
-            // must not reach this line.
+            // A null remark on either side is logged as an empty string.
             if (issuance.mRemarks != issuanceOld.mRemarks)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, issuance);
                 audit.mField = "remarks";
-                audit.mOldValue = issuanceOld.mRemarks.ToString();
-                audit.mNewValue = issuance.mRemarks.ToString();
+                audit.mOldValue = issuanceOld.mRemarks ?? string.Empty;
+                audit.mNewValue = issuance.mRemarks ?? string.Empty;
                 auditcollection.Add(audit);
             }
 
