@@ -1,3 +1,4 @@
+using System;
 using Vellaza.Solrenex.BusinessEntities;
 
 namespace Vellaza.Solrenex.Audit
@@ -84,15 +85,14 @@ namespace Vellaza.Solrenex.Audit
                 audit.mNewValue = materialrequestdetail.mReceivingId.ToString();
                 auditCollection.Add(audit);
             }
-            // If remarks differ and either side is null, ToString on that side throws, and no
-            // entries are returned for this call.
+            // If remarks differ and either side is null, that side is logged as an empty string.
             if (materialrequestdetail.mRemarks != materialrequestdetailOld.mRemarks)
             {
                 audit = new BusinessEntities.Audit();
                 LoadCommonData(ref audit, materialrequestdetail);
                 audit.mField = "remarks";
-                audit.mOldValue = materialrequestdetailOld.mRemarks.ToString();
-                audit.mNewValue = materialrequestdetail.mRemarks.ToString();
+                audit.mOldValue = Convert.ToString((object)materialrequestdetailOld.mRemarks);
+                audit.mNewValue = Convert.ToString((object)materialrequestdetail.mRemarks);
                 auditCollection.Add(audit);
             }
             return auditCollection;
