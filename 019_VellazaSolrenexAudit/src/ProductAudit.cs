@@ -31,7 +31,7 @@ namespace Vellaza.Solrenex.Audit
                 ProductAudit.LoadCommonData(ref audit, product);
                 audit.mField = "name";
                 // ToString on a null value throws here, including for string fields such as name
-                // and remarks when either side is null.
+                // when either side is null.
                 audit.mOldValue = productOld.mName.ToString();
                 audit.mNewValue = product.mName.ToString();
                 auditCollection.Add(audit);
@@ -331,8 +331,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 ProductAudit.LoadCommonData(ref audit, product);
                 audit.mField = "remarks";
-                audit.mOldValue = productOld.mRemarks.ToString();
-                audit.mNewValue = product.mRemarks.ToString();
+                audit.mOldValue = productOld.mRemarks ?? string.Empty;
+                audit.mNewValue = product.mRemarks ?? string.Empty;
                 auditCollection.Add(audit);
             }
 
