@@ -32,15 +32,14 @@ namespace Vellaza.Solrenex.Audit
 				audits.Add(audit);
 			} 
 
-			// Text fields are dereferenced through ToString after the != check, so a null on
-			// either side throws once they differ.
+			// Text fields may be null on either side; a null is recorded as an empty string.
 			if(receiptsmaterialsinspection.mRemarks != receiptsmaterialsinspectionOld.mRemarks)
 			{
 				audit = new Audit();
 				LoadCommonData(ref audit, receiptsmaterialsinspection);
 				audit.mField = "remarks";
-				audit.mOldValue = receiptsmaterialsinspectionOld.mRemarks.ToString();
-				audit.mNewValue = receiptsmaterialsinspection.mRemarks.ToString(); 
+				audit.mOldValue = receiptsmaterialsinspectionOld.mRemarks == null ? "" : receiptsmaterialsinspectionOld.mRemarks.ToString();
+				audit.mNewValue = receiptsmaterialsinspection.mRemarks == null ? "" : receiptsmaterialsinspection.mRemarks.ToString(); 
 				audits.Add(audit);
 			} 
 
@@ -49,8 +48,8 @@ namespace Vellaza.Solrenex.Audit
 				audit = new Audit();
 				LoadCommonData(ref audit, receiptsmaterialsinspection);
 				audit.mField = "recommendation";
-				audit.mOldValue = receiptsmaterialsinspectionOld.mRecommendation.ToString();
-				audit.mNewValue = receiptsmaterialsinspection.mRecommendation.ToString(); 
+				audit.mOldValue = receiptsmaterialsinspectionOld.mRecommendation == null ? "" : receiptsmaterialsinspectionOld.mRecommendation.ToString();
+				audit.mNewValue = receiptsmaterialsinspection.mRecommendation == null ? "" : receiptsmaterialsinspection.mRecommendation.ToString(); 
 				audits.Add(audit);
 			} 
 
