@@ -66,15 +66,15 @@ namespace Vellaza.Solrenex.Audit
                 audit.mNewValue = salesdebitmemo.mCheckedById.ToString();
                 audits.Add(audit);
             }
-            // A null remark on either side makes ToString throw, which stops the audit before the
-            // post flag is checked.
+            // A null remark on either side is logged as an empty value, so the audit still goes on
+            // to check the post flag.
             if (salesdebitmemo.mRemarks != salesdebitmemoOld.mRemarks)
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, salesdebitmemo);
                 audit.mField = "remarks";
-                audit.mOldValue = salesdebitmemoOld.mRemarks.ToString();
-                audit.mNewValue = salesdebitmemo.mRemarks.ToString();
+                audit.mOldValue = System.Convert.ToString(salesdebitmemoOld.mRemarks);
+                audit.mNewValue = System.Convert.ToString(salesdebitmemo.mRemarks);
                 audits.Add(audit);
             }
             // Post is the last field checked, so its entry always comes at the end of the
