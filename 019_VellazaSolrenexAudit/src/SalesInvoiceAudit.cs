@@ -238,15 +238,15 @@ namespace Vellaza.Solrenex.Audit
                 audit.mNewValue = salesinvoice.mCustomerId.ToString();
                 auditcollection.Add(audit);
             }
-            // ToString is called on both PO numbers, so a null PO number on either copy throws
-            // NullReferenceException once the two differ.
+            // Both PO numbers are converted with Convert.ToString, so a null PO number on either
+            // copy is recorded without throwing.
             if (salesinvoice.mPONo != salesinvoiceOld.mPONo)
             {
                 audit = new Vellaza.Solrenex.BusinessEntities.Audit();
                 LoadCommonData(ref audit, salesinvoice);
                 audit.mField = "po_no";
-                audit.mOldValue = salesinvoiceOld.mPONo.ToString();
-                audit.mNewValue = salesinvoice.mPONo.ToString();
+                audit.mOldValue = Convert.ToString(salesinvoiceOld.mPONo);
+                audit.mNewValue = Convert.ToString(salesinvoice.mPONo);
                 auditcollection.Add(audit);
             }
 
