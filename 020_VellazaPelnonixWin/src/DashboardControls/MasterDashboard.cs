@@ -99,6 +99,7 @@ namespace Vellaza.Pelnonix.Win.DashboardControls
 
             // Initial update of button colors
             UpdateCarouselButtons();
+            UpdateButtonPositions();
 
             // Add Resize event handler for BottomPanel
             BottomPanel.Resize += (sender, e) =>
