@@ -209,7 +209,9 @@ namespace Vellaza.Pelnonix.Win
                 }
 
                 // Apply the opacity to the current image
+                Image oldImage = SlideshowpictureBox.Image;
                 SlideshowpictureBox.Image = ImageUtils.SetImageOpacity(imageListSlideshow.Images[currentImageIndex], alpha);
+                oldImage?.Dispose();
             };
 
             // Start the fade effect
