@@ -22,12 +22,14 @@ namespace Vellaza.Pelnonix.Win
             // SelectedIndex is zero based, so index 0 is month 1. With no item selected the index
             // is -1, which gives month 0, and the date conversion then fails.
             int intMonth = MonthcomboBox.SelectedIndex + 1;
-            // This throws if the year box is empty or not a number.
-            int intYear = int.Parse(YeartextBox.Text);
+            // The range is left as it was if the year box is empty, not a number, or outside 1900 to
+            // 9998: leaving the box refuses years below 1900, and the pickers end at 9998.
+            int intYear;
+            if (!int.TryParse(YeartextBox.Text, out intYear) || intYear < 1900 || intYear > 9998) return;
 
-            // The string is month/day/year and is parsed with the current culture. The pickers
-            // only get the intended first day where that culture reads dates month first.
-            DateTime dtStartDate = Convert.ToDateTime(intMonth.ToString() + "/1/" + intYear.ToString());
+            // The first day is built from the numbers directly, so it does not depend on how the
+            // current culture orders dates.
+            DateTime dtStartDate = new DateTime(intYear, intMonth, 1);
             StartDatedateTimePicker.Value = dtStartDate;
             // The last day of the month is one day before the first of the next month. For month 2
             // this gives day 28, or 29 in a leap year.
@@ -37,9 +39,9 @@ namespace Vellaza.Pelnonix.Win
         void YeartextBox_Leave(object sender, EventArgs e)
         {
             if (YeartextBox.Text == string.Empty) return;
-            // Years below 1900 leave the date range as it was. Text that is not a number still
-            // throws here.
-            if (int.Parse(YeartextBox.Text) < 1900) return;
+            // Years below 1900 and text that is not a number leave the date range as it was.
+            int intYear;
+            if (!int.TryParse(YeartextBox.Text, out intYear) || intYear < 1900) return;
 
             if (MonthcomboBox.Text == string.Empty) return;
             // The month handler is reused so a new year recomputes the same first-to-last-day
