@@ -406,6 +406,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
         private void Credentials_FormClosing(object sender, FormClosingEventArgs e)
         {
             LoginCredentials frm = (LoginCredentials)sender;
+            if (!frm.m_Confirm) return;
 
             // The clicked text box decides whether this login approves or checks. SaveRecords then
             // runs its own permission and validation checks, so the save can still be refused
