@@ -108,8 +108,9 @@ namespace Vellaza.Solrenex.Procurement.Canvass
         #region Supplier Datagridview Event
         private void SupplierdataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Column index -1 is the row header, which has no column name to look up.
-            if (e.ColumnIndex == -1)
+            // Column index -1 is the row header, which has no column name to look up. Row index -1
+            // is the column header, which has no row to act on.
+            if (e.ColumnIndex == -1 || e.RowIndex == -1)
                 return;
 
             string columnName = SupplierdataGridView.Columns[e.ColumnIndex].Name;
@@ -163,9 +164,9 @@ namespace Vellaza.Solrenex.Procurement.Canvass
 
             CanvassDetailSupplier item = (CanvassDetailSupplier)gridView.CurrentRow.DataBoundItem;
 
-            // Amount is recomputed only when the price cell is edited, as quantity × price. For
-            // example, 5 × 120.50 gives 602.50. Editing the quantity leaves the amount as it was.
-            if (columnName == "mPrice")
+            // Amount is recomputed when the price or quantity cell is edited, as quantity × price. For
+            // example, 5 × 120.50 gives 602.50.
+            if (columnName == "mPrice" || columnName == "mSupplierQuantity")
                 gridView.Rows[e.RowIndex].Cells["mAmount"].Value = item.mSupplierQuantity * item.mPrice;
 
         }
@@ -322,6 +323,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
 
                 // "All" unhides every row and then reloads through the search button.
                 searchbutton.PerformClick();
+                rows_count = ultraGrid1.Rows.Count;
             }
             else
             {
