@@ -51,10 +51,14 @@ namespace Vellaza.Pelnonix.Utilities
         private void MonthcomboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             int intMonth = MonthcomboBox.SelectedIndex + 1;
-            int intYear = int.Parse(YeartextBox.Text);
-            // Selected index 2 gives month 3 and the string "3/1/" followed by the year, the first
-            // of that month.
-            DateTime intlToday = Convert.ToDateTime(intMonth + "/1/" + intYear);
+            // An empty or non-numeric year, or one the pickers cannot show (below 1900 or above
+            // 9998), leaves the range as it was.
+            int intYear;
+            if (!int.TryParse(YeartextBox.Text, out intYear) || intYear < 1900 || intYear > 9998)
+                return;
+            // Selected index 2 gives month 3 and the date of the first of that month in the given
+            // year.
+            DateTime intlToday = new DateTime(intYear, intMonth, 1);
             // For the current or a past month the start moves to the server's today, so earlier
             // days are not offered.
             if (UserManager.GetServerDateTime().Date > intlToday)
@@ -100,7 +104,13 @@ namespace Vellaza.Pelnonix.Utilities
             inlFilter.mEndDate = EndDatedateTimePicker.Value.Date;
             // The criteria carry the type's display text, not its index.
             inlFilter.mOptionType = CutOffcomboBox.Text;
-            inlFilter.mDayAges = int.Parse(DayNotextBox.Text);
+            int intDayNo;
+            if (!int.TryParse(DayNotextBox.Text, out intDayNo))
+            {
+                MessageUtil.Message("Please enter day number");
+                return;
+            }
+            inlFilter.mDayAges = intDayNo;
             items  = AccountsPayableManager.GetRecurringDateByRange(inlFilter);
             ultraGrid1.SetDataBinding(items,null,true);
             ultraGrid1.Refresh();
