@@ -255,6 +255,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         private void Credentials_FormClosing(object sender, FormClosingEventArgs e)
         {
             LoginCredentials loginCredentials = (LoginCredentials)sender;
+            if (!loginCredentials.m_Confirm) return;
 
             if (clickedTextBox == ApprovedBytextBox)
             {
