@@ -601,12 +601,13 @@ namespace Vellaza.Solrenex.Product
         }
 
         /// <summary>
-        /// Runs however the login dialog closes, including cancel, so the approver fields take
-        /// whatever name and id the dialog holds at that moment.
+        /// Runs however the login dialog closes. A login that is not confirmed, such as a cancel,
+        /// leaves the approver fields as they were.
         /// </summary>
         private void Credentials_FormClosing(object sender, FormClosingEventArgs e)
         {
             LoginCredentials loginCredentials = (LoginCredentials)sender;
+            if (!loginCredentials.m_Confirm) return;
 
             if (clickedTextBox == ApprovedBytextBox)
             {
