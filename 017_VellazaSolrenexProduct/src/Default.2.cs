@@ -97,6 +97,8 @@ namespace Vellaza.Solrenex.Product
             SalesTransactionBookultraCombo.Value = myProduct.mChartOfAccountIdSales;
             CashDisbursementTransactionBookultraCombo.Value = myProduct.mCashDisbursementId;
             CashReceiptsTransactionBookultraCombo.Value = myProduct.mCashReceiptsId;
+            mLoadedPurchasesBookId = PurchasesTransactionBookultraCombo.Value;
+            mLoadedSalesBookId = SalesTransactionBookultraCombo.Value;
             mLoadedCashDisbursementBookId = CashDisbursementTransactionBookultraCombo.Value;
             mLoadedCashReceiptsBookId = CashReceiptsTransactionBookultraCombo.Value;
             AtcCodeultraCombo.Value = myProduct.mAtcCodeId;

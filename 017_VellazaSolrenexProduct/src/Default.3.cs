@@ -432,13 +432,15 @@ namespace Vellaza.Solrenex.Product
         }
 
         /// <summary>
-        /// Runs when focus leaves the purchases book combo. With no book chosen, the existing
-        /// purchase lines are left untouched.
+        /// Runs when focus leaves the purchases book combo. With no book chosen, or with the book
+        /// whose lines are shown, the existing purchase lines are left untouched.
         /// </summary>
         private void PurchasesTransactionBookultraCombo_Leave(object sender, EventArgs e)
         {
             if (PurchasesTransactionBookultraCombo.Value == null)
                 return;
+            if (ultraGrid2.Rows.Count > 0 && object.Equals(PurchasesTransactionBookultraCombo.Value, mLoadedPurchasesBookId)) return;
+            mLoadedPurchasesBookId = PurchasesTransactionBookultraCombo.Value;
 
             // Rows currently bound are queued in deleted_ProductItemPurchaseCollection before the
             // grid is emptied, so lines already stored can still be removed when the item is
@@ -507,6 +509,8 @@ namespace Vellaza.Solrenex.Product
         {
             if (SalesTransactionBookultraCombo.Value == null)
                 return;
+            if (ultraGrid3.Rows.Count > 0 && object.Equals(SalesTransactionBookultraCombo.Value, mLoadedSalesBookId)) return;
+            mLoadedSalesBookId = SalesTransactionBookultraCombo.Value;
 
             if (ultraGrid3.Rows.Count > 0)
             {

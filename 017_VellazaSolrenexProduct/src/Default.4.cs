@@ -48,7 +48,10 @@ namespace Vellaza.Solrenex.Product
 			this.CodetextBox.Focus();
 		}
 
-		// Book ids whose lines are currently shown in the disbursement and receipts grids.
+		// Book ids whose lines are currently shown in the purchases, sales, disbursement and
+		// receipts grids.
+		private object mLoadedPurchasesBookId;
+		private object mLoadedSalesBookId;
 		private object mLoadedCashDisbursementBookId;
 		private object mLoadedCashReceiptsBookId;
 
