@@ -491,6 +491,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                     row.Hidden = false;
                 }
                 searchbutton.PerformClick();
+                rowCounter = ultraGrid1.Rows.Count;
             }
             else
             {
