@@ -258,6 +258,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
                 }
                 // "All" un-hides the rows and then reruns the search to reload the list.
                 searchbutton.PerformClick();
+                n = ultraGrid1.Rows.Count;
             }
             else
             {
