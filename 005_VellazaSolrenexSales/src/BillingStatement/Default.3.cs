@@ -267,6 +267,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
                     row.Hidden = false;
                 }
                 searchbutton.PerformClick();
+                recordCount = ultraGrid1.Rows.Count;
             }
             else
             {
