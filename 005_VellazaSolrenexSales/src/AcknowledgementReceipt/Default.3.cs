@@ -84,6 +84,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                 }
                 // "All" reloads through the search button instead of only unhiding rows.
                 searchbutton.PerformClick();
+                rowCount = ultraGrid1.Rows.Count;
             }
             else if (status.ContainsKey(filter_by))
             {
