@@ -269,7 +269,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             };
 
             int counter = 0;
-            // "All" unhides every row and reruns the search. The counter stays zero on this path.
+            // "All" unhides every row and reruns the search, then counts the reloaded rows.
             if (filter_by == "All")
             {
                 foreach (UltraGridRow row in ultraGrid1.Rows)
@@ -278,6 +278,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                 }
 
                 searchbutton.PerformClick();
+                counter = ultraGrid1.Rows.Count;
             }
             else
             {
