@@ -218,6 +218,40 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void EditedDisbursementLineOfAReopenedProductSurvivesLeavingItsUnchangedBookCombo()
+        {
+            int book = TransactionBookManager.Save(new TransactionBook { mModuleType = "PV", mName = "Disbursements", mRemarks = "",
+                mTransactionBookDetailsCollection = new TransactionBookDetailsCollection { new TransactionBookDetails { mChartOfAccountId = 7, mFormulaString = "amount", mRemarks = "" } } });
+            Form form = NewItem("Ballpen blue");
+            Field<UltraCombo>(form, "CashDisbursementTransactionBookultraCombo").Value = book;
+            Handle(form, "CashDisbursementTransactionBookultraCombo_Leave");
+            int item = ProductItemManager.GetProductItemId(Save(form));
+            form = Open(new P.ProductPlugin());
+            Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
+            DoubleClickRow(form, 0);
+            var view = (DataGridView)Field<UltraGrid>(form, "ultraGrid4").Controls[0];
+            view.CurrentCell = view["mFormulaString", 0];
+            Assert.True(view.BeginEdit(true));
+            view.EditingControl.Text = "amount / 1.12";
+            view.EndEdit();
+            Handle(form, "CashDisbursementTransactionBookultraCombo_Leave");
+            Save(form);
+
+            ProductItemCashDisbursement line = ProductItemCashDisbursementManager.GetList(new ProductItemCashDisbursementCriteria { mProductItem = item }).Single();
+            Assert.Equal("amount / 1.12", line.mFormulaString);
+        }
+
+        [Fact]
+        public void CodeCanBeTypedAgainAfterSwitchingFromFixedAssetToGeneral()
+        {
+            Form form = NewItem("Ballpen blue");
+            Field<RadioButton>(form, "fixedAssetradioButton").Checked = true;
+            Field<RadioButton>(form, "ItemradioButton").Checked = true;
+
+            Assert.False(Field<TextBox>(form, "CodetextBox").ReadOnly);
+        }
+
+        [Fact]
         public void ProductWithoutANameIsRefused()
         {
             Form form = NewItem("");
