@@ -235,6 +235,46 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void TheTransactionCloseMonthStartsOnItsFirstDayUnderADayFirstCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                using (var form = new TransactionCloseForm())
+                {
+                    form.Show();
+                    Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    ((TextBox)field("YeartextBox")).Text = "2024";
+                    ((ComboBox)field("MonthcomboBox")).SelectedIndex = 2;
+
+                    Assert.Equal(new DateTime(2024, 3, 1), ((DateTimePicker)field("StartDatedateTimePicker")).Value.Date);
+                    Assert.Equal(new DateTime(2024, 3, 31), ((DateTimePicker)field("EndDatedateTimePicker")).Value.Date);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ASettingChangedInTheSystemConfigurationIsSavedWithAnAuditRow()
+        {
+            using (var form = new SystemConfig())
+            {
+                form.Show();
+                form.ConfigdataGridView.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "system_version").Cells[1].Value = "1.1";
+                Answering(form.btnSave.PerformClick);
+            }
+
+            System.Data.DataRow change = Rows("SELECT * FROM syBa_Audit WHERE table_id = 102").Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal("meta_value", change["field"]);
+            Assert.Equal("1.0", change["old_value"]);
+            Assert.Equal("1.1", change["new_value"]);
+        }
+
+        [Fact]
         public void ABackupWritesACopyOfTheData()
         {
             string folder = Path.Combine(Path.GetTempPath(), "vellaza-tests", Guid.NewGuid().ToString("N"));
