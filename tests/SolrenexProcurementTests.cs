@@ -176,6 +176,52 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void CanvassWhoseApprovalLoginIsClosedIsNeitherApprovedNorSaved()
+        {
+            Insert("Product", ("code", "B-1"), ("name", "Hex Bolt"), ("post", true));
+            // A signer who is no admin signs off through the login window.
+            var user = Vellaza.Pelnonix.Dal.UserDB.GetItem(1);
+            user.mCheckIfAdmin = false;
+            Vellaza.Pelnonix.Dal.UserDB.Save(user);
+            Form form = CanvassWithItem("Hex Bolt", dialog => Field<Button>(dialog, "Cancelbutton").PerformClick());
+            Field<RadioButton>(form, "forCanvassingradioButton").Checked = true;
+            Answering(() => Call(form, "CheckedpictureBox_Click", form, EventArgs.Empty), login =>
+            {
+                foreach (TextBox box in login.Controls.OfType<TextBox>()) box.Text = "admin";
+                ((Button)login.AcceptButton).PerformClick();
+            });
+            int id = CanvassManager.GetList(new CanvassCriteria()).Single(c => c.mCheckedById == 1).mId;
+            Call(form, "LoadFormControlsFromCanvass", CanvassManager.GetItem(id));
+
+            List<string> texts = Answering(() => Call(form, "ApprovedpictureBox_Click", form, EventArgs.Empty), login => login.Close());
+            Assert.Empty(texts);
+            Assert.Equal("", Field<TextBox>(form, "ApprovedBytextBox").Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void SupplierQuotesAmountFollowsAnEditedQuantity()
+        {
+            Insert("Product", ("code", "B-1"), ("name", "Hex Bolt"), ("post", true));
+            Insert("Supplier", ("code", "S1"), ("name", "Acme Hardware"));
+            // Both quotes name the same supplier: the second is dropped as a duplicate.
+            Form form = CanvassWithItem("Hex Bolt", dialog =>
+            {
+                var suppliers = Field<ComboBox>(dialog, "SuppliercomboBox");
+                suppliers.SelectedIndex = suppliers.FindStringExact("Acme Hardware");
+                Field<TextBox>(dialog, "PricetextBox").Text = "120.50";
+                Field<Button>(dialog, "OKbutton").PerformClick();
+            });
+            var grid = Field<DataGridView>(form, "SupplierdataGridView");
+            grid.CurrentCell = grid.Rows[0].Cells["mSupplierQuantity"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "5";
+            grid.EndEdit();
+            Assert.Equal(602.50m, grid.Rows[0].Cells["mAmount"].Value);
+            form.Close();
+        }
+
+        [Fact]
         public void BrowsedPurchaseRequestLoadsItsLinesAndACancelledOneIsNotOffered()
         {
             int open = Insert("PurchaseRequest", ("number", "PR-1"), ("date", DateTime.Today), ("date_required", DateTime.Today.AddDays(3)), ("post", true));

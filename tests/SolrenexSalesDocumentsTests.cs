@@ -273,6 +273,23 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void SalesInvoiceWhoseNotingLoginIsClosedIsNeitherNotedNorSaved()
+        {
+            int id = SalesInvoiceFromBillingStatement();
+            // A signer who is no admin signs off through the login window.
+            var user = Vellaza.Pelnonix.Dal.UserDB.GetItem(1);
+            user.mCheckIfAdmin = false;
+            Vellaza.Pelnonix.Dal.UserDB.Save(user);
+            var form = Open<Vellaza.Solrenex.Sales.SalesInvoice.Default>(new Vellaza.Solrenex.Sales.SalesInvoice.SalesInvoice());
+            Call(form, "LoadFormControlsFromSalesInvoice", SalesInvoiceManager.GetItem(id));
+
+            var texts = Answering(() => { Call(form, "CheckedpictureBox_Click", form, EventArgs.Empty); }, login => login.Close());
+            Assert.Empty(texts);
+            Assert.Equal("", Get<TextBox>(form, "NotedBytextBox").Text);
+            form.Close();
+        }
+
+        [Fact]
         public void ServiceInvoiceKeepsAPercentageDiscountAndVatAfterReopenAndClearsTheDiscount()
         {
             int project = Vellaza.Solrenex.Dal.ProjectDB.Save(new Project { mCode = "PRJ", mName = "Tower A", mUserId = 1 });
