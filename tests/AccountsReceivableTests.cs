@@ -125,6 +125,29 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void AnUnpostedVoucherWithACashReceiptsVoucherOpensLocked()
+        {
+            Setup(activeArSeries: true);
+            using (var form = (ArForm)Open(new ArPlugin()))
+            {
+                Fill(form, 1000, 1000);
+                int id = 0;
+                Answering("Yes", () => id = form.SaveRecords());
+                UltraGrid list = Find<UltraGrid>(form, "ultraGrid1");
+                Action doubleClick = () => form.GetType().GetMethod("ultraGrid1_DoubleClickRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { list, new DoubleClickRowEventArgs(list.Rows[0]) });
+                Control tabs = Find<Control>(form, "ultraTabControl1");
+
+                doubleClick();
+                Assert.True(tabs.Enabled);
+
+                // the number of the cash receipts voucher made from it, as its select procedure joins it in
+                Rows("UPDATE AccountsReceivable SET crv_trx_no = 'CRV0001' WHERE id = " + id);
+                doubleClick();
+                Assert.False(tabs.Enabled);
+            }
+        }
+
+        [Fact]
         public void OutstandingOpensItsOwnFormAndListsThroughItsManager()
         {
             using (var form = Open(new OutstandingPlugin()))
