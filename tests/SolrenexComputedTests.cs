@@ -14,7 +14,7 @@ using PSession = Vellaza.Pelnonix.Utilities.SessionUtil;
 namespace Vellaza.Tests
 {
     /// <summary>
-    /// What the missing database computes for Solrenex (issue 22), as the forms reach it: the
+    /// What the missing database computes for Solrenex, as the forms reach it: the
     /// names and amounts joined into the lists, the statement of accounts, the Purchase Book,
     /// notifications, the audit trail and the product import.
     /// </summary>
