@@ -1,2 +1,2 @@
-// ViewTransaction.2.cs imports this namespace but uses none of its types.
+// ViewTransaction.Designer.cs imports this namespace but uses none of its types.
 namespace Vellaza.Pelnonix.ChartOfAccounts { public static class NamespaceAnchor { } }
