@@ -596,7 +596,7 @@ namespace Vellaza.Pelnonix.ProductItemLocal
         {
             // Fills every permission flag. These must be set before NewRecord and the arrow
             // handlers read them.
-            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, 21);
+            SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, Convert.ToInt32(Modules.ProductItem));
 
             #region pagingControl
             this.pagingControl1._FillGrid += new EventHandler(pagingControl1__FillGrid);
