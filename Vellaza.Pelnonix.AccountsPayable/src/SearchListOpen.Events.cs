@@ -18,8 +18,8 @@ namespace Vellaza.Pelnonix.AccountsPayable
             if (SupplierultraCombo.Value == null) return;
             // A missing book is passed as 0 rather than stopping the search.
             int tmpTransactionBookId = SearchTransactionBookultraCombo.Value == null ? 0 : (int)SearchTransactionBookultraCombo.Value;
-            PayeeInformation payment = PayeeInformationManager.GetItem((int)SupplierultraCombo.Value);
-            ultraGrid1.SetDataBinding(AccountsPayableManager.GetListOpen(payment.mId, tmpTransactionBookId), null, true);
+            PayeeInformation payee = PayeeInformationManager.GetItem((int)SupplierultraCombo.Value);
+            ultraGrid1.SetDataBinding(AccountsPayableManager.GetListOpen(payee.mId, tmpTransactionBookId), null, true);
             ultraGrid1.Refresh();
         }
 
