@@ -294,21 +294,21 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             if (SupplierultraCombo.Value == null)
                 return;
 
-            PayeeInformation mgr = PayeeInformationManager.GetItem((int)SupplierultraCombo.Value);
+            PayeeInformation payee = PayeeInformationManager.GetItem((int)SupplierultraCombo.Value);
             // Writing the loaded payee's id back sets the combo to the id that the later steps
             // use.
-            SupplierultraCombo.Value = mgr.mId;
+            SupplierultraCombo.Value = payee.mId;
 
-            LoadSearchListOpenReceiving(mgr.mId);
+            LoadSearchListOpenReceiving(payee.mId);
 
             // When m_with_ds is set, the accounts and tax rate already on the form are kept.
             if (m_with_ds)
                 return;
 
-            CoaIdultraCombo.Value = mgr.mCoaId;
-            VatableAccountIdultraCombo.Value = mgr.mVatableCoaId;
-            TaxCoaIdultraCombo.Value = mgr.mTaxCoaId;
-            TaxRatetextBox.Text = mgr.mTaxRate.ToString();
+            CoaIdultraCombo.Value = payee.mCoaId;
+            VatableAccountIdultraCombo.Value = payee.mVatableCoaId;
+            TaxCoaIdultraCombo.Value = payee.mTaxCoaId;
+            TaxRatetextBox.Text = payee.mTaxRate.ToString();
 
         }
 
@@ -326,9 +326,9 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             if (AtcCodeultraCombo.Value == null)
                 return;
             // This expects an active row whenever the combo has a value.
-            AtcCode mgr = (AtcCode)AtcCodeultraCombo.ActiveRow.ListObject;
+            AtcCode atcCode = (AtcCode)AtcCodeultraCombo.ActiveRow.ListObject;
 
-            TaxRatetextBox.Text = mgr.mPercentage.ToString();
+            TaxRatetextBox.Text = atcCode.mPercentage.ToString();
         }
 
         protected override void Dispose(bool disposing)
