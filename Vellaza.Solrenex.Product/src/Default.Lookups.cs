@@ -42,7 +42,7 @@ namespace Vellaza.Solrenex.Product
 		{
 			BusinessEntities.Product _business = Bll.ProductManager.GetItem(ref_id);
 
-			LoadFormControlsFromUser(_business);
+			LoadFormControlsFromProduct(_business);
 
 			ControlUtil.ExpandPanel(splitContainer1);
 			this.CodetextBox.Focus();

@@ -22,7 +22,7 @@ namespace Vellaza.Solrenex.Product
     public partial class Default : Form, ICRUD, IComboSelection, IRowCountUpdater
     {
         #region Load
-        private void LoadFormControlsFromUser(BusinessEntities.Product myProduct)
+        private void LoadFormControlsFromProduct(BusinessEntities.Product myProduct)
         {
             Idlabel.Text = myProduct.mId.ToString();
             CodetextBox.Text = myProduct.mCode;
@@ -422,7 +422,7 @@ namespace Vellaza.Solrenex.Product
             deleted_ProductItemCashDisbursementCollection.Clear();
             deleted_ProductItemCashReceiptsCollection.Clear();
             Vellaza.Solrenex.BusinessEntities.Product p = ProductManager.GetItem(_mId);
-            LoadFormControlsFromUser(p);
+            LoadFormControlsFromProduct(p);
             ControlUtil.ExpandPanel(splitContainer1);
             CodetextBox.Focus();
         }
