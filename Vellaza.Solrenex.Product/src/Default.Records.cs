@@ -327,8 +327,8 @@ namespace Vellaza.Solrenex.Product
                 string selectedProject = ProjectultraCombo.Text?.Trim();
                 if (!string.IsNullOrEmpty(selectedProject) && selectedProject != "0")
                 {
-                    bool categoryExists = ProjectManager.GetList().Any(x => x.mName == selectedProject);
-                    if (!categoryExists)
+                    bool projectExists = ProjectManager.GetList().Any(x => x.mName == selectedProject);
+                    if (!projectExists)
                     {
                         oBrokenRulesCollection.Add(new BrokenRule("", "      •  Project does not exist."));
                         ProjectultraCombo.Focus();
@@ -338,8 +338,8 @@ namespace Vellaza.Solrenex.Product
                 string selectedProjectPhase = ProjectPhaseultraCombo.Text?.Trim();
                 if (!string.IsNullOrEmpty(selectedProjectPhase) && selectedProjectPhase != "0")
                 {
-                    bool unitExists = ProjectPhaseManager.GetList().Any(x => x.mName == selectedProjectPhase);
-                    if (!unitExists)
+                    bool projectPhaseExists = ProjectPhaseManager.GetList().Any(x => x.mName == selectedProjectPhase);
+                    if (!projectPhaseExists)
                     {
                         oBrokenRulesCollection.Add(new BrokenRule("", "      •  Project Phase does not exist."));
                         ProjectPhaseultraCombo.Focus();
@@ -349,8 +349,8 @@ namespace Vellaza.Solrenex.Product
                 string selectedProjectDescription = ProjectDescriptionultraCombo.Text?.Trim();
                 if (!string.IsNullOrEmpty(selectedProjectDescription) && selectedProjectDescription != "0")
                 {
-                    bool unitExists = ProjectDescriptionManager.GetList().Any(x => x.mName == selectedProjectDescription);
-                    if (!unitExists)
+                    bool projectDescriptionExists = ProjectDescriptionManager.GetList().Any(x => x.mName == selectedProjectDescription);
+                    if (!projectDescriptionExists)
                     {
                         oBrokenRulesCollection.Add(new BrokenRule("", "      •  Project Description does not exist."));
                         ProjectDescriptionultraCombo.Focus();
