@@ -68,8 +68,8 @@ namespace Vellaza.Solrenex.Product
 			{
 				// Rows from this grid go into the deleted list whatever their id, unlike the
 				// delete button, which queues only rows whose id is not 0.
-				foreach (ProductItemCashDisbursement b in (ProductItemCashDisbursementCollection)this.ultraGrid4.DataSource)
-					this.deleted_ProductItemCashDisbursementCollection.Add(b);
+				foreach (ProductItemCashDisbursement line in (ProductItemCashDisbursementCollection)this.ultraGrid4.DataSource)
+					this.deleted_ProductItemCashDisbursementCollection.Add(line);
 
 				// Binding an empty collection clears the grid before the lookup. When the new book
 				// has no details, the method returns and leaves the grid empty.
@@ -81,30 +81,30 @@ namespace Vellaza.Solrenex.Product
 			// product item, so a later save treats each one as an insert.
 			TransactionBookDetailsCriteria _criteria = new TransactionBookDetailsCriteria();
 			_criteria.mTransactionBookId = (int)this.CashDisbursementTransactionBookultraCombo.Value;
-			TransactionBookDetailsCollection _x = Vellaza.Pelnonix.Bll.TransactionBookDetailsManager.GetList(_criteria);
+			TransactionBookDetailsCollection _bookDetails = Vellaza.Pelnonix.Bll.TransactionBookDetailsManager.GetList(_criteria);
 			// A book with no detail rows leaves the grid as cleared above.
-			if (_x.Count == 0) return;
-			ProductItemCashDisbursementCollection _xx = new ProductItemCashDisbursementCollection();
-			foreach (TransactionBookDetails b in _x)
+			if (_bookDetails.Count == 0) return;
+			ProductItemCashDisbursementCollection _lines = new ProductItemCashDisbursementCollection();
+			foreach (TransactionBookDetails detail in _bookDetails)
 			{
-				ProductItemCashDisbursement _b = new ProductItemCashDisbursement();
-				_b.mId = 0;
-				_b.mProductItem = 0;
-				_b.mNormalBalance = b.mNormalBalance;
-				_b.mRemarks = b.mRemarks;
-				_b.mIsPayable = b.mIsPayable;
-				_b.mNetPurchasesSales = b.mNetPurchasesSales;
-				_b.mVat = b.mVat;
-				_b.mDiscount = b.mDiscount;
-				_b.mNoSequence = b.mNoSequence;
-				_b.mFormulaString = b.mFormulaString;
-				_b.mChartOfAccountId = b.mChartOfAccountId;
-				_b.mChartOfAccountIdCode = b.mChartOfAccountIdCode;
-				_b.mChartOfAccountIdName = b.mChartOfAccountIdName;
-				_xx.Add(_b);
+				ProductItemCashDisbursement _line = new ProductItemCashDisbursement();
+				_line.mId = 0;
+				_line.mProductItem = 0;
+				_line.mNormalBalance = detail.mNormalBalance;
+				_line.mRemarks = detail.mRemarks;
+				_line.mIsPayable = detail.mIsPayable;
+				_line.mNetPurchasesSales = detail.mNetPurchasesSales;
+				_line.mVat = detail.mVat;
+				_line.mDiscount = detail.mDiscount;
+				_line.mNoSequence = detail.mNoSequence;
+				_line.mFormulaString = detail.mFormulaString;
+				_line.mChartOfAccountId = detail.mChartOfAccountId;
+				_line.mChartOfAccountIdCode = detail.mChartOfAccountIdCode;
+				_line.mChartOfAccountIdName = detail.mChartOfAccountIdName;
+				_lines.Add(_line);
 			}
 
-			this.ultraGrid4.SetDataBinding(_xx, null, true, true);
+			this.ultraGrid4.SetDataBinding(_lines, null, true, true);
 			this.ultraGrid4.Refresh();
 		}
 
@@ -117,8 +117,8 @@ namespace Vellaza.Solrenex.Product
 			// and queues it for deletion.
 			if (this.ultraGrid5.Rows.Count > 0)
 			{
-				foreach (ProductItemCashReceipts b in (ProductItemCashReceiptsCollection)this.ultraGrid5.DataSource)
-					this.deleted_ProductItemCashReceiptsCollection.Add(b);
+				foreach (ProductItemCashReceipts line in (ProductItemCashReceiptsCollection)this.ultraGrid5.DataSource)
+					this.deleted_ProductItemCashReceiptsCollection.Add(line);
 
 				this.ultraGrid5.SetDataBinding(new ProductItemCashReceiptsCollection(), null, true, true);
 				this.ultraGrid5.Refresh();
@@ -128,29 +128,29 @@ namespace Vellaza.Solrenex.Product
 			// receipts book instead.
 			TransactionBookDetailsCriteria _criteria = new TransactionBookDetailsCriteria();
 			_criteria.mTransactionBookId = (int)this.CashReceiptsTransactionBookultraCombo.Value;
-			TransactionBookDetailsCollection _x = Vellaza.Pelnonix.Bll.TransactionBookDetailsManager.GetList(_criteria);
-			if (_x.Count == 0) return;
-			ProductItemCashReceiptsCollection _xx = new ProductItemCashReceiptsCollection();
-			foreach (TransactionBookDetails b in _x)
+			TransactionBookDetailsCollection _bookDetails = Vellaza.Pelnonix.Bll.TransactionBookDetailsManager.GetList(_criteria);
+			if (_bookDetails.Count == 0) return;
+			ProductItemCashReceiptsCollection _lines = new ProductItemCashReceiptsCollection();
+			foreach (TransactionBookDetails detail in _bookDetails)
 			{
-				ProductItemCashReceipts _b = new ProductItemCashReceipts();
-				_b.mId = 0;
-				_b.mProductItem = 0;
-				_b.mNormalBalance = b.mNormalBalance;
-				_b.mRemarks = b.mRemarks;
-				_b.mIsPayable = b.mIsPayable;
-				_b.mNetPurchasesSales = b.mNetPurchasesSales;
-				_b.mVat = b.mVat;
-				_b.mDiscount = b.mDiscount;
-				_b.mNoSequence = b.mNoSequence;
-				_b.mFormulaString = b.mFormulaString;
-				_b.mChartOfAccountId = b.mChartOfAccountId;
-				_b.mChartOfAccountIdCode = b.mChartOfAccountIdCode;
-				_b.mChartOfAccountIdName = b.mChartOfAccountIdName;
-				_xx.Add(_b);
+				ProductItemCashReceipts _line = new ProductItemCashReceipts();
+				_line.mId = 0;
+				_line.mProductItem = 0;
+				_line.mNormalBalance = detail.mNormalBalance;
+				_line.mRemarks = detail.mRemarks;
+				_line.mIsPayable = detail.mIsPayable;
+				_line.mNetPurchasesSales = detail.mNetPurchasesSales;
+				_line.mVat = detail.mVat;
+				_line.mDiscount = detail.mDiscount;
+				_line.mNoSequence = detail.mNoSequence;
+				_line.mFormulaString = detail.mFormulaString;
+				_line.mChartOfAccountId = detail.mChartOfAccountId;
+				_line.mChartOfAccountIdCode = detail.mChartOfAccountIdCode;
+				_line.mChartOfAccountIdName = detail.mChartOfAccountIdName;
+				_lines.Add(_line);
 			}
 
-			this.ultraGrid5.SetDataBinding(_xx, null, true, true);
+			this.ultraGrid5.SetDataBinding(_lines, null, true, true);
 			this.ultraGrid5.Refresh();
 		}
 
@@ -176,18 +176,18 @@ namespace Vellaza.Solrenex.Product
 		{
 			if (MessageUtil.MessageQuestion("Are you sure you want to delete this record?"))
 			{
-				ProductItemPurchaseCollection _x = (ProductItemPurchaseCollection)ultraGrid2.DataSource;
+				ProductItemPurchaseCollection _lines = (ProductItemPurchaseCollection)ultraGrid2.DataSource;
 				// The row is taken from ActiveRow rather than the clicked cell, so the active row
 				// has to be the one whose button was pressed.
-				ProductItemPurchase _xxx = (ProductItemPurchase)ultraGrid2.ActiveRow.ListObject;
-				_x.Remove(_xxx);
+				ProductItemPurchase _line = (ProductItemPurchase)ultraGrid2.ActiveRow.ListObject;
+				_lines.Remove(_line);
 				// Rebinding the collection that was changed makes the grid show the removed row as
 				// gone.
-				ultraGrid2.SetDataBinding(_x, null, true);
+				ultraGrid2.SetDataBinding(_lines, null, true);
 				ultraGrid2.Refresh();
 				// A new line (id 0) was never stored, so there is nothing to delete on the server.
-				if (_xxx.mId == 0) return;
-				deleted_ProductItemPurchaseCollection.Add(_xxx);
+				if (_line.mId == 0) return;
+				deleted_ProductItemPurchaseCollection.Add(_line);
 			}
 		}
 
@@ -199,13 +199,13 @@ namespace Vellaza.Solrenex.Product
 		{
 			if (MessageUtil.MessageQuestion("Are you sure you want to delete this record?"))
 			{
-				ProductItemSalesCollection _x = (ProductItemSalesCollection)ultraGrid3.DataSource;
-				ProductItemSales _xxx = (ProductItemSales)ultraGrid3.ActiveRow.ListObject;
-				_x.Remove(_xxx);
-				ultraGrid3.SetDataBinding(_x, null, true);
+				ProductItemSalesCollection _lines = (ProductItemSalesCollection)ultraGrid3.DataSource;
+				ProductItemSales _line = (ProductItemSales)ultraGrid3.ActiveRow.ListObject;
+				_lines.Remove(_line);
+				ultraGrid3.SetDataBinding(_lines, null, true);
 				ultraGrid3.Refresh();
-				if (_xxx.mId == 0) return;
-				deleted_ProductItemSalesCollection.Add(_xxx);
+				if (_line.mId == 0) return;
+				deleted_ProductItemSalesCollection.Add(_line);
 			}
 		}
 
@@ -216,13 +216,13 @@ namespace Vellaza.Solrenex.Product
 		{
 			if (MessageUtil.MessageQuestion("Are you sure you want to delete this record?"))
 			{
-				ProductItemCashDisbursementCollection _x = (ProductItemCashDisbursementCollection)ultraGrid4.DataSource;
-				ProductItemCashDisbursement _xxx = (ProductItemCashDisbursement)ultraGrid4.ActiveRow.ListObject;
-				_x.Remove(_xxx);
-				ultraGrid4.SetDataBinding(_x, null, true);
+				ProductItemCashDisbursementCollection _lines = (ProductItemCashDisbursementCollection)ultraGrid4.DataSource;
+				ProductItemCashDisbursement _line = (ProductItemCashDisbursement)ultraGrid4.ActiveRow.ListObject;
+				_lines.Remove(_line);
+				ultraGrid4.SetDataBinding(_lines, null, true);
 				ultraGrid4.Refresh();
-				if (_xxx.mId == 0) return;
-				deleted_ProductItemCashDisbursementCollection.Add(_xxx);
+				if (_line.mId == 0) return;
+				deleted_ProductItemCashDisbursementCollection.Add(_line);
 			}
 		}
 
@@ -233,13 +233,13 @@ namespace Vellaza.Solrenex.Product
 		{
 			if (MessageUtil.MessageQuestion("Are you sure you want to delete this record?"))
 			{
-				ProductItemCashReceiptsCollection _x = (ProductItemCashReceiptsCollection)ultraGrid5.DataSource;
-				ProductItemCashReceipts _xxx = (ProductItemCashReceipts)ultraGrid5.ActiveRow.ListObject;
-				_x.Remove(_xxx);
-				ultraGrid5.SetDataBinding(_x, null, true);
+				ProductItemCashReceiptsCollection _lines = (ProductItemCashReceiptsCollection)ultraGrid5.DataSource;
+				ProductItemCashReceipts _line = (ProductItemCashReceipts)ultraGrid5.ActiveRow.ListObject;
+				_lines.Remove(_line);
+				ultraGrid5.SetDataBinding(_lines, null, true);
 				ultraGrid5.Refresh();
-				if (_xxx.mId == 0) return;
-				deleted_ProductItemCashReceiptsCollection.Add(_xxx);
+				if (_line.mId == 0) return;
+				deleted_ProductItemCashReceiptsCollection.Add(_line);
 			}
 		}
 
