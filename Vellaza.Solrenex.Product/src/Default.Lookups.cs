@@ -40,9 +40,9 @@ namespace Vellaza.Solrenex.Product
 		/// </summary>
 		public void EditModeRecord(int ref_id)
 		{
-			BusinessEntities.Product _business = Bll.ProductManager.GetItem(ref_id);
+			BusinessEntities.Product _product = Bll.ProductManager.GetItem(ref_id);
 
-			LoadFormControlsFromProduct(_business);
+			LoadFormControlsFromProduct(_product);
 
 			ControlUtil.ExpandPanel(splitContainer1);
 			this.CodetextBox.Focus();
@@ -368,16 +368,16 @@ namespace Vellaza.Solrenex.Product
 
 		private void DepartmentultraCombo_EditorButtonClick(object sender, EditorButtonEventArgs e)
 		{
-			Maintenance.Department.Default _fProduct = new Maintenance.Department.Default();
-			_fProduct.Default_Load(sender, e);
-			_fProduct.MaximizeBox = false;
-			_fProduct.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			_fProduct.expandPanelControl1.Visible = false;
-			_fProduct.collapsePanelControl1.Visible = false;
-			_fProduct.mICRUDToServer = true;
-			_fProduct.department_name = this.DepartmentultraCombo.Text;
-			_fProduct.FormClosing += new FormClosingEventHandler(Department_FormClosing);
-			_fProduct.ShowDialog();
+			Maintenance.Department.Default _fDepartment = new Maintenance.Department.Default();
+			_fDepartment.Default_Load(sender, e);
+			_fDepartment.MaximizeBox = false;
+			_fDepartment.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			_fDepartment.expandPanelControl1.Visible = false;
+			_fDepartment.collapsePanelControl1.Visible = false;
+			_fDepartment.mICRUDToServer = true;
+			_fDepartment.department_name = this.DepartmentultraCombo.Text;
+			_fDepartment.FormClosing += new FormClosingEventHandler(Department_FormClosing);
+			_fDepartment.ShowDialog();
 		}
 
 		private void SupplierultraCombo_EditorButtonClick(object sender, EditorButtonEventArgs e)
