@@ -455,10 +455,9 @@ namespace Vellaza.Solrenex.Product
 
         public void Default_Load(object sender, EventArgs e)
         {
-            // Loads the user's rights for this form; 10011 is the form id passed to the permission
-            // check.
+            // Loads the user's rights for this form, the Product module.
             SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update, ref allow_delete, ref allow_print,
-                ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, 10011);
+                ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.Product));
 
             //modify the control color
             ThemeUtil.Controls(splitContainer1.Panel2);
