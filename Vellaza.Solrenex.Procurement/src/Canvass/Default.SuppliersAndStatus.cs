@@ -62,11 +62,11 @@ namespace Vellaza.Solrenex.Procurement.Canvass
                 canvassDetailSupplierCollection = (SortableBindingList<CanvassDetailSupplier>)SupplierdataGridView.DataSource;
 
             // detect duplicate supplier for the same product
-            var has_duplicate_supplier_different_product = canvassDetailSupplierCollection.Any(x => x.mSupplierId == newCanvassSupplier.mSupplierId && x.mProductName == newCanvassSupplier.mProductName);
+            var has_duplicate_supplier_same_product = canvassDetailSupplierCollection.Any(x => x.mSupplierId == newCanvassSupplier.mSupplierId && x.mProductName == newCanvassSupplier.mProductName);
             // A second quote from the same supplier for the same product is dropped without a
             // message. It goes into neither the grid nor the detail's collection. Only the grid's
             // list is checked.
-            if (has_duplicate_supplier_different_product == true)
+            if (has_duplicate_supplier_same_product == true)
                 return;
             canvassDetailSupplierCollection.Add(newCanvassSupplier);
 
