@@ -277,7 +277,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             // printing so the next print uses the selection.
             viewer.mId = lastrecordId > 0 ? lastrecordId : _mId;
             viewer.m_RowId = _mId;
-            viewer.m_TableId = 10001;
+            viewer.m_TableId = Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.Canvass);
 
             viewer.ShowDialog();
             lastrecordId = 0;

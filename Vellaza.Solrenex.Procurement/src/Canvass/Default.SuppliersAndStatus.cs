@@ -372,7 +372,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
         {
             UpdateRowCount(ultraGrid1.Rows.Count);
             // The module id is set before UpdatePermissions runs.
-            Vellaza.Pelnonix.Utilities.SessionUtil.mModuleActiveInMasterForm = 10001;
+            Vellaza.Pelnonix.Utilities.SessionUtil.mModuleActiveInMasterForm = Convert.ToInt32(Vellaza.Solrenex.BusinessEntities.Modules.Canvass);
 
             UpdatePermissions();
         }
