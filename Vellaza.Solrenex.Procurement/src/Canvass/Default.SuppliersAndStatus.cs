@@ -501,25 +501,22 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             UnitCriteria oUnitCriteria = new UnitCriteria();
             UnitCollection oCollection = UnitManager.GetList(oUnitCriteria);
 
-            Unit unit;
-            Unit unit1 = new Unit();
+            Unit unit = new Unit();
             // The "None" entry with id 0 comes first so that cells holding 0 have a matching combo
             // item to display.
-            unit1.mId = 0;
-            unit1.mName = "None";
-            unit = unit1;
+            unit.mId = 0;
+            unit.mName = "None";
             list.Add(unit);
 
 
             foreach (Unit item in oCollection)
             {
-                List<Unit> list1 = list;
                 // Only the id and name are copied, because the column needs nothing more for
                 // display and value.
                 Unit unit2 = new Unit();
                 unit2.mId = item.mId;
                 unit2.mName = item.mName;
-                list1.Add(unit2);
+                list.Add(unit2);
             }
 
             dataGridViewComboBoxColumn.DataSource = list;
@@ -536,23 +533,20 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             CurrencyCriteria oCurrencyCriteria = new CurrencyCriteria();
             CurrencyCollection oCollection = Vellaza.Solrenex.Bll.CurrencyManager.GetList(oCurrencyCriteria);
 
-            Currency currency;
-            Currency currency1 = new Currency();
+            Currency currency = new Currency();
             // The "None" entry with id 0 comes first so that cells holding 0 have a matching combo
             // item to display.
-            currency1.mId = 0;
-            currency1.mName = "None";
-            currency = currency1;
+            currency.mId = 0;
+            currency.mName = "None";
             list.Add(currency);
 
 
             foreach (Currency item in oCollection)
             {
-                List<Currency> list1 = list;
                 Currency currency2 = new Currency();
                 currency2.mId = item.mId;
                 currency2.mName = item.mName;
-                list1.Add(currency2);
+                list.Add(currency2);
             }
 
             dataGridViewComboBoxColumn.DataSource = list;
@@ -568,21 +562,18 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             SupplierCriteria oSCriteria = new SupplierCriteria();
             SupplierCollection oCollection = SupplierManager.GetList(oSCriteria);
 
-            Vellaza.Solrenex.BusinessEntities.Supplier supplier;
-            Vellaza.Solrenex.BusinessEntities.Supplier supplier1 = new Vellaza.Solrenex.BusinessEntities.Supplier();
-            supplier1.mId = 0;
-            supplier1.mName = "None";
-            supplier = supplier1;
+            Vellaza.Solrenex.BusinessEntities.Supplier supplier = new Vellaza.Solrenex.BusinessEntities.Supplier();
+            supplier.mId = 0;
+            supplier.mName = "None";
             list.Add(supplier);
 
 
             foreach (Vellaza.Solrenex.BusinessEntities.Supplier item in oCollection)
             {
-                List<Vellaza.Solrenex.BusinessEntities.Supplier> list1 = list;
                 Vellaza.Solrenex.BusinessEntities.Supplier supplier2 = new Vellaza.Solrenex.BusinessEntities.Supplier();
                 supplier2.mId = item.mId;
                 supplier2.mName = item.mName;
-                list1.Add(supplier2);
+                list.Add(supplier2);
             }
         }
 
