@@ -279,27 +279,27 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             // The caller returns early on null, so this only guards other callers.
             if (myCanvass == null) throw new ArgumentNullException("myCanvass");
             var criteria = new PurchaseRequestDetailCriteria { mPurchaseRequestId = myCanvass.mId };
-            var myCanvassDetailCollection = PurchaseRequestDetailManager.GetList(criteria);
+            var myPurchaseRequestDetailCollection = PurchaseRequestDetailManager.GetList(criteria);
             // The request is fetched again by id, so header fields reflect stored data rather than
             // the browsed instance.
             var myPurchaseRequest = PurchaseRequestManager.GetItem(myCanvass.mId);
             var myCanvassList = new SortableBindingList<CanvassDetail>();
             var mySupplier = SupplierManager.GetItem(myPurchaseRequest.mSupplierId);
-            foreach (var myCanvassDetail in myCanvassDetailCollection)
+            foreach (var myPurchaseRequestDetail in myPurchaseRequestDetailCollection)
             {
-                var productCriteria = new ProductCriteria { mName = myCanvassDetail.mProductName };
+                var productCriteria = new ProductCriteria { mName = myPurchaseRequestDetail.mProductName };
                 var myProduct = ProductManager.GetList(productCriteria).FirstOrDefault(x => x.mName == productCriteria.mName);
-                var myCanvassDetail1 = new CanvassDetail();
-                myCanvassDetail1.mProductId = myCanvassDetail.mProductId;
-                myCanvassDetail1.mProductName = myCanvassDetail.mProductName;
-                myCanvassDetail1.mProductCode = myCanvassDetail.mProductCode;
-                myCanvassDetail1.mQuantity = myCanvassDetail.mQuantity;
-                myCanvassDetail1.mUnitId = myCanvassDetail.mUnitId;
+                var myCanvassDetail = new CanvassDetail();
+                myCanvassDetail.mProductId = myPurchaseRequestDetail.mProductId;
+                myCanvassDetail.mProductName = myPurchaseRequestDetail.mProductName;
+                myCanvassDetail.mProductCode = myPurchaseRequestDetail.mProductCode;
+                myCanvassDetail.mQuantity = myPurchaseRequestDetail.mQuantity;
+                myCanvassDetail.mUnitId = myPurchaseRequestDetail.mUnitId;
                 // The currency comes from the first company record; First() throws when there are
                 // no company records.
-                myCanvassDetail1.mCurrencyId = CompanyNamesManager.GetList().First().mCurrencyId;
-                myCanvassDetail1.mRemarks = myCanvassDetail.mRemarks;
-                myCanvassList.Add(myCanvassDetail1);
+                myCanvassDetail.mCurrencyId = CompanyNamesManager.GetList().First().mCurrencyId;
+                myCanvassDetail.mRemarks = myPurchaseRequestDetail.mRemarks;
+                myCanvassList.Add(myCanvassDetail);
             }
             // The header combos are unlocked after loading so the user can change the values
             // copied from the request.
