@@ -60,11 +60,11 @@ namespace Vellaza.Solrenex.Procurement.HistoryTable
                 // the form's UI thread.
                 Invoke(new Action(() =>
                 {
-                    var tindoc = new ProductItemHistoryDataCriteria();
+                    var criteria = new ProductItemHistoryDataCriteria();
                     // Checked sends 0 and unchecked sends -1. The checkbox starts checked, so the
                     // first load passes 0.
-                    tindoc.ApprovedById = ApprovalcheckBox.Checked ? 0 : -1;
-                    ultraGrid1.SetDataBinding(ProductItemHistoryDataDB.GetListTransactionViewer(tindoc), null, true);
+                    criteria.ApprovedById = ApprovalcheckBox.Checked ? 0 : -1;
+                    ultraGrid1.SetDataBinding(ProductItemHistoryDataDB.GetListTransactionViewer(criteria), null, true);
                     ultraGrid1.Refresh();
                     UpdateRowCount(ultraGrid1.Rows.Count);
                 }));
@@ -93,7 +93,7 @@ namespace Vellaza.Solrenex.Procurement.HistoryTable
                 var productname = r.Cells["mProductName"].Value.ToString();
                 // Only mRemarks and mRSMNumber are null-tolerant and become empty text. A null in
                 // any other cell read here throws.
-                var productdesc = r.Cells["mRemarks"].Value==null? string.Empty: r.Cells["mRemarks"].Value.ToString();
+                var remarks = r.Cells["mRemarks"].Value==null? string.Empty: r.Cells["mRemarks"].Value.ToString();
                 var mRequestedByName = r.Cells["mRequestedByName"].Value.ToString();
                 var unit = r.Cells["mUnit"].Value.ToString();
                 var mRSMNumber = r.Cells["mRSMNumber"].Value == null? string.Empty: r.Cells["mRSMNumber"].Value.ToString();
@@ -110,7 +110,7 @@ namespace Vellaza.Solrenex.Procurement.HistoryTable
                     mDescription = productcode + " - " + productname,
                     mQty = qty,
                     mUnit = unit,
-                    mRemarks = productdesc,
+                    mRemarks = remarks,
                     mRSMNumber = mRSMNumber
                 };
 
