@@ -459,8 +459,8 @@ namespace Vellaza.Pelnonix.Win
 
         private void transactionCloseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The number is the module id that is checked before the dialog may open.
-            if (!AllowToAccess(67))
+            // The Transaction Close module's access is checked before the dialog may open.
+            if (!AllowToAccess(Convert.ToInt32(Vellaza.Pelnonix.BusinessEntities.Modules.TransactionClose)))
             {
                 return;
             }
