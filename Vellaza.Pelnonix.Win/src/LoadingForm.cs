@@ -227,16 +227,16 @@ namespace Vellaza.Pelnonix.Win
                 path.AddRectangle(this.panel1.Bounds);
 
                 // Create a PathGradientBrush with the path
-                using (System.Drawing.Drawing2D.PathGradientBrush region = new System.Drawing.Drawing2D.PathGradientBrush(path))
+                using (System.Drawing.Drawing2D.PathGradientBrush brush = new System.Drawing.Drawing2D.PathGradientBrush(path))
                 {
                     // Define the colors of the gradient
-                    region.CenterColor = Color.FromArgb(150, Color.Black);
+                    brush.CenterColor = Color.FromArgb(150, Color.Black);
                     // A single transparent surround colour blends from the dark centre out to
                     // fully clear at the rectangle edges.
-                    region.SurroundColors = new Color[] { Color.Transparent };
+                    brush.SurroundColors = new Color[] { Color.Transparent };
 
                     // Fill the path with the gradient
-                    e.Graphics.FillPath(region, path);
+                    e.Graphics.FillPath(brush, path);
                 }
             }
         }
