@@ -489,23 +489,23 @@ namespace Vellaza.Pelnonix.ProductItemLocal
                 // Each row is copied into a new object rather than attached as is. When the same
                 // grid is applied to many items, each item then gets its own instances, and none
                 // of them shares the grid's bound objects.
-                ProductItemPurchase someItem = new ProductItemPurchase();
+                ProductItemPurchase myProductItemPurchase = new ProductItemPurchase();
                 // Both the id and the owning item are reset to 0 on every copy. The copies carry
                 // nothing that ties them to a saved record or to another item.
-                someItem.mId = 0;
-                someItem.mProductItem = 0;
-                someItem.mNormalBalance = purchase.mNormalBalance;
-                someItem.mRemarks = purchase.mRemarks;
-                someItem.mIsPayable = purchase.mIsPayable;
-                someItem.mNetPurchasesSales = purchase.mNetPurchasesSales;
-                someItem.mVat = purchase.mVat;
-                someItem.mDiscount = purchase.mDiscount;
-                someItem.mNoSequence = purchase.mNoSequence;
-                someItem.mFormulaString = purchase.mFormulaString;
-                someItem.mChartOfAccountId = purchase.mChartOfAccountId;
-                someItem.mChartOfAccountIdCode = purchase.mChartOfAccountIdCode;
-                someItem.mChartOfAccountIdName = purchase.mChartOfAccountIdName;
-                myProductItemPurchaseCollection.Add(someItem);
+                myProductItemPurchase.mId = 0;
+                myProductItemPurchase.mProductItem = 0;
+                myProductItemPurchase.mNormalBalance = purchase.mNormalBalance;
+                myProductItemPurchase.mRemarks = purchase.mRemarks;
+                myProductItemPurchase.mIsPayable = purchase.mIsPayable;
+                myProductItemPurchase.mNetPurchasesSales = purchase.mNetPurchasesSales;
+                myProductItemPurchase.mVat = purchase.mVat;
+                myProductItemPurchase.mDiscount = purchase.mDiscount;
+                myProductItemPurchase.mNoSequence = purchase.mNoSequence;
+                myProductItemPurchase.mFormulaString = purchase.mFormulaString;
+                myProductItemPurchase.mChartOfAccountId = purchase.mChartOfAccountId;
+                myProductItemPurchase.mChartOfAccountIdCode = purchase.mChartOfAccountIdCode;
+                myProductItemPurchase.mChartOfAccountIdName = purchase.mChartOfAccountIdName;
+                myProductItemPurchaseCollection.Add(myProductItemPurchase);
             }
 
             myProductItem.mProductItemPurchaseCollection = myProductItemPurchaseCollection;
@@ -522,21 +522,21 @@ namespace Vellaza.Pelnonix.ProductItemLocal
             foreach (Infragistics.Win.UltraWinGrid.UltraGridRow rows in this.ultraGrid3.Rows)
             {
                 ProductItemSales sales = (ProductItemSales)rows.ListObject;
-                ProductItemSales someItem = new ProductItemSales();
-                someItem.mId = 0;
-                someItem.mProductItem = 0;
-                someItem.mNormalBalance = sales.mNormalBalance;
-                someItem.mRemarks = sales.mRemarks;
-                someItem.mIsPayable = sales.mIsPayable;
-                someItem.mNetPurchasesSales = sales.mNetPurchasesSales;
-                someItem.mVat = sales.mVat;
-                someItem.mDiscount = sales.mDiscount;
-                someItem.mNoSequence = sales.mNoSequence;
-                someItem.mFormulaString = sales.mFormulaString;
-                someItem.mChartOfAccountId = sales.mChartOfAccountId;
-                someItem.mChartOfAccountIdCode = sales.mChartOfAccountIdCode;
-                someItem.mChartOfAccountIdName = sales.mChartOfAccountIdName;
-                myProductItemSalesCollection.Add(someItem);
+                ProductItemSales myProductItemSales = new ProductItemSales();
+                myProductItemSales.mId = 0;
+                myProductItemSales.mProductItem = 0;
+                myProductItemSales.mNormalBalance = sales.mNormalBalance;
+                myProductItemSales.mRemarks = sales.mRemarks;
+                myProductItemSales.mIsPayable = sales.mIsPayable;
+                myProductItemSales.mNetPurchasesSales = sales.mNetPurchasesSales;
+                myProductItemSales.mVat = sales.mVat;
+                myProductItemSales.mDiscount = sales.mDiscount;
+                myProductItemSales.mNoSequence = sales.mNoSequence;
+                myProductItemSales.mFormulaString = sales.mFormulaString;
+                myProductItemSales.mChartOfAccountId = sales.mChartOfAccountId;
+                myProductItemSales.mChartOfAccountIdCode = sales.mChartOfAccountIdCode;
+                myProductItemSales.mChartOfAccountIdName = sales.mChartOfAccountIdName;
+                myProductItemSalesCollection.Add(myProductItemSales);
             }
 
             myProductItem.mProductItemSalesCollection = myProductItemSalesCollection;
