@@ -230,12 +230,12 @@ namespace Vellaza.Pelnonix.Bll
 				// only after the current lines are saved.
 				if (myAccountsReceivable.mAccountsReceivableProductDetailsCollectionDeleted != null)
 				{
-					foreach (AccountsReceivableProductDetails myMoignoreAccountsReceivableProductDetails in myAccountsReceivable.mAccountsReceivableProductDetailsCollectionDeleted)
+					foreach (AccountsReceivableProductDetails myAccountsReceivableProductDetails in myAccountsReceivable.mAccountsReceivableProductDetailsCollectionDeleted)
 					{
-						myMoignoreAccountsReceivableProductDetails.mUserFullName = myAccountsReceivable.mUserFullName;
+						myAccountsReceivableProductDetails.mUserFullName = myAccountsReceivable.mUserFullName;
 						// These rows are not given the parent id, because deletion works from
 						// their own mId.
-						AccountsReceivableProductDetailsManager.Delete(myMoignoreAccountsReceivableProductDetails);
+						AccountsReceivableProductDetailsManager.Delete(myAccountsReceivableProductDetails);
 					}
 				}
 
@@ -260,10 +260,10 @@ namespace Vellaza.Pelnonix.Bll
 				// writes its own audit row.
 				if (myAccountsReceivable.mAccountsReceivableDetailsCollectionDeleted != null)
 				{
-					foreach (AccountsReceivableDetails myMoignoreAccountsReceivableDetails in myAccountsReceivable.mAccountsReceivableDetailsCollectionDeleted)
+					foreach (AccountsReceivableDetails myAccountsReceivableDetails in myAccountsReceivable.mAccountsReceivableDetailsCollectionDeleted)
 					{
-						myMoignoreAccountsReceivableDetails.mUserFullName = myAccountsReceivable.mUserFullName;
-						AccountsReceivableDetailsManager.Delete(myMoignoreAccountsReceivableDetails);
+						myAccountsReceivableDetails.mUserFullName = myAccountsReceivable.mUserFullName;
+						AccountsReceivableDetailsManager.Delete(myAccountsReceivableDetails);
 					}
 				}
 
