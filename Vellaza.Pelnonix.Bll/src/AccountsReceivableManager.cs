@@ -51,8 +51,8 @@ namespace Vellaza.Pelnonix.Bll
 		{
             // Always called with a blank criteria, so the data layer receives no filter values
             // from here.
-            AccountsReceivableCriteria ssAccountsReceivableCriteria= new AccountsReceivableCriteria();
-            return AccountsReceivableDB.GetListAgingScheduleListAccounts(ssAccountsReceivableCriteria);
+            AccountsReceivableCriteria accountsreceivableCriteria= new AccountsReceivableCriteria();
+            return AccountsReceivableDB.GetListAgingScheduleListAccounts(accountsreceivableCriteria);
 		}
 
 		public static AccountsReceivableCollection GetListAgingScheduleList(AccountsReceivableCriteria accountsreceivableCriteria)
