@@ -35,38 +35,38 @@ using Vellaza.Pelnonix.Audit;
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static AccountsReceivableSalesCollection GetList()
         {
-            AccountsReceivableSalesCriteria accountspayablereceivingCriteria = new AccountsReceivableSalesCriteria();
+            AccountsReceivableSalesCriteria accountsreceivablesalesCriteria = new AccountsReceivableSalesCriteria();
             // Empty sort and -1 paging values return the full list unsorted and unpaged.
-            return GetList(accountspayablereceivingCriteria, string.Empty, -1, -1);
+            return GetList(accountsreceivablesalesCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountsReceivableSalesCollection GetList(string sortExpression)
         {
-            AccountsReceivableSalesCriteria accountspayablereceivingCriteria = new AccountsReceivableSalesCriteria();
-            return GetList(accountspayablereceivingCriteria, sortExpression, -1, -1);
+            AccountsReceivableSalesCriteria accountsreceivablesalesCriteria = new AccountsReceivableSalesCriteria();
+            return GetList(accountsreceivablesalesCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountsReceivableSalesCollection GetList(int startRowIndex, int maximumRows)
         {
-            AccountsReceivableSalesCriteria accountspayablereceivingCriteria = new AccountsReceivableSalesCriteria();
-            return GetList(accountspayablereceivingCriteria, string.Empty, startRowIndex, maximumRows);
+            AccountsReceivableSalesCriteria accountsreceivablesalesCriteria = new AccountsReceivableSalesCriteria();
+            return GetList(accountsreceivablesalesCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static AccountsReceivableSalesCollection GetList(AccountsReceivableSalesCriteria accountspayablereceivingCriteria)
+        public static AccountsReceivableSalesCollection GetList(AccountsReceivableSalesCriteria accountsreceivablesalesCriteria)
         {
-            return GetList(accountspayablereceivingCriteria, string.Empty, -1, -1);
+            return GetList(accountsreceivablesalesCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
         /// The full criteria result is loaded, then sorted and paged in memory.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static AccountsReceivableSalesCollection GetList(AccountsReceivableSalesCriteria accountspayablereceivingCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static AccountsReceivableSalesCollection GetList(AccountsReceivableSalesCriteria accountsreceivablesalesCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            AccountsReceivableSalesCollection myAccountsReceivableSalesCollection = AccountsReceivableSalesDB.GetList(accountspayablereceivingCriteria);
+            AccountsReceivableSalesCollection myAccountsReceivableSalesCollection = AccountsReceivableSalesDB.GetList(accountsreceivablesalesCriteria);
             //apply sorting
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -89,9 +89,9 @@ using Vellaza.Pelnonix.Audit;
             }
         }
 
-        public static int SelectCountForGetList(AccountsReceivableSalesCriteria accountspayablereceivingCriteria)
+        public static int SelectCountForGetList(AccountsReceivableSalesCriteria accountsreceivablesalesCriteria)
         {
-            return AccountsReceivableSalesDB.SelectCountForGetList(accountspayablereceivingCriteria);
+            return AccountsReceivableSalesDB.SelectCountForGetList(accountsreceivablesalesCriteria);
         }
 		
         [DataObjectMethod(DataObjectMethodType.Select, false)]
@@ -156,8 +156,8 @@ using Vellaza.Pelnonix.Audit;
         /// values.
         /// </summary>
         private static void AuditUpdate(AccountsReceivableSales myAccountsReceivableSales){
-            AccountsReceivableSales audit_accountspayablereceiving = GetItem(myAccountsReceivableSales.mId);
-            AuditCollection myAuditCollection = AccountsReceivableSalesAudit.Audit(myAccountsReceivableSales, audit_accountspayablereceiving);
+            AccountsReceivableSales audit_accountsreceivablesales = GetItem(myAccountsReceivableSales.mId);
+            AuditCollection myAuditCollection = AccountsReceivableSalesAudit.Audit(myAccountsReceivableSales, audit_accountsreceivablesales);
             if (myAuditCollection != null) {
                 foreach (BusinessEntities.Audit myAudit in myAuditCollection) {
                     AuditManager.AuditSave(false, myAudit);
