@@ -145,12 +145,12 @@ if (myPettyCashVoucher.mId != 0) //if it is not new
             // is not checked.
             if (myPettyCashVoucher.mPettyCashVoucherDetailCollectionDeleted != null)
             {
-                foreach (PettyCashVoucherDetail ProductItemCashDisbursementDetail in myPettyCashVoucher.mPettyCashVoucherDetailCollectionDeleted)
+                foreach (PettyCashVoucherDetail pettycashvoucherdetail in myPettyCashVoucher.mPettyCashVoucherDetailCollectionDeleted)
                 {
 
-                    ProductItemCashDisbursementDetail.mUserFullName = myPettyCashVoucher.mUserFullName;
+                    pettycashvoucherdetail.mUserFullName = myPettyCashVoucher.mUserFullName;
 
-                    PettyCashVoucherDetailManager.Delete(ProductItemCashDisbursementDetail);
+                    PettyCashVoucherDetailManager.Delete(pettycashvoucherdetail);
                 }
             }
 
