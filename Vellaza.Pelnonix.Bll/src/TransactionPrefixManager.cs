@@ -159,8 +159,8 @@ namespace Vellaza.Pelnonix.Bll
 
         private static void AuditUpdate(TransactionPrefix myTransactionPrefix)
         {
-            TransactionPrefix transactionprefixDB = TransactionPrefixManager.GetItem(myTransactionPrefix.mId);
-            AuditCollection auditCollection = TransactionPrefixAudit.Audit(myTransactionPrefix, transactionprefixDB);
+            TransactionPrefix oldTransactionPrefix = TransactionPrefixManager.GetItem(myTransactionPrefix.mId);
+            AuditCollection auditCollection = TransactionPrefixAudit.Audit(myTransactionPrefix, oldTransactionPrefix);
             // A null collection writes no audit entries.
             if (auditCollection != null)
                 foreach (Vellaza.Pelnonix.BusinessEntities.Audit audit in auditCollection)
