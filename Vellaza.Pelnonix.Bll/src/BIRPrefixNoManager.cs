@@ -198,8 +198,8 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int moduleId = 12;
-            AuditManager.AuditInsert(false, myBIRPrefixNo.mUserFullName, moduleId, id, "Insert");
+            const int tableId = 12;
+            AuditManager.AuditInsert(false, myBIRPrefixNo.mUserFullName, tableId, id, "Insert");
         }
 
         private static void AuditDelete(BIRPrefixNo myBIRPrefixNo)
@@ -207,8 +207,8 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int moduleId = 12;
-            AuditManager.AuditDelete(false, myBIRPrefixNo.mUserFullName, moduleId, myBIRPrefixNo.mId, "Delete");
+            const int tableId = 12;
+            AuditManager.AuditDelete(false, myBIRPrefixNo.mUserFullName, tableId, myBIRPrefixNo.mId, "Delete");
         }
 
         private static void AuditUpdate(BIRPrefixNo myBIRPrefixNo)

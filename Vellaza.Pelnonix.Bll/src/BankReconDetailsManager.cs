@@ -211,8 +211,8 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int moduleId = 62;
-            AuditManager.AuditInsert(false, myBankReconDetails.mUserFullName, moduleId, id, "Insert");
+            const int tableId = 62;
+            AuditManager.AuditInsert(false, myBankReconDetails.mUserFullName, tableId, id, "Insert");
         }
 
         private static void AuditDelete(BankReconDetails myBankReconDetails)
@@ -220,8 +220,8 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int moduleId = 62;
-            AuditManager.AuditDelete(false, myBankReconDetails.mUserFullName, moduleId, myBankReconDetails.mId, "Delete");
+            const int tableId = 62;
+            AuditManager.AuditDelete(false, myBankReconDetails.mUserFullName, tableId, myBankReconDetails.mId, "Delete");
         }
 
         private static void AuditUpdate(BankReconDetails myBankReconDetails)

@@ -224,8 +224,8 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int moduleId = 61;
-            AuditManager.AuditInsert(false, myBankRecon.mUserFullName, moduleId, id, "Insert");
+            const int tableId = 61;
+            AuditManager.AuditInsert(false, myBankRecon.mUserFullName, tableId, id, "Insert");
         }
 
         private static void AuditDelete(BankRecon myBankRecon)
@@ -233,8 +233,8 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int moduleId = 61;
-            AuditManager.AuditDelete(false, myBankRecon.mUserFullName, moduleId, myBankRecon.mId, "Delete");
+            const int tableId = 61;
+            AuditManager.AuditDelete(false, myBankRecon.mUserFullName, tableId, myBankRecon.mId, "Delete");
         }
 
         private static void AuditUpdate(BankRecon myBankRecon)
