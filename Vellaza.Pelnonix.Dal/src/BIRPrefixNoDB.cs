@@ -120,7 +120,7 @@ namespace Vellaza.Pelnonix.Dal
             {
                 throw new InvalidSaveOperationException("Can't save a birprefixno in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
-            int officialEmployeesId = 0;
+            int birprefixnoId = 0;
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
@@ -151,10 +151,10 @@ namespace Vellaza.Pelnonix.Dal
                 // The new concurrency id is stored back on the object, so a second Save of the
                 // same instance uses the current row version.
                 myBIRPrefixNo.mConcurrencyId = (byte[])Helpers.GetConcurrencyId(myCommand);
-                officialEmployeesId = Helpers.GetBusinessBaseId(myCommand);
+                birprefixnoId = Helpers.GetBusinessBaseId(myCommand);
                 myCommand.Connection.Close();
             }
-            return officialEmployeesId;
+            return birprefixnoId;
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace Vellaza.Pelnonix.Dal
             {
                 throw new InvalidSaveOperationException("Can't save a cashreceiptvoucherap in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
-            int branchesId = 0;
+            int cashreceiptvoucherarId = 0;
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
@@ -157,10 +157,10 @@ namespace Vellaza.Pelnonix.Dal
                 // Refreshes the row version on the object so a later save is not rejected as a
                 // conflict.
                 myCashReceiptVoucherAR.mConcurrencyId = (byte[])Helpers.GetConcurrencyId(myCommand);
-                branchesId = Helpers.GetBusinessBaseId(myCommand);
+                cashreceiptvoucherarId = Helpers.GetBusinessBaseId(myCommand);
                 myCommand.Connection.Close();
             }
-            return branchesId;
+            return cashreceiptvoucherarId;
         }
 
         /// <summary>
