@@ -90,8 +90,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountCategory GetItem(int id)
         {
-            AccountCategory myAccountCategory = AccountCategoryDB.GetItem(id);
-            return myAccountCategory;
+            return AccountCategoryDB.GetItem(id);
         }
 
         #endregion

@@ -102,8 +102,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountClassification GetItem(int id)
         {
-            AccountClassification myAccountClassification = AccountClassificationDB.GetItem(id);
-            return myAccountClassification;
+            return AccountClassificationDB.GetItem(id);
         }
 
         #endregion

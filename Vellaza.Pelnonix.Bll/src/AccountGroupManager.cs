@@ -82,8 +82,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountGroup GetItem(int id)
         {
-            AccountGroup myAccountGroup = AccountGroupDB.GetItem(id);
-            return myAccountGroup;
+            return AccountGroupDB.GetItem(id);
         }
 
         #endregion

@@ -82,9 +82,8 @@ using Vellaza.Pelnonix.Audit;
 		
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountType GetItem(int id) {
-            AccountType myAccountType = AccountTypeDB.GetItem(id);
             //return found object
-            return myAccountType;
+            return AccountTypeDB.GetItem(id);
         }
 
 

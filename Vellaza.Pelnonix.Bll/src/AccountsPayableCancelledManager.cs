@@ -88,8 +88,7 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
         public static AccountsPayableCancelled GetItem(int id)
         {
-            AccountsPayableCancelled myAccountsPayableCancelled = AccountsPayableCancelledDB.GetItem(id);
-            return myAccountsPayableCancelled;
+            return AccountsPayableCancelledDB.GetItem(id);
         }
 
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Update, true)]

@@ -92,8 +92,7 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
         public static AccountsPayableDetails GetItem(int id)
         {
-            AccountsPayableDetails myAccountsPayableDetails = AccountsPayableDetailsDB.GetItem(id);
-            return myAccountsPayableDetails;
+            return AccountsPayableDetailsDB.GetItem(id);
         }
 
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Update, true)]

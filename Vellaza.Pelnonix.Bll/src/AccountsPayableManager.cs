@@ -216,9 +216,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountsPayable GetItem(int id)
         {
-            AccountsPayable myAccountsPayable = AccountsPayableDB.GetItem(id);
 
-            return myAccountsPayable;
+            return AccountsPayableDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -129,9 +129,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountsPayableProductDetails GetItem(int id)
         {
-            AccountsPayableProductDetails myAccountsPayableProductDetails = AccountsPayableProductDetailsDB.GetItem(id);
 
-            return myAccountsPayableProductDetails;
+            return AccountsPayableProductDetailsDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

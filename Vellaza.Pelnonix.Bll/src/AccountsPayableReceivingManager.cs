@@ -160,9 +160,8 @@ namespace Vellaza.Pelnonix.Bll
         public static AccountsPayableReceiving GetItem(int id)
         {
             // A missing id yields whatever the data layer returns for it; nothing is checked here.
-            AccountsPayableReceiving accountspayablereceiving = AccountsPayableReceivingDB.GetItem(id);
 
-            return accountspayablereceiving;
+            return AccountsPayableReceivingDB.GetItem(id);
         }
         #endregion
 

@@ -140,9 +140,8 @@ namespace Vellaza.Pelnonix.Bll
         public static AccountsPayableReversingEntries GetItem(int id)
         {
             // No check is made on the result; a missing id yields whatever the data layer returns.
-            AccountsPayableReversingEntries accountspayablereversingentries = AccountsPayableReversingEntriesDB.GetItem(id);
 
-            return accountspayablereversingentries;
+            return AccountsPayableReversingEntriesDB.GetItem(id);
         }
         #endregion
 

@@ -151,9 +151,8 @@ namespace Vellaza.Pelnonix.Bll
         public static AccountsReceivableCancelled GetItem(int id)
         {
             // The data layer's result is returned without any null check.
-            AccountsReceivableCancelled accountsreceivablecancelled = AccountsReceivableCancelledDB.GetItem(id);
 
-            return accountsreceivablecancelled;
+            return AccountsReceivableCancelledDB.GetItem(id);
         }
         #endregion
 

@@ -154,9 +154,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static AccountsReceivableDetails GetItem(int id)
 		{
-			AccountsReceivableDetails item;			
-			item = AccountsReceivableDetailsDB.GetItem(id);
-			return item;
+			return AccountsReceivableDetailsDB.GetItem(id);
 		}
 
 		#endregion

@@ -177,9 +177,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static AccountsReceivable GetItem(int id)
 		{
-			AccountsReceivable item;			
-			item = AccountsReceivableDB.GetItem(id);
-			return item;
+			return AccountsReceivableDB.GetItem(id);
 		}
 
 		#endregion

@@ -89,9 +89,8 @@ using Vellaza.Pelnonix.Audit;
 		
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountsReceivableProductDetails GetItem(int id) {
-            AccountsReceivableProductDetails myAccountsReceivableProductDetails = AccountsReceivableProductDetailsDB.GetItem(id);
             //return found object
-            return myAccountsReceivableProductDetails;
+            return AccountsReceivableProductDetailsDB.GetItem(id);
         }
 
 

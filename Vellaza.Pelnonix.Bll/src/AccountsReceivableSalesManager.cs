@@ -96,9 +96,8 @@ using Vellaza.Pelnonix.Audit;
 		
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AccountsReceivableSales GetItem(int id) {
-            AccountsReceivableSales myAccountsReceivableSales = AccountsReceivableSalesDB.GetItem(id);
             //return found object
-            return myAccountsReceivableSales;
+            return AccountsReceivableSalesDB.GetItem(id);
         }
 
 

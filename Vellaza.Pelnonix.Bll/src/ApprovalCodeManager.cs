@@ -102,8 +102,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ApprovalCode GetItem(int id)
         {
-            ApprovalCode myApprovalCode = ApprovalCodeDB.GetItem(id);
-            return myApprovalCode;
+            return ApprovalCodeDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -93,8 +93,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ApprovalCodeRequest GetItem(int id)
         {
-            ApprovalCodeRequest myApprovalCodeRequest = ApprovalCodeRequestDB.GetItem(id);
-            return myApprovalCodeRequest;
+            return ApprovalCodeRequestDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

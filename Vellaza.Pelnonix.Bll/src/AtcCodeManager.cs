@@ -89,8 +89,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AtcCode GetItem(int id)
         {
-            AtcCode myAtcCode = AtcCodeDB.GetItem(id);
-            return myAtcCode;
+            return AtcCodeDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

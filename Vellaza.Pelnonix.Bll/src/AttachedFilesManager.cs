@@ -88,9 +88,8 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static AttachedFiles GetItem(int id)
 		{
-			var attachedfiles = AttachedFilesDB.GetItem(id);
 
-			return attachedfiles;
+			return AttachedFilesDB.GetItem(id);
 		}
 		#endregion
 

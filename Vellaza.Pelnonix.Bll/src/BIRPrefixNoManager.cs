@@ -137,8 +137,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static BIRPrefixNo GetItem(int id)
         {
-            BIRPrefixNo myBIRPrefixNo = BIRPrefixNoDB.GetItem(id);
-            return myBIRPrefixNo;          
+            return BIRPrefixNoDB.GetItem(id);
         }
 
         #endregion

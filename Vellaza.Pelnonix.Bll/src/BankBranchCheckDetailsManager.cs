@@ -86,9 +86,8 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static BankBranchCheckDetails GetItem(int id)
 		{
-			var bankbranchcheckdetails = BankBranchCheckDetailsDB.GetItem(id);
 
-			return bankbranchcheckdetails;
+			return BankBranchCheckDetailsDB.GetItem(id);
 		}
 		#endregion
 

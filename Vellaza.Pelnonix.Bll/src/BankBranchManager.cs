@@ -84,9 +84,8 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static BankBranch GetItem(int id)
 		{
-			var bankbranch = BankBranchDB.GetItem(id);
 
-			return bankbranch;
+			return BankBranchDB.GetItem(id);
 		}
 		#endregion
 

@@ -148,8 +148,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static BankReconDetails GetItem(int id)
         {
-            BankReconDetails myBankReconDetails = BankReconDetailsDB.GetItem(id);
-            return myBankReconDetails;          
+            return BankReconDetailsDB.GetItem(id);
         }
 
         #endregion

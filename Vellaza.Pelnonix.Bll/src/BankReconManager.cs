@@ -129,8 +129,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static BankRecon GetItem(int id)
         {
-            BankRecon myBankRecon = BankReconDB.GetItem(id);
-            return myBankRecon;          
+            return BankReconDB.GetItem(id);
         }
 
         #endregion

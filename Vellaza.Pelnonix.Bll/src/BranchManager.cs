@@ -149,8 +149,7 @@ namespace Vellaza.Pelnonix.Bll
 		public static Branch GetItem(int id)
 		{
 			// Whatever the data layer returns for an unknown id is passed through unchanged.
-			Branch branch = BranchDB.GetItem(id);
-			return branch;
+			return BranchDB.GetItem(id);
 		}
 		#endregion
 

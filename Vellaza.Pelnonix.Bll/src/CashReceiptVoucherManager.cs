@@ -88,8 +88,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static CashReceiptVoucher GetItem(int id)
 		{
-			CashReceiptVoucher cashreceiptvoucher = CashReceiptVoucherDB.GetItem(id);
-			return cashreceiptvoucher;
+			return CashReceiptVoucherDB.GetItem(id);
 		}
 
 		#endregion

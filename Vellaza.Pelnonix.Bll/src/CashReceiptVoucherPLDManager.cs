@@ -71,8 +71,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static CashReceiptVoucherPLD GetItem(int id)
 		{
-			CashReceiptVoucherPLD cashreceiptvoucherpld = CashReceiptVoucherPLDDB.GetItem(id);
-			return cashreceiptvoucherpld;
+			return CashReceiptVoucherPLDDB.GetItem(id);
 		}
 
 		#endregion

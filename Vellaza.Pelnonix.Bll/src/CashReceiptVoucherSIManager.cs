@@ -77,9 +77,8 @@ namespace Vellaza.Pelnonix.Bll
     [DataObjectMethod(DataObjectMethodType.Select, false)]
     public static CashReceiptVoucherSI GetItem(int id)
     {
-        CashReceiptVoucherSI myCashReceiptVoucherSI = Dal.CashReceiptVoucherSIDB.GetItem(id);
 
-        return myCashReceiptVoucherSI;
+        return Dal.CashReceiptVoucherSIDB.GetItem(id);
     }
 	
 	[DataObjectMethod(DataObjectMethodType.Update, true)]

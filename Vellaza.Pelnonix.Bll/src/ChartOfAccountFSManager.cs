@@ -73,9 +73,8 @@ namespace Vellaza.Pelnonix.Bll
     [DataObjectMethod(DataObjectMethodType.Select, false)]
     public static ChartOfAccountFS GetItem(int id)
     {
-        ChartOfAccountFS myChartOfAccountFS = Dal.ChartOfAccountFSDB.GetItem(id);
 
-        return myChartOfAccountFS;
+        return Dal.ChartOfAccountFSDB.GetItem(id);
     }
 	
 	[DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -81,9 +81,8 @@ namespace Vellaza.Pelnonix.Bll
     [DataObjectMethod(DataObjectMethodType.Select, false)]
     public static ChartOfAccount GetItem(int id)
     {
-        ChartOfAccount myChartOfAccount = Dal.ChartOfAccountDB.GetItem(id);
 
-        return myChartOfAccount;
+        return Dal.ChartOfAccountDB.GetItem(id);
     }
 	
 	[DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -74,15 +74,13 @@ namespace Vellaza.Pelnonix.Bll
 		/// </summary>
 		public static int SelectCountForGetList(ChartOfAccountSetupCriteria chartofaccountsetupCriteria)
 		{
-			var chartofaccountsetupCollection = ChartOfAccountSetupDB.SelectCountForGetList(chartofaccountsetupCriteria);
-			return chartofaccountsetupCollection;
+			return ChartOfAccountSetupDB.SelectCountForGetList(chartofaccountsetupCriteria);
 		}
 		
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static ChartOfAccountSetup GetItem(int id)
 		{
-			var chartofaccountsetup = ChartOfAccountSetupDB.GetItem(id);
-			return chartofaccountsetup;
+			return ChartOfAccountSetupDB.GetItem(id);
 		}
 		
 		#endregion

@@ -22,8 +22,7 @@ namespace Vellaza.Pelnonix.Bll
         /// </summary>
         public static double GetListCurrencyRate(int from_currency_by_id, DateTime date)
         {
-            double conversion_rate = CompanyNamesDB.GetListCurrencyRate(from_currency_by_id, date);            
-            return conversion_rate;
+            return CompanyNamesDB.GetListCurrencyRate(from_currency_by_id, date);
         }
 
         /// <summary>
@@ -33,9 +32,8 @@ namespace Vellaza.Pelnonix.Bll
         {
             
             CompanyNamesCriteria companynamesCriteria = new CompanyNamesCriteria();            
-            CompanyNamesCollection companynamesCollection = CompanyNamesDB.GetListCurrency(companynamesCriteria);                     
 
-            return companynamesCollection;
+            return CompanyNamesDB.GetListCurrency(companynamesCriteria);
         }
 
 		#region Get Methods
@@ -94,15 +92,13 @@ namespace Vellaza.Pelnonix.Bll
 
 		public static int SelectCountForGetList(CompanyNamesCriteria companynamesCriteria)
 		{
-			var companynamesCollection = CompanyNamesDB.SelectCountForGetList(companynamesCriteria);
-			return companynamesCollection;
+			return CompanyNamesDB.SelectCountForGetList(companynamesCriteria);
 		}
 		
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static CompanyNames GetItem(int id)
 		{
-			var companynames = CompanyNamesDB.GetItem(id);
-			return companynames;
+			return CompanyNamesDB.GetItem(id);
 		}
 		
 		#endregion

@@ -70,15 +70,13 @@ namespace Vellaza.Pelnonix.Bll
 
 		public static int SelectCountForGetList(CompanyProfileCriteria companyprofileCriteria)
 		{
-			var companyprofileCollection = CompanyProfileDB.SelectCountForGetList(companyprofileCriteria);
-			return companyprofileCollection;
+			return CompanyProfileDB.SelectCountForGetList(companyprofileCriteria);
 		}
 		
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static CompanyProfile GetItem(int id)
 		{
-			var companyprofile = CompanyProfileDB.GetItem(id);
-			return companyprofile;
+			return CompanyProfileDB.GetItem(id);
 		}
 		
 		#endregion

@@ -148,8 +148,7 @@ namespace Vellaza.Pelnonix.Bll
         public static DefaultModuleSettings GetItem(int id)
 		{
             // The data-layer result for the id is returned unchanged.
-            DefaultModuleSettings defaultmodulesettings = DefaultModuleSettingsDB.GetItem(id);
-            return defaultmodulesettings;
+            return DefaultModuleSettingsDB.GetItem(id);
 		}
 		#endregion
 

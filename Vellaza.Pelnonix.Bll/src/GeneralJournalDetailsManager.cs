@@ -89,9 +89,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static GeneralJournalDetails GetItem(int id)
         {
-            GeneralJournalDetails myGeneralJournalDetails = GeneralJournalDetailsDB.GetItem(id);
 
-            return myGeneralJournalDetails;
+            return GeneralJournalDetailsDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

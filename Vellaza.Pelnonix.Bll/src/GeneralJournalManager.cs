@@ -149,9 +149,8 @@ namespace Vellaza.Pelnonix.Bll
         public static GeneralJournal GetItem(int id)
         {
             // Whatever the data layer returns for an unknown id is passed through unchanged.
-            GeneralJournal myGeneralJournal = GeneralJournalDB.GetItem(id);
 
-            return myGeneralJournal;
+            return GeneralJournalDB.GetItem(id);
         }
 
         /// <summary>

@@ -84,8 +84,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static HistoryPrint GetItem(int id)
 		{
-			HistoryPrint historyprint = HistoryPrintDB.GetItem(id);
-			return historyprint;
+			return HistoryPrintDB.GetItem(id);
 		}
         
 		[DataObjectMethod(DataObjectMethodType.Update, true)]

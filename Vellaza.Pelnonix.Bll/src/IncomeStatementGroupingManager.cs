@@ -83,8 +83,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static IncomeStatementGrouping GetItem(int id)
 		{
-			IncomeStatementGrouping incomestatementgrouping = IncomeStatementGroupingDB.GetItem(id);
-			return incomestatementgrouping;
+			return IncomeStatementGroupingDB.GetItem(id);
 		}
         
 		[DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -76,8 +76,7 @@ namespace Vellaza.Pelnonix.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static Inventory GetItem(int id)
 		{
-			Inventory inventory = InventoryDB.GetItem(id);
-			return inventory;
+			return InventoryDB.GetItem(id);
 		}
         
 		[DataObjectMethod(DataObjectMethodType.Update, true)]

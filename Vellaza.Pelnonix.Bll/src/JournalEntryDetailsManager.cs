@@ -92,9 +92,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static JournalEntryDetails GetItem(int id)
         {
-            JournalEntryDetails myJournalEntryDetails = JournalEntryDetailsDB.GetItem(id);
 
-            return myJournalEntryDetails;
+            return JournalEntryDetailsDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

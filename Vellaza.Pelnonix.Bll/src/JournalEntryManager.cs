@@ -91,9 +91,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static JournalEntry GetItem(int id)
         {
-            JournalEntry myJournalEntry = JournalEntryDB.GetItem(id);
 
-            return myJournalEntry;
+            return JournalEntryDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

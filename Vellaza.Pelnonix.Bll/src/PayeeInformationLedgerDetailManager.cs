@@ -136,9 +136,8 @@ namespace Vellaza.Pelnonix.Bll
         public static PayeeInformationLedgerDetail GetItem(int id)
         {
             // Whatever the data layer returns for an unknown id is passed through unchanged.
-            PayeeInformationLedgerDetail myPayeeInformationLedgerDetail = PayeeInformationLedgerDetailDB.GetItem(id);
 
-            return myPayeeInformationLedgerDetail;
+            return PayeeInformationLedgerDetailDB.GetItem(id);
         }
 
         /// <summary>

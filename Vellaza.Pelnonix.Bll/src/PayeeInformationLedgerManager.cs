@@ -126,9 +126,8 @@ namespace Vellaza.Pelnonix.Bll
         public static PayeeInformationLedger GetItem(int id)
         {
             // Whatever the data layer returns for an unknown id is passed through unchanged.
-            PayeeInformationLedger myPayeeInformationLedger = PayeeInformationLedgerDB.GetItem(id);
 
-            return myPayeeInformationLedger;
+            return PayeeInformationLedgerDB.GetItem(id);
         }
 
         /// <summary>

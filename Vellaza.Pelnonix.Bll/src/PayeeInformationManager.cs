@@ -24,8 +24,7 @@ namespace Vellaza.Pelnonix.Bll
         /// </summary>
         public static PayeeInformation GetItemVerify(int id)
         {
-            PayeeInformation payeeinformation = PayeeInformationDB.GetItemVerify(id);
-            return payeeinformation;
+            return PayeeInformationDB.GetItemVerify(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, true)]
@@ -88,8 +87,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PayeeInformation GetItem(int id)
         {
-            PayeeInformation payeeinformation = PayeeInformationDB.GetItem(id);
-            return payeeinformation;
+            return PayeeInformationDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

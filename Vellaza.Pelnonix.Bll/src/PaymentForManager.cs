@@ -77,8 +77,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PaymentFor GetItem(int id)
         {
-            PaymentFor paymentfor = PaymentForDB.GetItem(id);
-            return paymentfor;
+            return PaymentForDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -77,8 +77,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PaymentType GetItem(int id)
         {
-            PaymentType paymenttype = PaymentTypeDB.GetItem(id);
-            return paymenttype;
+            return PaymentTypeDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

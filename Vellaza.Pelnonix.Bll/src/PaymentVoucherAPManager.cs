@@ -135,8 +135,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PaymentVoucherAP GetItem(int id)
         {
-            PaymentVoucherAP myPaymentVoucherAP = (PaymentVoucherAPDB.GetItem(id));
-            return myPaymentVoucherAP;
+            return PaymentVoucherAPDB.GetItem(id);
         }
 
 

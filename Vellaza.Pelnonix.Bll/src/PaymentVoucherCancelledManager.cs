@@ -158,8 +158,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PaymentVoucherCancelled GetItem(int id)
         {
-            PaymentVoucherCancelled myPaymentVoucherCancelled = (PaymentVoucherCancelledDB.GetItem(id));
-            return myPaymentVoucherCancelled;
+            return PaymentVoucherCancelledDB.GetItem(id);
         }
 
 

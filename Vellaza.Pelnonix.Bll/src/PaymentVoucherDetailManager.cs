@@ -126,8 +126,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PaymentVoucherDetail GetItem(int id)
         {
-            PaymentVoucherDetail myPaymentVoucherDetail = (PaymentVoucherDetailDB.GetItem(id));
-            return myPaymentVoucherDetail;
+            return PaymentVoucherDetailDB.GetItem(id);
         }
 
 

@@ -129,8 +129,7 @@ namespace Vellaza.Pelnonix.Bll
       [DataObjectMethod(DataObjectMethodType.Select, false)]
       public static PaymentVoucherPLD GetItem(int id)
       {
-          PaymentVoucherPLD myPaymentVoucherPLD = PaymentVoucherPLDDB.GetItem(id);
-          return myPaymentVoucherPLD;
+          return PaymentVoucherPLDDB.GetItem(id);
       }
       /// <summary>
       /// Saves the specified my paymentvoucherpld.

@@ -126,8 +126,7 @@ namespace Vellaza.Pelnonix.Bll
       [DataObjectMethod(DataObjectMethodType.Select, false)]
       public static PaymentVoucherPO GetItem(int id)
       {
-          PaymentVoucherPO myPaymentVoucherPO = PaymentVoucherPODB.GetItem(id);
-          return myPaymentVoucherPO;
+          return PaymentVoucherPODB.GetItem(id);
       }
       /// <summary>
       /// Saves the specified my paymentvoucherpo.

@@ -142,8 +142,7 @@ namespace Vellaza.Pelnonix.Bll
       [DataObjectMethod(DataObjectMethodType.Select, false)]
       public static PettyCashVoucherCancelled GetItem(int id)
       {
-          PettyCashVoucherCancelled myPettyCashVoucherCancelled = PettyCashVoucherCancelledDB.GetItem(id);
-          return myPettyCashVoucherCancelled;
+          return PettyCashVoucherCancelledDB.GetItem(id);
       }
       /// <summary>
       /// Saves the specified my pettycashvouchercancelled.

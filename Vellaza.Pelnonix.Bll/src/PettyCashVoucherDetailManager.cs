@@ -78,8 +78,7 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
         public static PettyCashVoucherDetail GetItem(int id) 
         {
-            PettyCashVoucherDetail myPettyCashVoucherDetail = PettyCashVoucherDetailDB.GetItem(id);
-return myPettyCashVoucherDetail;
+return PettyCashVoucherDetailDB.GetItem(id);
         }
 
         #endregion

@@ -88,8 +88,7 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
         public static PettyCashVoucher GetItem(int id) 
         {
-            PettyCashVoucher myPettyCashVoucher = PettyCashVoucherDB.GetItem(id);
-return myPettyCashVoucher;
+return PettyCashVoucherDB.GetItem(id);
         }
 
         #endregion

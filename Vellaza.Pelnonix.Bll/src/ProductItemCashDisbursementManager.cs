@@ -90,8 +90,7 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
         public static ProductItemCashDisbursement GetItem(int id) 
         {
-            ProductItemCashDisbursement myProductItemCashDisbursement = ProductItemCashDisbursementDB.GetItem(id);
-return myProductItemCashDisbursement;
+return ProductItemCashDisbursementDB.GetItem(id);
         }
 
         #endregion

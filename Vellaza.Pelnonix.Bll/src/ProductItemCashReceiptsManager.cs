@@ -111,8 +111,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static ProductItemCashReceipts GetItem(int id)
 		{
-			ProductItemCashReceipts myProductItemCashReceipts = ProductItemCashReceiptsDB.GetItem(id);
-			return myProductItemCashReceipts;
+			return ProductItemCashReceiptsDB.GetItem(id);
 		}
 		#endregion
 

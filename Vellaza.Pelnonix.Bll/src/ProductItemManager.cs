@@ -98,8 +98,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static ProductItem GetItem(int id)
 		{
-			ProductItem myProductItem = ProductItemDB.GetItem(id);
-			return myProductItem;
+			return ProductItemDB.GetItem(id);
 		}
 		#endregion
 

@@ -105,8 +105,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static ProductItemPurchase GetItem(int id)
 		{
-			ProductItemPurchase myProductItemPurchase = ProductItemPurchaseDB.GetItem(id);
-			return myProductItemPurchase;
+			return ProductItemPurchaseDB.GetItem(id);
 		}
 		#endregion
 

@@ -104,9 +104,8 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProductItemSales GetItem(int id)
         {
-            ProductItemSales _productitemsales = ProductItemSalesDB.GetItem(id);
 
-            return _productitemsales;
+            return ProductItemSalesDB.GetItem(id);
         }
         #endregion
 

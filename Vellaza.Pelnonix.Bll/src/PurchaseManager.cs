@@ -75,9 +75,8 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Purchase GetItem(int id)
         {
-            Purchase _purchase = PurchaseDB.GetItem(id);
 
-            return _purchase;
+            return PurchaseDB.GetItem(id);
         }
         #endregion
 

@@ -112,9 +112,8 @@ namespace Vellaza.Pelnonix.Bll
         [System.ComponentModel.DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TransactionBookDetails GetItem(int id)
         {
-            TransactionBookDetails _transactionbookdetails = TransactionBookDetailsDB.GetItem(id);
 
-            return _transactionbookdetails;
+            return TransactionBookDetailsDB.GetItem(id);
         }
         #endregion
 

@@ -82,9 +82,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TransactionBook GetItem(int id)
         {
-            TransactionBook myTransactionBook = TransactionBookDB.GetItem(id);
          
-            return myTransactionBook;
+            return TransactionBookDB.GetItem(id);
         }
         #endregion
 

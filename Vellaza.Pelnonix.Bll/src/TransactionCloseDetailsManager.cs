@@ -80,9 +80,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TransactionCloseDetails GetItem(int id)
         {
-            TransactionCloseDetails myTransactionCloseDetails = TransactionCloseDetailsDB.GetItem(id);
          
-            return myTransactionCloseDetails;
+            return TransactionCloseDetailsDB.GetItem(id);
         }
         #endregion
 

@@ -90,9 +90,8 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TransactionClose GetItem(int id)
         {
-            TransactionClose myTransactionClose = TransactionCloseDB.GetItem(id);
          
-            return myTransactionClose;
+            return TransactionCloseDB.GetItem(id);
         } 
         #endregion
 

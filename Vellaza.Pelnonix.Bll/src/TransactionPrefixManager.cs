@@ -65,8 +65,7 @@ namespace Vellaza.Pelnonix.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TransactionPrefix GetItem(int id)
         {
-            TransactionPrefix transactionprefix = TransactionPrefixDB.GetItem(id);
-            return transactionprefix;
+            return TransactionPrefixDB.GetItem(id);
         }
 
         private class TransactionPrefixComparer : IComparer<TransactionPrefix>
