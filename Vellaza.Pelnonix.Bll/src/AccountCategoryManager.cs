@@ -156,12 +156,12 @@ namespace Vellaza.Pelnonix.Bll
 
         private static void AuditInsert(AccountCategory myAccountCategory, int id)
         {
-	    AuditManager.AuditInsert(false, myAccountCategory.mUserFullName, 5, id, "Insert");
+	    AuditManager.AuditInsert(false, myAccountCategory.mUserFullName, (int)Tables.qaQt_AccountCategory, id, "Insert");
         }
 
         private static void AuditDelete(AccountCategory myAccountCategory)
         {
-            AuditManager.AuditDelete(false, myAccountCategory.mUserFullName, 5, myAccountCategory.mId, "Delete");
+            AuditManager.AuditDelete(false, myAccountCategory.mUserFullName, (int)Tables.qaQt_AccountCategory, myAccountCategory.mId, "Delete");
         }
 
         private static void AuditUpdate(AccountCategory myAccountCategory)

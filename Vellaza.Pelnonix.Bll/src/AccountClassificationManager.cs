@@ -170,12 +170,12 @@ namespace Vellaza.Pelnonix.Bll
         {
 	    // The numeric argument here matches the one in AuditDelete, so both audit kinds carry the
 	    // same value for this table.
-	    AuditManager.AuditInsert(false, myAccountClassification.mUserFullName, 6, id, "Insert");
+	    AuditManager.AuditInsert(false, myAccountClassification.mUserFullName, (int)Tables.qaQt_AccountClassification, id, "Insert");
         }
 
         private static void AuditDelete(AccountClassification myAccountClassification)
         {
-            AuditManager.AuditDelete(false, myAccountClassification.mUserFullName, 6, myAccountClassification.mId, "Delete");
+            AuditManager.AuditDelete(false, myAccountClassification.mUserFullName, (int)Tables.qaQt_AccountClassification, myAccountClassification.mId, "Delete");
         }
 
         private static void AuditUpdate(AccountClassification myAccountClassification)

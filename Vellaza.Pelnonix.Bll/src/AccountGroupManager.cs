@@ -147,12 +147,12 @@ namespace Vellaza.Pelnonix.Bll
 
         private static void AuditInsert(AccountGroup myAccountGroup, int id)
         {
-	    AuditManager.AuditInsert(false, myAccountGroup.mUserFullName, 7, id, "Insert");
+	    AuditManager.AuditInsert(false, myAccountGroup.mUserFullName, (int)Tables.qaQt_AccountGroup, id, "Insert");
         }
 
         private static void AuditDelete(AccountGroup myAccountGroup)
         {
-            AuditManager.AuditDelete(false, myAccountGroup.mUserFullName, 7, myAccountGroup.mId, "Delete");
+            AuditManager.AuditDelete(false, myAccountGroup.mUserFullName, (int)Tables.qaQt_AccountGroup, myAccountGroup.mId, "Delete");
         }
 
         private static void AuditUpdate(AccountGroup myAccountGroup)

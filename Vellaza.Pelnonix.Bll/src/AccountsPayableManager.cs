@@ -370,13 +370,13 @@ namespace Vellaza.Pelnonix.Bll
 
             // 19 is the audit category passed for accounts-payable headers. Keep it matching the
             // number used in AuditDelete.
-            AuditManager.AuditInsert(false, myAccountsPayable.mUserFullName, 19, id, "Insert");
+            AuditManager.AuditInsert(false, myAccountsPayable.mUserFullName, (int)Tables.qaQt_AccountsPayable, id, "Insert");
 
         }
 
         private static void AuditDelete(AccountsPayable myAccountsPayable)
         {
-            AuditManager.AuditDelete(false, myAccountsPayable.mUserFullName, 19, myAccountsPayable.mId, "Delete");
+            AuditManager.AuditDelete(false, myAccountsPayable.mUserFullName, (int)Tables.qaQt_AccountsPayable, myAccountsPayable.mId, "Delete");
 
         }
 

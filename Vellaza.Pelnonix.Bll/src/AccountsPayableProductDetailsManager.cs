@@ -191,12 +191,12 @@ namespace Vellaza.Pelnonix.Bll
             // 21 is the audit category used for product-detail lines, and the delete audit uses
             // the same number. The user name comes from the parent payable when this is called
             // from AccountsPayableManager.Save.
-            AuditManager.AuditInsert(false, myAccountsPayableProductDetails.mUserFullName, 21, id, "Insert");
+            AuditManager.AuditInsert(false, myAccountsPayableProductDetails.mUserFullName, (int)Tables.qaQt_AccountsPayableProductDetails, id, "Insert");
         }
 
         private static void AuditDelete(AccountsPayableProductDetails myAccountsPayableProductDetails)
         {
-            AuditManager.AuditDelete(false, myAccountsPayableProductDetails.mUserFullName, 21, myAccountsPayableProductDetails.mId, "Delete");
+            AuditManager.AuditDelete(false, myAccountsPayableProductDetails.mUserFullName, (int)Tables.qaQt_AccountsPayableProductDetails, myAccountsPayableProductDetails.mId, "Delete");
         }
 
         private static void AuditUpdate(AccountsPayableProductDetails myAccountsPayableProductDetails)

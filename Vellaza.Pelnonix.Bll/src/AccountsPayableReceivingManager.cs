@@ -249,7 +249,7 @@ namespace Vellaza.Pelnonix.Bll
             // type is grouped together.
             AuditManager.AuditInsert(false,
                 myAccountsPayableReceiving.mUserFullName,
-                34,
+                (int)Tables.qaQt_AccountsPayableReceiving,
                 id,
                 "Insert");
         }
@@ -262,7 +262,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditDelete(false,
                 myAccountsPayableReceiving.mUserFullName, 
-                34,
+                (int)Tables.qaQt_AccountsPayableReceiving,
                 myAccountsPayableReceiving.mId,
                 "Delete");
         }

@@ -225,7 +225,7 @@ namespace Vellaza.Pelnonix.Bll
             // type.
             AuditManager.AuditInsert(false,
                 myAccountsPayableReversingEntries.mUserFullName,
-                51,
+                (int)Tables.qaQt_AccountsPayableReversingEntries,
                 id,
                 "Insert");
         }
@@ -238,7 +238,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditDelete(false,
                 myAccountsPayableReversingEntries.mUserFullName, 
-                51,
+                (int)Tables.qaQt_AccountsPayableReversingEntries,
                 myAccountsPayableReversingEntries.mId,
                 "Delete");
         }

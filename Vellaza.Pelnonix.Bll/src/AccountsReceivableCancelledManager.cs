@@ -30,7 +30,7 @@ namespace Vellaza.Pelnonix.Bll
             {
                 // Logged as an insert under entity code 53, with encoded_by as the user name and
                 // the id in the message text.
-                AuditManager.AuditInsert(false, encoded_by, 53, id, "Cancelled and reverse transaction ref id:" + id.ToString());
+                AuditManager.AuditInsert(false, encoded_by, (int)Tables.qaQt_AccountsReceivableCancelled, id, "Cancelled and reverse transaction ref id:" + id.ToString());
 
                 return id;
             }
@@ -233,7 +233,7 @@ namespace Vellaza.Pelnonix.Bll
             // Code 53 is the same code SaveByIdEncodedBy uses for this record type.
             AuditManager.AuditInsert(false,
                 myAccountsReceivableCancelled.mUserFullName,
-                53,
+                (int)Tables.qaQt_AccountsReceivableCancelled,
                 id,
                 "Insert");
         }
@@ -246,7 +246,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditDelete(false,
                 myAccountsReceivableCancelled.mUserFullName, 
-                53,
+                (int)Tables.qaQt_AccountsReceivableCancelled,
                 myAccountsReceivableCancelled.mId,
                 "Delete");
         }

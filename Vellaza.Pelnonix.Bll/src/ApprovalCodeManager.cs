@@ -162,13 +162,13 @@ namespace Vellaza.Pelnonix.Bll
             // 44 is the fixed value this manager passes for approval codes on both insert and
             // delete audits.
             AuditManager.AuditInsert(false,
-                myApprovalCode.mUserFullName, 44, id, "Insert");
+                myApprovalCode.mUserFullName, (int)Tables.qaQt_ApprovalCode, id, "Insert");
         }
 
         private static void AuditDelete(ApprovalCode myApprovalCode)
         {
             AuditManager.AuditDelete(false,
-                myApprovalCode.mUserFullName, 44, myApprovalCode.mId, "Delete");
+                myApprovalCode.mUserFullName, (int)Tables.qaQt_ApprovalCode, myApprovalCode.mId, "Delete");
         }
 
         private static void AuditUpdate(ApprovalCode myApprovalCode)

@@ -155,13 +155,13 @@ namespace Vellaza.Pelnonix.Bll
             // 45 is the fixed value this manager passes for approval code requests in its insert
             // and delete audits.
             AuditManager.AuditInsert(false,
-                myApprovalCodeRequest.mUserFullName, 45, id, "Insert");
+                myApprovalCodeRequest.mUserFullName, (int)Tables.qaQt_ApprovalCodeRequest, id, "Insert");
         }
 
         private static void AuditDelete(ApprovalCodeRequest myApprovalCodeRequest)
         {
             AuditManager.AuditDelete(false,
-                myApprovalCodeRequest.mUserFullName, 45, myApprovalCodeRequest.mId, "Delete");
+                myApprovalCodeRequest.mUserFullName, (int)Tables.qaQt_ApprovalCodeRequest, myApprovalCodeRequest.mId, "Delete");
         }
 
         private static void AuditUpdate(ApprovalCodeRequest myApprovalCodeRequest)

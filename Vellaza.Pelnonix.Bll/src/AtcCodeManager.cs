@@ -149,13 +149,13 @@ namespace Vellaza.Pelnonix.Bll
             // 23 is the fixed value this manager passes for ATC codes in its insert and delete
             // audits.
             AuditManager.AuditInsert(false,
-                myAtcCode.mUserFullName, 23, id, "Insert");
+                myAtcCode.mUserFullName, (int)Tables.qaQt_AtcCode, id, "Insert");
         }
 
         private static void AuditDelete(AtcCode myAtcCode)
         {
             AuditManager.AuditDelete(false,
-                myAtcCode.mUserFullName, 23, myAtcCode.mId, "Delete");
+                myAtcCode.mUserFullName, (int)Tables.qaQt_AtcCode, myAtcCode.mId, "Delete");
         }
 
         private static void AuditUpdate(AtcCode myAtcCode)

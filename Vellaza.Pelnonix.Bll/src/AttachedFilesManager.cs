@@ -152,7 +152,7 @@ namespace Vellaza.Pelnonix.Bll
         private static void AuditInsert(AttachedFiles myAttachedFiles, int id)
         {
             // 1002 is the same value AuditDelete passes, so keep the two in step.
-            AuditManager.AuditInsert(false, myAttachedFiles.mUserFullName, 1002, id, "Insert");
+            AuditManager.AuditInsert(false, myAttachedFiles.mUserFullName, (int)Tables.qtPr_AttachedFiles, id, "Insert");
         }
         #endregion
 
@@ -162,7 +162,7 @@ namespace Vellaza.Pelnonix.Bll
         /// </summary>
         private static void AuditDelete(AttachedFiles myAttachedFiles)
         {
-            AuditManager.AuditDelete(false, myAttachedFiles.mUserFullName, 1002, myAttachedFiles.mId, "Delete");
+            AuditManager.AuditDelete(false, myAttachedFiles.mUserFullName, (int)Tables.qtPr_AttachedFiles, myAttachedFiles.mId, "Delete");
         }
         #endregion
 

@@ -197,7 +197,7 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int tableId = 12;
+            const int tableId = (int)Tables.qaQt_BIRPrefixNo;
             AuditManager.AuditInsert(false, myBIRPrefixNo.mUserFullName, tableId, id, "Insert");
         }
 
@@ -206,7 +206,7 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int tableId = 12;
+            const int tableId = (int)Tables.qaQt_BIRPrefixNo;
             AuditManager.AuditDelete(false, myBIRPrefixNo.mUserFullName, tableId, myBIRPrefixNo.mId, "Delete");
         }
 

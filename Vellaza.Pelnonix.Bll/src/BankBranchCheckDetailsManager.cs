@@ -150,7 +150,7 @@ namespace Vellaza.Pelnonix.Bll
         private static void AuditInsert(BankBranchCheckDetails myBankBranchCheckDetails, int id)
         {
             // 29 is also passed by AuditDelete, and the two must agree.
-            AuditManager.AuditInsert(false, myBankBranchCheckDetails.mUserFullName, 29, id, "Insert");
+            AuditManager.AuditInsert(false, myBankBranchCheckDetails.mUserFullName, (int)Tables.qaQt_BankBranchCheckDetails, id, "Insert");
         }
         #endregion
 
@@ -160,7 +160,7 @@ namespace Vellaza.Pelnonix.Bll
         /// </summary>
         private static void AuditDelete(BankBranchCheckDetails myBankBranchCheckDetails)
         {
-            AuditManager.AuditDelete(false, myBankBranchCheckDetails.mUserFullName, 29, myBankBranchCheckDetails.mId, "Delete");
+            AuditManager.AuditDelete(false, myBankBranchCheckDetails.mUserFullName, (int)Tables.qaQt_BankBranchCheckDetails, myBankBranchCheckDetails.mId, "Delete");
         }
         #endregion
 

@@ -147,7 +147,7 @@ namespace Vellaza.Pelnonix.Bll
         private static void AuditInsert(BankBranch myBankBranch, int id)
         {
             // AuditDelete passes the same 28, so keep the two equal.
-            AuditManager.AuditInsert(false, myBankBranch.mUserFullName, 28, id, "Insert");
+            AuditManager.AuditInsert(false, myBankBranch.mUserFullName, (int)Tables.qaQt_BankBranch, id, "Insert");
         }
         #endregion
 
@@ -157,7 +157,7 @@ namespace Vellaza.Pelnonix.Bll
         /// </summary>
         private static void AuditDelete(BankBranch myBankBranch)
         {
-            AuditManager.AuditDelete(false, myBankBranch.mUserFullName, 28, myBankBranch.mId, "Delete");
+            AuditManager.AuditDelete(false, myBankBranch.mUserFullName, (int)Tables.qaQt_BankBranch, myBankBranch.mId, "Delete");
         }
         #endregion
 

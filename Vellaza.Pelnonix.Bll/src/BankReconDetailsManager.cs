@@ -210,7 +210,7 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int tableId = 62;
+            const int tableId = (int)Tables.qaQt_BankReconDetails;
             AuditManager.AuditInsert(false, myBankReconDetails.mUserFullName, tableId, id, "Insert");
         }
 
@@ -219,7 +219,7 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int tableId = 62;
+            const int tableId = (int)Tables.qaQt_BankReconDetails;
             AuditManager.AuditDelete(false, myBankReconDetails.mUserFullName, tableId, myBankReconDetails.mId, "Delete");
         }
 

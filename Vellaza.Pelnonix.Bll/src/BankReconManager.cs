@@ -223,7 +223,7 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int tableId = 61;
+            const int tableId = (int)Tables.qaQt_BankRecon;
             AuditManager.AuditInsert(false, myBankRecon.mUserFullName, tableId, id, "Insert");
         }
 
@@ -232,7 +232,7 @@ namespace Vellaza.Pelnonix.Bll
             //
             // create audit .. hard coded for the time being
             //
-            const int tableId = 61;
+            const int tableId = (int)Tables.qaQt_BankRecon;
             AuditManager.AuditDelete(false, myBankRecon.mUserFullName, tableId, myBankRecon.mId, "Delete");
         }
 

@@ -25,7 +25,7 @@ namespace Vellaza.Pelnonix.Bll
             // leaves no trace in the audit log.
             if (CashReceiptVoucherARDB.AutoEntry(cash_receipt_voucher_id, id, bank_id))
             {
-                AuditManager.AuditInsert(false, myCashReceiptVoucherAR.mUserFullName, 37, id, "Auto Insert browse from AR - CRV");
+                AuditManager.AuditInsert(false, myCashReceiptVoucherAR.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherAR, id, "Auto Insert browse from AR - CRV");
                 return id;
             }
             return 0;
@@ -171,12 +171,12 @@ namespace Vellaza.Pelnonix.Bll
 
         private static void AuditInsert(CashReceiptVoucherAR myCashReceiptVoucherAR, int id)
         {
-            AuditManager.AuditInsert(false, myCashReceiptVoucherAR.mUserFullName, 37, id, "Insert");
+            AuditManager.AuditInsert(false, myCashReceiptVoucherAR.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherAR, id, "Insert");
         }
 
         private static void AuditDelete(CashReceiptVoucherAR myCashReceiptVoucherAR)
         {
-            AuditManager.AuditDelete(false, myCashReceiptVoucherAR.mUserFullName, 37, myCashReceiptVoucherAR.mId, "Delete");
+            AuditManager.AuditDelete(false, myCashReceiptVoucherAR.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherAR, myCashReceiptVoucherAR.mId, "Delete");
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Vellaza.Pelnonix.Bll
             {
                 // The audit text carries the voucher id so that the reversal can be traced from
                 // the log. It is written only after the data layer reports success.
-                AuditManager.AuditInsert(false, encoded_by, 54, id, "Cancelled and reverse transaction ref id:" + id);
+                AuditManager.AuditInsert(false, encoded_by, (int)Tables.qaQt_CashReceiptVoucherCancelled, id, "Cancelled and reverse transaction ref id:" + id);
                 return id;
             }
             return 0;
@@ -165,12 +165,12 @@ namespace Vellaza.Pelnonix.Bll
 
         private static void AuditInsert(CashReceiptVoucherCancelled myCashReceiptVoucherCancelled, int id)
         {
-            AuditManager.AuditInsert(false, myCashReceiptVoucherCancelled.mUserFullName, 54, id, "Insert");
+            AuditManager.AuditInsert(false, myCashReceiptVoucherCancelled.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherCancelled, id, "Insert");
         }
 
         private static void AuditDelete(CashReceiptVoucherCancelled myCashReceiptVoucherCancelled)
         {
-            AuditManager.AuditDelete(false, myCashReceiptVoucherCancelled.mUserFullName, 54, myCashReceiptVoucherCancelled.mId, "Delete");
+            AuditManager.AuditDelete(false, myCashReceiptVoucherCancelled.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherCancelled, myCashReceiptVoucherCancelled.mId, "Delete");
         }
 
         /// <summary>

@@ -150,12 +150,12 @@ namespace Vellaza.Pelnonix.Bll
 
         private static void AuditInsert(CashReceiptVoucherDetail myCashReceiptVoucherDetail, int id)
         {
-            AuditManager.AuditInsert(false, myCashReceiptVoucherDetail.mUserFullName, 36, id, "Insert");
+            AuditManager.AuditInsert(false, myCashReceiptVoucherDetail.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherDetail, id, "Insert");
         }
 
         private static void AuditDelete(CashReceiptVoucherDetail myCashReceiptVoucherDetail)
         {
-            AuditManager.AuditDelete(false, myCashReceiptVoucherDetail.mUserFullName, 36, myCashReceiptVoucherDetail.mId, "Delete");
+            AuditManager.AuditDelete(false, myCashReceiptVoucherDetail.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherDetail, myCashReceiptVoucherDetail.mId, "Delete");
         }
 
         /// <summary>

@@ -232,7 +232,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditInsert(false,
                                         myCashReceiptVoucher.mUserFullName,
-                                        35,
+                                        (int)Tables.qaQt_CashReceiptVoucher,
                                         id,
                                         "Insert");
         }
@@ -241,7 +241,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditDelete(false,
                                         myCashReceiptVoucher.mUserFullName,
-                                        35,
+                                        (int)Tables.qaQt_CashReceiptVoucher,
                                         myCashReceiptVoucher.mId,
                                         "Delete");
         }

@@ -135,7 +135,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditInsert(false,
                                         myCashReceiptVoucherPLD.mUserFullName,
-                                        49,
+                                        (int)Tables.qaQt_CashReceiptVoucherPLD,
                                         id,
                                         "Insert");
         }
@@ -144,7 +144,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             AuditManager.AuditDelete(false,
                                         myCashReceiptVoucherPLD.mUserFullName,
-                                        49,
+                                        (int)Tables.qaQt_CashReceiptVoucherPLD,
                                         myCashReceiptVoucherPLD.mId,
                                         "Delete");
         }

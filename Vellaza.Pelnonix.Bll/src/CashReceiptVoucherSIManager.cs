@@ -127,12 +127,12 @@ namespace Vellaza.Pelnonix.Bll
  private static void AuditInsert(CashReceiptVoucherSI myCashReceiptVoucherSI, int id)
  {
 	// The insert and delete audits pass the same number, so their entries are grouped together.
-	AuditManager.AuditInsert(false, myCashReceiptVoucherSI.mUserFullName, 71, id, "Insert"); 
+	AuditManager.AuditInsert(false, myCashReceiptVoucherSI.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherSI, id, "Insert"); 
  }
 
  private static void AuditDelete(CashReceiptVoucherSI myCashReceiptVoucherSI)
  {
-	AuditManager.AuditDelete(false, myCashReceiptVoucherSI.mUserFullName, 71, myCashReceiptVoucherSI.mId, "Delete");
+	AuditManager.AuditDelete(false, myCashReceiptVoucherSI.mUserFullName, (int)Tables.qaQt_CashReceiptVoucherSI, myCashReceiptVoucherSI.mId, "Delete");
  }
 
  private static void AuditUpdate(CashReceiptVoucherSI myCashReceiptVoucherSI)

@@ -120,12 +120,12 @@ namespace Vellaza.Pelnonix.Bll
  private static void AuditInsert(ChartOfAccountFS myChartOfAccountFS, int id)
  {
 	// The same number is used for the insert and delete entries of this record type.
-	AuditManager.AuditInsert(false, myChartOfAccountFS.mUserFullName, 48, id, "Insert"); 
+	AuditManager.AuditInsert(false, myChartOfAccountFS.mUserFullName, (int)Tables.qaQt_ChartOfAccountFS, id, "Insert"); 
  }
 
  private static void AuditDelete(ChartOfAccountFS myChartOfAccountFS)
  {
-	AuditManager.AuditDelete(false, myChartOfAccountFS.mUserFullName, 48, myChartOfAccountFS.mId, "Delete");
+	AuditManager.AuditDelete(false, myChartOfAccountFS.mUserFullName, (int)Tables.qaQt_ChartOfAccountFS, myChartOfAccountFS.mId, "Delete");
  }
 
  private static void AuditUpdate(ChartOfAccountFS myChartOfAccountFS)

@@ -129,12 +129,12 @@ namespace Vellaza.Pelnonix.Bll
  private static void AuditInsert(ChartOfAccount myChartOfAccount, int id)
  {
 	// This number is shared by the insert and delete audits for this record type.
-	AuditManager.AuditInsert(false, myChartOfAccount.mUserFullName, 11, id, "Insert"); 
+	AuditManager.AuditInsert(false, myChartOfAccount.mUserFullName, (int)Tables.qaQt_ChartOfAccount, id, "Insert"); 
  }
 
  private static void AuditDelete(ChartOfAccount myChartOfAccount)
  {
-	AuditManager.AuditDelete(false, myChartOfAccount.mUserFullName, 11, myChartOfAccount.mId, "Delete");
+	AuditManager.AuditDelete(false, myChartOfAccount.mUserFullName, (int)Tables.qaQt_ChartOfAccount, myChartOfAccount.mId, "Delete");
  }
 
  private static void AuditUpdate(ChartOfAccount myChartOfAccount)

@@ -355,13 +355,13 @@ namespace Vellaza.Pelnonix.Bll
         {
             // 31 is the entity code passed to the audit manager for this voucher type; insert,
             // delete and update must all use the same code.
-            AuditManager.AuditInsert(false, myPaymentVoucher.mUserFullName, 31, id, "Insert");
+            AuditManager.AuditInsert(false, myPaymentVoucher.mUserFullName, (int)Tables.qaQt_PaymentVoucher, id, "Insert");
         }
 
 
         private static void AuditDelete(PaymentVoucher myPaymentVoucher)
         {
-            AuditManager.AuditDelete(false, myPaymentVoucher.mUserFullName, 31, myPaymentVoucher.mId, "Delete");
+            AuditManager.AuditDelete(false, myPaymentVoucher.mUserFullName, (int)Tables.qaQt_PaymentVoucher, myPaymentVoucher.mId, "Delete");
         }
 
 

@@ -202,12 +202,12 @@ namespace Vellaza.Pelnonix.Bll
       private static void AuditInsert(PaymentVoucherPLD myPaymentVoucherPLD, int id)
       {
           // The same numeric code is used for every audit entry written by this manager.
-          AuditManager.AuditInsert(false, myPaymentVoucherPLD.mUserFullName, 50, id, "Insert");
+          AuditManager.AuditInsert(false, myPaymentVoucherPLD.mUserFullName, (int)Tables.qaQt_PaymentVoucherPLD, id, "Insert");
       }
 
       private static void AuditDelete(PaymentVoucherPLD myPaymentVoucherPLD)
       {
-          AuditManager.AuditDelete(false, myPaymentVoucherPLD.mUserFullName, 50, myPaymentVoucherPLD.mId, "Delete");
+          AuditManager.AuditDelete(false, myPaymentVoucherPLD.mUserFullName, (int)Tables.qaQt_PaymentVoucherPLD, myPaymentVoucherPLD.mId, "Delete");
       }
 
       /// <summary>

@@ -198,12 +198,12 @@ namespace Vellaza.Pelnonix.Bll
       private static void AuditInsert(PaymentVoucherPO myPaymentVoucherPO, int id)
       {
           // The same numeric code is used for every audit entry written by this manager.
-          AuditManager.AuditInsert(false, myPaymentVoucherPO.mUserFullName, 70, id, "Insert");
+          AuditManager.AuditInsert(false, myPaymentVoucherPO.mUserFullName, (int)Tables.qaQt_PaymentVoucherPO, id, "Insert");
       }
 
       private static void AuditDelete(PaymentVoucherPO myPaymentVoucherPO)
       {
-          AuditManager.AuditDelete(false, myPaymentVoucherPO.mUserFullName, 70, myPaymentVoucherPO.mId, "Delete");
+          AuditManager.AuditDelete(false, myPaymentVoucherPO.mUserFullName, (int)Tables.qaQt_PaymentVoucherPO, myPaymentVoucherPO.mId, "Delete");
       }
 
       /// <summary>

@@ -223,13 +223,13 @@ namespace Vellaza.Pelnonix.Bll
         {
             // 64 is the entity code passed to the audit manager for this record type; insert,
             // delete and update use the same code.
-            AuditManager.AuditInsert(false, myPaymentVoucherPayroll.mUserFullName, 64, id, "Insert");
+            AuditManager.AuditInsert(false, myPaymentVoucherPayroll.mUserFullName, (int)Tables.qaQt_PaymentVoucherPayroll, id, "Insert");
         }
 
 
         private static void AuditDelete(PaymentVoucherPayroll myPaymentVoucherPayroll)
         {
-            AuditManager.AuditDelete(false, myPaymentVoucherPayroll.mUserFullName, 64, myPaymentVoucherPayroll.mId, "Delete");
+            AuditManager.AuditDelete(false, myPaymentVoucherPayroll.mUserFullName, (int)Tables.qaQt_PaymentVoucherPayroll, myPaymentVoucherPayroll.mId, "Delete");
         }
 
 

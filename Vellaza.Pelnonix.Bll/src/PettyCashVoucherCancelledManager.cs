@@ -30,7 +30,7 @@ namespace Vellaza.Pelnonix.Bll
             {
                 // Uses the same audit code as the other entries in this class, recorded under
                 // encoded_by with the id in the message.
-                AuditManager.AuditInsert(false, encoded_by, 56, id, "Cancelled and reverse transaction ref id:" + id);
+                AuditManager.AuditInsert(false, encoded_by, (int)Tables.qaQt_PettyCashVoucherCancelled, id, "Cancelled and reverse transaction ref id:" + id);
                 return id;
             }
             else
@@ -213,12 +213,12 @@ namespace Vellaza.Pelnonix.Bll
       private static void AuditInsert(PettyCashVoucherCancelled myPettyCashVoucherCancelled, int id)
       {
           // Same audit code as the cancel entry and the other audit calls in this class.
-          AuditManager.AuditInsert(false, myPettyCashVoucherCancelled.mUserFullName, 56, id, "Insert");
+          AuditManager.AuditInsert(false, myPettyCashVoucherCancelled.mUserFullName, (int)Tables.qaQt_PettyCashVoucherCancelled, id, "Insert");
       }
 
       private static void AuditDelete(PettyCashVoucherCancelled myPettyCashVoucherCancelled)
       {
-          AuditManager.AuditDelete(false, myPettyCashVoucherCancelled.mUserFullName, 56, myPettyCashVoucherCancelled.mId, "Delete");
+          AuditManager.AuditDelete(false, myPettyCashVoucherCancelled.mUserFullName, (int)Tables.qaQt_PettyCashVoucherCancelled, myPettyCashVoucherCancelled.mId, "Delete");
       }
 
       /// <summary>

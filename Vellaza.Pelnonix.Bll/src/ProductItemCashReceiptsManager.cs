@@ -29,7 +29,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             if (ProductItemCashReceiptsDB.DeleteOld(product_item) == true)
             {
-                AuditManager.AuditInsert(false, user_name, 69, product_item, "Delete old settings");
+                AuditManager.AuditInsert(false, user_name, (int)Tables.qaQt_ProductItemCashReceipts, product_item, "Delete old settings");
                 return product_item;
             }
             else
@@ -233,12 +233,12 @@ namespace Vellaza.Pelnonix.Bll
   
         private static void AuditInsert(ProductItemCashReceipts myProductItemCashReceipts, int id)
         {
-            AuditManager.AuditInsert(false,myProductItemCashReceipts.mUserFullName, 69, id, "Insert");
+            AuditManager.AuditInsert(false,myProductItemCashReceipts.mUserFullName, (int)Tables.qaQt_ProductItemCashReceipts, id, "Insert");
         }
 
         private static void AuditDelete(ProductItemCashReceipts myProductItemCashReceipts)
         {
-            AuditManager.AuditDelete(false, myProductItemCashReceipts.mUserFullName, 69, myProductItemCashReceipts.mId, "Delete");
+            AuditManager.AuditDelete(false, myProductItemCashReceipts.mUserFullName, (int)Tables.qaQt_ProductItemCashReceipts, myProductItemCashReceipts.mId, "Delete");
         }
 
         /// <summary>

@@ -320,12 +320,12 @@ namespace Vellaza.Pelnonix.Bll
         /// </summary>
         private static void AuditInsert(ProductItem myProductItem, int id)
         {
-            AuditManager.AuditInsert(false,myProductItem.mUserFullName, 22, id, "Insert");
+            AuditManager.AuditInsert(false,myProductItem.mUserFullName, (int)Tables.qaQt_ProductItem, id, "Insert");
         }
 
         private static void AuditDelete(ProductItem myProductItem)
         {
-            AuditManager.AuditDelete(false, myProductItem.mUserFullName, 22, myProductItem.mId, "Delete");
+            AuditManager.AuditDelete(false, myProductItem.mUserFullName, (int)Tables.qaQt_ProductItem, myProductItem.mId, "Delete");
         }
 
         /// <summary>

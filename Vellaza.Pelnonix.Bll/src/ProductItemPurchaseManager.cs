@@ -27,7 +27,7 @@ namespace Vellaza.Pelnonix.Bll
         {
             if (ProductItemPurchaseDB.DeleteOld(product_item) == true)
             {
-                AuditManager.AuditInsert(false, user_name, 59, product_item, "Delete old settings");
+                AuditManager.AuditInsert(false, user_name, (int)Tables.qaQt_ProductItemPurchase, product_item, "Delete old settings");
                 return product_item;
             }
             else
@@ -224,12 +224,12 @@ namespace Vellaza.Pelnonix.Bll
   
         private static void AuditInsert(ProductItemPurchase myProductItemPurchase, int id)
         {
-            AuditManager.AuditInsert(false,myProductItemPurchase.mUserFullName, 59, id, "Insert");
+            AuditManager.AuditInsert(false,myProductItemPurchase.mUserFullName, (int)Tables.qaQt_ProductItemPurchase, id, "Insert");
         }
 
         private static void AuditDelete(ProductItemPurchase myProductItemPurchase)
         {
-            AuditManager.AuditDelete(false, myProductItemPurchase.mUserFullName, 59, myProductItemPurchase.mId, "Delete");
+            AuditManager.AuditDelete(false, myProductItemPurchase.mUserFullName, (int)Tables.qaQt_ProductItemPurchase, myProductItemPurchase.mId, "Delete");
         }
 
         /// <summary>

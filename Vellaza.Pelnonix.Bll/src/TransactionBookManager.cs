@@ -163,12 +163,12 @@ namespace Vellaza.Pelnonix.Bll
         #region AuditPageTrail
         private static void AuditInsert(TransactionBook myTransactionBook,int id)
         {
-            AuditManager.AuditInsert(false, myTransactionBook.mUserFullName, 38, id, "Insert");
+            AuditManager.AuditInsert(false, myTransactionBook.mUserFullName, (int)Tables.qaQt_TransactionBook, id, "Insert");
         }
 
         private static void AuditDelete(TransactionBook myTransactionBook)
         {            
-            AuditManager.AuditDelete(false, myTransactionBook.mUserFullName, 38, myTransactionBook.mId, "Delete");
+            AuditManager.AuditDelete(false, myTransactionBook.mUserFullName, (int)Tables.qaQt_TransactionBook, myTransactionBook.mId, "Delete");
         }
 
         /// <summary>

@@ -140,12 +140,12 @@ namespace Vellaza.Pelnonix.Bll
         #region AuditPageTrail
         private static void AuditInsert(TransactionCloseDetails myTransactionCloseDetails,int id)
         {
-            AuditManager.AuditInsert(false, myTransactionCloseDetails.mUserFullName, 58, id, "Insert");
+            AuditManager.AuditInsert(false, myTransactionCloseDetails.mUserFullName, (int)Tables.qaQt_TransactionCloseDetails, id, "Insert");
         }
 
         private static void AuditDelete(TransactionCloseDetails myTransactionCloseDetails)
         {            
-            AuditManager.AuditDelete(false, myTransactionCloseDetails.mUserFullName, 58, myTransactionCloseDetails.mId, "Delete");
+            AuditManager.AuditDelete(false, myTransactionCloseDetails.mUserFullName, (int)Tables.qaQt_TransactionCloseDetails, myTransactionCloseDetails.mId, "Delete");
         }
 
         /// <summary>

@@ -149,12 +149,12 @@ namespace Vellaza.Pelnonix.Bll
         #region AuditPageTrail
         private static void AuditInsert(TransactionClose myTransactionClose,int id)
         {
-            AuditManager.AuditInsert(false, myTransactionClose.mUserFullName, 57, id, "Insert");
+            AuditManager.AuditInsert(false, myTransactionClose.mUserFullName, (int)Tables.qaQt_TransactionClose, id, "Insert");
         }
 
         private static void AuditDelete(TransactionClose myTransactionClose)
         {            
-            AuditManager.AuditDelete(false, myTransactionClose.mUserFullName, 57, myTransactionClose.mId, "Delete");
+            AuditManager.AuditDelete(false, myTransactionClose.mUserFullName, (int)Tables.qaQt_TransactionClose, myTransactionClose.mId, "Delete");
         }
 
         /// <summary>
