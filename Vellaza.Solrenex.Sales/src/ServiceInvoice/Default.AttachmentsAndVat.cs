@@ -351,8 +351,8 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             {
                 if (sng.DataBoundItem == null) continue;
 
-                AttachedFiles sngsng = (AttachedFiles)sng.DataBoundItem;
-                deleted_attached_files.Add(sngsng);
+                AttachedFiles attachedFile = (AttachedFiles)sng.DataBoundItem;
+                deleted_attached_files.Add(attachedFile);
             }
             AttachmentdataGridView.DataSource = null;
             AttachmentdataGridView.Refresh();
