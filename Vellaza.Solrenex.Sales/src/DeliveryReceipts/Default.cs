@@ -409,24 +409,24 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
             {
                 // Each order line is fetched again by id, and its values, not the list entry's,
                 // fill the receipt line. Only the link id comes from the list entry.
-                CustomerPODetail customerpodetailzz = Bll.CustomerPODetailManager.GetItem(customerpodetail.mId);
+                CustomerPODetail fetchedcustomerpodetail = Bll.CustomerPODetailManager.GetItem(customerpodetail.mId);
 
                 var deliveryreceiptsdetail = new DeliveryReceiptsDetailCriteria();
-                deliveryreceiptsdetail.mCustomerPODetailId = customerpodetailzz.mId;
+                deliveryreceiptsdetail.mCustomerPODetailId = fetchedcustomerpodetail.mId;
 
                 DeliveryReceiptsDetail invoicedetail = new DeliveryReceiptsDetail();
                 invoicedetail.mCustomerPODetailId = customerpodetail.mId;
-                invoicedetail.mProductId = customerpodetailzz.mProductId;
-                invoicedetail.mProductName = customerpodetailzz.mProductName;
-                invoicedetail.mCurrency = customerpodetailzz.mCurrency;
-                invoicedetail.mUnitPrice = customerpodetailzz.mUnitPrice;
+                invoicedetail.mProductId = fetchedcustomerpodetail.mProductId;
+                invoicedetail.mProductName = fetchedcustomerpodetail.mProductName;
+                invoicedetail.mCurrency = fetchedcustomerpodetail.mCurrency;
+                invoicedetail.mUnitPrice = fetchedcustomerpodetail.mUnitPrice;
                 // The receipt line starts with the order's full quantity.
-                invoicedetail.mQuantity = customerpodetailzz.mQuantity;
-                invoicedetail.mUnitName = customerpodetailzz.mUnitName;
+                invoicedetail.mQuantity = fetchedcustomerpodetail.mQuantity;
+                invoicedetail.mUnitName = fetchedcustomerpodetail.mUnitName;
                 // The amount is copied from the order line, not recomputed from quantity and price
                 // as it is when a saved receipt is loaded.
-                invoicedetail.mAmount = customerpodetailzz.mAmount;
-                invoicedetail.mRemarks = customerpodetailzz.mRemarks;
+                invoicedetail.mAmount = fetchedcustomerpodetail.mAmount;
+                invoicedetail.mRemarks = fetchedcustomerpodetail.mRemarks;
 
                 deliveryreceipts.Add(invoicedetail);
             }
