@@ -188,7 +188,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                 o.mId = row_id;
                 o.m_RowId = _mId;
                 o.mIsShootable = true;
-                o.m_TableId = 10078;
+                o.m_TableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.AcknowledgementReceipt;
                 o.ShowDialog();
 
                 lastrecordId = 0;

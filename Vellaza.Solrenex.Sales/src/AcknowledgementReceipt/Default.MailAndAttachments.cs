@@ -468,7 +468,7 @@ namespace Vellaza.Solrenex.Sales.AcknowledgementReceipt
                                 mFileName = file,
                                 mFileAttached = arrayfile,
                                 mFileType = filetype,
-                                mTableId = 10078,
+                                mTableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.AcknowledgementReceipt,
                                 mUserFullName = Vellaza.Pelnonix.Utilities.SessionUtil.user_full_name
                             });
                         }

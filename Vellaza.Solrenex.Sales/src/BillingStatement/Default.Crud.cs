@@ -251,7 +251,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
               var frm = new Viewer();
               frm.m_RowId = _mId;
-              frm.m_TableId = 10061;
+              frm.m_TableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.SalesBillingStatement;
               // The viewer shows the record that was just saved if there is one, otherwise the
               // selected record. The saved record's Id is cleared afterwards so the next print
               // uses the current selection.

@@ -176,7 +176,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
                 viewer.mId = lastrecordId > 0 ? lastrecordId : _mId;
                 viewer.m_RowId = _mId;
                 // The same table id is passed to UserValidate in Default_Load.
-                viewer.m_TableId = 10036;
+                viewer.m_TableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.DeliveryReceipts;
                 viewer.ShowDialog();
                 lastrecordId = 0;
             }
@@ -475,7 +475,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
             // Rights must be loaded before anything below reads the allow_ flags.
             SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update,
                 ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked,
-                ref allow_noted, ref allow_prepared, ref allow_received, 10036);
+                ref allow_noted, ref allow_prepared, ref allow_received, (int)Vellaza.Solrenex.BusinessEntities.Modules.DeliveryReceipts);
             this.EndEditing();
             ThemeUtil.Controls(splitContainer1.Panel2);
             ThemeUtil.PrimaryCustomButtonColorTheme(searchbutton);

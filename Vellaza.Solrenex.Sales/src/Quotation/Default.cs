@@ -356,7 +356,7 @@ namespace Vellaza.Solrenex.Sales.Quotation
             myAttachedFilesCriteria.mRowId = mySalesQuotation.mId;
             // Attachments are looked up by this table id together with the quotation id as the row
             // id.
-            myAttachedFilesCriteria.mTableId = 10060;
+            myAttachedFilesCriteria.mTableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.SalesQuotation;
 
             SortableBindingList<AttachedFiles> myAttachedFilesCollection = new SortableBindingList<AttachedFiles>();
             foreach (AttachedFiles item in AttachedFilesDB.GetListDetail(myAttachedFilesCriteria))

@@ -368,7 +368,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                 _Viewer.is_official_receipts = true;
 
             _Viewer.m_RowId = _mId;
-          _Viewer.m_TableId = 10037;
+          _Viewer.m_TableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.SalesInvoice;
          // A pending lastrecordId takes precedence over the selected row and is reset once the
          // viewer closes.
          _Viewer.mId = lastrecordId > 0 ? lastrecordId : _mId;
@@ -654,7 +654,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
         {
 
             Vellaza.Solrenex.Utilities.SessionUtil.UserValidate(ref allow_select, ref allow_insert, ref allow_update,
-                  ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, 10037);
+                  ref allow_delete, ref allow_print, ref allow_approved, ref allow_checked, ref allow_noted, ref allow_prepared, ref allow_received, (int)Vellaza.Solrenex.BusinessEntities.Modules.SalesInvoice);
 
             EndEditing();
             ControlUtil.TextBoxEnterLeaveEventHandler(splitContainer1.Panel2);

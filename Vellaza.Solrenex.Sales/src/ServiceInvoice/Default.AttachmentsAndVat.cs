@@ -302,7 +302,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
                                 mFileName = file_path,
                                 mFileAttached = fileData,
                                 mFileType = extension,
-                                mTableId = 10075,
+                                mTableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.ServiceInvoice,
                                 mUserFullName = Vellaza.Pelnonix.Utilities.SessionUtil.user_full_name
                             });
                         }

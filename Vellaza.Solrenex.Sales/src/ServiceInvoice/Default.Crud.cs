@@ -166,7 +166,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             // printing, so the next print uses the selection.
             viewer.mId = lastrecordId > 0 ? lastrecordId : _mId;
             viewer.m_RowId = _mId;
-            viewer.m_TableId = 10075;
+            viewer.m_TableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.ServiceInvoice;
             viewer.mIsShootable = true;
             viewer.ShowDialog();
 

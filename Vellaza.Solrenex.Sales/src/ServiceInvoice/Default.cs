@@ -411,7 +411,7 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
         {
             AttachedFilesCriteria criteria = new AttachedFilesCriteria();
             criteria.mRowId = myServiceInvoice.mId;
-            criteria.mTableId = 10075;
+            criteria.mTableId = (int)Vellaza.Solrenex.BusinessEntities.Modules.ServiceInvoice;
 
             var list = new SortableBindingList<AttachedFiles>();
 
