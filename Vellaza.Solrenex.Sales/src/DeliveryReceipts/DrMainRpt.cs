@@ -45,8 +45,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         {
             get
             { 
-                string resourceName = @"Vellaza.Solrenex.Sales.DeliveryReceipts." + this.ResourceName;
-                return resourceName;
+                return @"Vellaza.Solrenex.Sales.DeliveryReceipts." + this.ResourceName;
             }
             set
             {
