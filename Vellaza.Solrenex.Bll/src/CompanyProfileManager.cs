@@ -12,7 +12,7 @@ namespace Vellaza.Solrenex.Bll
     public static class CompanyProfileManager
     {
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static List<CompanyProfile> GetList2()
+        public static List<CompanyProfile> GetList()
         {
             return Vellaza.Pelnonix.Bll.CompanyProfileManager.GetList()
                 .Select(p => new CompanyProfile { mId = p.mId, mName = p.mName, mAddress = p.mAddress, mReportLogo = p.mReportLogo })

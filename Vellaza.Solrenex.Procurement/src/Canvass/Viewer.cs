@@ -73,7 +73,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
             User approvedBy = UserManager.GetListPersonnelWithUser(canvass.mApprovedById);
             rd.SetParameterValue("ApprovedBy", approvedBy == null ? canvass.mApprovedByName ?? "" : approvedBy.mUserFullName);
             rd.SetParameterValue("ApprovedByDesignation", approvedBy == null ? string.Empty : approvedBy.mDesignation);
-            rd.SetParameterValue("HeaderAddress", Vellaza.Solrenex.Bll.CompanyProfileManager.GetList2().Select(x => x.mAddress).FirstOrDefault() ?? "");
+            rd.SetParameterValue("HeaderAddress", Vellaza.Solrenex.Bll.CompanyProfileManager.GetList().Select(x => x.mAddress).FirstOrDefault() ?? "");
             rd.SetParameterValue("CanvassNo", canvass.mNumber ?? "");
             rd.SetParameterValue("ProjectByName", canvass.mProjectByName ?? "");
             rd.SetParameterValue("ReprintedmageParam", string.IsNullOrEmpty(canvass.mCancelledBy) && canvass.mIsReprinted);

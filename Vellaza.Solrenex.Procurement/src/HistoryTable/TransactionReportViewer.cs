@@ -27,7 +27,7 @@ namespace Vellaza.Solrenex.Procurement.HistoryTable
             Text = selectedReport;
             rd.SetDataSource(mTransactionReports);
             rd.SetParameterValue("ReportTitle", selectedReport ?? "");
-            rd.SetParameterValue("HeaderAddress", Vellaza.Solrenex.Bll.CompanyProfileManager.GetList2().ConvertAll(x => x.mAddress).Find(x => true) ?? "");
+            rd.SetParameterValue("HeaderAddress", Vellaza.Solrenex.Bll.CompanyProfileManager.GetList().ConvertAll(x => x.mAddress).Find(x => true) ?? "");
             crv.ReportSource = rd;
             crv.Refresh();
         }

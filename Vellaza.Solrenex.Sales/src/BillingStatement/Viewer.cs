@@ -52,7 +52,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
             // The signature table is fed from the company profile list, separately from the detail
             // rows set as the main source next.
-            rd.Database.Tables["PersonnelSignatureImg"].SetDataSource(CompanyProfileManager.GetList2());
+            rd.Database.Tables["PersonnelSignatureImg"].SetDataSource(CompanyProfileManager.GetList());
 
             rd.SetDataSource(items);
 
@@ -101,7 +101,7 @@ namespace Vellaza.Solrenex.Sales.BillingStatement
 
             rd.SetParameterValue("IsExempt", item.mIsExempt);
             // First() throws if the company profile list is empty.
-            rd.SetParameterValue("HeaderAddress", CompanyProfileManager.GetList2().First().mAddress);
+            rd.SetParameterValue("HeaderAddress", CompanyProfileManager.GetList().First().mAddress);
             crv.ReportSource = rd;
             crv.Refresh();
         }

@@ -51,7 +51,7 @@ namespace Vellaza.Solrenex.Sales.CollectionReceipts
             rd.SetParameterValue("date", cr.mDate.ToString("MMMM dd, yyyy"));
             rd.SetParameterValue("tinno", customer?.mTinNo ?? "");
             rd.SetParameterValue("crno", cr.mNumber);
-            rd.SetParameterValue("headeraddress", CompanyProfileManager.GetList2().First().mAddress);
+            rd.SetParameterValue("headeraddress", CompanyProfileManager.GetList().First().mAddress);
             rd.SetParameterValue("businessstyle", customer?.mBusinessStyle ?? "");
             decimal total = lines.Sum(x => x.mAmountPaid);
             rd.SetParameterValue("totaldueamount", total);

@@ -91,7 +91,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
             rd.SetParameterValue("Pm-?datereceivedcounted", dr.mDateReceived.ToString("MMMM dd, yyyy"));
             rd.SetParameterValue("Pm-?drno", dr.mNumber);
             // First() throws when the company profile list is empty.
-            rd.SetParameterValue("Pm-?headeraddress", CompanyProfileManager.GetList2().First().mAddress);
+            rd.SetParameterValue("Pm-?headeraddress", CompanyProfileManager.GetList().First().mAddress);
             crv.ReportSource = rd;
             crv.Refresh();
         }

@@ -197,7 +197,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                 }
 
                 // First() throws if there is no company profile row.
-                rd.SetParameterValue("HeaderAddress", CompanyProfileManager.GetList2().First().mAddress);
+                rd.SetParameterValue("HeaderAddress", CompanyProfileManager.GetList().First().mAddress);
                 crv.ReportSource = rd;
                 crv.Refresh();
             }
@@ -285,7 +285,7 @@ namespace Vellaza.Solrenex.Sales.SalesInvoice
                 rd.SetParameterValue("Pm-?vatamount", mVatAmount);
                 rd.SetParameterValue("Pm-?totaldueamount", mTotalDueAmount - sic.Sum(item => item.mWithholdingTax));
 
-                rd.SetParameterValue("Pm-?headeraddress", CompanyProfileManager.GetList2().First().mAddress);
+                rd.SetParameterValue("Pm-?headeraddress", CompanyProfileManager.GetList().First().mAddress);
 
                 crv.ReportSource = rd;
                 crv.Refresh();

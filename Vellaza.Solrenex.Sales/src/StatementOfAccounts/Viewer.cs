@@ -57,7 +57,7 @@ namespace Vellaza.Solrenex.Sales.StatementOfAccounts
             rd.SetParameterValue("Date", res.mDate.ToString("MMMM dd, yyyy"));
             rd.SetParameterValue("Remarks", res.mRemarks);
             // Takes the first company profile. First throws if none exists.
-            rd.SetParameterValue("HeaderAddress", Vellaza.Solrenex.Bll.CompanyProfileManager.GetList2().First().mAddress);
+            rd.SetParameterValue("HeaderAddress", Vellaza.Solrenex.Bll.CompanyProfileManager.GetList().First().mAddress);
             // A missing preparer or approver prints an empty name and designation.
             var preparedby =Vellaza.Pelnonix.Bll.UserManager.GetListPersonnelWithUser(res.mPreparedById);
             rd.SetParameterValue("PreparedBy", preparedby == null ? string.Empty : preparedby.mUserFullName);
