@@ -118,13 +118,13 @@ namespace Vellaza.Pelnonix.ChartOfAccount.CompanyNames
         {
 
             // Implement the User Control
-            Default ChartOfAccount;
+            Default companyNamesForm;
             // Each call builds a fresh form and replaces the one held before, so earlier mForm
             // values go stale.
             myForm = new Default();
-            ChartOfAccount = (Default)myForm;
-            ChartOfAccount.PluginHost = Host;
-            ChartOfAccount.Plugin = this;
+            companyNamesForm = (Default)myForm;
+            companyNamesForm.PluginHost = Host;
+            companyNamesForm.Plugin = this;
         }
 
         public void Dispose()

@@ -46,10 +46,10 @@ namespace Vellaza.Pelnonix.ChartOfAccount.TransactionPrefix
             // runs.
             this.myForm = new Default();
             // The cast always succeeds because myForm was just assigned a Default.
-            Default Related = (Default)myForm;
+            Default transactionPrefixForm = (Default)myForm;
             // Host must be assigned before Initialize, otherwise the form receives a null host.
-            Related.PluginHost = this.Host;
-            Related.Plugin = this;
+            transactionPrefixForm.PluginHost = this.Host;
+            transactionPrefixForm.Plugin = this;
         }
 
         public string mName
