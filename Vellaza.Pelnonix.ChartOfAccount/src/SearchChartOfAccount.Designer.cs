@@ -50,8 +50,8 @@ namespace Vellaza.Pelnonix.ChartOfAccount
             this.searchAccountsControl11.Name = "searchAccountsControl11";
             this.searchAccountsControl11.Size = new System.Drawing.Size(557, 244);
             this.searchAccountsControl11.TabIndex = 0;
-            this.searchAccountsControl11._GetChartOfAccount += new System.EventHandler(this.searchOutletControl1__GetChartOfAccount);
-            this.searchAccountsControl11._SearchingChartOfAccount += new System.EventHandler(this.searchOutletControl1__SearchingChartOfAccount);
+            this.searchAccountsControl11._GetChartOfAccount += new System.EventHandler(this.searchAccountsControl11__GetChartOfAccount);
+            this.searchAccountsControl11._SearchingChartOfAccount += new System.EventHandler(this.searchAccountsControl11__SearchingChartOfAccount);
             // 
             // SearchChartOfAccount
             // 
@@ -65,7 +65,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
             this.Name = "SearchChartOfAccount";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Chart Of Account";
-            this.Load += new System.EventHandler(this.BranchOutlet_Load);
+            this.Load += new System.EventHandler(this.SearchChartOfAccount_Load);
             this.ResumeLayout(false);
 
         }
@@ -93,7 +93,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void searchOutletControl1__GetChartOfAccount(object sender, EventArgs e)
+        private void searchAccountsControl11__GetChartOfAccount(object sender, EventArgs e)
         {
             this.searchAccountsControl11.Dock = System.Windows.Forms.DockStyle.Top;
             if (this.searchAccountsControl11.mChartOfAccount != null)
@@ -108,7 +108,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void searchOutletControl1__SearchingChartOfAccount(object sender, EventArgs e)
+        private void searchAccountsControl11__SearchingChartOfAccount(object sender, EventArgs e)
         {
             if (this.searchAccountsControl11.mUltraGrid.Visible == true)
             {
@@ -129,7 +129,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void BranchOutlet_Load(object sender, EventArgs e)
+        private void SearchChartOfAccount_Load(object sender, EventArgs e)
         {
 
         }
