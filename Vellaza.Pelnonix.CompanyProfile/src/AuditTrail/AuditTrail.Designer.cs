@@ -16,7 +16,7 @@ namespace Vellaza.Pelnonix.CompanyProfile.AuditTrail
         private String myGroupKey = Vellaza.Pelnonix.BusinessEntities.Modules.Administrator.ToString();
         private String myItemKey = "AuditTrail";
         private String myImageName = @"images\Assintance.png";
-        private int myModuleId = Convert.ToInt32(default(Vellaza.Pelnonix.BusinessEntities.Modules));
+        private int myModuleId = Convert.ToInt32(Vellaza.Pelnonix.BusinessEntities.Modules.AuditTrail);
         private String myModulePart = "Logistics";
 
         private System.Windows.Forms.Form myForm = new Default();
