@@ -110,12 +110,12 @@ namespace Vellaza.Solrenex.Controls
                 // earlier value and no row is picked.
                 frm.ShowDialog( );
                 if ( frm.mAccept )
-                    GetProduct2();
+                    PickActiveRow();
             }
             else
-                GetProduct2();
+                PickActiveRow();
         }
-        void GetProduct2( )
+        void PickActiveRow( )
         {
             // ActiveRow must be set and must wrap a ReceivingDetail, or this line throws.
             mReceivingDetail = ( ReceivingDetail ) GeneratedultraGrid.ActiveRow.ListObject;
