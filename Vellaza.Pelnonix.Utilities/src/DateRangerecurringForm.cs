@@ -58,17 +58,17 @@ namespace Vellaza.Pelnonix.Utilities
                 return;
             // Selected index 2 gives month 3 and the date of the first of that month in the given
             // year.
-            DateTime intlToday = new DateTime(intYear, intMonth, 1);
+            DateTime startDate = new DateTime(intYear, intMonth, 1);
             // For the current or a past month the start moves to the server's today, so earlier
             // days are not offered.
-            if (UserManager.GetServerDateTime().Date > intlToday)
+            if (UserManager.GetServerDateTime().Date > startDate)
             {
-                intlToday = UserManager.GetServerDateTime().Date;
+                startDate = UserManager.GetServerDateTime().Date;
             }
-            StartDatedateTimePicker.Value = intlToday;
+            StartDatedateTimePicker.Value = startDate;
             // When the start is the first, the end is that month's last day. When the start is the
             // 10th, the end is the 9th of the next month.
-            EndDatedateTimePicker.Value = intlToday.AddMonths(1).AddDays(-1);
+            EndDatedateTimePicker.Value = startDate.AddMonths(1).AddDays(-1);
             
         }
 
