@@ -169,65 +169,65 @@ namespace Vellaza.Pelnonix.ChartOfAccount
             // current user. A column not listed here is edited in the grid but never saved.
             if (e.Cell == e.Cell.Row.Cells["mSortBy"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mSortBy = DirBu.mSortBy;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mSortBy = boundLine.mSortBy;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mMultiplier"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mMultiplier = DirBu.mMultiplier;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mMultiplier = boundLine.mMultiplier;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mLeftValue"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mLeftValue = DirBu.mLeftValue;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mLeftValue = boundLine.mLeftValue;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mGroupNo"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mGroupNo = DirBu.mGroupNo;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mGroupNo = boundLine.mGroupNo;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mTitleName"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mTitleName = DirBu.mTitleName;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mTitleName = boundLine.mTitleName;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mClassificationName"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mClassificationName = DirBu.mClassificationName;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mClassificationName = boundLine.mClassificationName;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mGroupName"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mGroupName = DirBu.mGroupName;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mGroupName = boundLine.mGroupName;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
             if (e.Cell == e.Cell.Row.Cells["mPaddingLeft"])
             {
-                ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
-                Obj.mPaddingLeft = DirBu.mPaddingLeft;
+                ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+                ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
+                Obj.mPaddingLeft = boundLine.mPaddingLeft;
                 Obj.mUserFullName = SessionUtil.user_full_name;
                 ChartOfAccountFSManager.Save(Obj);
             }
@@ -254,8 +254,8 @@ namespace Vellaza.Pelnonix.ChartOfAccount
             // This handler treats any cell button click as a delete. Only mDeleteButton is styled
             // as a button.
             if (!MessageUtil.MessageQuestion("Are you sure you want to delete this record?")) return;
-            ChartOfAccountFS DirBu = (ChartOfAccountFS)e.Cell.Row.ListObject;
-            ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(DirBu.mId);
+            ChartOfAccountFS boundLine = (ChartOfAccountFS)e.Cell.Row.ListObject;
+            ChartOfAccountFS Obj = ChartOfAccountFSManager.GetItem(boundLine.mId);
             Obj.mUserFullName = SessionUtil.user_full_name;
             ChartOfAccountFSManager.Delete(Obj);
             LoadChartOfAccountFs();
