@@ -105,8 +105,7 @@ namespace Vellaza.Pelnonix.Utilities
             if (!File.Exists(SessionUtil.path_csv)) Directory.CreateDirectory(SessionUtil.path_csv);
             // The file is written from m_ItemsDAT, not from the m_Items shown in the viewer, so
             // the caller must set both.
-            DataTable dt = m_ItemsDAT;
-            CreateDATFile(dt, SessionUtil.path_csv + m_FileName + ".dat");
+            CreateDATFile(m_ItemsDAT, SessionUtil.path_csv + m_FileName + ".dat");
             MessageUtil.Message("DAT filed created : " + SessionUtil.path_csv + m_FileName + ".dat");
         }
 

@@ -45,8 +45,7 @@ namespace Vellaza.Solrenex.Maintenance.Personnel
             }
 
             // Remove the background by making the background color transparent
-            Bitmap signatureWithAlpha = ImageUtils.RemoveBackground(originalBitmap, Color.White);
-            signatureBitmap = signatureWithAlpha; // Store the signature directly
+            signatureBitmap = ImageUtils.RemoveBackground(originalBitmap, Color.White); // Store the signature directly
 
             // Set DialogResult to OK to indicate that the signature was saved
             this.DialogResult = DialogResult.OK;
