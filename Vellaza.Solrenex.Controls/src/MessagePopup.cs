@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Vellaza.Solrenex.Controls
 {
     /// <summary>
-    /// A small window that shows one message until OK is pressed. Only 017 names it (as an
+    /// A small window that shows one message until OK is pressed. Only the product form names it (as an
     /// alias), and nothing calls it yet.
     /// </summary>
     public partial class MessagePopup : Form
