@@ -199,7 +199,7 @@ namespace Vellaza.Tests
         {
             int account = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "4010", mName = "Sales" });
             Form form = NewItem("Ballpen blue");
-            var search = Field<Vellaza.Pelnonix.Controls.SearchAccountsControl1>(form, "searchAccountsControl12");
+            var search = Field<Vellaza.Pelnonix.Controls.SearchAccountsControl>(form, "searchAccountsControl12");
             search.mChartOfAccount = ChartOfAccountManager.GetItem(account);
             Handle(form, "searchAccountsControl12__GetChartOfAccount");
             var view = (DataGridView)Field<UltraGrid>(form, "ultraGrid3").Controls[0];

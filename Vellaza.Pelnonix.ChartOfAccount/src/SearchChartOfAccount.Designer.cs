@@ -38,7 +38,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
         /// </summary>
         private void InitializeComponent()
         {
-            this.searchAccountsControl11 = new Vellaza.Pelnonix.Controls.SearchAccountsControl1();
+            this.searchAccountsControl11 = new Vellaza.Pelnonix.Controls.SearchAccountsControl();
             this.SuspendLayout();
             // 
             // searchAccountsControl11
@@ -72,7 +72,7 @@ namespace Vellaza.Pelnonix.ChartOfAccount
 
         #endregion
 
-        private Vellaza.Pelnonix.Controls.SearchAccountsControl1 searchAccountsControl11;
+        private Vellaza.Pelnonix.Controls.SearchAccountsControl searchAccountsControl11;
 
         /// <summary>
         /// Gets or sets the m tag id.

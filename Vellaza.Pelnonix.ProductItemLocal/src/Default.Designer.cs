@@ -59,10 +59,10 @@ namespace Vellaza.Pelnonix.ProductItemLocal
             this.label8 = new Label();
             this.label10 = new Label();
             this.label14 = new Label();
-            this.searchAccountsControl11 = new SearchAccountsControl1();
-            this.searchAccountsControl12 = new SearchAccountsControl1();
-            this.searchAccountsControl13 = new SearchAccountsControl1();
-            this.searchAccountsControl14 = new SearchAccountsControl1();
+            this.searchAccountsControl11 = new SearchAccountsControl();
+            this.searchAccountsControl12 = new SearchAccountsControl();
+            this.searchAccountsControl13 = new SearchAccountsControl();
+            this.searchAccountsControl14 = new SearchAccountsControl();
             this.ultraGrid2 = new UltraGrid();
             this.ultraGrid3 = new UltraGrid();
             this.ultraGrid4 = new UltraGrid();

@@ -209,10 +209,10 @@ namespace Vellaza.Solrenex.Product
         private Label label38;
         private Label label1;
         private Panel statuspanel;
-        private Pelnonix.Controls.SearchAccountsControl1 searchAccountsControl11;
-        private Pelnonix.Controls.SearchAccountsControl1 searchAccountsControl12;
-        private Pelnonix.Controls.SearchAccountsControl1 searchAccountsControl13;
-        private Pelnonix.Controls.SearchAccountsControl1 searchAccountsControl14;
+        private Pelnonix.Controls.SearchAccountsControl searchAccountsControl11;
+        private Pelnonix.Controls.SearchAccountsControl searchAccountsControl12;
+        private Pelnonix.Controls.SearchAccountsControl searchAccountsControl13;
+        private Pelnonix.Controls.SearchAccountsControl searchAccountsControl14;
         public ICRUDButton icrudButton1;
         private IContainer components = null;
 

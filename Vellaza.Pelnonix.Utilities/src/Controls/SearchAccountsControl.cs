@@ -11,7 +11,7 @@ namespace Vellaza.Pelnonix.Controls
     /// Searches the chart of accounts by code or name. The list is the one the form put in
     /// SessionUtil.mChartOfAccountCollection, or the whole chart when it set none.
     /// </summary>
-    public class SearchAccountsControl1 : SearchControlBase
+    public class SearchAccountsControl : SearchControlBase
     {
         public event EventHandler _GetChartOfAccount;
         public event EventHandler _SearchingChartOfAccount;
