@@ -19,8 +19,7 @@ namespace Vellaza.Solrenex.Audit.AuditTrail
         {
             // Passes the id straight to the data layer without checking its range, and returns
             // whatever entry it yields unchanged.
-            BusinessEntities.Audit logItem = Dal.AuditDB.GetItem(id);
-            return logItem;
+            return Dal.AuditDB.GetItem(id);
 
         }
 
