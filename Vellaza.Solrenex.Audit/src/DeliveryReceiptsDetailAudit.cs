@@ -104,7 +104,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = deliveryreceiptsdetail.mUserFullName;
             // The table id differs per audit class; copying this method to a new entity without
             // changing it would file entries under the wrong table.
-            audit.mTableId = 40;
+            audit.mTableId = (int)Tables.syBa_DeliveryReceiptsDetail;
             audit.mRowId = deliveryreceiptsdetail.mId;
             audit.mActionId = 2;
         }

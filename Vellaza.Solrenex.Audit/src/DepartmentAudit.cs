@@ -63,7 +63,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = department.mUserId;
             audit.mUserFullName = department.mUserFullName;
-            audit.mTableId = 18;
+            audit.mTableId = (int)Tables.syBa_Department;
             audit.mRowId = department.mId;
             audit.mActionId = 2;
         }

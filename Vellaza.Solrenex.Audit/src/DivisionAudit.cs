@@ -62,7 +62,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = division.mUserId;
             audit.mUserFullName = division.mUserFullName;
-            audit.mTableId = 70;
+            audit.mTableId = (int)Tables.syBa_Division;
             audit.mRowId = division.mId;
             audit.mActionId = 2;
         }

@@ -138,7 +138,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = exchangerate.mUserId;
             audit.mUserFullName = exchangerate.mUserFullName;
-            audit.mTableId = 61;
+            audit.mTableId = (int)Tables.syBa_ExchangeRate;
             audit.mRowId = exchangerate.mId;
             audit.mActionId = 2;
         }

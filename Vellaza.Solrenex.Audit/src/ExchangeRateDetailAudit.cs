@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = exchangeratedetail.mUserId;
             audit.mUserFullName = exchangeratedetail.mUserFullName;
-            audit.mTableId = 92;
+            audit.mTableId = (int)Tables.syBa_ExchangeRateDetail;
             audit.mRowId = exchangeratedetail.mId;
             audit.mActionId = 2;
         }

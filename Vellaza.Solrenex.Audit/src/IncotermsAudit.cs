@@ -63,7 +63,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = charges.mUserId;
             audit.mUserFullName = charges.mUserFullName;
-            audit.mTableId = 59;
+            audit.mTableId = (int)Tables.syBa_Incoterms;
             audit.mRowId = charges.mId;
             audit.mActionId = 2;
         }

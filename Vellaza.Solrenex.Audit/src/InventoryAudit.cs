@@ -62,7 +62,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = inventory.mUserId;
             audit.mUserFullName = inventory.mUserFullName;
-            audit.mTableId = 33;
+            audit.mTableId = (int)Tables.syBa_Inventory;
             audit.mRowId = inventory.mId;
             audit.mActionId = 2;
         }

@@ -85,7 +85,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = inventory.mUserId;
             audit.mUserFullName = inventory.mUserFullName;
-            audit.mTableId = 69;
+            audit.mTableId = (int)Tables.syBa_InventoryCategory;
             audit.mRowId = inventory.mId;
             audit.mActionId = 2;
         }

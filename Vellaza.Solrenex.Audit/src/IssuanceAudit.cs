@@ -120,7 +120,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = issuance.mUserId;
             audit.mUserFullName = issuance.mUserFullName;
-            audit.mTableId = 35;
+            audit.mTableId = (int)Tables.syBa_Issuance;
             audit.mRowId = issuance.mId;
             audit.mActionId = 2;
         }

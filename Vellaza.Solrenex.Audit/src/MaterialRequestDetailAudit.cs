@@ -106,7 +106,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = materialrequestdetail.mUserId;
             audit.mUserFullName = materialrequestdetail.mUserFullName;
-            audit.mTableId = 99;
+            audit.mTableId = (int)Tables.syBa_MaterialRequestDetail;
             audit.mRowId = materialrequestdetail.mId;
             audit.mActionId = 0x02;
         }

@@ -71,7 +71,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = module.mUserId;
             audit.mUserFullName = module.mUserFullName;
-            audit.mTableId = 0x5e;
+            audit.mTableId = (int)Tables.syBa_Module;
             audit.mRowId = module.mId;
             audit.mActionId = 0x02;
         }

@@ -91,7 +91,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = notificationlogs.mUserId;
             audit.mUserFullName = notificationlogs.mUserFullName;
-            audit.mTableId = 0x65;
+            audit.mTableId = (int)Tables.syBa_NotificationLogs;
             audit.mRowId = notificationlogs.mId;
             audit.mActionId = 0x02;
         }

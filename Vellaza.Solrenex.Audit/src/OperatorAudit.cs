@@ -51,7 +51,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = producttracking.mUserId;
             audit.mUserFullName = producttracking.mUserFullName;
-            audit.mTableId = 0x4f;
+            audit.mTableId = (int)Tables.syBa_Operator;
             audit.mRowId = producttracking.mId;
             audit.mActionId = 0x02;
         }

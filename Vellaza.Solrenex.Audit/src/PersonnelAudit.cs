@@ -149,7 +149,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = personnel.mUserId;
             audit.mUserFullName = personnel.mUserFullName;
-            audit.mTableId = 0x06;
+            audit.mTableId = (int)Tables.syBa_Personnel;
             audit.mRowId = personnel.mId;
             audit.mActionId = 0x02;
         }

@@ -466,7 +466,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = product.mUserFullName;
             // Table id 4 tags every product entry; all entries from one call share this table id
             // and the product's id as the row.
-            audit.mTableId = 4;
+            audit.mTableId = (int)Tables.syBa_Product;
             audit.mRowId = product.mId;
             // Action id 2 is the same for every field entry written by this class.
             audit.mActionId = 2;

@@ -75,7 +75,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = productCategory.mUserId;
             audit.mUserFullName = productCategory.mUserFullName;
-            audit.mTableId = 16;
+            audit.mTableId = (int)Tables.syBa_ProductCategory;
             audit.mRowId = productCategory.mId;
             audit.mActionId = 2;
         }

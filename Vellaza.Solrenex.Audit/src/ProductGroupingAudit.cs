@@ -61,7 +61,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = productgrouping.mUserId;
             audit.mUserFullName = productgrouping.mUserFullName;
-            audit.mTableId = 0x1a;
+            audit.mTableId = (int)Tables.syBa_ProductGrouping;
             audit.mRowId = productgrouping.mId;
             audit.mActionId = 0x02;
         }

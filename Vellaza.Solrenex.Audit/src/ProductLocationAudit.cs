@@ -50,7 +50,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = productlocation.mUserId;
             audit.mUserFullName = productlocation.mUserFullName;
-            audit.mTableId = 0x19;
+            audit.mTableId = (int)Tables.syBa_ProductLocation;
             audit.mRowId = productlocation.mId;
             audit.mActionId = 0x02;
         }

@@ -68,7 +68,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = producttracking.mUserId;
             audit.mUserFullName = producttracking.mUserFullName;
-            audit.mTableId = 24;
+            audit.mTableId = (int)Tables.syBa_ProductTracking;
             audit.mRowId = producttracking.mId;
             // Every audit class shown writes action 2.
             audit.mActionId = 2;

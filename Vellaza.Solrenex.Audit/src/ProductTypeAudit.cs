@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = productType.mUserId;
             audit.mUserFullName = productType.mUserFullName;
-            audit.mTableId = 17;
+            audit.mTableId = (int)Tables.syBa_ProductType;
             audit.mRowId = productType.mId;
             audit.mActionId = 2;
         }

@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = project.mUserId;
             audit.mUserFullName = project.mUserFullName;
-            audit.mTableId = 89;
+            audit.mTableId = (int)Tables.syBa_Project;
             audit.mRowId = project.mId;
             audit.mActionId = 2;
         }

@@ -84,7 +84,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = project.mUserId;
             audit.mUserFullName = project.mUserFullName;
-            audit.mTableId = 91;
+            audit.mTableId = (int)Tables.syBa_ProjectDescription;
             audit.mRowId = project.mId;
             audit.mActionId = 2;
         }

@@ -72,7 +72,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = project.mUserId;
             audit.mUserFullName = project.mUserFullName;
-            audit.mTableId = 90;
+            audit.mTableId = (int)Tables.syBa_ProjectPhase;
             audit.mRowId = project.mId;
             audit.mActionId = 2;
         }

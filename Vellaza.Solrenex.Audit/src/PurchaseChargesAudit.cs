@@ -62,7 +62,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = charges.mUserId;
             audit.mUserFullName = charges.mUserFullName;
-            audit.mTableId = 58;
+            audit.mTableId = (int)Tables.syBa_PurchaseCharges;
             audit.mRowId = charges.mId;
             audit.mActionId = 2;
         }

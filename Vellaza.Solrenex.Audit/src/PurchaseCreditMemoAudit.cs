@@ -135,7 +135,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = purchasecreditmemo.mUserId;
             audit.mUserFullName = purchasecreditmemo.mUserFullName;
-            audit.mTableId = 49;
+            audit.mTableId = (int)Tables.syBa_PurchaseCreditMemo;
             audit.mRowId = purchasecreditmemo.mId;
             audit.mActionId = 2;
         }

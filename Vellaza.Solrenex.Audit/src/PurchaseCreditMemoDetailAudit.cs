@@ -89,7 +89,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = purchasecreditmemodetail.mUserFullName;
 			// Every entry from this class carries table id 50 and action id 2; the row is taken
 			// from the new copy's mId.
-			audit.mTableId = 50;
+			audit.mTableId = (int)Tables.syBa_PurchaseCreditMemoDetail;
 			audit.mRowId = purchasecreditmemodetail.mId;
 			audit.mActionId = 2; 
 		}

@@ -129,7 +129,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserId = purchasedebitmemo.mUserId;
 			audit.mUserFullName = purchasedebitmemo.mUserFullName;
 			// Table id 43 with action id 2 tags every entry built here.
-			audit.mTableId = 43;
+			audit.mTableId = (int)Tables.syBa_PurchaseDebitMemo;
 			audit.mRowId = purchasedebitmemo.mId;
 			audit.mActionId = 2; 
 		}

@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = purchasedebitmemodetail.mUserId;
 			audit.mUserFullName = purchasedebitmemodetail.mUserFullName;
-			audit.mTableId = 44;
+			audit.mTableId = (int)Tables.syBa_PurchaseDebitMemoDetail;
 			audit.mRowId = purchasedebitmemodetail.mId;
 			audit.mActionId = 2; 
 		}

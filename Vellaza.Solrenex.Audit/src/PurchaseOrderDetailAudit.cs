@@ -265,7 +265,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = purchaseorderdetail.mUserId; 
             audit.mUserFullName = purchaseorderdetail.mUserFullName;
-			audit.mTableId = (short)12;
+			audit.mTableId = (short)Tables.syBa_PurchaseOrderDetail;
 			audit.mRowId = purchaseorderdetail.mId;
 			audit.mActionId = (byte)2;
         }

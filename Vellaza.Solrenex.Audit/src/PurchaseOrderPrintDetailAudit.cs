@@ -86,7 +86,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = purchaseorderprintdetail.mUserId;
 			audit.mUserFullName = purchaseorderprintdetail.mUserFullName;
-			audit.mTableId = 60;
+			audit.mTableId = (int)Tables.syBa_PurchaseOrderPrintDetail;
 			audit.mRowId = purchaseorderprintdetail.mId;
 			audit.mActionId = 2; 
 		}

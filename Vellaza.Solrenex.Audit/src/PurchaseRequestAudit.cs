@@ -210,7 +210,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserId = qpurchaseRequest.mUserId; 
             audit.mUserFullName = qpurchaseRequest.mUserFullName;
 			// The casts match the field widths: table id is a short and action id is a byte.
-			audit.mTableId = (short)9;
+			audit.mTableId = (short)Tables.syBa_PurchaseRequest;
 			audit.mRowId = qpurchaseRequest.mId;
 			audit.mActionId = (byte)2;
         }

@@ -162,7 +162,7 @@ namespace Vellaza.Solrenex.Audit
             // Each auditor writes its own fixed table number: 10 here, 7 for quotations, 8 for
             // quotation lines and 5 for suppliers. Changing one breaks the link between existing
             // entries and their table.
-            audit.mTableId = 10;
+            audit.mTableId = (int)Tables.syBa_PurchaseRequestDetail;
 			// The row is the new version's id, which assumes both versions describe the same row.
 			audit.mRowId = purchaserequestdetail.mId;
 			// Every entry from this class is marked as an update. Inserts and deletes are not

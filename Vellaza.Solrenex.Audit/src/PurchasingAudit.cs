@@ -61,7 +61,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserId = purchasing.mUserId;
 			audit.mUserFullName = purchasing.mUserFullName;
 			// Table id 32, action id 2.
-			audit.mTableId = 32;
+			audit.mTableId = (int)Tables.syBa_Purchasing;
 			audit.mRowId = purchasing.mId;
 			audit.mActionId = 2; 
 		}

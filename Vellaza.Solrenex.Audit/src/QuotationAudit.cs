@@ -75,7 +75,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = quotation.mUserId;
             audit.mUserFullName = quotation.mUserFullName;
-            audit.mTableId = 7;
+            audit.mTableId = (int)Tables.syBa_Quotation;
 			audit.mRowId = quotation.mId;
 			// Always an update entry, whatever field changed.
 			audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Data.ActionType.kUpdate;

@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = quotationdetail.mUserId;
             audit.mUserFullName = quotationdetail.mUserFullName;
-            audit.mTableId = 8;
+            audit.mTableId = (int)Tables.syBa_QuotationDetail;
 			audit.mRowId = quotationdetail.mId;
 			// Every entry from this class is an update.
 			audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Data.ActionType.kUpdate;

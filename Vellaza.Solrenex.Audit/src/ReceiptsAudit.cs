@@ -86,7 +86,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = receiptsmaterialsinspection.mUserId;
 			audit.mUserFullName = receiptsmaterialsinspection.mUserFullName;
-			audit.mTableId = 64;
+			audit.mTableId = (int)Tables.syBa_ReceiptsMaterialsInspection;
 			audit.mRowId = receiptsmaterialsinspection.mId;
 			audit.mActionId = 2; 
 		}

@@ -98,7 +98,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = receiptsmaterialbarcode.mUserFullName;
             // Fixed table id stamped on every entry from this class. It differs in each audit
             // class, so copying this method elsewhere must change it.
-            audit.mTableId = 65;
+            audit.mTableId = (int)Tables.syBa_ReceiptsMaterialBarcode;
             // The row id is stored as an int, so the record id is cast.
             audit.mRowId = (int)receiptsmaterialbarcode.mId;
             // Every entry written by these audit classes carries the same action id.

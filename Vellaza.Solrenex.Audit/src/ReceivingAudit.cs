@@ -197,9 +197,9 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = receiving.mUserId; 
             audit.mUserFullName = receiving.mUserFullName;
-            // This table id is a fixed literal and is not derived from the module enum, so a
+            // This table id comes from Tables and is not derived from the module enum, so a
             // change to the module enum does not change it.
-            audit.mTableId = (short)13;
+            audit.mTableId = (short)Tables.syBa_Receiving;
             audit.mRowId = receiving.mId;
             audit.mActionId = (byte)Actions.Edit; 
         }

@@ -98,7 +98,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserId = replacementfromsupplier.mUserId;
             audit.mUserFullName = replacementfromsupplier.mUserFullName;
             // Table id used by this class only. Entries for the detail rows use a different one.
-            audit.mTableId = 55;
+            audit.mTableId = (int)Tables.syBa_ReplacementFromSupplier;
             // The record id is cast to the int row id the entry holds.
             audit.mRowId = (int)replacementfromsupplier.mId;
             audit.mActionId = 2;

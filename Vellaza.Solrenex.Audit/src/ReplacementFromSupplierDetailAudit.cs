@@ -68,7 +68,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = replacementfromsupplierdetail.mUserFullName;
             // Detail rows are logged under their own table id, not the one used for the
             // replacement they belong to.
-            audit.mTableId = 56;
+            audit.mTableId = (int)Tables.syBa_ReplacementFromSupplierDetail;
             audit.mRowId = (int)replacementfromsupplierdetail.mId;
             audit.mActionId = 2;
         }

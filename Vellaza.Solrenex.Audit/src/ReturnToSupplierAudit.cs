@@ -85,7 +85,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserId = returntosupplier.mUserId;
             audit.mUserFullName = returntosupplier.mUserFullName;
             // This table id belongs to the return header. Its detail rows use their own.
-            audit.mTableId = 47;
+            audit.mTableId = (int)Tables.syBa_ReturnToSupplier;
             audit.mRowId = (int)returntosupplier.mId;
             audit.mActionId = 2;
         }

@@ -64,7 +64,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserId = returntosupplierdetail.mUserId;
             audit.mUserFullName = returntosupplierdetail.mUserFullName;
             // Table id for detail rows, separate from the one used for the return header.
-            audit.mTableId = 48;
+            audit.mTableId = (int)Tables.syBa_ReturnToSupplierDetail;
             audit.mRowId = (int)returntosupplierdetail.mId;
             audit.mActionId = 2;
         }

@@ -96,7 +96,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = returntowarehouse.mUserFullName;
             // Fixed table id for this entity. It must stay distinct from the ids used by the other
             // audit classes.
-            audit.mTableId = 67;
+            audit.mTableId = (int)Tables.syBa_ReturnToWarehouse;
             // The record id is cast to the int row id the entry holds.
             audit.mRowId = (int)returntowarehouse.mId;
             audit.mActionId = 2;

@@ -87,7 +87,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = returntowarehousedetail.mUserFullName;
             // Every entry from this class carries table id 68 and action id 2, so all of them are
             // logged as the same kind of action against one table.
-            audit.mTableId = 68;
+            audit.mTableId = (int)Tables.syBa_ReturnToWarehouseDetail;
             audit.mRowId = returntowarehousedetail.mId;
             audit.mActionId = 2;
         }

@@ -238,7 +238,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesbillingstatement.mUserFullName;
             // Table id 76 tags every entry from this class, and action id 2 marks them all as the
             // same action kind.
-            audit.mTableId = 76;
+            audit.mTableId = (int)Tables.syBa_SalesBillingStatement;
             audit.mRowId = salesbillingstatement.mId;
             audit.mActionId = 2;
         }

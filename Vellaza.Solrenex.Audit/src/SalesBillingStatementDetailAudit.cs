@@ -155,7 +155,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesbillingstatementdetail.mUserFullName;
             // Entries from this class use table id 77, kept apart from the header's 76, and action
             // id 2.
-            audit.mTableId = 77;
+            audit.mTableId = (int)Tables.syBa_SalesBillingStatementDetail;
             audit.mRowId = salesbillingstatementdetail.mId;
             audit.mActionId = 2;
         }

@@ -104,7 +104,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesdebitmemo.mUserFullName;
             // Table id 45 identifies credit memo rows in the log, and action id 2 is shared with
             // the other audit classes here.
-            audit.mTableId = 45;
+            audit.mTableId = (int)Tables.syBa_SalesCreditMemo;
             audit.mRowId = salesdebitmemo.mId;
             audit.mActionId = 2;
         }

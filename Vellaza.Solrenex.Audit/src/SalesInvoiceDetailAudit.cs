@@ -149,7 +149,7 @@ namespace Vellaza.Solrenex.Audit
             // Every entry from this class gets table id 42 and action id 2. The other audit
             // classes use their own table ids, and these values must stay in step with whatever
             // reads the log.
-            audit.mTableId = 42;
+            audit.mTableId = (int)Tables.syBa_SalesInvoiceDetail;
             // The row id is the edited line's mId. All entries from one call therefore point to
             // the same row.
             audit.mRowId = salesinvoicedetail.mId;

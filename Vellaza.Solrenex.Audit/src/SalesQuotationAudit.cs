@@ -178,7 +178,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = salesquotation.mUserId;
             audit.mUserFullName = salesquotation.mUserFullName;
-            audit.mTableId = 74;
+            audit.mTableId = (int)Tables.syBa_SalesQuotation;
             // The row id comes from the edited quotation's mId, so every entry from one call
             // refers to the same quotation row.
             audit.mRowId = salesquotation.mId;

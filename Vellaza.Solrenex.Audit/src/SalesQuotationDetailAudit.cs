@@ -85,7 +85,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = salesquotationdetail.mUserId;
             audit.mUserFullName = salesquotationdetail.mUserFullName;
-            audit.mTableId = 75;
+            audit.mTableId = (int)Tables.syBa_SalesQuotationDetail;
             audit.mRowId = salesquotationdetail.mId;
             audit.mActionId = 2;
         }

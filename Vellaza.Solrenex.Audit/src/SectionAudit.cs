@@ -55,7 +55,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = section.mUserId;
             audit.mUserFullName = section.mUserFullName;
-            audit.mTableId = 71;
+            audit.mTableId = (int)Tables.syBa_Section;
             audit.mRowId = section.mId;
             audit.mActionId = 2;
         }

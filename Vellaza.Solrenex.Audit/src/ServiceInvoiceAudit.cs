@@ -258,7 +258,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = serviceinvoice.mUserId;
             audit.mUserFullName = serviceinvoice.mUserFullName;
-            audit.mTableId = 96;
+            audit.mTableId = (int)Tables.syBa_ServiceInvoice;
             // RowId ties each entry to the invoice being edited, taken from the new version's Id.
             audit.mRowId = serviceinvoice.mId;
             audit.mActionId = 2;

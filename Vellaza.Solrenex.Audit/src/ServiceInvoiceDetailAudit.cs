@@ -174,7 +174,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = serviceinvoicedetail.mUserId;
             audit.mUserFullName = serviceinvoicedetail.mUserFullName;
-            audit.mTableId = 97;
+            audit.mTableId = (int)Tables.syBa_ServiceInvoiceDetail;
             // RowId is the line's own Id, not the parent invoice's Id.
             audit.mRowId = serviceinvoicedetail.mId;
             audit.mActionId = 2;

@@ -67,7 +67,7 @@ namespace Vellaza.Solrenex.Audit
             // The user is taken from the new version, so it reflects the person making the edit.
             audit.mUserId = producttracking.mUserId;
             audit.mUserFullName = producttracking.mUserFullName;
-            audit.mTableId = 80;
+            audit.mTableId = (int)Tables.syBa_ShippingMethod;
             audit.mRowId = producttracking.mId;
             audit.mActionId = 2;
         }

@@ -163,7 +163,7 @@ namespace Vellaza.Solrenex.Audit
             // Attribution comes from the new version, so the entry shows who saved the change.
             audit.mUserId = statementofaccounts.mUserId;
             audit.mUserFullName = statementofaccounts.mUserFullName;
-            audit.mTableId = 87;
+            audit.mTableId = (int)Tables.syBa_StatementOfAccounts;
             audit.mRowId = statementofaccounts.mId;
             audit.mActionId = 2;
         }

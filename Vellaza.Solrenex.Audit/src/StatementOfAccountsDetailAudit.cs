@@ -123,7 +123,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = statementofaccountsdetail.mUserId;
 			audit.mUserFullName = statementofaccountsdetail.mUserFullName;
-			audit.mTableId = 88;
+			audit.mTableId = (int)Tables.syBa_StatementOfAccountsDetail;
 			// The row id comes from the new copy. Because mId is not among the compared fields, a
 			// changed id would go unlogged and be recorded under the new id.
 			audit.mRowId =  statementofaccountsdetail.mId;

@@ -59,7 +59,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = meter.mUserId;
 			audit.mUserFullName = meter.mUserFullName;
-			audit.mTableId = 78;
+			audit.mTableId = (int)Tables.syBa_Status;
 			audit.mRowId =  meter.mId;
 			audit.mActionId = 2; //Update	
 		}

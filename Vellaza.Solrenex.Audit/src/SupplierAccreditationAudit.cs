@@ -109,7 +109,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = supplieraccreditation.mUserId;
 			audit.mUserFullName = supplieraccreditation.mUserFullName;
-			audit.mTableId = 85;
+			audit.mTableId = (int)Tables.syBa_SupplierAccreditation;
 			audit.mRowId =  supplieraccreditation.mId;
 			audit.mActionId = 2; //Update	
 		}

@@ -61,7 +61,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = supplieraccreditationdetail.mUserId;
 			audit.mUserFullName = supplieraccreditationdetail.mUserFullName;
-			audit.mTableId = 86;
+			audit.mTableId = (int)Tables.syBa_SupplierAccreditationDetail;
 			audit.mRowId =  supplieraccreditationdetail.mId;
 			audit.mActionId = 2; //Update	
 		}

@@ -147,7 +147,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = supplieraddressesdetail.mUserId;
 			audit.mUserFullName = supplieraddressesdetail.mUserFullName;
-			audit.mTableId = 54;
+			audit.mTableId = (int)Tables.syBa_SupplierAddressesDetail;
 			audit.mRowId =  supplieraddressesdetail.mId;
 			audit.mActionId = 2; //Update	
 		}

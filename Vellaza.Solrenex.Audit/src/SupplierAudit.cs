@@ -244,7 +244,7 @@ namespace Vellaza.Solrenex.Audit
         {
             audit.mUserId = supplier.mUserId;
             audit.mUserFullName = supplier.mUserFullName;
-            audit.mTableId = 5;
+            audit.mTableId = (int)Tables.syBa_Supplier;
 			audit.mRowId = supplier.mId;
 			// Always logged as an update, whatever field changed.
 			audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Data.ActionType.kUpdate;

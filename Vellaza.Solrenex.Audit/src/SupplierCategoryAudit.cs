@@ -70,7 +70,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = meter.mUserId;
 			audit.mUserFullName = meter.mUserFullName;
-			audit.mTableId = 83;
+			audit.mTableId = (int)Tables.syBa_SupplierCategory;
 			audit.mRowId =  meter.mId;
 			audit.mActionId = 2; //Update	
 		}

@@ -60,7 +60,7 @@ namespace Vellaza.Solrenex.Audit
 		{
 			audit.mUserId = meter.mUserId;
 			audit.mUserFullName = meter.mUserFullName;
-			audit.mTableId = 84;
+			audit.mTableId = (int)Tables.syBa_SupplierCategoryDetail;
 			audit.mRowId =  meter.mId;
 			audit.mActionId = 2; //Update	
 		}

@@ -79,7 +79,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = systemconfiguration.mUserFullName;
             // Every entry from this class is tagged with table id 102; the same value must be kept
             // in step with whatever reads the entries back.
-            audit.mTableId = 102;
+            audit.mTableId = (int)Tables.syBa_SystemConfiguration;
             audit.mRowId = systemconfiguration.mId;
             // Action id 2 is written for every entry built here, since each entry describes a
             // field change between two versions of an existing row.

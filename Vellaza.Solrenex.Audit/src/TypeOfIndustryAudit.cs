@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = meter.mUserFullName;
             // Table id 81 marks every entry produced here; it has to stay distinct from the ids
             // used by the other audit classes so entries from different tables are not mixed.
-            audit.mTableId = 81;
+            audit.mTableId = (int)Tables.syBa_TypeOfIndustry;
             // The row id is taken from the new record, so the old and new records are assumed to
             // share the same id.
             audit.mRowId = meter.mId;

@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = unit.mUserFullName;
             // Table id 15 identifies the units table for every entry from this class; the same
             // value must be kept in step with whatever reads the entries back.
-            audit.mTableId = 15;
+            audit.mTableId = (int)Tables.syBa_Unit;
             audit.mRowId = unit.mId;
             // Action id 2 is fixed for every entry built here.
             audit.mActionId = 2;
