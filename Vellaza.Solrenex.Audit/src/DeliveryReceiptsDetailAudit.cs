@@ -106,7 +106,7 @@ namespace Vellaza.Solrenex.Audit
             // changing it would file entries under the wrong table.
             audit.mTableId = (int)Tables.syBa_DeliveryReceiptsDetail;
             audit.mRowId = deliveryreceiptsdetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = department.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Department;
             audit.mRowId = department.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

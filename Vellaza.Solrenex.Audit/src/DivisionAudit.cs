@@ -64,7 +64,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = division.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Division;
             audit.mRowId = division.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

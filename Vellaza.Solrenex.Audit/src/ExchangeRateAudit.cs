@@ -140,7 +140,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = exchangerate.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ExchangeRate;
             audit.mRowId = exchangerate.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

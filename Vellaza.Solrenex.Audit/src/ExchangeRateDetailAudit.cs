@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = exchangeratedetail.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ExchangeRateDetail;
             audit.mRowId = exchangeratedetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

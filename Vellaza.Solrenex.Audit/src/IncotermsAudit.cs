@@ -65,7 +65,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = charges.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Incoterms;
             audit.mRowId = charges.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = inventory.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Inventory;
             audit.mRowId = inventory.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = inventory.mUserFullName;
             audit.mTableId = (int)Tables.syBa_InventoryCategory;
             audit.mRowId = inventory.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -122,7 +122,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = issuance.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Issuance;
             audit.mRowId = issuance.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

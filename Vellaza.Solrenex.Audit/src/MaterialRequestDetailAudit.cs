@@ -108,7 +108,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = materialrequestdetail.mUserFullName;
             audit.mTableId = (int)Tables.syBa_MaterialRequestDetail;
             audit.mRowId = materialrequestdetail.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = module.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Module;
             audit.mRowId = module.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

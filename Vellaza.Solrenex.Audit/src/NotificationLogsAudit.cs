@@ -93,7 +93,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = notificationlogs.mUserFullName;
             audit.mTableId = (int)Tables.syBa_NotificationLogs;
             audit.mRowId = notificationlogs.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = producttracking.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Operator;
             audit.mRowId = producttracking.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

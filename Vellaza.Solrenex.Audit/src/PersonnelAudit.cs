@@ -151,7 +151,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = personnel.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Personnel;
             audit.mRowId = personnel.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -469,7 +469,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_Product;
             audit.mRowId = product.mId;
             // Action id 2 is the same for every field entry written by this class.
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion Helpers 

@@ -77,7 +77,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = productCategory.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProductCategory;
             audit.mRowId = productCategory.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

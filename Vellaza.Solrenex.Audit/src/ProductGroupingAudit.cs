@@ -63,7 +63,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = productgrouping.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProductGrouping;
             audit.mRowId = productgrouping.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

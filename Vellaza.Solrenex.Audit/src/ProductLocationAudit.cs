@@ -52,7 +52,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = productlocation.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProductLocation;
             audit.mRowId = productlocation.mId;
-            audit.mActionId = 0x02;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

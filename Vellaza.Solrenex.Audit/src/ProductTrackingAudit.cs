@@ -71,7 +71,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_ProductTracking;
             audit.mRowId = producttracking.mId;
             // Every audit class shown writes action 2.
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = productType.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProductType;
             audit.mRowId = productType.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -86,7 +86,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = project.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProjectDescription;
             audit.mRowId = project.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = project.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProjectPhase;
             audit.mRowId = project.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -137,7 +137,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = purchasecreditmemo.mUserFullName;
             audit.mTableId = (int)Tables.syBa_PurchaseCreditMemo;
             audit.mRowId = purchasecreditmemo.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

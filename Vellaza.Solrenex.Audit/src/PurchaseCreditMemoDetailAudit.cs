@@ -91,7 +91,7 @@ namespace Vellaza.Solrenex.Audit
 			// from the new copy's mId.
 			audit.mTableId = (int)Tables.syBa_PurchaseCreditMemoDetail;
 			audit.mRowId = purchasecreditmemodetail.mId;
-			audit.mActionId = 2; 
+			audit.mActionId = (int)AuditAction.Update; 
 		}
 	}
 }

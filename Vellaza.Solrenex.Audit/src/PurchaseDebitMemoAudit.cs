@@ -131,7 +131,7 @@ namespace Vellaza.Solrenex.Audit
 			// Table id 43 with action id 2 tags every entry built here.
 			audit.mTableId = (int)Tables.syBa_PurchaseDebitMemo;
 			audit.mRowId = purchasedebitmemo.mId;
-			audit.mActionId = 2; 
+			audit.mActionId = (int)AuditAction.Update; 
 		}
 	}
 }

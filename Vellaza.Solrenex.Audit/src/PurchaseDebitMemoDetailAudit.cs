@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = purchasedebitmemodetail.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_PurchaseDebitMemoDetail;
 			audit.mRowId = purchasedebitmemodetail.mId;
-			audit.mActionId = 2; 
+			audit.mActionId = (int)AuditAction.Update; 
 		}
 	}
 }

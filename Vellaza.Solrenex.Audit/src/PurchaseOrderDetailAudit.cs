@@ -267,7 +267,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = purchaseorderdetail.mUserFullName;
 			audit.mTableId = (short)Tables.syBa_PurchaseOrderDetail;
 			audit.mRowId = purchaseorderdetail.mId;
-			audit.mActionId = (byte)2;
+			audit.mActionId = (byte)AuditAction.Update;
         }
     }
 }

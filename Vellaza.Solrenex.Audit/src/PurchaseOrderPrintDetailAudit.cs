@@ -88,7 +88,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = purchaseorderprintdetail.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_PurchaseOrderPrintDetail;
 			audit.mRowId = purchaseorderprintdetail.mId;
-			audit.mActionId = 2; 
+			audit.mActionId = (int)AuditAction.Update; 
 		}
 	}
 }

@@ -212,7 +212,7 @@ namespace Vellaza.Solrenex.Audit
 			// The casts match the field widths: table id is a short and action id is a byte.
 			audit.mTableId = (short)Tables.syBa_PurchaseRequest;
 			audit.mRowId = qpurchaseRequest.mId;
-			audit.mActionId = (byte)2;
+			audit.mActionId = (byte)AuditAction.Update;
         }
     }
 }

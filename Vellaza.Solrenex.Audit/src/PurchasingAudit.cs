@@ -63,7 +63,7 @@ namespace Vellaza.Solrenex.Audit
 			// Table id 32, action id 2.
 			audit.mTableId = (int)Tables.syBa_Purchasing;
 			audit.mRowId = purchasing.mId;
-			audit.mActionId = 2; 
+			audit.mActionId = (int)AuditAction.Update; 
 		}
 	}
 }

@@ -88,7 +88,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = receiptsmaterialsinspection.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_ReceiptsMaterialsInspection;
 			audit.mRowId = receiptsmaterialsinspection.mId;
-			audit.mActionId = 2; 
+			audit.mActionId = (int)AuditAction.Update; 
 		}
 	}
 }

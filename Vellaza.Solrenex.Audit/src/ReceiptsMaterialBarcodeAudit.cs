@@ -102,7 +102,7 @@ namespace Vellaza.Solrenex.Audit
             // The row id is stored as an int, so the record id is cast.
             audit.mRowId = (int)receiptsmaterialbarcode.mId;
             // Every entry written by these audit classes carries the same action id.
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

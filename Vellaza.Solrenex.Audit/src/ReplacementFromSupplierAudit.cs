@@ -101,7 +101,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_ReplacementFromSupplier;
             // The record id is cast to the int row id the entry holds.
             audit.mRowId = (int)replacementfromsupplier.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Vellaza.Solrenex.Audit
             // replacement they belong to.
             audit.mTableId = (int)Tables.syBa_ReplacementFromSupplierDetail;
             audit.mRowId = (int)replacementfromsupplierdetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

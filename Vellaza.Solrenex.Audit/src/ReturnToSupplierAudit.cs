@@ -87,7 +87,7 @@ namespace Vellaza.Solrenex.Audit
             // This table id belongs to the return header. Its detail rows use their own.
             audit.mTableId = (int)Tables.syBa_ReturnToSupplier;
             audit.mRowId = (int)returntosupplier.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

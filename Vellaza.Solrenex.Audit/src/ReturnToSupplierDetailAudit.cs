@@ -66,7 +66,7 @@ namespace Vellaza.Solrenex.Audit
             // Table id for detail rows, separate from the one used for the return header.
             audit.mTableId = (int)Tables.syBa_ReturnToSupplierDetail;
             audit.mRowId = (int)returntosupplierdetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -99,7 +99,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_ReturnToWarehouse;
             // The record id is cast to the int row id the entry holds.
             audit.mRowId = (int)returntowarehouse.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

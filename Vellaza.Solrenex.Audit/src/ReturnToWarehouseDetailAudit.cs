@@ -89,7 +89,7 @@ namespace Vellaza.Solrenex.Audit
             // logged as the same kind of action against one table.
             audit.mTableId = (int)Tables.syBa_ReturnToWarehouseDetail;
             audit.mRowId = returntowarehousedetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
         #endregion
     }

@@ -240,7 +240,7 @@ namespace Vellaza.Solrenex.Audit
             // same action kind.
             audit.mTableId = (int)Tables.syBa_SalesBillingStatement;
             audit.mRowId = salesbillingstatement.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
         #endregion
     }

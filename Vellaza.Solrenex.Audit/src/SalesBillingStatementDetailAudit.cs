@@ -157,7 +157,7 @@ namespace Vellaza.Solrenex.Audit
             // id 2.
             audit.mTableId = (int)Tables.syBa_SalesBillingStatementDetail;
             audit.mRowId = salesbillingstatementdetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
         #endregion
     }

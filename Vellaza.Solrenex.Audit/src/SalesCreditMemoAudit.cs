@@ -106,7 +106,7 @@ namespace Vellaza.Solrenex.Audit
             // the other audit classes here.
             audit.mTableId = (int)Tables.syBa_SalesCreditMemo;
             audit.mRowId = salesdebitmemo.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
         #endregion
     }

@@ -153,7 +153,7 @@ namespace Vellaza.Solrenex.Audit
             // The row id is the edited line's mId. All entries from one call therefore point to
             // the same row.
             audit.mRowId = salesinvoicedetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

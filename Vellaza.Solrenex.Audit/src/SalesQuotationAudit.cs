@@ -182,7 +182,7 @@ namespace Vellaza.Solrenex.Audit
             // The row id comes from the edited quotation's mId, so every entry from one call
             // refers to the same quotation row.
             audit.mRowId = salesquotation.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = salesquotationdetail.mUserFullName;
             audit.mTableId = (int)Tables.syBa_SalesQuotationDetail;
             audit.mRowId = salesquotationdetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = section.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Section;
             audit.mRowId = section.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
     }
 }

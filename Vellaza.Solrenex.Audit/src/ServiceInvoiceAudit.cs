@@ -261,7 +261,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_ServiceInvoice;
             // RowId ties each entry to the invoice being edited, taken from the new version's Id.
             audit.mRowId = serviceinvoice.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion

@@ -177,7 +177,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_ServiceInvoiceDetail;
             // RowId is the line's own Id, not the parent invoice's Id.
             audit.mRowId = serviceinvoicedetail.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion

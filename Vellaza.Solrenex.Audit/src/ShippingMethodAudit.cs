@@ -69,7 +69,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = producttracking.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ShippingMethod;
             audit.mRowId = producttracking.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion

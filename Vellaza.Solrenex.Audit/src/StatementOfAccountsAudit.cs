@@ -165,7 +165,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mUserFullName = statementofaccounts.mUserFullName;
             audit.mTableId = (int)Tables.syBa_StatementOfAccounts;
             audit.mRowId = statementofaccounts.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion

@@ -129,7 +129,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mRowId =  statementofaccountsdetail.mId;
 			// Every entry from this class is marked as an update. Inserts and deletes are not
 			// produced here.
-			audit.mActionId = 2; //Update	
+			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion
 	}

@@ -61,7 +61,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = meter.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_Status;
 			audit.mRowId =  meter.mId;
-			audit.mActionId = 2; //Update	
+			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion
 	}

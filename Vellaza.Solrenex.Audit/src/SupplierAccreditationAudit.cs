@@ -111,7 +111,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = supplieraccreditation.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_SupplierAccreditation;
 			audit.mRowId =  supplieraccreditation.mId;
-			audit.mActionId = 2; //Update	
+			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion
 	}

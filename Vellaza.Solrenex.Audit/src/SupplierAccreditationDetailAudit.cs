@@ -63,7 +63,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = supplieraccreditationdetail.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_SupplierAccreditationDetail;
 			audit.mRowId =  supplieraccreditationdetail.mId;
-			audit.mActionId = 2; //Update	
+			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion
 	}

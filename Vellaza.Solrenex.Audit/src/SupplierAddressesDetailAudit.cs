@@ -149,7 +149,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = supplieraddressesdetail.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_SupplierAddressesDetail;
 			audit.mRowId =  supplieraddressesdetail.mId;
-			audit.mActionId = 2; //Update	
+			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion
 	}

@@ -72,7 +72,7 @@ namespace Vellaza.Solrenex.Audit
 			audit.mUserFullName = meter.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_SupplierCategory;
 			audit.mRowId =  meter.mId;
-			audit.mActionId = 2; //Update	
+			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion
 	}

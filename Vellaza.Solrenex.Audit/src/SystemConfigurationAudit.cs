@@ -83,7 +83,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mRowId = systemconfiguration.mId;
             // Action id 2 is written for every entry built here, since each entry describes a
             // field change between two versions of an existing row.
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion Helpers 

@@ -80,7 +80,7 @@ namespace Vellaza.Solrenex.Audit
             // The row id is taken from the new record, so the old and new records are assumed to
             // share the same id.
             audit.mRowId = meter.mId;
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion Helpers 

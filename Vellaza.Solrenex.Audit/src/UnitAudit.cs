@@ -77,7 +77,7 @@ namespace Vellaza.Solrenex.Audit
             audit.mTableId = (int)Tables.syBa_Unit;
             audit.mRowId = unit.mId;
             // Action id 2 is fixed for every entry built here.
-            audit.mActionId = 2;
+            audit.mActionId = (int)AuditAction.Update;
         }
 
         #endregion Helpers 
