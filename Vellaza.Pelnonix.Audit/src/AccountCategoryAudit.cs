@@ -61,7 +61,7 @@ namespace Vellaza.Pelnonix.Audit
 			audit.mUserFullName = accountcategory.mUserFullName;
 			// Every entry from this class is stamped with table id 5 and action 2; the row id
 			// comes from the new object, so both objects must describe the same row.
-			audit.mTableId = 5;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountCategory;
 			audit.mRowId = accountcategory.mId;
 			audit.mAction = 2;
 		}

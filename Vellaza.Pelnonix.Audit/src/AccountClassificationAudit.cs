@@ -40,7 +40,7 @@ namespace Vellaza.Pelnonix.Audit
 			audit.mUserFullName = accountclassification.mUserFullName;
 			// Table id 6 and action 2 are fixed for every entry; the user and row id are taken
 			// from the new object only.
-			audit.mTableId = 6;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountClassification;
 			audit.mRowId = accountclassification.mId;
 			audit.mAction = 2;
 		}

@@ -61,7 +61,7 @@ namespace Vellaza.Pelnonix.Audit
 			audit.mUserFullName = accountgroup.mUserFullName;
 			// Table id 7 and action 2 apply to every entry; user and row id come from the new
 			// object.
-			audit.mTableId = 7;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountGroup;
 			audit.mRowId = accountgroup.mId;
 			audit.mAction = 2;
 		}

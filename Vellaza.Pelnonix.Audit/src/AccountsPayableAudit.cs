@@ -324,7 +324,7 @@ namespace Vellaza.Pelnonix.Audit
 			audit.mUserFullName = accountspayable.mUserFullName;
 			// Table id 19 and action 2 are set for every entry; the user name and row id come from
 			// the new object, not the old one.
-			audit.mTableId = 19;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayable;
 			audit.mRowId = accountspayable.mId;
 			audit.mAction = 2;
 		}

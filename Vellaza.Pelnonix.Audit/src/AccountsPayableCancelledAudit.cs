@@ -81,7 +81,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, AccountsPayableCancelled accountspayablecancelled)
         {
             audit.mUserFullName = accountspayablecancelled.mUserFullName;
-            audit.mTableId = 52;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableCancelled;
             // The row id comes from the new version, so an id change between versions is not
             // itself audited.
             audit.mRowId = accountspayablecancelled.mId;

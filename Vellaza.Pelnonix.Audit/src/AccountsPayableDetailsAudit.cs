@@ -92,7 +92,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, AccountsPayableDetails accountspayabledetails)
         {
             audit.mUserFullName = accountspayabledetails.mUserFullName;
-            audit.mTableId = 20;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableDetails;
             audit.mRowId = accountspayabledetails.mId;
             audit.mAction = 2;
         }

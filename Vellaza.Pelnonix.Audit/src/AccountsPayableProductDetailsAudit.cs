@@ -132,7 +132,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, AccountsPayableProductDetails accountspayableproductdetails)
         {
             audit.mUserFullName = accountspayableproductdetails.mUserFullName;
-            audit.mTableId = 21;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableProductDetails;
             audit.mRowId = accountspayableproductdetails.mId;
             audit.mAction = 2;
         }

@@ -78,7 +78,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, AccountsPayableReceiving accountspayablereceiving)
         {
             audit.mUserFullName = accountspayablereceiving.mUserFullName;
-            audit.mTableId = 34;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableReceiving;
             audit.mRowId = accountspayablereceiving.mId;
             audit.mAction = 2;
         }

@@ -79,7 +79,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, AccountsPayableReversingEntries accountspayablereversingentries)
         {
             audit.mUserFullName = accountspayablereversingentries.mUserFullName;
-            audit.mTableId = 51;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableReversingEntries;
             audit.mRowId = accountspayablereversingentries.mId;
             audit.mAction = 2;
         }

@@ -507,7 +507,7 @@ namespace Vellaza.Pelnonix.Audit
             // This table id is fixed for every entry produced by this class and is what ties the
             // entry to the receivable table. Changing it files new entries under a different table
             // from the existing ones.
-            audit.mTableId = 25;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsReceivable;
             // The row id is read from the updated record. If the two records had different ids,
             // the entry would point at the new one.
             audit.mRowId = accountsreceivable.mId;

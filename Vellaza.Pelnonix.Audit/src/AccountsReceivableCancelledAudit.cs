@@ -76,7 +76,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = accountsreceivablecancelled.mUserFullName;
             // This table id differs from the one used for the receivable itself. That keeps
             // cancellation entries separate from invoice entries even when the row ids match.
-            audit.mTableId = 53;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsReceivableCancelled;
             audit.mRowId = accountsreceivablecancelled.mId;
             audit.mAction = (int)Vellaza.Pelnonix.BusinessEntities.Enums.AuditAction.NotApplicable;
         }

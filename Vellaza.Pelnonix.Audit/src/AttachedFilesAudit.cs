@@ -85,7 +85,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, AttachedFiles attachedfiles)
         {
             audit.mUserFullName = attachedfiles.mUserFullName;
-            audit.mTableId = 1002;
+            audit.mTableId = (int)BusinessEntities.Tables.qtPr_AttachedFiles;
             audit.mRowId = attachedfiles.mId;
             audit.mAction = 2;
         }

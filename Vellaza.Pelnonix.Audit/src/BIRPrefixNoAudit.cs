@@ -106,7 +106,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, BIRPrefixNo birprefixno)
         {
             audit.mUserFullName = birprefixno.mUserFullName;
-            audit.mTableId = 12;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_BIRPrefixNo;
             audit.mRowId = birprefixno.mId;
             audit.mAction = 2;
         }

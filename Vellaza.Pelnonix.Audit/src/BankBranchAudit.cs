@@ -81,7 +81,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, BankBranch bankbranch)
         {
             audit.mUserFullName = bankbranch.mUserFullName;
-            audit.mTableId = 28;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankBranch;
             audit.mRowId = bankbranch.mId;
             audit.mAction = 2;
         }

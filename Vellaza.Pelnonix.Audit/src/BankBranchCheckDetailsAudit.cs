@@ -75,7 +75,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, BankBranchCheckDetails bankbranchcheckdetails)
         {
             audit.mUserFullName = bankbranchcheckdetails.mUserFullName;
-            audit.mTableId = 29;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankBranchCheckDetails;
             audit.mRowId = bankbranchcheckdetails.mId;
             audit.mAction = 2;
         }

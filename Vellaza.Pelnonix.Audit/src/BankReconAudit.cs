@@ -103,7 +103,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, BankRecon bankrecon)
         {
             audit.mUserFullName = bankrecon.mUserFullName;
-            audit.mTableId = 61;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankRecon;
             audit.mRowId = bankrecon.mId;
             audit.mAction = 2;
         }

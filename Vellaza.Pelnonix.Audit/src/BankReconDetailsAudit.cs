@@ -146,7 +146,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, BankReconDetails bankrecondetails)
         {
             audit.mUserFullName = bankrecondetails.mUserFullName;
-            audit.mTableId = 62;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankReconDetails;
             audit.mRowId = bankrecondetails.mId;
             audit.mAction = 2;
         }

@@ -42,7 +42,7 @@ namespace Vellaza.Pelnonix.Audit
         {
             audit.mUserFullName = branch.mUserFullName;
             // Each branch entry is tagged with table id 13 and the branch's own id as the row id.
-            audit.mTableId = 13;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_Branch;
             audit.mRowId = branch.mId;
             audit.mAction = 2;
         }

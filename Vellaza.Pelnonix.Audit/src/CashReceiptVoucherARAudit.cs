@@ -60,7 +60,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, CashReceiptVoucherAR cashreceiptvoucherap)
         {
             audit.mUserFullName = cashreceiptvoucherap.mUserFullName;
-            audit.mTableId = 37;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherAR;
             audit.mRowId = cashreceiptvoucherap.mId;
             audit.mAction = 2;
         }

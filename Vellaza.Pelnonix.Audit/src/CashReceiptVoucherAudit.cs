@@ -397,7 +397,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = cashreceiptvoucher.mUserFullName;
             // Table id for voucher header entries. Keep it matching what readers of the audit
             // trail expect for this table.
-            audit.mTableId = 35;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucher;
             audit.mRowId = cashreceiptvoucher.mId;
             // Every entry uses the same action code, because this method only compares two
             // existing copies.

@@ -67,7 +67,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.CashReceiptVoucherCancelled cashreceiptvouchercancelled)
         {
             audit.mUserFullName = cashreceiptvouchercancelled.mUserFullName;
-            audit.mTableId = 54;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherCancelled;
             // The row id comes from the new copy, so both copies must describe the same row.
             audit.mRowId = cashreceiptvouchercancelled.mId;
             audit.mAction = 2;

@@ -103,7 +103,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.CashReceiptVoucherDetail cashreceiptvoucherdetail)
         {
             audit.mUserFullName = cashreceiptvoucherdetail.mUserFullName;
-            audit.mTableId = 36;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherDetail;
             audit.mRowId = cashreceiptvoucherdetail.mId;
             audit.mAction = 2;
         }

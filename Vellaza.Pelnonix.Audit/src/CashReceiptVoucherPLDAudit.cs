@@ -44,7 +44,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.CashReceiptVoucherPLD cashreceiptvoucherpld)
         {
             audit.mUserFullName = cashreceiptvoucherpld.mUserFullName;
-            audit.mTableId = 49;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherPLD;
             audit.mRowId = cashreceiptvoucherpld.mId;
             audit.mAction = 2;
         }

@@ -83,7 +83,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.CashReceiptVoucherSI cashreceiptvouchersi)
         {
             audit.mUserFullName = cashreceiptvouchersi.mUserFullName;
-            audit.mTableId = 71;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherSI;
             audit.mRowId = cashreceiptvouchersi.mId;
             audit.mAction = 2;
         }

@@ -185,7 +185,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.ChartOfAccount chartofaccount)
         {
             audit.mUserFullName = chartofaccount.mUserFullName;
-            audit.mTableId = 11;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_ChartOfAccount;
             audit.mRowId = chartofaccount.mId;
             audit.mAction = 2;
         }

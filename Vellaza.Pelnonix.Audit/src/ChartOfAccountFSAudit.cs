@@ -130,7 +130,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = chartofaccountfs.mUserFullName;
             // Each audit class passes its own fixed table id, and the audit trail tells tables
             // apart by that id. Changing it would file these entries under a different table.
-            audit.mTableId = 48;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_ChartOfAccountFS;
             audit.mRowId = chartofaccountfs.mId;
             // Every class here uses action code 2, since these entries only describe edits to an
             // existing row.

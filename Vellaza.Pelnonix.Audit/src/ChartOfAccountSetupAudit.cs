@@ -73,7 +73,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.ChartOfAccountSetup chartofaccountsetup)
         {
             audit.mUserFullName = chartofaccountsetup.mUserFullName;
-            audit.mTableId = 63;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_ChartOfAccountSetup;
             audit.mRowId = chartofaccountsetup.mId;
             audit.mAction = 2;
         }

@@ -180,7 +180,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref BusinessEntities.Audit audit, BusinessEntities.CompanyNames companynames)
         {
             audit.mUserFullName = companynames.mUserFullName;
-            audit.mTableId = 4;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CompanyNames;
             audit.mRowId = companynames.mId;
             audit.mAction = 2;
         }

@@ -52,7 +52,7 @@ namespace Vellaza.Pelnonix.Audit
         {
             audit.mUserFullName = companyprofile.mUserFullName;
             // Table id 3 belongs to company profiles; action code 2 marks these entries as edits.
-            audit.mTableId = 3;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_CompanyProfile;
             audit.mRowId = companyprofile.mId;
             audit.mAction = 2;
         }

@@ -118,7 +118,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref AuditRecord audit, DefaultModuleSettings defaultmodulesettings)
         {
             audit.mUserFullName = defaultmodulesettings.mUserFullName;
-            audit.mTableId = 41;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_DefaultModuleSettings;
             // The row id is taken from the edited record; if the ids of the two versions differ,
             // the entry points at the new one.
             audit.mRowId = defaultmodulesettings.mId;

@@ -125,7 +125,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref AuditRecord audit, HistoryPrint historyprint)
         {
             audit.mUserFullName = historyprint.mUserFullName;
-            audit.mTableId = 1001;
+            audit.mTableId = (int)BusinessEntities.Tables.qtPr_HistoryPrint;
             audit.mRowId = historyprint.mId;
             audit.mAction = 2;
         }

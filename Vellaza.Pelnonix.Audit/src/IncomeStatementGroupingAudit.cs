@@ -64,7 +64,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref AuditRecord audit, IncomeStatementGrouping incomestatementgrouping)
         {
             audit.mUserFullName = incomestatementgrouping.mUserFullName;
-            audit.mTableId = 30;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_IncomeStatementGrouping;
             audit.mRowId = incomestatementgrouping.mId;
             audit.mAction = 2;
         }

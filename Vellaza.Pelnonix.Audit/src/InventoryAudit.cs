@@ -45,7 +45,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref AuditRecord audit, Inventory inventory)
         {
             audit.mUserFullName = inventory.mUserFullName;
-            audit.mTableId = 10017;
+            audit.mTableId = (int)BusinessEntities.Tables.qaBi_Inventory;
             audit.mRowId = inventory.mId;
             audit.mAction = 2;
         }

@@ -143,7 +143,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref AuditRecord audit, JournalEntry journalentry)
         {
             audit.mUserFullName = journalentry.mUserFullName;
-            audit.mTableId = 17;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_JournalEntry;
             audit.mRowId = journalentry.mId;
             audit.mAction = 2;
         }

@@ -82,7 +82,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = payeeinformationledger.mUserFullName;
 			// Every entry from this class carries table id 46. The row id, user and action come
 			// from the new record, never the old one.
-			audit.mTableId = 46;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PayeeInformationLedger;
 			audit.mRowId = payeeinformationledger.mId;
 			audit.mAction = 2;
 		}

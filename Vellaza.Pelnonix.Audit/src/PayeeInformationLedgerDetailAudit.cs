@@ -135,7 +135,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = payeeinformationledgerdetail.mUserFullName;
 			// Every entry from this class carries table id 47. The row id and user name are taken
 			// from the new record.
-			audit.mTableId = 47;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PayeeInformationLedgerDetail;
 			audit.mRowId = payeeinformationledgerdetail.mId;
 			audit.mAction = 2;
 		}

@@ -71,7 +71,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentfor.mUserFullName;
 			// Table id 9 and action 2 are fixed for every entry. The row id and user name come
 			// from the new record.
-			audit.mTableId = 9;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentFor;
 			audit.mRowId = paymentfor.mId;
 			audit.mAction = 2;
 		}

@@ -79,7 +79,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymenttype.mUserFullName;
 			// Table id 10 and action 2 are the same for all entries. The row id and user name come
 			// from the new record, not the old one.
-			audit.mTableId = 10;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentType;
 			audit.mRowId = paymenttype.mId;
 			audit.mAction = 2;
 		}

@@ -70,7 +70,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentvoucherap.mUserFullName;
 			// Table id 33 and action 2 are fixed for every entry. The row id and user name come
 			// from the new record.
-			audit.mTableId = 33;
+			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherAP;
 			audit.mRowId = paymentvoucherap.mId;
 			audit.mAction = 2;
 		}

@@ -371,7 +371,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentvoucher.mUserFullName;
             // The table id and row id together point each entry to one record. Changing this
             // number moves new entries away from the history already stored for vouchers.
-            audit.mTableId = 31;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucher;
             audit.mRowId = paymentvoucher.mId;
             // Always Update here, since this path only compares two versions of an existing
             // record.

@@ -71,7 +71,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, PaymentVoucherCancelled paymentvouchercancelled)
         { 
             audit.mUserFullName = paymentvouchercancelled.mUserFullName;
-            audit.mTableId = 55;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherCancelled;
             audit.mRowId = paymentvouchercancelled.mId;
             audit.mAction = (int)AuditAction.Update;
         }

@@ -113,7 +113,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, PaymentVoucherDetail paymentvoucherdetail)
         {
             audit.mUserFullName = paymentvoucherdetail.mUserFullName;
-            audit.mTableId = 32;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherDetail;
             audit.mRowId = paymentvoucherdetail.mId;
             audit.mAction = 2;
         }

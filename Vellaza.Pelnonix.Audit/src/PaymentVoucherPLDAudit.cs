@@ -49,7 +49,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, PaymentVoucherPLD paymentvoucherpld)
         {
             audit.mUserFullName = paymentvoucherpld.mUserFullName;
-            audit.mTableId = 50;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherPLD;
             audit.mRowId = paymentvoucherpld.mId;
             audit.mAction = 2;
         }

@@ -80,7 +80,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, PaymentVoucherPO paymentvoucherpo)
         {
             audit.mUserFullName = paymentvoucherpo.mUserFullName;
-            audit.mTableId = 70;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherPO;
             audit.mRowId = paymentvoucherpo.mId;
             audit.mAction = 2;
         }

@@ -81,7 +81,7 @@ namespace Vellaza.Pelnonix.Audit
         private static void LoadCommonData(ref Audit audit, PaymentVoucherPayroll paymentvoucherpayroll)
         {
             audit.mUserFullName = paymentvoucherpayroll.mUserFullName;
-            audit.mTableId = 64;
+            audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherPayroll;
             audit.mRowId = paymentvoucherpayroll.mId;
             audit.mAction = 2;
         }

@@ -255,7 +255,7 @@ namespace Vellaza.Pelnonix.Audit
       audit.mUserFullName = pettycashvoucher.mUserFullName;
       // Table id 42 marks these entries as coming from the voucher table; the sibling audit
       // classes each use their own id.
-      audit.mTableId = 42;
+      audit.mTableId = (int)BusinessEntities.Tables.qaQt_PettyCashVoucher;
       audit.mRowId = pettycashvoucher.mId;
       // Action code 2 is the same in all four audit classes, since every entry here records an
       // update.

@@ -75,7 +75,7 @@ namespace Vellaza.Pelnonix.Audit
     private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, Vellaza.Pelnonix.BusinessEntities.PettyCashVoucherCancelled pettycashvouchercancelled)
     {
       audit.mUserFullName = pettycashvouchercancelled.mUserFullName;
-      audit.mTableId = 56;
+      audit.mTableId = (int)BusinessEntities.Tables.qaQt_PettyCashVoucherCancelled;
       audit.mRowId = pettycashvouchercancelled.mId;
       audit.mAction = 2;
 

@@ -86,7 +86,7 @@ namespace Vellaza.Pelnonix.Audit
     private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, Vellaza.Pelnonix.BusinessEntities.PettyCashVoucherDetail pettycashvoucherdetail)
     {
       audit.mUserFullName = pettycashvoucherdetail.mUserFullName;
-      audit.mTableId = 43;
+      audit.mTableId = (int)BusinessEntities.Tables.qaQt_PettyCashVoucherDetail;
       audit.mRowId = pettycashvoucherdetail.mId;
       audit.mAction = 2;
 

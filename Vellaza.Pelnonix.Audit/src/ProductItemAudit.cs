@@ -141,7 +141,7 @@ namespace Vellaza.Pelnonix.Audit
     private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, Vellaza.Pelnonix.BusinessEntities.ProductItem productitem)
     {
       audit.mUserFullName = productitem.mUserFullName;
-      audit.mTableId = 22;
+      audit.mTableId = (int)BusinessEntities.Tables.qaQt_ProductItem;
       audit.mRowId = productitem.mId;
       audit.mAction = 2;
 
