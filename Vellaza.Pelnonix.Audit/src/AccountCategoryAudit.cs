@@ -63,7 +63,7 @@ namespace Vellaza.Pelnonix.Audit
 			// comes from the new object, so both objects must describe the same row.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountCategory;
 			audit.mRowId = accountcategory.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion
 	}

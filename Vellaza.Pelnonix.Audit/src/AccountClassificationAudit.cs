@@ -42,7 +42,7 @@ namespace Vellaza.Pelnonix.Audit
 			// from the new object only.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountClassification;
 			audit.mRowId = accountclassification.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion
 	}

@@ -63,7 +63,7 @@ namespace Vellaza.Pelnonix.Audit
 			// object.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountGroup;
 			audit.mRowId = accountgroup.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion
 	}

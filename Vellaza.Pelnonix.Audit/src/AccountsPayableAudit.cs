@@ -326,7 +326,7 @@ namespace Vellaza.Pelnonix.Audit
 			// the new object, not the old one.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayable;
 			audit.mRowId = accountspayable.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion
 	}

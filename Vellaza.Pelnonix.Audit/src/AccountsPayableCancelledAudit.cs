@@ -85,7 +85,7 @@ namespace Vellaza.Pelnonix.Audit
             // The row id comes from the new version, so an id change between versions is not
             // itself audited.
             audit.mRowId = accountspayablecancelled.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

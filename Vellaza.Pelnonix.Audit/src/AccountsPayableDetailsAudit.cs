@@ -94,7 +94,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = accountspayabledetails.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableDetails;
             audit.mRowId = accountspayabledetails.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = accountspayableproductdetails.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableProductDetails;
             audit.mRowId = accountspayableproductdetails.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

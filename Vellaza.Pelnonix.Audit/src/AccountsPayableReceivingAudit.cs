@@ -80,7 +80,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = accountspayablereceiving.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableReceiving;
             audit.mRowId = accountspayablereceiving.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

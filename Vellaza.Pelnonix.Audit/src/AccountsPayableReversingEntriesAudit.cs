@@ -81,7 +81,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = accountspayablereversingentries.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_AccountsPayableReversingEntries;
             audit.mRowId = accountspayablereversingentries.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

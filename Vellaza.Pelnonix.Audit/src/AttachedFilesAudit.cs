@@ -87,7 +87,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = attachedfiles.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qtPr_AttachedFiles;
             audit.mRowId = attachedfiles.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -108,7 +108,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = birprefixno.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_BIRPrefixNo;
             audit.mRowId = birprefixno.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -83,7 +83,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = bankbranch.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankBranch;
             audit.mRowId = bankbranch.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

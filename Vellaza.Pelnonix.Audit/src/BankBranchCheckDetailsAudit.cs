@@ -77,7 +77,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = bankbranchcheckdetails.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankBranchCheckDetails;
             audit.mRowId = bankbranchcheckdetails.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = bankrecon.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankRecon;
             audit.mRowId = bankrecon.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

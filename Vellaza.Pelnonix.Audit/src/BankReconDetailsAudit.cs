@@ -148,7 +148,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = bankrecondetails.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_BankReconDetails;
             audit.mRowId = bankrecondetails.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

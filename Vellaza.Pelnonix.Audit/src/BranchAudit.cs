@@ -44,7 +44,7 @@ namespace Vellaza.Pelnonix.Audit
             // Each branch entry is tagged with table id 13 and the branch's own id as the row id.
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_Branch;
             audit.mRowId = branch.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

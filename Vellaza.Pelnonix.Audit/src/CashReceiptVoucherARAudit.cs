@@ -62,7 +62,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = cashreceiptvoucherap.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherAR;
             audit.mRowId = cashreceiptvoucherap.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

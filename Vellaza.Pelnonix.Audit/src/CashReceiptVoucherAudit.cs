@@ -401,7 +401,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mRowId = cashreceiptvoucher.mId;
             // Every entry uses the same action code, because this method only compares two
             // existing copies.
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

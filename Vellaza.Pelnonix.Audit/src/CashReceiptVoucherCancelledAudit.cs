@@ -70,7 +70,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherCancelled;
             // The row id comes from the new copy, so both copies must describe the same row.
             audit.mRowId = cashreceiptvouchercancelled.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = cashreceiptvoucherdetail.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherDetail;
             audit.mRowId = cashreceiptvoucherdetail.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

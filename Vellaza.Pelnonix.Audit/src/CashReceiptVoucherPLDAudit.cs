@@ -46,7 +46,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = cashreceiptvoucherpld.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherPLD;
             audit.mRowId = cashreceiptvoucherpld.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -85,7 +85,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = cashreceiptvouchersi.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherSI;
             audit.mRowId = cashreceiptvouchersi.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

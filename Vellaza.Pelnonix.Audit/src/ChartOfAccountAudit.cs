@@ -187,7 +187,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = chartofaccount.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_ChartOfAccount;
             audit.mRowId = chartofaccount.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mRowId = chartofaccountfs.mId;
             // Every class here uses action code 2, since these entries only describe edits to an
             // existing row.
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -75,7 +75,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = chartofaccountsetup.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_ChartOfAccountSetup;
             audit.mRowId = chartofaccountsetup.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

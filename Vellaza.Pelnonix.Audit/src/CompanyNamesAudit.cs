@@ -182,7 +182,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = companynames.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CompanyNames;
             audit.mRowId = companynames.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Vellaza.Pelnonix.Audit
             // Table id 3 belongs to company profiles; action code 2 marks these entries as edits.
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CompanyProfile;
             audit.mRowId = companyprofile.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -122,7 +122,7 @@ namespace Vellaza.Pelnonix.Audit
             // The row id is taken from the edited record; if the ids of the two versions differ,
             // the entry points at the new one.
             audit.mRowId = defaultmodulesettings.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

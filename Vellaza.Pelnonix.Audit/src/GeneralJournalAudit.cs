@@ -203,7 +203,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mRowId = generaljournal.mId;
 			// Action 2 marks every entry from this class as a modification; no insert or delete
 			// entry is produced here.
-			audit.mAction = 2; //modify
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update; //modify
 		} 
     }
 }

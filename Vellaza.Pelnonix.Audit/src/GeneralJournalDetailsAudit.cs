@@ -76,7 +76,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mTableId = (int) TableFields.GeneralJournalDetails;
             audit.mRowId = generaljournaldetails.mId;
 			// Action 2 marks each entry as a modification.
-			audit.mAction = 2; //modify
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update; //modify
 		} 
     }
 }

@@ -127,7 +127,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = historyprint.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qtPr_HistoryPrint;
             audit.mRowId = historyprint.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

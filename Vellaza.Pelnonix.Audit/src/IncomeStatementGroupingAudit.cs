@@ -66,7 +66,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = incomestatementgrouping.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_IncomeStatementGrouping;
             audit.mRowId = incomestatementgrouping.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

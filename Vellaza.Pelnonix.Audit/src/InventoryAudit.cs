@@ -47,7 +47,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = inventory.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaBi_Inventory;
             audit.mRowId = inventory.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -145,7 +145,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = journalentry.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_JournalEntry;
             audit.mRowId = journalentry.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mTableId = (int) TableFields.JournalEntryDetails;
             audit.mRowId = journalentrydetails.mId;
 			// Action 2 marks each entry as a modification.
-			audit.mAction = 2; //modify
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update; //modify
 		} 
     }
 }

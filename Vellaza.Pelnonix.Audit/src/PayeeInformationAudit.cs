@@ -292,7 +292,7 @@ namespace Vellaza.Pelnonix.Audit
             // same row.
             audit.mRowId = payeeinformation.mId;
 			// Action 2 marks each entry as a modification.
-			audit.mAction = 2; //modify
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update; //modify
 		} 
     }
 }

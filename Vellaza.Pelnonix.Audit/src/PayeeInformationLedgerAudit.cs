@@ -84,7 +84,7 @@ namespace Vellaza.Pelnonix.Audit
 			// from the new record, never the old one.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PayeeInformationLedger;
 			audit.mRowId = payeeinformationledger.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion 
 		#endregion		

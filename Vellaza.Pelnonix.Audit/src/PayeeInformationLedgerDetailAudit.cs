@@ -137,7 +137,7 @@ namespace Vellaza.Pelnonix.Audit
 			// from the new record.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PayeeInformationLedgerDetail;
 			audit.mRowId = payeeinformationledgerdetail.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion 
 		#endregion		

@@ -73,7 +73,7 @@ namespace Vellaza.Pelnonix.Audit
 			// from the new record.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentFor;
 			audit.mRowId = paymentfor.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion 
 		#endregion		

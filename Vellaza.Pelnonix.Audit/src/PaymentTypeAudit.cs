@@ -81,7 +81,7 @@ namespace Vellaza.Pelnonix.Audit
 			// from the new record, not the old one.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentType;
 			audit.mRowId = paymenttype.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion 
 		#endregion		

@@ -72,7 +72,7 @@ namespace Vellaza.Pelnonix.Audit
 			// from the new record.
 			audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherAP;
 			audit.mRowId = paymentvoucherap.mId;
-			audit.mAction = 2;
+			audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 		}
 		#endregion 
 		#endregion		

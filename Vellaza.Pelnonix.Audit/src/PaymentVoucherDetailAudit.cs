@@ -115,7 +115,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentvoucherdetail.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherDetail;
             audit.mRowId = paymentvoucherdetail.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 

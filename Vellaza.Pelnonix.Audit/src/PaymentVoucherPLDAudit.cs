@@ -51,7 +51,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentvoucherpld.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherPLD;
             audit.mRowId = paymentvoucherpld.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 

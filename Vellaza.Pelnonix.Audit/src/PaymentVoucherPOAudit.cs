@@ -82,7 +82,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentvoucherpo.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherPO;
             audit.mRowId = paymentvoucherpo.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 

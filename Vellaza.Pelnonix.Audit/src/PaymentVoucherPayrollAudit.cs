@@ -83,7 +83,7 @@ namespace Vellaza.Pelnonix.Audit
             audit.mUserFullName = paymentvoucherpayroll.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_PaymentVoucherPayroll;
             audit.mRowId = paymentvoucherpayroll.mId;
-            audit.mAction = 2;
+            audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
 

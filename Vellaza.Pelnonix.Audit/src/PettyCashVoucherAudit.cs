@@ -259,7 +259,7 @@ namespace Vellaza.Pelnonix.Audit
       audit.mRowId = pettycashvoucher.mId;
       // Action code 2 is the same in all four audit classes, since every entry here records an
       // update.
-      audit.mAction = 2;
+      audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 
     }
   }

@@ -77,7 +77,7 @@ namespace Vellaza.Pelnonix.Audit
       audit.mUserFullName = pettycashvouchercancelled.mUserFullName;
       audit.mTableId = (int)BusinessEntities.Tables.qaQt_PettyCashVoucherCancelled;
       audit.mRowId = pettycashvouchercancelled.mId;
-      audit.mAction = 2;
+      audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 
     }
   }

@@ -88,7 +88,7 @@ namespace Vellaza.Pelnonix.Audit
       audit.mUserFullName = pettycashvoucherdetail.mUserFullName;
       audit.mTableId = (int)BusinessEntities.Tables.qaQt_PettyCashVoucherDetail;
       audit.mRowId = pettycashvoucherdetail.mId;
-      audit.mAction = 2;
+      audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 
     }
   }

@@ -143,7 +143,7 @@ namespace Vellaza.Pelnonix.Audit
       audit.mUserFullName = productitem.mUserFullName;
       audit.mTableId = (int)BusinessEntities.Tables.qaQt_ProductItem;
       audit.mRowId = productitem.mId;
-      audit.mAction = 2;
+      audit.mAction = (int)BusinessEntities.Enums.Action.Update;
 
     }
   }
