@@ -16,37 +16,37 @@ namespace Vellaza.Solrenex.Audit
         /// One entry is produced per differing field, in the order code, name, post. An unchanged
         /// record yields an empty collection. Both arguments must be non-null.
         /// </summary>
-        public static AuditCollection Audit(Status meter,Status meterOld)
+        public static AuditCollection Audit(Status status,Status statusOld)
 		{
 
 			AuditCollection AuditData = new AuditCollection();
-			Audit meterAudit = new Audit();
-			if(meter.mCode != meterOld.mCode)
+			Audit statusAudit = new Audit();
+			if(status.mCode != statusOld.mCode)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "code";
-				meterAudit.mOldValue = meterOld.mCode.ToString();
-				meterAudit.mNewValue = meter.mCode.ToString();
-				AuditData.Add(meterAudit);
+				statusAudit = new Audit();
+				LoadCommonData(ref statusAudit,status);
+				statusAudit.mField = "code";
+				statusAudit.mOldValue = statusOld.mCode.ToString();
+				statusAudit.mNewValue = status.mCode.ToString();
+				AuditData.Add(statusAudit);
 			}
-			if(meter.mName != meterOld.mName)
+			if(status.mName != statusOld.mName)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "name";
-				meterAudit.mOldValue = meterOld.mName.ToString();
-				meterAudit.mNewValue = meter.mName.ToString();
-				AuditData.Add(meterAudit);
+				statusAudit = new Audit();
+				LoadCommonData(ref statusAudit,status);
+				statusAudit.mField = "name";
+				statusAudit.mOldValue = statusOld.mName.ToString();
+				statusAudit.mNewValue = status.mName.ToString();
+				AuditData.Add(statusAudit);
 			}
-			if(meter.mPost != meterOld.mPost)
+			if(status.mPost != statusOld.mPost)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "post";
-				meterAudit.mOldValue = meterOld.mPost.ToString();
-				meterAudit.mNewValue = meter.mPost.ToString();
-				AuditData.Add(meterAudit);
+				statusAudit = new Audit();
+				LoadCommonData(ref statusAudit,status);
+				statusAudit.mField = "post";
+				statusAudit.mOldValue = statusOld.mPost.ToString();
+				statusAudit.mNewValue = status.mPost.ToString();
+				AuditData.Add(statusAudit);
 			}
 			return AuditData; 
 		}
@@ -55,12 +55,12 @@ namespace Vellaza.Solrenex.Audit
 		/// Shared data for every status entry. The table id is fixed per class, so entries for one
 		/// row are grouped under it.
 		/// </summary>
-		private static void LoadCommonData(ref Audit audit, Status meter)
+		private static void LoadCommonData(ref Audit audit, Status status)
 		{
-			audit.mUserId = meter.mUserId;
-			audit.mUserFullName = meter.mUserFullName;
+			audit.mUserId = status.mUserId;
+			audit.mUserFullName = status.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_Status;
-			audit.mRowId =  meter.mId;
+			audit.mRowId =  status.mId;
 			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion

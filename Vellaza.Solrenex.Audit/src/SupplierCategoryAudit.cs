@@ -16,48 +16,48 @@ namespace Vellaza.Solrenex.Audit
         /// One entry is produced per differing field, in the order code, name, passing_rate, post.
         /// An unchanged category yields an empty collection. Both arguments must be non-null.
         /// </summary>
-        public static AuditCollection Audit(SupplierCategory meter,SupplierCategory meterOld)
+        public static AuditCollection Audit(SupplierCategory suppliercategory,SupplierCategory suppliercategoryOld)
 		{
 
 			AuditCollection AuditData = new AuditCollection();
-			Audit meterAudit = new Audit();
-			if(meter.mCode != meterOld.mCode)
+			Audit suppliercategoryAudit = new Audit();
+			if(suppliercategory.mCode != suppliercategoryOld.mCode)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "code";
-				meterAudit.mOldValue = meterOld.mCode.ToString();
-				meterAudit.mNewValue = meter.mCode.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategoryAudit = new Audit();
+				LoadCommonData(ref suppliercategoryAudit,suppliercategory);
+				suppliercategoryAudit.mField = "code";
+				suppliercategoryAudit.mOldValue = suppliercategoryOld.mCode.ToString();
+				suppliercategoryAudit.mNewValue = suppliercategory.mCode.ToString();
+				AuditData.Add(suppliercategoryAudit);
 			}
-			if(meter.mName != meterOld.mName)
+			if(suppliercategory.mName != suppliercategoryOld.mName)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "name";
-				meterAudit.mOldValue = meterOld.mName.ToString();
-				meterAudit.mNewValue = meter.mName.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategoryAudit = new Audit();
+				LoadCommonData(ref suppliercategoryAudit,suppliercategory);
+				suppliercategoryAudit.mField = "name";
+				suppliercategoryAudit.mOldValue = suppliercategoryOld.mName.ToString();
+				suppliercategoryAudit.mNewValue = suppliercategory.mName.ToString();
+				AuditData.Add(suppliercategoryAudit);
 			}
-			if(meter.mPassingRate != meterOld.mPassingRate)
+			if(suppliercategory.mPassingRate != suppliercategoryOld.mPassingRate)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "passing_rate";
+				suppliercategoryAudit = new Audit();
+				LoadCommonData(ref suppliercategoryAudit,suppliercategory);
+				suppliercategoryAudit.mField = "passing_rate";
 				// The passing rate is logged in its ToString form. For a decimal or double this
 				// depends on the current culture, for example 75.5 or 75,5.
-				meterAudit.mOldValue = meterOld.mPassingRate.ToString();
-				meterAudit.mNewValue = meter.mPassingRate.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategoryAudit.mOldValue = suppliercategoryOld.mPassingRate.ToString();
+				suppliercategoryAudit.mNewValue = suppliercategory.mPassingRate.ToString();
+				AuditData.Add(suppliercategoryAudit);
 			}
-			if(meter.mPost != meterOld.mPost)
+			if(suppliercategory.mPost != suppliercategoryOld.mPost)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "post";
-				meterAudit.mOldValue = meterOld.mPost.ToString();
-				meterAudit.mNewValue = meter.mPost.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategoryAudit = new Audit();
+				LoadCommonData(ref suppliercategoryAudit,suppliercategory);
+				suppliercategoryAudit.mField = "post";
+				suppliercategoryAudit.mOldValue = suppliercategoryOld.mPost.ToString();
+				suppliercategoryAudit.mNewValue = suppliercategory.mPost.ToString();
+				AuditData.Add(suppliercategoryAudit);
 			}
 			return AuditData; 
 		}
@@ -66,12 +66,12 @@ namespace Vellaza.Solrenex.Audit
 		/// Shared data for every category entry. The table id is fixed here and differs from the
 		/// one used for the category's criteria.
 		/// </summary>
-		private static void LoadCommonData(ref Audit audit, SupplierCategory meter)
+		private static void LoadCommonData(ref Audit audit, SupplierCategory suppliercategory)
 		{
-			audit.mUserId = meter.mUserId;
-			audit.mUserFullName = meter.mUserFullName;
+			audit.mUserId = suppliercategory.mUserId;
+			audit.mUserFullName = suppliercategory.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_SupplierCategory;
-			audit.mRowId =  meter.mId;
+			audit.mRowId =  suppliercategory.mId;
 			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion

@@ -16,39 +16,39 @@ namespace Vellaza.Solrenex.Audit
         /// One entry is produced per differing field. No differences give an empty collection. Both
         /// arguments must be non-null.
         /// </summary>
-        public static AuditCollection Audit(SupplierCategoryDetail meter,SupplierCategoryDetail meterOld)
+        public static AuditCollection Audit(SupplierCategoryDetail suppliercategorydetail,SupplierCategoryDetail suppliercategorydetailOld)
 		{
 
 			AuditCollection AuditData = new AuditCollection();
-			Audit meterAudit = new Audit();
+			Audit suppliercategorydetailAudit = new Audit();
 			// Moving a criterion to another category is logged against the criterion's own row,
 			// not against either category.
-			if(meter.mSupplierCategoryId != meterOld.mSupplierCategoryId)
+			if(suppliercategorydetail.mSupplierCategoryId != suppliercategorydetailOld.mSupplierCategoryId)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "supplier_category_id";
-				meterAudit.mOldValue = meterOld.mSupplierCategoryId.ToString();
-				meterAudit.mNewValue = meter.mSupplierCategoryId.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategorydetailAudit = new Audit();
+				LoadCommonData(ref suppliercategorydetailAudit,suppliercategorydetail);
+				suppliercategorydetailAudit.mField = "supplier_category_id";
+				suppliercategorydetailAudit.mOldValue = suppliercategorydetailOld.mSupplierCategoryId.ToString();
+				suppliercategorydetailAudit.mNewValue = suppliercategorydetail.mSupplierCategoryId.ToString();
+				AuditData.Add(suppliercategorydetailAudit);
 			}
-			if(meter.mCriteriaName != meterOld.mCriteriaName)
+			if(suppliercategorydetail.mCriteriaName != suppliercategorydetailOld.mCriteriaName)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "criteria_name";
-				meterAudit.mOldValue = meterOld.mCriteriaName.ToString();
-				meterAudit.mNewValue = meter.mCriteriaName.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategorydetailAudit = new Audit();
+				LoadCommonData(ref suppliercategorydetailAudit,suppliercategorydetail);
+				suppliercategorydetailAudit.mField = "criteria_name";
+				suppliercategorydetailAudit.mOldValue = suppliercategorydetailOld.mCriteriaName.ToString();
+				suppliercategorydetailAudit.mNewValue = suppliercategorydetail.mCriteriaName.ToString();
+				AuditData.Add(suppliercategorydetailAudit);
 			}
-			if(meter.mCriteriaPercent != meterOld.mCriteriaPercent)
+			if(suppliercategorydetail.mCriteriaPercent != suppliercategorydetailOld.mCriteriaPercent)
 			{
-				meterAudit = new Audit();
-				LoadCommonData(ref meterAudit,meter);
-				meterAudit.mField = "criteria_percent";
-				meterAudit.mOldValue = meterOld.mCriteriaPercent.ToString();
-				meterAudit.mNewValue = meter.mCriteriaPercent.ToString();
-				AuditData.Add(meterAudit);
+				suppliercategorydetailAudit = new Audit();
+				LoadCommonData(ref suppliercategorydetailAudit,suppliercategorydetail);
+				suppliercategorydetailAudit.mField = "criteria_percent";
+				suppliercategorydetailAudit.mOldValue = suppliercategorydetailOld.mCriteriaPercent.ToString();
+				suppliercategorydetailAudit.mNewValue = suppliercategorydetail.mCriteriaPercent.ToString();
+				AuditData.Add(suppliercategorydetailAudit);
 			}
 			return AuditData; 
 		}
@@ -56,12 +56,12 @@ namespace Vellaza.Solrenex.Audit
 		/// <summary>
 		/// Shared data for every criterion entry. The action is always update.
 		/// </summary>
-		private static void LoadCommonData(ref Audit audit, SupplierCategoryDetail meter)
+		private static void LoadCommonData(ref Audit audit, SupplierCategoryDetail suppliercategorydetail)
 		{
-			audit.mUserId = meter.mUserId;
-			audit.mUserFullName = meter.mUserFullName;
+			audit.mUserId = suppliercategorydetail.mUserId;
+			audit.mUserFullName = suppliercategorydetail.mUserFullName;
 			audit.mTableId = (int)Tables.syBa_SupplierCategoryDetail;
-			audit.mRowId =  meter.mId;
+			audit.mRowId =  suppliercategorydetail.mId;
 			audit.mActionId = (int)AuditAction.Update; //Update	
 		}
 		#endregion

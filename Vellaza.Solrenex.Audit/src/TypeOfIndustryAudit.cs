@@ -14,10 +14,10 @@ namespace Vellaza.Solrenex.Audit
         /// <summary>
         /// Gets TypeOfIndustryAudit comparison between type of industry and type of industryOld
         /// </summary>
-        /// <param name="meter">meter to check</param> 
-        /// <param name="meterOld">meterOld to check</param>
+        /// <param name="typeofindustry">typeofindustry to check</param> 
+        /// <param name="typeofindustryOld">typeofindustryOld to check</param>
         /// <returns>AuditCollection collection for TypeOfIndustryAudit for comparison of type of industry and typeOfIndustryOld</returns>
-        public static AuditCollection Audit(TypeOfIndustry meter, TypeOfIndustry meterOld)
+        public static AuditCollection Audit(TypeOfIndustry typeofindustry, TypeOfIndustry typeofindustryOld)
         {
             // Both records must be non-null; the first comparison dereferences them before any
             // check.
@@ -25,35 +25,35 @@ namespace Vellaza.Solrenex.Audit
             Audit audit = new Audit();
             // Fields are compared in a fixed order, and that order becomes the order of entries in
             // the returned collection.
-            if (meter.mCode != meterOld.mCode)
+            if (typeofindustry.mCode != typeofindustryOld.mCode)
             {
                 audit = new Audit();
-                TypeOfIndustryAudit.LoadCommonData(ref audit, meter);
+                TypeOfIndustryAudit.LoadCommonData(ref audit, typeofindustry);
                 audit.mField = "code";
                 // A null value on either side throws NullReferenceException at the ToString call
                 // even after the comparison has already found a difference.
-                audit.mOldValue = meterOld.mCode.ToString();
-                audit.mNewValue = meter.mCode.ToString();
+                audit.mOldValue = typeofindustryOld.mCode.ToString();
+                audit.mNewValue = typeofindustry.mCode.ToString();
                 auditCollection.Add(audit);
             }
 
-            if (meter.mName != meterOld.mName)
+            if (typeofindustry.mName != typeofindustryOld.mName)
             {
                 audit = new Audit();
-                TypeOfIndustryAudit.LoadCommonData(ref audit, meter);
+                TypeOfIndustryAudit.LoadCommonData(ref audit, typeofindustry);
                 audit.mField = "name";
-                audit.mOldValue = meterOld.mName.ToString();
-                audit.mNewValue = meter.mName.ToString();
+                audit.mOldValue = typeofindustryOld.mName.ToString();
+                audit.mNewValue = typeofindustry.mName.ToString();
                 auditCollection.Add(audit);
             }
 
-            if (meter.mPost != meterOld.mPost)
+            if (typeofindustry.mPost != typeofindustryOld.mPost)
             {
                 audit = new Audit();
-                TypeOfIndustryAudit.LoadCommonData(ref audit, meter);
+                TypeOfIndustryAudit.LoadCommonData(ref audit, typeofindustry);
                 audit.mField = "post";
-                audit.mOldValue = meterOld.mPost.ToString();
-                audit.mNewValue = meter.mPost.ToString();
+                audit.mOldValue = typeofindustryOld.mPost.ToString();
+                audit.mNewValue = typeofindustry.mPost.ToString();
                 auditCollection.Add(audit);
             }
 
@@ -69,17 +69,17 @@ namespace Vellaza.Solrenex.Audit
         /// Load common audit
         /// </summary>
         /// <param name="audit">audit to check</param> 
-        /// <param name="meter">meter to check</param>
-        private static void LoadCommonData(ref Audit audit, TypeOfIndustry meter)
+        /// <param name="typeofindustry">typeofindustry to check</param>
+        private static void LoadCommonData(ref Audit audit, TypeOfIndustry typeofindustry)
         {
-            audit.mUserId = meter.mUserId;
-            audit.mUserFullName = meter.mUserFullName;
+            audit.mUserId = typeofindustry.mUserId;
+            audit.mUserFullName = typeofindustry.mUserFullName;
             // Table id 81 marks every entry produced here; it has to stay distinct from the ids
             // used by the other audit classes so entries from different tables are not mixed.
             audit.mTableId = (int)Tables.syBa_TypeOfIndustry;
             // The row id is taken from the new record, so the old and new records are assumed to
             // share the same id.
-            audit.mRowId = meter.mId;
+            audit.mRowId = typeofindustry.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
 
