@@ -3,41 +3,40 @@ using Vellaza.Solrenex.BusinessEntities;
 namespace Vellaza.Solrenex.Audit
 {
     /// <summary>
-    /// Records changes to an operator's code, name and post state. The parameters are Operator
-    /// instances despite their names.
+    /// Records changes to an operator's code, name and post state.
     /// </summary>
     public class OperatorAudit
     {
-        public static AuditCollection Audit(Operator producttracking, Operator producttrackingOld)
+        public static AuditCollection Audit(Operator myOperator, Operator myOperatorOld)
         {
             AuditCollection auditCollection = new AuditCollection();
             BusinessEntities.Audit audit = new BusinessEntities.Audit();
             // Code and name use ToString on both copies, so neither may be null when they differ.
-            if (producttracking.mCode != producttrackingOld.mCode)
+            if (myOperator.mCode != myOperatorOld.mCode)
             {
                 audit = new BusinessEntities.Audit();
-                LoadCommonData(ref audit, producttracking);
+                LoadCommonData(ref audit, myOperator);
                 audit.mField = "code";
-                audit.mOldValue = producttrackingOld.mCode.ToString();
-                audit.mNewValue = producttracking.mCode.ToString();
+                audit.mOldValue = myOperatorOld.mCode.ToString();
+                audit.mNewValue = myOperator.mCode.ToString();
                 auditCollection.Add(audit);
             }
-            if (producttracking.mName != producttrackingOld.mName)
+            if (myOperator.mName != myOperatorOld.mName)
             {
                 audit = new BusinessEntities.Audit();
-                LoadCommonData(ref audit, producttracking);
+                LoadCommonData(ref audit, myOperator);
                 audit.mField = "name";
-                audit.mOldValue = producttrackingOld.mName.ToString();
-                audit.mNewValue = producttracking.mName.ToString();
+                audit.mOldValue = myOperatorOld.mName.ToString();
+                audit.mNewValue = myOperator.mName.ToString();
                 auditCollection.Add(audit);
             }
-            if (producttracking.mPost != producttrackingOld.mPost)
+            if (myOperator.mPost != myOperatorOld.mPost)
             {
                 audit = new BusinessEntities.Audit();
-                LoadCommonData(ref audit, producttracking);
+                LoadCommonData(ref audit, myOperator);
                 audit.mField = "post";
-                audit.mOldValue = producttrackingOld.mPost.ToString();
-                audit.mNewValue = producttracking.mPost.ToString();
+                audit.mOldValue = myOperatorOld.mPost.ToString();
+                audit.mNewValue = myOperator.mPost.ToString();
                 auditCollection.Add(audit);
             }
             return auditCollection;
@@ -47,12 +46,12 @@ namespace Vellaza.Solrenex.Audit
         /// Operator entries use table id 0x4f and action id 0x02, with the row id from the new
         /// copy.
         /// </summary>
-        private static void LoadCommonData(ref BusinessEntities.Audit audit, Operator producttracking)
+        private static void LoadCommonData(ref BusinessEntities.Audit audit, Operator myOperator)
         {
-            audit.mUserId = producttracking.mUserId;
-            audit.mUserFullName = producttracking.mUserFullName;
+            audit.mUserId = myOperator.mUserId;
+            audit.mUserFullName = myOperator.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Operator;
-            audit.mRowId = producttracking.mId;
+            audit.mRowId = myOperator.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
     }

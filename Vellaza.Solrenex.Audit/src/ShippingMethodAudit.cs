@@ -18,39 +18,39 @@ namespace Vellaza.Solrenex.Audit
         /// Compares two versions of a shipping method and returns an entry for each changed field
         /// among Code, Name and Post. If none changed, the collection is empty.
         /// </summary>
-        public static AuditCollection Audit(ShippingMethod producttracking, ShippingMethod producttrackingOld)
+        public static AuditCollection Audit(ShippingMethod shippingmethod, ShippingMethod shippingmethodOld)
         {
             AuditCollection lackAuditDetails = new AuditCollection();
             Audit audit = new Audit();
 
             // Each changed field gets its own entry, in the order checked here.
-            if (producttracking.mCode != producttrackingOld.mCode)
+            if (shippingmethod.mCode != shippingmethodOld.mCode)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, producttracking);
+                LoadCommonData(ref audit, shippingmethod);
                 audit.mField = "code";
-                audit.mOldValue = producttrackingOld.mCode.ToString();
-                audit.mNewValue = producttracking.mCode.ToString();
+                audit.mOldValue = shippingmethodOld.mCode.ToString();
+                audit.mNewValue = shippingmethod.mCode.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (producttracking.mName != producttrackingOld.mName)
+            if (shippingmethod.mName != shippingmethodOld.mName)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, producttracking);
+                LoadCommonData(ref audit, shippingmethod);
                 audit.mField = "name";
-                audit.mOldValue = producttrackingOld.mName.ToString();
-                audit.mNewValue = producttracking.mName.ToString();
+                audit.mOldValue = shippingmethodOld.mName.ToString();
+                audit.mNewValue = shippingmethod.mName.ToString();
 
                 lackAuditDetails.Add(audit);
             }
-            if (producttracking.mPost != producttrackingOld.mPost)
+            if (shippingmethod.mPost != shippingmethodOld.mPost)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, producttracking);
+                LoadCommonData(ref audit, shippingmethod);
                 audit.mField = "post";
-                audit.mOldValue = producttrackingOld.mPost.ToString();
-                audit.mNewValue = producttracking.mPost.ToString();
+                audit.mOldValue = shippingmethodOld.mPost.ToString();
+                audit.mNewValue = shippingmethod.mPost.ToString();
 
                 lackAuditDetails.Add(audit);
             }
@@ -62,13 +62,13 @@ namespace Vellaza.Solrenex.Audit
         /// The fixed TableId marks these entries as shipping method history. RowId is the method's
         /// own Id.
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, ShippingMethod producttracking)
+        private static void LoadCommonData(ref Audit audit, ShippingMethod shippingmethod)
         {
             // The user is taken from the new version, so it reflects the person making the edit.
-            audit.mUserId = producttracking.mUserId;
-            audit.mUserFullName = producttracking.mUserFullName;
+            audit.mUserId = shippingmethod.mUserId;
+            audit.mUserFullName = shippingmethod.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ShippingMethod;
-            audit.mRowId = producttracking.mId;
+            audit.mRowId = shippingmethod.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
 
