@@ -10,82 +10,81 @@ namespace Vellaza.Solrenex.Audit
         #region "Audit"
         /// <summary>
         /// This method returns an Audit Collection that uses for audit log.
-        /// <param name="salesdebitmemo">Instance of sales_credit_memo that need to audit.</param>
-        /// <param name="salesdebitmemoOld">Old instance of sales_credit_memo that need to audit.</param>
+        /// <param name="salescreditmemo">Instance of sales_credit_memo that need to audit.</param>
+        /// <param name="salescreditmemoOld">Old instance of sales_credit_memo that need to audit.</param>
         /// </summary>
-        public static AuditCollection Audit(SalesCreditMemo salesdebitmemo, SalesCreditMemo salesdebitmemoOld)
+        public static AuditCollection Audit(SalesCreditMemo salescreditmemo, SalesCreditMemo salescreditmemoOld)
         {
-            // The parameters are named salesdebitmemo, but they hold SalesCreditMemo records; the
-            // log is tagged by the table id set in LoadCommonData.
+            // The log is tagged by the table id set in LoadCommonData.
             var audits = new AuditCollection();
             Audit audit = new Audit();
-            if (salesdebitmemo.mDate != salesdebitmemoOld.mDate)
+            if (salescreditmemo.mDate != salescreditmemoOld.mDate)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "date";
-                audit.mOldValue = salesdebitmemoOld.mDate.ToString();
-                audit.mNewValue = salesdebitmemo.mDate.ToString();
+                audit.mOldValue = salescreditmemoOld.mDate.ToString();
+                audit.mNewValue = salescreditmemo.mDate.ToString();
                 audits.Add(audit);
             }
-            if (salesdebitmemo.mNumber != salesdebitmemoOld.mNumber)
+            if (salescreditmemo.mNumber != salescreditmemoOld.mNumber)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "number";
-                audit.mOldValue = salesdebitmemoOld.mNumber.ToString();
-                audit.mNewValue = salesdebitmemo.mNumber.ToString();
+                audit.mOldValue = salescreditmemoOld.mNumber.ToString();
+                audit.mNewValue = salescreditmemo.mNumber.ToString();
                 audits.Add(audit);
             }
-            if (salesdebitmemo.mSalesInvoiceId != salesdebitmemoOld.mSalesInvoiceId)
+            if (salescreditmemo.mSalesInvoiceId != salescreditmemoOld.mSalesInvoiceId)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "sales_invoice_id";
-                audit.mOldValue = salesdebitmemoOld.mSalesInvoiceId.ToString();
-                audit.mNewValue = salesdebitmemo.mSalesInvoiceId.ToString();
+                audit.mOldValue = salescreditmemoOld.mSalesInvoiceId.ToString();
+                audit.mNewValue = salescreditmemo.mSalesInvoiceId.ToString();
                 audits.Add(audit);
             }
-            if (salesdebitmemo.mReceivedById != salesdebitmemoOld.mReceivedById)
+            if (salescreditmemo.mReceivedById != salescreditmemoOld.mReceivedById)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "received_by_id";
-                audit.mOldValue = salesdebitmemoOld.mReceivedById.ToString();
-                audit.mNewValue = salesdebitmemo.mReceivedById.ToString();
+                audit.mOldValue = salescreditmemoOld.mReceivedById.ToString();
+                audit.mNewValue = salescreditmemo.mReceivedById.ToString();
                 audits.Add(audit);
             }
             // Unlike the billing statement, a change in checker here only adds an audit entry and
             // never writes a notification.
-            if (salesdebitmemo.mCheckedById != salesdebitmemoOld.mCheckedById)
+            if (salescreditmemo.mCheckedById != salescreditmemoOld.mCheckedById)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "checked_by_id";
-                audit.mOldValue = salesdebitmemoOld.mCheckedById.ToString();
-                audit.mNewValue = salesdebitmemo.mCheckedById.ToString();
+                audit.mOldValue = salescreditmemoOld.mCheckedById.ToString();
+                audit.mNewValue = salescreditmemo.mCheckedById.ToString();
                 audits.Add(audit);
             }
             // A null remark on either side is logged as an empty value, so the audit still goes on
             // to check the post flag.
-            if (salesdebitmemo.mRemarks != salesdebitmemoOld.mRemarks)
+            if (salescreditmemo.mRemarks != salescreditmemoOld.mRemarks)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "remarks";
-                audit.mOldValue = System.Convert.ToString(salesdebitmemoOld.mRemarks);
-                audit.mNewValue = System.Convert.ToString(salesdebitmemo.mRemarks);
+                audit.mOldValue = System.Convert.ToString(salescreditmemoOld.mRemarks);
+                audit.mNewValue = System.Convert.ToString(salescreditmemo.mRemarks);
                 audits.Add(audit);
             }
             // Post is the last field checked, so its entry always comes at the end of the
             // collection when present.
-            if (salesdebitmemo.mPost != salesdebitmemoOld.mPost)
+            if (salescreditmemo.mPost != salescreditmemoOld.mPost)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, salesdebitmemo);
+                LoadCommonData(ref audit, salescreditmemo);
                 audit.mField = "post";
-                audit.mOldValue = salesdebitmemoOld.mPost.ToString();
-                audit.mNewValue = salesdebitmemo.mPost.ToString();
+                audit.mOldValue = salescreditmemoOld.mPost.ToString();
+                audit.mNewValue = salescreditmemo.mPost.ToString();
                 audits.Add(audit);
             }           
             return audits;
@@ -96,16 +95,16 @@ namespace Vellaza.Solrenex.Audit
         /// <summary>
         /// This method loads the basic information needed to all audits.
         /// <param name="audit">Instance of audit.</param>
-        /// <param name="salesdebitmemo">Instance of sales_credit_memo that need to audit.</param>
+        /// <param name="salescreditmemo">Instance of sales_credit_memo that need to audit.</param>
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, SalesCreditMemo salesdebitmemo)
+        private static void LoadCommonData(ref Audit audit, SalesCreditMemo salescreditmemo)
         {
-            audit.mUserId = salesdebitmemo.mUserId;
-            audit.mUserFullName = salesdebitmemo.mUserFullName;
+            audit.mUserId = salescreditmemo.mUserId;
+            audit.mUserFullName = salescreditmemo.mUserFullName;
             // Table id 45 identifies credit memo rows in the log, and action id 2 is shared with
             // the other audit classes here.
             audit.mTableId = (int)Tables.syBa_SalesCreditMemo;
-            audit.mRowId = salesdebitmemo.mId;
+            audit.mRowId = salescreditmemo.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
         #endregion

@@ -14,50 +14,50 @@ namespace Vellaza.Solrenex.Audit
         /// non-null, since their fields are read unguarded. Returns an empty collection when
         /// nothing differs.
         /// </summary>
-        public static AuditCollection Audit(SalesCreditMemoDetail salesdebitmemodetail, SalesCreditMemoDetail salesdebitmemodetailOld)
+        public static AuditCollection Audit(SalesCreditMemoDetail salescreditmemodetail, SalesCreditMemoDetail salescreditmemodetailOld)
         {
             AuditCollection auditcollection = new AuditCollection();
             Vellaza.Solrenex.BusinessEntities.Audit audit = new BusinessEntities.Audit();
 
             // Each field gets its own fresh Audit object, so entries added to the collection never
             // share state.
-            if (salesdebitmemodetail.mCreditMemoId != salesdebitmemodetailOld.mCreditMemoId)
+            if (salescreditmemodetail.mCreditMemoId != salescreditmemodetailOld.mCreditMemoId)
             {
                 audit = new Vellaza.Solrenex.BusinessEntities.Audit();
-                LoadCommonData(ref audit, salesdebitmemodetail);
+                LoadCommonData(ref audit, salescreditmemodetail);
                 audit.mField = "credit_memo_id";
-                audit.mOldValue = salesdebitmemodetailOld.mCreditMemoId.ToString();
-                audit.mNewValue = salesdebitmemodetail.mCreditMemoId.ToString();
+                audit.mOldValue = salescreditmemodetailOld.mCreditMemoId.ToString();
+                audit.mNewValue = salescreditmemodetail.mCreditMemoId.ToString();
                 auditcollection.Add(audit);
             }
-            if (salesdebitmemodetail.mSalesInvoiceDetailId != salesdebitmemodetailOld.mSalesInvoiceDetailId)
+            if (salescreditmemodetail.mSalesInvoiceDetailId != salescreditmemodetailOld.mSalesInvoiceDetailId)
             {
                 audit = new Vellaza.Solrenex.BusinessEntities.Audit();
-                LoadCommonData(ref audit, salesdebitmemodetail);
+                LoadCommonData(ref audit, salescreditmemodetail);
                 audit.mField = "sales_invoice_detail_id";
-                audit.mOldValue = salesdebitmemodetailOld.mSalesInvoiceDetailId.ToString();
-                audit.mNewValue = salesdebitmemodetail.mSalesInvoiceDetailId.ToString();
+                audit.mOldValue = salescreditmemodetailOld.mSalesInvoiceDetailId.ToString();
+                audit.mNewValue = salescreditmemodetail.mSalesInvoiceDetailId.ToString();
                 auditcollection.Add(audit);
             }
-            if (salesdebitmemodetail.mQuantity != salesdebitmemodetailOld.mQuantity)
+            if (salescreditmemodetail.mQuantity != salescreditmemodetailOld.mQuantity)
             {
                 audit = new Vellaza.Solrenex.BusinessEntities.Audit();
-                LoadCommonData(ref audit, salesdebitmemodetail);
+                LoadCommonData(ref audit, salescreditmemodetail);
                 audit.mField = "quantity";
-                audit.mOldValue = salesdebitmemodetailOld.mQuantity.ToString();
-                audit.mNewValue = salesdebitmemodetail.mQuantity.ToString();
+                audit.mOldValue = salescreditmemodetailOld.mQuantity.ToString();
+                audit.mNewValue = salescreditmemodetail.mQuantity.ToString();
                 auditcollection.Add(audit);
             }
             // Compared with the string != operator, so this is an ordinal value comparison; a
             // change between null and empty text is recorded, and the raw strings, possibly null,
             // are stored without ToString.
-            if (salesdebitmemodetail.mRemarks != salesdebitmemodetailOld.mRemarks)
+            if (salescreditmemodetail.mRemarks != salescreditmemodetailOld.mRemarks)
             {
                 audit = new Vellaza.Solrenex.BusinessEntities.Audit();
-                LoadCommonData(ref audit, salesdebitmemodetail);
+                LoadCommonData(ref audit, salescreditmemodetail);
                 audit.mField = "remarks";
-                audit.mOldValue = salesdebitmemodetailOld.mRemarks;
-                audit.mNewValue = salesdebitmemodetail.mRemarks;
+                audit.mOldValue = salescreditmemodetailOld.mRemarks;
+                audit.mNewValue = salescreditmemodetail.mRemarks;
                 auditcollection.Add(audit);
             }
             return auditcollection;
@@ -67,12 +67,12 @@ namespace Vellaza.Solrenex.Audit
         /// Fills the fields every entry shares. The row id and user come from the new copy, so the
         /// entry is credited to whoever made this edit.
         /// </summary>
-        private static void LoadCommonData(ref Vellaza.Solrenex.BusinessEntities.Audit audit, SalesCreditMemoDetail salesdebitmemodetail)
+        private static void LoadCommonData(ref Vellaza.Solrenex.BusinessEntities.Audit audit, SalesCreditMemoDetail salescreditmemodetail)
         {
-            audit.mUserId = salesdebitmemodetail.mUserId;
-            audit.mUserFullName = salesdebitmemodetail.mUserFullName;
+            audit.mUserId = salescreditmemodetail.mUserId;
+            audit.mUserFullName = salescreditmemodetail.mUserFullName;
             audit.mTableId = (short)Tables.SalesCreditMemoDetail;
-            audit.mRowId = salesdebitmemodetail.mId;
+            audit.mRowId = salescreditmemodetail.mId;
             // Every entry from this class is tagged as an edit, never as an insert or delete.
             audit.mActionId = (byte)Vellaza.Solrenex.BusinessEntities.Actions.Edit;
         }
