@@ -8,45 +8,45 @@ namespace Vellaza.Solrenex.Audit
     public class IncotermsAudit
     {
         /// <summary>
-        /// Builds one audit entry for each changed trade-terms field. The parameters are named
-        /// charges, but the type is Incoterms. The entries are written under table 59.
+        /// Builds one audit entry for each changed trade-terms field. The entries are written
+        /// under table 59.
         /// </summary>
-        public static AuditCollection Audit(Incoterms charges, Incoterms chargesOld)
+        public static AuditCollection Audit(Incoterms incoterms, Incoterms incotermsOld)
         {
             AuditCollection audits = new AuditCollection();
             Audit audit = new Audit();
 
             #region Generated audit entries.
 
-            if (charges.mCode != chargesOld.mCode)
+            if (incoterms.mCode != incotermsOld.mCode)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, charges);
+                LoadCommonData(ref audit, incoterms);
                 audit.mField = "code";
-                audit.mOldValue = chargesOld.mCode.ToString();
-                audit.mNewValue = charges.mCode.ToString();
+                audit.mOldValue = incotermsOld.mCode.ToString();
+                audit.mNewValue = incoterms.mCode.ToString();
                 audits.Add(audit);
             }
 
-            if (charges.mName != chargesOld.mName)
+            if (incoterms.mName != incotermsOld.mName)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, charges);
+                LoadCommonData(ref audit, incoterms);
                 audit.mField = "name";
                 // Both names must be non-null whenever they differ, because each is converted with
                 // ToString.
-                audit.mOldValue = chargesOld.mName.ToString();
-                audit.mNewValue = charges.mName.ToString();
+                audit.mOldValue = incotermsOld.mName.ToString();
+                audit.mNewValue = incoterms.mName.ToString();
                 audits.Add(audit);
             }
 
-            if (charges.mPost != chargesOld.mPost)
+            if (incoterms.mPost != incotermsOld.mPost)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, charges);
+                LoadCommonData(ref audit, incoterms);
                 audit.mField = "post";
-                audit.mOldValue = chargesOld.mPost.ToString();
-                audit.mNewValue = charges.mPost.ToString();
+                audit.mOldValue = incotermsOld.mPost.ToString();
+                audit.mNewValue = incoterms.mPost.ToString();
                 audits.Add(audit);
             }
 
@@ -59,12 +59,12 @@ namespace Vellaza.Solrenex.Audit
         /// Table 59 separates these entries from purchase charges, which use 58 despite their
         /// identical layout.
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, Incoterms charges)
+        private static void LoadCommonData(ref Audit audit, Incoterms incoterms)
         {
-            audit.mUserId = charges.mUserId;
-            audit.mUserFullName = charges.mUserFullName;
+            audit.mUserId = incoterms.mUserId;
+            audit.mUserFullName = incoterms.mUserFullName;
             audit.mTableId = (int)Tables.syBa_Incoterms;
-            audit.mRowId = charges.mId;
+            audit.mRowId = incoterms.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
     }

@@ -6,8 +6,7 @@ namespace Vellaza.Solrenex.Audit
     using Audit = Vellaza.Solrenex.BusinessEntities.Audit;
 
     /// <summary>
-    /// Audits an inventory category. Its parameters are named inventory, but their type is
-    /// InventoryCategory.
+    /// Audits an inventory category.
     /// </summary>
     public class InventoryCategoryAudit
     {
@@ -15,60 +14,60 @@ namespace Vellaza.Solrenex.Audit
         /// The first argument supplies the new values, the row id and the user, and the second
         /// supplies the old values.
         /// </summary>
-        public static AuditCollection Audit(InventoryCategory inventory, InventoryCategory inventoryOld)
+        public static AuditCollection Audit(InventoryCategory inventorycategory, InventoryCategory inventorycategoryOld)
         {
             AuditCollection auditcollection = new AuditCollection();
             Audit audit = new Audit();
 
-            if (inventory.mCode != inventoryOld.mCode)
+            if (inventorycategory.mCode != inventorycategoryOld.mCode)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, inventory);
+                LoadCommonData(ref audit, inventorycategory);
                 audit.mField = "code";
-                audit.mOldValue = inventoryOld.mCode.ToString();
-                audit.mNewValue = inventory.mCode.ToString();
+                audit.mOldValue = inventorycategoryOld.mCode.ToString();
+                audit.mNewValue = inventorycategory.mCode.ToString();
                 auditcollection.Add(audit);
             }
 
-            if (inventory.mName != inventoryOld.mName)
+            if (inventorycategory.mName != inventorycategoryOld.mName)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, inventory);
+                LoadCommonData(ref audit, inventorycategory);
                 audit.mField = "name";
-                audit.mOldValue = inventoryOld.mName.ToString();
-                audit.mNewValue = inventory.mName.ToString();
+                audit.mOldValue = inventorycategoryOld.mName.ToString();
+                audit.mNewValue = inventorycategory.mName.ToString();
                 auditcollection.Add(audit);
             }
 
-            if (inventory.mPost != inventoryOld.mPost)
+            if (inventorycategory.mPost != inventorycategoryOld.mPost)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, inventory);
+                LoadCommonData(ref audit, inventorycategory);
                 audit.mField = "post";
-                audit.mOldValue = inventoryOld.mPost.ToString();
-                audit.mNewValue = inventory.mPost.ToString();
+                audit.mOldValue = inventorycategoryOld.mPost.ToString();
+                audit.mNewValue = inventorycategory.mPost.ToString();
                 auditcollection.Add(audit);
             }
 
             // The item category id change is logged as the raw id, not as a name.
-            if (inventory.mItemCategoryId != inventoryOld.mItemCategoryId)
+            if (inventorycategory.mItemCategoryId != inventorycategoryOld.mItemCategoryId)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, inventory);
+                LoadCommonData(ref audit, inventorycategory);
                 audit.mField = "item_category_id";
-                audit.mOldValue = inventoryOld.mItemCategoryId.ToString();
-                audit.mNewValue = inventory.mItemCategoryId.ToString();
+                audit.mOldValue = inventorycategoryOld.mItemCategoryId.ToString();
+                audit.mNewValue = inventorycategory.mItemCategoryId.ToString();
                 auditcollection.Add(audit);
             }
 
             // The flag is stored as "True" or "False" text.
-            if (inventory.mIsInventoriable != inventoryOld.mIsInventoriable)
+            if (inventorycategory.mIsInventoriable != inventorycategoryOld.mIsInventoriable)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, inventory);
+                LoadCommonData(ref audit, inventorycategory);
                 audit.mField = "is_inventoriable";
-                audit.mOldValue = inventoryOld.mIsInventoriable.ToString();
-                audit.mNewValue = inventory.mIsInventoriable.ToString();
+                audit.mOldValue = inventorycategoryOld.mIsInventoriable.ToString();
+                audit.mNewValue = inventorycategory.mIsInventoriable.ToString();
                 auditcollection.Add(audit);
             }
 
@@ -81,12 +80,12 @@ namespace Vellaza.Solrenex.Audit
         /// Category entries use table id 69, not inventory's 33. Mixing them up would attach
         /// entries to the wrong table.
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, InventoryCategory inventory)
+        private static void LoadCommonData(ref Audit audit, InventoryCategory inventorycategory)
         {
-            audit.mUserId = inventory.mUserId;
-            audit.mUserFullName = inventory.mUserFullName;
+            audit.mUserId = inventorycategory.mUserId;
+            audit.mUserFullName = inventorycategory.mUserFullName;
             audit.mTableId = (int)Tables.syBa_InventoryCategory;
-            audit.mRowId = inventory.mId;
+            audit.mRowId = inventorycategory.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
     }
