@@ -11,63 +11,63 @@ namespace Vellaza.Solrenex.Audit
         /// Builds one audit entry for each changed project description field. It adds the phase
         /// link on top of the fields that the project audit checks.
         /// </summary>
-        public static AuditCollection Audit(ProjectDescription project, ProjectDescription projectOld)
+        public static AuditCollection Audit(ProjectDescription projectdescription, ProjectDescription projectdescriptionOld)
         {
             AuditCollection audits = new AuditCollection();
             Audit audit = new Audit();
 
             #region Generated audit entries.
 
-            if (project.mCode != projectOld.mCode)
+            if (projectdescription.mCode != projectdescriptionOld.mCode)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectdescription);
                 audit.mField = "code";
-                audit.mOldValue = projectOld.mCode.ToString();
-                audit.mNewValue = project.mCode.ToString();
+                audit.mOldValue = projectdescriptionOld.mCode.ToString();
+                audit.mNewValue = projectdescription.mCode.ToString();
                 audits.Add(audit);
             }
 
-            if (project.mName != projectOld.mName)
+            if (projectdescription.mName != projectdescriptionOld.mName)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectdescription);
                 audit.mField = "name";
-                audit.mOldValue = projectOld.mName.ToString();
-                audit.mNewValue = project.mName.ToString();
+                audit.mOldValue = projectdescriptionOld.mName.ToString();
+                audit.mNewValue = projectdescription.mName.ToString();
                 audits.Add(audit);
             }
 
-            if (project.mRemarks != projectOld.mRemarks)
+            if (projectdescription.mRemarks != projectdescriptionOld.mRemarks)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectdescription);
                 audit.mField = "remarks";
                 // Each side is converted with ToString after the difference is found. A null
                 // remark on either side of a change would throw before any entry is added.
-                audit.mOldValue = projectOld.mRemarks.ToString();
-                audit.mNewValue = project.mRemarks.ToString();
+                audit.mOldValue = projectdescriptionOld.mRemarks.ToString();
+                audit.mNewValue = projectdescription.mRemarks.ToString();
                 audits.Add(audit);
             }
 
-            if (project.mPost != projectOld.mPost)
+            if (projectdescription.mPost != projectdescriptionOld.mPost)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectdescription);
                 audit.mField = "post";
-                audit.mOldValue = projectOld.mPost.ToString();
-                audit.mNewValue = project.mPost.ToString();
+                audit.mOldValue = projectdescriptionOld.mPost.ToString();
+                audit.mNewValue = projectdescription.mPost.ToString();
                 audits.Add(audit);
             }
 
             // The phase is recorded as its id. A move from phase 3 to phase 5 stores "3" and "5".
-            if (project.mProjectPhaseId != projectOld.mProjectPhaseId)
+            if (projectdescription.mProjectPhaseId != projectdescriptionOld.mProjectPhaseId)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectdescription);
                 audit.mField = "project_phase_id";
-                audit.mOldValue = projectOld.mProjectPhaseId.ToString();
-                audit.mNewValue = project.mProjectPhaseId.ToString();
+                audit.mOldValue = projectdescriptionOld.mProjectPhaseId.ToString();
+                audit.mNewValue = projectdescription.mProjectPhaseId.ToString();
                 audits.Add(audit);
             }
 
@@ -80,12 +80,12 @@ namespace Vellaza.Solrenex.Audit
         /// Table 91 marks description entries. The row id is taken from the new record, so the old
         /// record's id is never consulted.
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, ProjectDescription project)
+        private static void LoadCommonData(ref Audit audit, ProjectDescription projectdescription)
         {
-            audit.mUserId = project.mUserId;
-            audit.mUserFullName = project.mUserFullName;
+            audit.mUserId = projectdescription.mUserId;
+            audit.mUserFullName = projectdescription.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProjectDescription;
-            audit.mRowId = project.mId;
+            audit.mRowId = projectdescription.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
     }

@@ -11,51 +11,51 @@ namespace Vellaza.Solrenex.Audit
         /// Builds one audit entry for each changed project phase field. It checks the same fields
         /// as the project audit but uses its own table number.
         /// </summary>
-        public static AuditCollection Audit(ProjectPhase project, ProjectPhase projectOld)
+        public static AuditCollection Audit(ProjectPhase projectphase, ProjectPhase projectphaseOld)
         {
             AuditCollection audits = new AuditCollection();
             Audit audit = new Audit();
 
             #region Generated audit entries.
 
-            if (project.mCode != projectOld.mCode)
+            if (projectphase.mCode != projectphaseOld.mCode)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectphase);
                 audit.mField = "code";
-                audit.mOldValue = projectOld.mCode.ToString();
-                audit.mNewValue = project.mCode.ToString();
+                audit.mOldValue = projectphaseOld.mCode.ToString();
+                audit.mNewValue = projectphase.mCode.ToString();
                 audits.Add(audit);
             }
 
-            if (project.mName != projectOld.mName)
+            if (projectphase.mName != projectphaseOld.mName)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectphase);
                 audit.mField = "name";
-                audit.mOldValue = projectOld.mName.ToString();
-                audit.mNewValue = project.mName.ToString();
+                audit.mOldValue = projectphaseOld.mName.ToString();
+                audit.mNewValue = projectphase.mName.ToString();
                 audits.Add(audit);
             }
 
-            if (project.mRemarks != projectOld.mRemarks)
+            if (projectphase.mRemarks != projectphaseOld.mRemarks)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectphase);
                 audit.mField = "remarks";
                 // ToString on both values requires that neither is null when they differ.
-                audit.mOldValue = projectOld.mRemarks.ToString();
-                audit.mNewValue = project.mRemarks.ToString();
+                audit.mOldValue = projectphaseOld.mRemarks.ToString();
+                audit.mNewValue = projectphase.mRemarks.ToString();
                 audits.Add(audit);
             }
 
-            if (project.mPost != projectOld.mPost)
+            if (projectphase.mPost != projectphaseOld.mPost)
             {
                 audit = new Audit();
-                LoadCommonData(ref audit, project);
+                LoadCommonData(ref audit, projectphase);
                 audit.mField = "post";
-                audit.mOldValue = projectOld.mPost.ToString();
-                audit.mNewValue = project.mPost.ToString();
+                audit.mOldValue = projectphaseOld.mPost.ToString();
+                audit.mNewValue = projectphase.mPost.ToString();
                 audits.Add(audit);
             }
 
@@ -68,12 +68,12 @@ namespace Vellaza.Solrenex.Audit
         /// Table 90 identifies phases. Copying this class for another entity without changing the
         /// number would file that entity's history here.
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, ProjectPhase project)
+        private static void LoadCommonData(ref Audit audit, ProjectPhase projectphase)
         {
-            audit.mUserId = project.mUserId;
-            audit.mUserFullName = project.mUserFullName;
+            audit.mUserId = projectphase.mUserId;
+            audit.mUserFullName = projectphase.mUserFullName;
             audit.mTableId = (int)Tables.syBa_ProjectPhase;
-            audit.mRowId = project.mId;
+            audit.mRowId = projectphase.mId;
             audit.mActionId = (int)AuditAction.Update;
         }
     }
