@@ -20,7 +20,7 @@ namespace Vellaza.Solrenex.Audit
         /// </summary>
         public static AuditCollection Audit(StatementOfAccounts statementofaccounts, StatementOfAccounts statementofaccountsOld)
         {
-            AuditCollection lackAuditDetails = new AuditCollection();
+            AuditCollection audits = new AuditCollection();
             // Never added to the collection. Each branch creates its own instance.
             Audit audit = new Audit();
 
@@ -32,7 +32,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mCustomerId.ToString();
                 audit.mNewValue = statementofaccounts.mCustomerId.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mPreparedById != statementofaccountsOld.mPreparedById)
             {
@@ -42,7 +42,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mPreparedById.ToString();
                 audit.mNewValue = statementofaccounts.mPreparedById.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             // Unlike the service invoice, a change of approver here is only audited, and no
             // notification is written.
@@ -54,7 +54,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mApprovedById.ToString();
                 audit.mNewValue = statementofaccounts.mApprovedById.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mAttention != statementofaccountsOld.mAttention)
             {
@@ -66,7 +66,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mAttention.ToString();
                 audit.mNewValue = statementofaccounts.mAttention.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mRemarks != statementofaccountsOld.mRemarks)
             {
@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mRemarks.ToString();
                 audit.mNewValue = statementofaccounts.mRemarks.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mWithQuote != statementofaccountsOld.mWithQuote)
             {
@@ -86,7 +86,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mWithQuote.ToString();
                 audit.mNewValue = statementofaccounts.mWithQuote.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mSubjectForEmail != statementofaccountsOld.mSubjectForEmail)
             {
@@ -96,7 +96,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mSubjectForEmail.ToString();
                 audit.mNewValue = statementofaccounts.mSubjectForEmail.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mNotes != statementofaccountsOld.mNotes)
             {
@@ -106,7 +106,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mNotes.ToString();
                 audit.mNewValue = statementofaccounts.mNotes.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mPost != statementofaccountsOld.mPost)
             {
@@ -116,7 +116,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mPost.ToString();
                 audit.mNewValue = statementofaccounts.mPost.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mRequiredType != statementofaccountsOld.mRequiredType)
             {
@@ -126,7 +126,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mRequiredType.ToString();
                 audit.mNewValue = statementofaccounts.mRequiredType.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             if (statementofaccounts.mIsVat != statementofaccountsOld.mIsVat)
             {
@@ -136,7 +136,7 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mIsVat.ToString();
                 audit.mNewValue = statementofaccounts.mIsVat.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
             // Only DownpaymentTypeValue is audited here. Other fields not listed in this method
             // produce no entries however they change.
@@ -148,10 +148,10 @@ namespace Vellaza.Solrenex.Audit
                 audit.mOldValue = statementofaccountsOld.mDownpaymentTypeValue.ToString();
                 audit.mNewValue = statementofaccounts.mDownpaymentTypeValue.ToString();
 
-                lackAuditDetails.Add(audit);
+                audits.Add(audit);
             }
 
-            return lackAuditDetails;
+            return audits;
         }
 
         /// <summary>
