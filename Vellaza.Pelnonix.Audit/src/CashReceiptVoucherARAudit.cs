@@ -12,40 +12,40 @@ namespace Vellaza.Pelnonix.Audit
         /// Returns one entry per differing field, in the order of the checks below. If no field
         /// differs, the collection is empty rather than null.
         /// </summary>
-        public static AuditCollection Audit(CashReceiptVoucherAR cashreceiptvoucherap, CashReceiptVoucherAR cashreceiptvoucherapOld)
+        public static AuditCollection Audit(CashReceiptVoucherAR cashreceiptvoucherar, CashReceiptVoucherAR cashreceiptvoucherarOld)
         {
             AuditCollection lstAudit = new AuditCollection();
             Vellaza.Pelnonix.BusinessEntities.Audit audit = new Vellaza.Pelnonix.BusinessEntities.Audit();
 
-            if (cashreceiptvoucherap.mCashReceiptVoucherId != cashreceiptvoucherapOld.mCashReceiptVoucherId)
+            if (cashreceiptvoucherar.mCashReceiptVoucherId != cashreceiptvoucherarOld.mCashReceiptVoucherId)
             {
                 // Each changed field gets a fresh instance, so each added entry keeps its own
                 // field name and values.
                 audit = new Vellaza.Pelnonix.BusinessEntities.Audit();
-                LoadCommonData(ref audit, cashreceiptvoucherap);
+                LoadCommonData(ref audit, cashreceiptvoucherar);
                 audit.mField = "cash_receipt_voucher_id";
-                audit.mOldValue = cashreceiptvoucherapOld.mCashReceiptVoucherId.ToString();
-                audit.mNewValue = cashreceiptvoucherap.mCashReceiptVoucherId.ToString();
+                audit.mOldValue = cashreceiptvoucherarOld.mCashReceiptVoucherId.ToString();
+                audit.mNewValue = cashreceiptvoucherar.mCashReceiptVoucherId.ToString();
                 lstAudit.Add(audit);
             }
 
-            if (cashreceiptvoucherap.mAccountsReceivableId != cashreceiptvoucherapOld.mAccountsReceivableId)
+            if (cashreceiptvoucherar.mAccountsReceivableId != cashreceiptvoucherarOld.mAccountsReceivableId)
             {
                 audit = new Vellaza.Pelnonix.BusinessEntities.Audit();
-                LoadCommonData(ref audit, cashreceiptvoucherap);
+                LoadCommonData(ref audit, cashreceiptvoucherar);
                 audit.mField = "accounts_receivable_id";
-                audit.mOldValue = cashreceiptvoucherapOld.mAccountsReceivableId.ToString();
-                audit.mNewValue = cashreceiptvoucherap.mAccountsReceivableId.ToString();
+                audit.mOldValue = cashreceiptvoucherarOld.mAccountsReceivableId.ToString();
+                audit.mNewValue = cashreceiptvoucherar.mAccountsReceivableId.ToString();
                 lstAudit.Add(audit);
             }
 
-            if (cashreceiptvoucherap.mAccountsReceivableDetailsId != cashreceiptvoucherapOld.mAccountsReceivableDetailsId)
+            if (cashreceiptvoucherar.mAccountsReceivableDetailsId != cashreceiptvoucherarOld.mAccountsReceivableDetailsId)
             {
                 audit = new Vellaza.Pelnonix.BusinessEntities.Audit();
-                LoadCommonData(ref audit, cashreceiptvoucherap);
+                LoadCommonData(ref audit, cashreceiptvoucherar);
                 audit.mField = "accounts_receivable_details_id";
-                audit.mOldValue = cashreceiptvoucherapOld.mAccountsReceivableDetailsId.ToString();
-                audit.mNewValue = cashreceiptvoucherap.mAccountsReceivableDetailsId.ToString();
+                audit.mOldValue = cashreceiptvoucherarOld.mAccountsReceivableDetailsId.ToString();
+                audit.mNewValue = cashreceiptvoucherar.mAccountsReceivableDetailsId.ToString();
                 lstAudit.Add(audit);
             }
 
@@ -57,11 +57,11 @@ namespace Vellaza.Pelnonix.Audit
         /// Fills the fields shared by every entry from the new copy. The table id differs from the
         /// voucher auditor's, while the action code is the same.
         /// </summary>
-        private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, CashReceiptVoucherAR cashreceiptvoucherap)
+        private static void LoadCommonData(ref Vellaza.Pelnonix.BusinessEntities.Audit audit, CashReceiptVoucherAR cashreceiptvoucherar)
         {
-            audit.mUserFullName = cashreceiptvoucherap.mUserFullName;
+            audit.mUserFullName = cashreceiptvoucherar.mUserFullName;
             audit.mTableId = (int)BusinessEntities.Tables.qaQt_CashReceiptVoucherAR;
-            audit.mRowId = cashreceiptvoucherap.mId;
+            audit.mRowId = cashreceiptvoucherar.mId;
             audit.mAction = (int)BusinessEntities.Enums.Action.Update;
         }
     }
