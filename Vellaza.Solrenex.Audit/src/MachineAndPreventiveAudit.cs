@@ -14,7 +14,7 @@ namespace Vellaza.Solrenex.Audit
         /// an empty collection. Values are stored as ToString text, so their format follows the
         /// current culture.
         /// </summary>
-        static public AuditCollection Audit(MachineAndPreventive charges, MachineAndPreventive chargesOld)
+        static public AuditCollection Audit(MachineAndPreventive machineandpreventive, MachineAndPreventive machineandpreventiveOld)
         {
             AuditCollection itemAudit = new AuditCollection();
             // Never added itself; each branch creates a new instance so entries stay independent.
@@ -22,108 +22,108 @@ namespace Vellaza.Solrenex.Audit
 
             // Every field is compared on its own, so an edit touching several fields yields
             // several entries for the same row.
-            if (charges.mCode != chargesOld.mCode)
+            if (machineandpreventive.mCode != machineandpreventiveOld.mCode)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "code";
-                auditItem.mOldValue = chargesOld.mCode.ToString();
-                auditItem.mNewValue = charges.mCode.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mCode.ToString();
+                auditItem.mNewValue = machineandpreventive.mCode.ToString();
                 itemAudit.Add(auditItem);
             }
 
-            if (charges.mName != chargesOld.mName)
+            if (machineandpreventive.mName != machineandpreventiveOld.mName)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "name";
-                auditItem.mOldValue = chargesOld.mName.ToString();
-                auditItem.mNewValue = charges.mName.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mName.ToString();
+                auditItem.mNewValue = machineandpreventive.mName.ToString();
                 itemAudit.Add(auditItem);
             }
 
             // Any difference in the stored value counts, including a time part if one is held, so
             // a time-only change is logged too.
-            if (charges.mAcquisitionDate != chargesOld.mAcquisitionDate)
+            if (machineandpreventive.mAcquisitionDate != machineandpreventiveOld.mAcquisitionDate)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "acquisition_date";
-                auditItem.mOldValue = chargesOld.mAcquisitionDate.ToString();
-                auditItem.mNewValue = charges.mAcquisitionDate.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mAcquisitionDate.ToString();
+                auditItem.mNewValue = machineandpreventive.mAcquisitionDate.ToString();
                 itemAudit.Add(auditItem);
             }
 
-            if (charges.mSerialNo != chargesOld.mSerialNo)
+            if (machineandpreventive.mSerialNo != machineandpreventiveOld.mSerialNo)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "serial_no";
-                auditItem.mOldValue = chargesOld.mSerialNo.ToString();
-                auditItem.mNewValue = charges.mSerialNo.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mSerialNo.ToString();
+                auditItem.mNewValue = machineandpreventive.mSerialNo.ToString();
                 itemAudit.Add(auditItem);
             }
 
-            if (charges.mEquipmentModel != chargesOld.mEquipmentModel)
+            if (machineandpreventive.mEquipmentModel != machineandpreventiveOld.mEquipmentModel)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "equipment_model";
-                auditItem.mOldValue = chargesOld.mEquipmentModel.ToString();
-                auditItem.mNewValue = charges.mEquipmentModel.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mEquipmentModel.ToString();
+                auditItem.mNewValue = machineandpreventive.mEquipmentModel.ToString();
                 itemAudit.Add(auditItem);
             }
 
-            if (charges.mMachineSpecification != chargesOld.mMachineSpecification)
+            if (machineandpreventive.mMachineSpecification != machineandpreventiveOld.mMachineSpecification)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "machine_specification";
-                auditItem.mOldValue = chargesOld.mMachineSpecification.ToString();
-                auditItem.mNewValue = charges.mMachineSpecification.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mMachineSpecification.ToString();
+                auditItem.mNewValue = machineandpreventive.mMachineSpecification.ToString();
                 itemAudit.Add(auditItem);
             }
 
             // Only the stored ids are recorded, not names, so reading this history needs the
             // supplier and location tables.
-            if (charges.mSupplierId != chargesOld.mSupplierId)
+            if (machineandpreventive.mSupplierId != machineandpreventiveOld.mSupplierId)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "supplier_id";
-                auditItem.mOldValue = chargesOld.mSupplierId.ToString();
-                auditItem.mNewValue = charges.mSupplierId.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mSupplierId.ToString();
+                auditItem.mNewValue = machineandpreventive.mSupplierId.ToString();
                 itemAudit.Add(auditItem);
             }
 
-            if (charges.mLocationId != chargesOld.mLocationId)
+            if (machineandpreventive.mLocationId != machineandpreventiveOld.mLocationId)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "location_id";
-                auditItem.mOldValue = chargesOld.mLocationId.ToString();
-                auditItem.mNewValue = charges.mLocationId.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mLocationId.ToString();
+                auditItem.mNewValue = machineandpreventive.mLocationId.ToString();
                 itemAudit.Add(auditItem);
             }
 
             // The status is written as the text ToString gives for its stored value.
-            if (charges.mStatus != chargesOld.mStatus)
+            if (machineandpreventive.mStatus != machineandpreventiveOld.mStatus)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "status";
-                auditItem.mOldValue = chargesOld.mStatus.ToString();
-                auditItem.mNewValue = charges.mStatus.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mStatus.ToString();
+                auditItem.mNewValue = machineandpreventive.mStatus.ToString();
                 itemAudit.Add(auditItem);
             }
 
-            if (charges.mRemarks != chargesOld.mRemarks)
+            if (machineandpreventive.mRemarks != machineandpreventiveOld.mRemarks)
             {
                 auditItem = new Audit();
-                LoadCommonData(ref auditItem, charges);
+                LoadCommonData(ref auditItem, machineandpreventive);
                 auditItem.mField = "remarks";
-                auditItem.mOldValue = chargesOld.mRemarks.ToString();
-                auditItem.mNewValue = charges.mRemarks.ToString();
+                auditItem.mOldValue = machineandpreventiveOld.mRemarks.ToString();
+                auditItem.mNewValue = machineandpreventive.mRemarks.ToString();
                 itemAudit.Add(auditItem);
             }
 
@@ -134,14 +134,14 @@ namespace Vellaza.Solrenex.Audit
         /// Sets the header shared by every entry of a machine record: user, table, row and the
         /// update action.
         /// </summary>
-        private static void LoadCommonData(ref Audit audit, MachineAndPreventive charges)
+        private static void LoadCommonData(ref Audit audit, MachineAndPreventive machineandpreventive)
         {
-            audit.mUserId = charges.mUserId;
-            audit.mUserFullName = charges.mUserFullName;
+            audit.mUserId = machineandpreventive.mUserId;
+            audit.mUserFullName = machineandpreventive.mUserFullName;
             audit.mTableId = (short)clsEnumerator.Tables.MACHINE_AND_PREVENTIVE;
             // The row id comes from the edited record, so both versions must refer to the same
             // row.
-            audit.mRowId = charges.mId;
+            audit.mRowId = machineandpreventive.mId;
             audit.mActionId = (byte)clsEnumerator.AuditAction.UPDATE;
         }
     }
