@@ -145,9 +145,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit audit = new BusinessEntities.Audit();
             audit.mUserId = myAcknowledgementReceiptDetail.mUserId;
-            audit.mTableId = 104;
+            audit.mTableId = (int)Tables.syBa_AcknowledgementReceiptDetail;
             audit.mRowId = id;
-            audit.mActionId = 1;
+            audit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -158,9 +158,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit audit = new BusinessEntities.Audit();
             audit.mUserId = myAcknowledgementReceiptDetail.mUserId;
-            audit.mTableId = 104;
+            audit.mTableId = (int)Tables.syBa_AcknowledgementReceiptDetail;
             audit.mRowId = myAcknowledgementReceiptDetail.mId;
-            audit.mActionId = 3;
+            audit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(audit);
         }
 

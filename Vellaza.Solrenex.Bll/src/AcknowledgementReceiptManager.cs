@@ -194,9 +194,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit audit = new BusinessEntities.Audit();
             audit.mUserId = myAcknowledgementReceipt.mUserId;
-            audit.mTableId = 103;
+            audit.mTableId = (int)Tables.syBa_AcknowledgementReceipt;
             audit.mRowId = id;
-            audit.mActionId = 1;
+            audit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -204,9 +204,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit audit = new BusinessEntities.Audit();
             audit.mUserId = myAcknowledgementReceipt.mUserId;
-            audit.mTableId = 103;
+            audit.mTableId = (int)Tables.syBa_AcknowledgementReceipt;
             audit.mRowId = myAcknowledgementReceipt.mId;
-            audit.mActionId = 3;
+            audit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(audit);
         }
 

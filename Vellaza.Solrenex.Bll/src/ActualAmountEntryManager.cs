@@ -136,7 +136,7 @@ namespace Vellaza.Solrenex.Bll
             audit.mUserId = myActualAmountEntry.mUserId;
             audit.mTableId = 114;
             audit.mRowId = id;
-            audit.mActionId = 1;
+            audit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -146,7 +146,7 @@ namespace Vellaza.Solrenex.Bll
             audit.mUserId = myActualAmountEntry.mUserId;
             audit.mTableId = 114;
             audit.mRowId = myActualAmountEntry.mId;
-            audit.mActionId = 3;
+            audit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(audit);
         }
 

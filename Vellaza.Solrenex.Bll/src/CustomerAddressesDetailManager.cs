@@ -200,9 +200,9 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myCustomerAddressesDetail.mUserId;
             // Every audit entry from this class uses table id 53. Inserts use action id 1 and
             // deletes use 3.
-            myAudit.mTableId = 53;
+            myAudit.mTableId = (int)Tables.syBa_CustomerAddressesDetail;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
         }
         #endregion
@@ -216,9 +216,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myCustomerAddressesDetail.mUserId;
-            myAudit.mTableId = 53;
+            myAudit.mTableId = (int)Tables.syBa_CustomerAddressesDetail;
             myAudit.mRowId = myCustomerAddressesDetail.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
         }
         #endregion

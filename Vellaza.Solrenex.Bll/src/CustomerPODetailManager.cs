@@ -201,10 +201,10 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myCustomerPODetail.mUserId;
             // Table id 38 is used for every audit entry from this class. Action id 1 is written
             // for inserts and 3 for deletes.
-            myAudit.mTableId = 38;
+            myAudit.mTableId = (int)Tables.syBa_CustomerPODetail;
             // Takes the id from the save, since mId is still 0 here.
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
         }
         #endregion
@@ -218,9 +218,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myCustomerPODetail.mUserId;
-            myAudit.mTableId = 38;
+            myAudit.mTableId = (int)Tables.syBa_CustomerPODetail;
             myAudit.mRowId = myCustomerPODetail.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
         }
         #endregion

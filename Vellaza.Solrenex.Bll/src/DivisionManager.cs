@@ -206,9 +206,9 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myDivision.mUserId;
             // 70 is the audit table id used for every division audit entry, and the action id sets
             // insert (1) or delete (3).
-            myAudit.mTableId = 70;
+            myAudit.mTableId = (int)Tables.syBa_Division;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1; //insert
+            myAudit.mActionId = (int)AuditAction.Insert; //insert
             AuditDB.Save(myAudit);
         }
 
@@ -216,9 +216,9 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myDivision.mUserId;
-            myAudit.mTableId = 70;
+            myAudit.mTableId = (int)Tables.syBa_Division;
             myAudit.mRowId = myDivision.mId;
-            myAudit.mActionId = 3;//delete
+            myAudit.mActionId = (int)AuditAction.Delete;//delete
             AuditDB.Save(myAudit);
         }
 

@@ -194,12 +194,12 @@ namespace Vellaza.Solrenex.Bll
         {
             // 92 is the table id used for every exchange-rate-detail audit entry. The user is
             // recorded by full name, not by user id.
-            AuditManager.AuditInsert(false, myExchangeRateDetail.mUserFullName, 92, id, "Insert");
+            AuditManager.AuditInsert(false, myExchangeRateDetail.mUserFullName, (int)Tables.syBa_ExchangeRateDetail, id, "Insert");
         }
 
         private static void AuditDelete(ExchangeRateDetail myExchangeRateDetail)
         {
-            AuditManager.AuditDelete(false, myExchangeRateDetail.mUserFullName, 92, myExchangeRateDetail.mId, "Delete");
+            AuditManager.AuditDelete(false, myExchangeRateDetail.mUserFullName, (int)Tables.syBa_ExchangeRateDetail, myExchangeRateDetail.mId, "Delete");
         }
 
         private static void AuditUpdate(ExchangeRateDetail myExchangeRateDetail)

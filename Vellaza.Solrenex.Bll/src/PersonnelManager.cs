@@ -193,7 +193,7 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPersonnel.mUserId;
-            myAudit.mTableId = 6;
+            myAudit.mTableId = (int)Tables.syBa_Personnel;
             myAudit.mRowId = id;
             myAudit.mActionId = (byte)Actions.Insert;
             Dal.AuditDB.Save(myAudit);
@@ -203,7 +203,7 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPersonnel.mUserId;
-            myAudit.mTableId = 6;
+            myAudit.mTableId = (int)Tables.syBa_Personnel;
             myAudit.mRowId = myPersonnel.mId;
             myAudit.mActionId = (byte)Actions.Delete;
             Dal.AuditDB.Save(myAudit);

@@ -196,7 +196,7 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myProductGrouping.mUserId;
-            myAudit.mTableId = 26;
+            myAudit.mTableId = (int)Tables.syBa_ProductGrouping;
             myAudit.mRowId = id;
             myAudit.mActionId = (byte)Actions.Insert;
             Dal.AuditDB.Save(myAudit);
@@ -206,7 +206,7 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myProductGrouping.mUserId;
-            myAudit.mTableId = 26;
+            myAudit.mTableId = (int)Tables.syBa_ProductGrouping;
             myAudit.mRowId = myProductGrouping.mId;
             myAudit.mActionId = (byte)Actions.Delete;
             Dal.AuditDB.Save(myAudit);

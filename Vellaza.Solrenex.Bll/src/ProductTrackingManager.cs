@@ -140,9 +140,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myProductTracking.mUserId;
-            audit.mTableId = (short)24;
+            audit.mTableId = (short)Tables.syBa_ProductTracking;
             audit.mRowId = id;
-            audit.mActionId = (byte)1;
+            audit.mActionId = (byte)AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -150,9 +150,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myProductTracking.mUserId;
-            audit.mTableId = (short)24;
+            audit.mTableId = (short)Tables.syBa_ProductTracking;
             audit.mRowId = myProductTracking.mId;
-            audit.mActionId = (byte)3;
+            audit.mActionId = (byte)AuditAction.Delete;
             AuditDB.Save(audit);
         }
 

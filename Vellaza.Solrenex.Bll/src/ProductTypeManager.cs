@@ -139,9 +139,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myProductType.mUserId;
-            audit.mTableId = (short)17;
+            audit.mTableId = (short)Tables.syBa_ProductType;
             audit.mRowId = id;
-            audit.mActionId = (byte)1;
+            audit.mActionId = (byte)AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -149,9 +149,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myProductType.mUserId;
-            audit.mTableId = (short)17;
+            audit.mTableId = (short)Tables.syBa_ProductType;
             audit.mRowId = myProductType.mId;
-            audit.mActionId = (byte)3;
+            audit.mActionId = (byte)AuditAction.Delete;
             AuditDB.Save(audit);
         }
 

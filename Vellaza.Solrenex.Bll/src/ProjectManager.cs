@@ -207,12 +207,12 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditInsert(Project myProject, int id)
         {
             // 89 is the audit table id used for projects in every audit call of this class.
-            AuditManager.AuditInsert(false, myProject.mUserFullName, 89, id, "Insert");
+            AuditManager.AuditInsert(false, myProject.mUserFullName, (int)BusinessEntities.Tables.syBa_Project, id, "Insert");
         }
 
         private static void AuditDelete(Project myProject)
         {
-            AuditManager.AuditDelete(false, myProject.mUserFullName, 89, myProject.mId, "Delete");
+            AuditManager.AuditDelete(false, myProject.mUserFullName, (int)BusinessEntities.Tables.syBa_Project, myProject.mId, "Delete");
         }
 
         private static void AuditUpdate(Project myProject)

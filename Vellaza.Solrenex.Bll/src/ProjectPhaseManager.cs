@@ -208,12 +208,12 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditInsert(ProjectPhase myProjectPhase, int id)
         {
             // 90 is the audit table id used for project phases in every audit call of this class.
-            AuditManager.AuditInsert(false, myProjectPhase.mUserFullName, 90, id, "Insert");
+            AuditManager.AuditInsert(false, myProjectPhase.mUserFullName, (int)BusinessEntities.Tables.syBa_ProjectPhase, id, "Insert");
         }
 
         private static void AuditDelete(ProjectPhase myProjectPhase)
         {
-            AuditManager.AuditDelete(false, myProjectPhase.mUserFullName, 90, myProjectPhase.mId, "Delete");
+            AuditManager.AuditDelete(false, myProjectPhase.mUserFullName, (int)BusinessEntities.Tables.syBa_ProjectPhase, myProjectPhase.mId, "Delete");
         }
 
         private static void AuditUpdate(ProjectPhase myProjectPhase)

@@ -209,9 +209,9 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myPurchaseCharges.mUserId;
             // 58 is the audit table id for purchase charges; 1 is the action for an insert and 3
             // for a delete.
-            myAudit.mTableId = 58;
+            myAudit.mTableId = (int)BusinessEntities.Tables.syBa_PurchaseCharges;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)BusinessEntities.AuditAction.Insert;
 
             AuditDB.Save(myAudit);
         }
@@ -220,9 +220,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit myAudit = new Vellaza.Solrenex.BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseCharges.mUserId;
-            myAudit.mTableId = 58;
+            myAudit.mTableId = (int)BusinessEntities.Tables.syBa_PurchaseCharges;
             myAudit.mRowId = myPurchaseCharges.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)BusinessEntities.AuditAction.Delete;
             AuditDB.Save(myAudit);
         }
 

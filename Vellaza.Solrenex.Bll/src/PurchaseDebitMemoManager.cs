@@ -251,7 +251,7 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseDebitMemo.mUserId;
-            myAudit.mTableId = 43;
+            myAudit.mTableId = (int)Tables.syBa_PurchaseDebitMemo;
             myAudit.mRowId = id;
             myAudit.mActionId = (byte)Actions.Insert;
             Dal.AuditDB.Save(myAudit);
@@ -261,7 +261,7 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseDebitMemo.mUserId;
-            myAudit.mTableId = 43;
+            myAudit.mTableId = (int)Tables.syBa_PurchaseDebitMemo;
             myAudit.mRowId = myPurchaseDebitMemo.mId;
             myAudit.mActionId = (byte)Actions.Delete;
             Dal.AuditDB.Save(myAudit);

@@ -219,18 +219,18 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseOrder.mUserId;
-            myAudit.mTableId = 11;
+            myAudit.mTableId = (int)Tables.syBa_PurchaseOrder;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
         }
         static void AuditDelete(PurchaseOrder myPurchaseOrder)
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseOrder.mUserId;
-            myAudit.mTableId = 11;
+            myAudit.mTableId = (int)Tables.syBa_PurchaseOrder;
             myAudit.mRowId = myPurchaseOrder.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
         }
         static void AuditUpdate(PurchaseOrder myPurchaseOrder)

@@ -156,18 +156,18 @@ namespace Vellaza.Solrenex.Bll
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseRequestDetail.mUserId;
-            myAudit.mTableId = 10;
+            myAudit.mTableId = (int)Tables.syBa_PurchaseRequestDetail;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
         }
         static void AuditDelete(PurchaseRequestDetail myPurchaseRequestDetail)
         {
             BusinessEntities.Audit myAudit = new BusinessEntities.Audit();
             myAudit.mUserId = myPurchaseRequestDetail.mUserId;
-            myAudit.mTableId = 10;
+            myAudit.mTableId = (int)Tables.syBa_PurchaseRequestDetail;
             myAudit.mRowId = myPurchaseRequestDetail.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
         }
         /// <summary>

@@ -162,9 +162,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myReplacementFromSupplier.mUserId;
-            audit.mTableId = 55;
+            audit.mTableId = (int)Tables.syBa_ReplacementFromSupplier;
             audit.mRowId = id;
-            audit.mActionId = 1;
+            audit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -175,9 +175,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myReplacementFromSupplier.mUserId;
-            audit.mTableId = 55;
+            audit.mTableId = (int)Tables.syBa_ReplacementFromSupplier;
             audit.mRowId = myReplacementFromSupplier.mId;
-            audit.mActionId = 3;
+            audit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(audit);
         }
         /// <summary>

@@ -137,9 +137,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myReturnToSupplierDetail.mUserId;
-            audit.mTableId = 48;
+            audit.mTableId = (int)BusinessEntities.Tables.syBa_ReturnToSupplierDetail;
             audit.mRowId = id;
-            audit.mActionId = 1;
+            audit.mActionId = (int)BusinessEntities.AuditAction.Insert;
             AuditDB.Save(audit);
         }
 
@@ -150,9 +150,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Vellaza.Solrenex.BusinessEntities.Audit audit = new Vellaza.Solrenex.BusinessEntities.Audit();
             audit.mUserId = myReturnToSupplierDetail.mUserId;
-            audit.mTableId = 48;
+            audit.mTableId = (int)BusinessEntities.Tables.syBa_ReturnToSupplierDetail;
             audit.mRowId = myReturnToSupplierDetail.mId;
-            audit.mActionId = 3;
+            audit.mActionId = (int)BusinessEntities.AuditAction.Delete;
             AuditDB.Save(audit);
         }
 

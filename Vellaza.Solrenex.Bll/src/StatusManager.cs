@@ -209,9 +209,9 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = myStatus.mUserId;
             // Table 78 and action 1 are the values stored for a status insert; action 3 is used
             // for a delete.
-            myAudit.mTableId = 78;
+            myAudit.mTableId = (int)Tables.syBa_Status;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             Solrenex.Dal.AuditDB.Save(myAudit);
         }
 
@@ -219,9 +219,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Solrenex.BusinessEntities.Audit myAudit = new Solrenex.BusinessEntities.Audit();
             myAudit.mUserId = myStatus.mUserId;
-            myAudit.mTableId = 78;
+            myAudit.mTableId = (int)Tables.syBa_Status;
             myAudit.mRowId = myStatus.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             Solrenex.Dal.AuditDB.Save(myAudit);
         }
 

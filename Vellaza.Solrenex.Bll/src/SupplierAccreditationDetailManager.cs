@@ -214,12 +214,12 @@ namespace Vellaza.Solrenex.Bll
         private static void AuditInsert(SupplierAccreditationDetail mySupplierAccreditationDetail, int id)
         {
             // These audit rows record the user's full name rather than a user id, with table 86.
-            AuditManager.AuditInsert(false, mySupplierAccreditationDetail.mUserFullName, 86, id, "Insert");
+            AuditManager.AuditInsert(false, mySupplierAccreditationDetail.mUserFullName, (int)Tables.syBa_SupplierAccreditationDetail, id, "Insert");
         }
 
         private static void AuditDelete(SupplierAccreditationDetail mySupplierAccreditationDetail)
         {
-            AuditManager.AuditDelete(false, mySupplierAccreditationDetail.mUserFullName, 86, mySupplierAccreditationDetail.mId, "Delete");
+            AuditManager.AuditDelete(false, mySupplierAccreditationDetail.mUserFullName, (int)Tables.syBa_SupplierAccreditationDetail, mySupplierAccreditationDetail.mId, "Delete");
         }
 
         private static void AuditUpdate(SupplierAccreditationDetail mySupplierAccreditationDetail)

@@ -280,12 +280,12 @@ namespace Vellaza.Solrenex.Bll
         /// </summary>
         private static void AuditInsert(SupplierAccreditation mySupplierAccreditation, int id)
         {
-            AuditManager.AuditInsert(false, mySupplierAccreditation.mUserFullName, 85 , id, "Insert");
+            AuditManager.AuditInsert(false, mySupplierAccreditation.mUserFullName, (int)Tables.syBa_SupplierAccreditation, id, "Insert");
         }
 
         private static void AuditDelete(SupplierAccreditation mySupplierAccreditation)
         {
-            AuditManager.AuditDelete(false, mySupplierAccreditation.mUserFullName, 85, mySupplierAccreditation.mId, "Delete");
+            AuditManager.AuditDelete(false, mySupplierAccreditation.mUserFullName, (int)Tables.syBa_SupplierAccreditation, mySupplierAccreditation.mId, "Delete");
         }
 
         private static void AuditUpdate(SupplierAccreditation mySupplierAccreditation)

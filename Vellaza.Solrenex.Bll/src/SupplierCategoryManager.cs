@@ -209,9 +209,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = mySupplierCategory.mUserId;
-            myAudit.mTableId = 83;
+            myAudit.mTableId = (int)Tables.syBa_SupplierCategory;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
             return;
         }
@@ -220,9 +220,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = mySupplierCategory.mUserId;
-            myAudit.mTableId = 83;
+            myAudit.mTableId = (int)Tables.syBa_SupplierCategory;
             myAudit.mRowId = mySupplierCategory.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
             return;
         }

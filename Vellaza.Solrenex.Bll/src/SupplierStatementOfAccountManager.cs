@@ -300,7 +300,7 @@ namespace Vellaza.Solrenex.Bll
             // delete below.
             myAudit.mTableId = 87;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             Solrenex.Dal.AuditDB.Save(myAudit);
         }
 
@@ -310,7 +310,7 @@ namespace Vellaza.Solrenex.Bll
             myAudit.mUserId = mySupplierStatementOfAccount.mUserId;
             myAudit.mTableId = 87;
             myAudit.mRowId = mySupplierStatementOfAccount.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             Solrenex.Dal.AuditDB.Save(myAudit);
         }
 

@@ -175,9 +175,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = mySystemConfiguration.mUserId;
-            myAudit.mTableId = 102;
+            myAudit.mTableId = (int)Tables.syBa_SystemConfiguration;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
             return;
         }
@@ -186,9 +186,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = mySystemConfiguration.mUserId;
-            myAudit.mTableId = 102;
+            myAudit.mTableId = (int)Tables.syBa_SystemConfiguration;
             myAudit.mRowId = mySystemConfiguration.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
             return;
         }

@@ -177,9 +177,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = myTypeOfIndustry.mUserId;
-            myAudit.mTableId = 81;
+            myAudit.mTableId = (int)Tables.syBa_TypeOfIndustry;
             myAudit.mRowId = id;
-            myAudit.mActionId = 1;
+            myAudit.mActionId = (int)AuditAction.Insert;
             AuditDB.Save(myAudit);
             return;
         }
@@ -188,9 +188,9 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = myTypeOfIndustry.mUserId;
-            myAudit.mTableId = 81;
+            myAudit.mTableId = (int)Tables.syBa_TypeOfIndustry;
             myAudit.mRowId = myTypeOfIndustry.mId;
-            myAudit.mActionId = 3;
+            myAudit.mActionId = (int)AuditAction.Delete;
             AuditDB.Save(myAudit);
             return;
         }
