@@ -24,28 +24,28 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, true)]
 		public static IncotermsCollection GetList()
 		{
-			IncotermsCriteria meterCriteria = new Vellaza.Solrenex.BusinessEntities.IncotermsCriteria();
-			return GetList(meterCriteria, String.Empty, -1, -1);
+			IncotermsCriteria incotermsCriteria = new Vellaza.Solrenex.BusinessEntities.IncotermsCriteria();
+			return GetList(incotermsCriteria, String.Empty, -1, -1);
 		}
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static IncotermsCollection GetList(string sortExpression)
 		{
-			IncotermsCriteria meterCriteria = new IncotermsCriteria();
-			return GetList(meterCriteria, sortExpression, -1, -1);
+			IncotermsCriteria incotermsCriteria = new IncotermsCriteria();
+			return GetList(incotermsCriteria, sortExpression, -1, -1);
 		}
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static IncotermsCollection GetList(int startRowIndex, int maximumRows)
 		{
-			IncotermsCriteria meterCriteria = new IncotermsCriteria();
-			return GetList(meterCriteria, String.Empty, startRowIndex, maximumRows);
+			IncotermsCriteria incotermsCriteria = new IncotermsCriteria();
+			return GetList(incotermsCriteria, String.Empty, startRowIndex, maximumRows);
 		}
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
-		public static IncotermsCollection GetList(IncotermsCriteria meterCriteria)
+		public static IncotermsCollection GetList(IncotermsCriteria incotermsCriteria)
 		{
-			return GetList(meterCriteria, String.Empty, -1, -1);
+			return GetList(incotermsCriteria, String.Empty, -1, -1);
 		}
 
 		#region Heavy stuff.
@@ -56,18 +56,18 @@ namespace Vellaza.Solrenex.Bll
 		/// rows. Any other values return the whole list.
 		/// </summary>
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
-		public static IncotermsCollection GetList(IncotermsCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+		public static IncotermsCollection GetList(IncotermsCriteria incotermsCriteria, string sortExpression, int startRowIndex, int maximumRows)
 		{
-			IncotermsCollection meter = IncotermsDB.GetList(meterCriteria);
+			IncotermsCollection incotermsCollection = IncotermsDB.GetList(incotermsCriteria);
 
 			if (!String.IsNullOrEmpty(sortExpression))
 			{
-				meter.Sort(new IncotermsComparer(sortExpression));
+				incotermsCollection.Sort(new IncotermsComparer(sortExpression));
 			}
 			if (startRowIndex >= 0 && maximumRows > 0)
-				return new IncotermsCollection(meter.Skip(startRowIndex).Take(maximumRows).ToList());
+				return new IncotermsCollection(incotermsCollection.Skip(startRowIndex).Take(maximumRows).ToList());
 			else
-				return meter;
+				return incotermsCollection;
 		}
 
 		#endregion
@@ -76,16 +76,16 @@ namespace Vellaza.Solrenex.Bll
 		/// Counts matching rows in the data layer without loading them, giving paging controls
 		/// their total.
 		/// </summary>
-		public static int SelectCountForGetList(IncotermsCriteria meterCriteria)
+		public static int SelectCountForGetList(IncotermsCriteria incotermsCriteria)
 		{
-			return IncotermsDB.SelectCountForGetList(meterCriteria);
+			return IncotermsDB.SelectCountForGetList(incotermsCriteria);
 		}
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static Incoterms GetItem(int id)
 		{
-			Incoterms meter = IncotermsDB.GetItem(id);
-			return meter;
+			Incoterms incoterms = IncotermsDB.GetItem(id);
+			return incoterms;
 		}
 
 		#endregion

@@ -49,9 +49,9 @@ namespace Vellaza.Solrenex.Bll
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static MachineAndPreventiveCollection GetList(MachineAndPreventiveCriteria meterCriteria)
+        public static MachineAndPreventiveCollection GetList(MachineAndPreventiveCriteria machineAndPreventiveCriteria)
         {
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(machineAndPreventiveCriteria, string.Empty, -1, -1);
         }
 
 
@@ -61,9 +61,9 @@ namespace Vellaza.Solrenex.Bll
         /// maximum 10 returns rows 21 to 30. A start past the end gives an empty collection.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static MachineAndPreventiveCollection GetList(MachineAndPreventiveCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static MachineAndPreventiveCollection GetList(MachineAndPreventiveCriteria machineAndPreventiveCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            MachineAndPreventiveCollection coll = MachineAndPreventiveDB.GetList(meterCriteria);
+            MachineAndPreventiveCollection coll = MachineAndPreventiveDB.GetList(machineAndPreventiveCriteria);
             // A null or empty sort expression keeps the order the data layer returned.
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -85,9 +85,9 @@ namespace Vellaza.Solrenex.Bll
         /// The count comes from the data layer and ignores sorting and paging, so a pager gets the
         /// total across all pages.
         /// </summary>
-        public static int SelectCountForGetList(MachineAndPreventiveCriteria meterCriteria)
+        public static int SelectCountForGetList(MachineAndPreventiveCriteria machineAndPreventiveCriteria)
         {
-            return MachineAndPreventiveDB.SelectCountForGetList(meterCriteria);
+            return MachineAndPreventiveDB.SelectCountForGetList(machineAndPreventiveCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]

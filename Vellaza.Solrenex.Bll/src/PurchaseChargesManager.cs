@@ -29,28 +29,28 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static PurchaseChargesCollection GetList()
         {
-            PurchaseChargesCriteria meterCriteria = new PurchaseChargesCriteria();
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            PurchaseChargesCriteria purchaseChargesCriteria = new PurchaseChargesCriteria();
+            return GetList(purchaseChargesCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseChargesCollection GetList(string sortExpression)
         {
-            PurchaseChargesCriteria meterCriteria = new PurchaseChargesCriteria();
-            return GetList(meterCriteria, sortExpression, -1, -1);
+            PurchaseChargesCriteria purchaseChargesCriteria = new PurchaseChargesCriteria();
+            return GetList(purchaseChargesCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseChargesCollection GetList(int startRowIndex, int maximumRows)
         {
-            PurchaseChargesCriteria meterCriteria = new PurchaseChargesCriteria();
-            return GetList(meterCriteria, string.Empty, startRowIndex, maximumRows);
+            PurchaseChargesCriteria purchaseChargesCriteria = new PurchaseChargesCriteria();
+            return GetList(purchaseChargesCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static PurchaseChargesCollection GetList(PurchaseChargesCriteria meterCriteria)
+        public static PurchaseChargesCollection GetList(PurchaseChargesCriteria purchaseChargesCriteria)
         {
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(purchaseChargesCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -58,9 +58,9 @@ namespace Vellaza.Solrenex.Bll
         /// matching rows.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static PurchaseChargesCollection GetList(PurchaseChargesCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static PurchaseChargesCollection GetList(PurchaseChargesCriteria purchaseChargesCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            PurchaseChargesCollection myPurchaseChargesCollection = PurchaseChargesDB.GetList(meterCriteria);
+            PurchaseChargesCollection myPurchaseChargesCollection = PurchaseChargesDB.GetList(purchaseChargesCriteria);
             #region Sort
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -132,9 +132,9 @@ namespace Vellaza.Solrenex.Bll
         /// <summary>
         /// Counts in the database with the same criteria, for paging without loading every row.
         /// </summary>
-        public static int SelectCountForGetList(PurchaseChargesCriteria meterCriteria)
+        public static int SelectCountForGetList(PurchaseChargesCriteria purchaseChargesCriteria)
         {
-            return PurchaseChargesDB.SelectCountForGetList(meterCriteria);
+            return PurchaseChargesDB.SelectCountForGetList(purchaseChargesCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]

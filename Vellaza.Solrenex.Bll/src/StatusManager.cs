@@ -21,9 +21,9 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static StatusCollection GetList()
         {
-            StatusCriteria meterCriteria = new StatusCriteria();
+            StatusCriteria statusCriteria = new StatusCriteria();
 
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(statusCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static StatusCollection GetList(string sortExpression)
         {
-            StatusCriteria meterCriteria = new StatusCriteria();
+            StatusCriteria statusCriteria = new StatusCriteria();
 
-            return GetList(meterCriteria, sortExpression, -1, -1);
+            return GetList(statusCriteria, sortExpression, -1, -1);
         }
 
         /// <summary>
@@ -46,61 +46,61 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static StatusCollection GetList(int startRowIndex, int maximumRows)
         {
-            StatusCriteria meterCriteria = new StatusCriteria();
+            StatusCriteria statusCriteria = new StatusCriteria();
 
-            return GetList(meterCriteria, string.Empty, startRowIndex, maximumRows);
+            return GetList(statusCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         /// <summary>
         /// Gets a filtered list of statuses
         /// </summary>
-        /// <param name="meterCriteria">Conatins filter criteria to apply when selecting data</param>
+        /// <param name="statusCriteria">Conatins filter criteria to apply when selecting data</param>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static StatusCollection GetList(StatusCriteria meterCriteria)
+        public static StatusCollection GetList(StatusCriteria statusCriteria)
         {
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(statusCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
         /// Gets a filtered, sorted list of statuses
         /// </summary>
-        /// <param name="meterCriteria">The filter criteria to use when selecting the data</param>
+        /// <param name="statusCriteria">The filter criteria to use when selecting the data</param>
         /// <param name="sortExpression">The sort order to use</param>
         /// <param name="startRowIndex">For paging...the starting row index to start displaying</param>
         /// <param name="maximumRows">For paging...the max number of rows that can be displayed on a page</param>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static StatusCollection GetList(StatusCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static StatusCollection GetList(StatusCriteria statusCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
             // All matching statuses are loaded before sorting and paging are applied in memory.
-            StatusCollection myMeterCollection = StatusDB.GetList(meterCriteria);
+            StatusCollection myStatusCollection = StatusDB.GetList(statusCriteria);
 
             if (!string.IsNullOrEmpty(sortExpression))
             {
-                myMeterCollection.Sort(new StatusComparer(sortExpression));
+                myStatusCollection.Sort(new StatusComparer(sortExpression));
             }
 
             // A negative start or a size of 0 or less returns the full list without paging.
             if (startRowIndex >= 0 && maximumRows > 0)
             {
-                return new StatusCollection(myMeterCollection.Skip(startRowIndex).Take(maximumRows).ToList());
+                return new StatusCollection(myStatusCollection.Skip(startRowIndex).Take(maximumRows).ToList());
             }
             else
             {
-                return myMeterCollection;
+                return myStatusCollection;
             }
         }
 
-        public static int SelectCountForGetList(StatusCriteria meterCriteria)
+        public static int SelectCountForGetList(StatusCriteria statusCriteria)
         {
-            return StatusDB.SelectCountForGetList(meterCriteria);
+            return StatusDB.SelectCountForGetList(statusCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Status GetItem(int id)
         {
-            Status myMeter = StatusDB.GetItem(id);
+            Status myStatus = StatusDB.GetItem(id);
 
-            return myMeter;
+            return myStatus;
         }
 
         #endregion

@@ -24,8 +24,8 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static SupplierCategoryDetailCollection GetList()
         {
-            SupplierCategoryDetailCriteria meterCriteria = new SupplierCategoryDetailCriteria();
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            SupplierCategoryDetailCriteria supplierCategoryDetailCriteria = new SupplierCategoryDetailCriteria();
+            return GetList(supplierCategoryDetailCriteria, string.Empty, -1, -1);
         }
         
         /// <summary>
@@ -40,8 +40,8 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierCategoryDetailCollection GetList(string sortExpression)
         {
-            SupplierCategoryDetailCriteria meterCriteria = new SupplierCategoryDetailCriteria();
-            return GetList(meterCriteria, sortExpression, -1, -1);
+            SupplierCategoryDetailCriteria supplierCategoryDetailCriteria = new SupplierCategoryDetailCriteria();
+            return GetList(supplierCategoryDetailCriteria, sortExpression, -1, -1);
         }
         
         /// <summary>
@@ -59,29 +59,29 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierCategoryDetailCollection GetList(int startRowIndex, int maximumRows)
         {
-            SupplierCategoryDetailCriteria meterCriteria = new SupplierCategoryDetailCriteria();
-            return GetList(meterCriteria, string.Empty, startRowIndex, maximumRows);
+            SupplierCategoryDetailCriteria supplierCategoryDetailCriteria = new SupplierCategoryDetailCriteria();
+            return GetList(supplierCategoryDetailCriteria, string.Empty, startRowIndex, maximumRows);
         }
         
         /// <summary>
         /// Returns the list of all Supplie Category types from the database.
         /// </summary>
-        /// <param name="meterCriteria">
+        /// <param name="supplierCategoryDetailCriteria">
         /// Collection of the criteria fields for fetch the records.
         /// </param>
         /// <returns>
         /// Collection of the Supplie Category.
         /// </returns>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static SupplierCategoryDetailCollection GetList(SupplierCategoryDetailCriteria meterCriteria)
+        public static SupplierCategoryDetailCollection GetList(SupplierCategoryDetailCriteria supplierCategoryDetailCriteria)
         {
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(supplierCategoryDetailCriteria, string.Empty, -1, -1);
         }
         
         /// <summary>
         /// Returns the list of all Supplie Category types from the database.
         /// </summary>
-        /// <param name="meterCriteria">
+        /// <param name="supplierCategoryDetailCriteria">
         /// Collection of the criteria fields for fetch the records.
         /// </param>
         /// <param name="sortExpression">
@@ -97,11 +97,11 @@ namespace Vellaza.Solrenex.Bll
         /// Collection of the Supplie Category.
         /// </returns>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static SupplierCategoryDetailCollection GetList(SupplierCategoryDetailCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static SupplierCategoryDetailCollection GetList(SupplierCategoryDetailCriteria supplierCategoryDetailCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
             // The whole filtered result is loaded from the database, then sorted and paged in
             // memory.
-            SupplierCategoryDetailCollection supplierCategoryDetails = SupplierCategoryDetailDB.GetList(meterCriteria);
+            SupplierCategoryDetailCollection supplierCategoryDetails = SupplierCategoryDetailDB.GetList(supplierCategoryDetailCriteria);
             
             // With no sort expression, the data layer's order is kept.
             if (!string.IsNullOrEmpty(sortExpression))
@@ -128,11 +128,11 @@ namespace Vellaza.Solrenex.Bll
         /// <returns>
         /// Total number of count as an int.
         /// </returns>
-        public static int SelectCountForGetList(SupplierCategoryDetailCriteria meterCriteria)
+        public static int SelectCountForGetList(SupplierCategoryDetailCriteria supplierCategoryDetailCriteria)
         {
             // The count runs as its own query on the criteria, separate from the in-memory paging
             // in GetList.
-            return SupplierCategoryDetailDB.SelectCountForGetList(meterCriteria);
+            return SupplierCategoryDetailDB.SelectCountForGetList(supplierCategoryDetailCriteria);
         }
         
         /// <summary>

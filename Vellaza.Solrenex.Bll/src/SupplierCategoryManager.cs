@@ -30,28 +30,28 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static SupplierCategoryCollection GetList()
         {
-            SupplierCategoryCriteria meterCriteria = new SupplierCategoryCriteria();
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            SupplierCategoryCriteria supplierCategoryCriteria = new SupplierCategoryCriteria();
+            return GetList(supplierCategoryCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierCategoryCollection GetList(string sortExpression)
         {
-            SupplierCategoryCriteria meterCriteria = new SupplierCategoryCriteria();
-            return GetList(meterCriteria, sortExpression, -1, -1);
+            SupplierCategoryCriteria supplierCategoryCriteria = new SupplierCategoryCriteria();
+            return GetList(supplierCategoryCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierCategoryCollection GetList(int startRowIndex, int maximumRows)
         {
-            SupplierCategoryCriteria meterCriteria = new SupplierCategoryCriteria();
-            return GetList(meterCriteria, string.Empty, startRowIndex, maximumRows);
+            SupplierCategoryCriteria supplierCategoryCriteria = new SupplierCategoryCriteria();
+            return GetList(supplierCategoryCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static SupplierCategoryCollection GetList(SupplierCategoryCriteria meterCriteria)
+        public static SupplierCategoryCollection GetList(SupplierCategoryCriteria supplierCategoryCriteria)
         {
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(supplierCategoryCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -59,9 +59,9 @@ namespace Vellaza.Solrenex.Bll
         /// run in memory on the full result, so every call still loads every matching row.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static SupplierCategoryCollection GetList(SupplierCategoryCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static SupplierCategoryCollection GetList(SupplierCategoryCriteria supplierCategoryCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            SupplierCategoryCollection supplierCategoryColl = SupplierCategoryDB.GetList(meterCriteria);
+            SupplierCategoryCollection supplierCategoryColl = SupplierCategoryDB.GetList(supplierCategoryCriteria);
             if (!string.IsNullOrEmpty(sortExpression))
             {
                 supplierCategoryColl.Sort(new SupplierCategoryComparer(sortExpression));
@@ -82,9 +82,9 @@ namespace Vellaza.Solrenex.Bll
         /// The count comes from the data layer with the same criteria, so it ignores the sort and
         /// the page window.
         /// </summary>
-        public static int SelectCountForGetList(SupplierCategoryCriteria meterCriteria)
+        public static int SelectCountForGetList(SupplierCategoryCriteria supplierCategoryCriteria)
         {
-            return SupplierCategoryDB.SelectCountForGetList(meterCriteria);
+            return SupplierCategoryDB.SelectCountForGetList(supplierCategoryCriteria);
         }
 
         class SupplierCategoryComparer : IComparer<SupplierCategory>

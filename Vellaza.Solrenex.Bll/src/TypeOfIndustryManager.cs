@@ -30,28 +30,28 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static TypeOfIndustryCollection GetList()
         {
-            TypeOfIndustryCriteria meterCriteria = new TypeOfIndustryCriteria();
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            TypeOfIndustryCriteria typeOfIndustryCriteria = new TypeOfIndustryCriteria();
+            return GetList(typeOfIndustryCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TypeOfIndustryCollection GetList(string sortExpression)
         {
-            TypeOfIndustryCriteria meterCriteria = new TypeOfIndustryCriteria();
-            return GetList(meterCriteria, sortExpression, -1, -1);
+            TypeOfIndustryCriteria typeOfIndustryCriteria = new TypeOfIndustryCriteria();
+            return GetList(typeOfIndustryCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TypeOfIndustryCollection GetList(int startRowIndex, int maximumRows)
         {
-            TypeOfIndustryCriteria meterCriteria = new TypeOfIndustryCriteria();
-            return GetList(meterCriteria, string.Empty, startRowIndex, maximumRows);
+            TypeOfIndustryCriteria typeOfIndustryCriteria = new TypeOfIndustryCriteria();
+            return GetList(typeOfIndustryCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static TypeOfIndustryCollection GetList(TypeOfIndustryCriteria meterCriteria)
+        public static TypeOfIndustryCollection GetList(TypeOfIndustryCriteria typeOfIndustryCriteria)
         {
-            return GetList(meterCriteria, string.Empty, -1, -1);
+            return GetList(typeOfIndustryCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -59,9 +59,9 @@ namespace Vellaza.Solrenex.Bll
         /// tables are loaded whole each time.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static TypeOfIndustryCollection GetList(TypeOfIndustryCriteria meterCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static TypeOfIndustryCollection GetList(TypeOfIndustryCriteria typeOfIndustryCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            TypeOfIndustryCollection typeOfIndustryColl = TypeOfIndustryDB.GetList(meterCriteria);
+            TypeOfIndustryCollection typeOfIndustryColl = TypeOfIndustryDB.GetList(typeOfIndustryCriteria);
             if (!string.IsNullOrEmpty(sortExpression))
             {
                 typeOfIndustryColl.Sort(new TypeOfIndustryComparer(sortExpression));
@@ -82,9 +82,9 @@ namespace Vellaza.Solrenex.Bll
         /// Counts with the same criteria at the data layer, ignoring sort and page, as pagers
         /// expect for their total.
         /// </summary>
-        public static int SelectCountForGetList(TypeOfIndustryCriteria meterCriteria)
+        public static int SelectCountForGetList(TypeOfIndustryCriteria typeOfIndustryCriteria)
         {
-            return TypeOfIndustryDB.SelectCountForGetList(meterCriteria);
+            return TypeOfIndustryDB.SelectCountForGetList(typeOfIndustryCriteria);
         }
 
         class TypeOfIndustryComparer : IComparer<TypeOfIndustry>

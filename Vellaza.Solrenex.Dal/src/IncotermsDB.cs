@@ -18,7 +18,7 @@ namespace Vellaza.Solrenex.Dal
         /// Returns null when the procedure yields no row; only the first row is read if several
         /// come back.
         /// </summary>
-        public static Incoterms GetItem(int meterId)
+        public static Incoterms GetItem(int incotermsId)
         {
             Incoterms incoterms = null;
 
@@ -27,7 +27,7 @@ namespace Vellaza.Solrenex.Dal
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spIncotermsSelectSingleItem";
 
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterId);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", incotermsId);
 
                 myDbCommand.Connection.Open();
 
@@ -49,7 +49,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// The criteria are passed to the procedure the same way as in SelectCountForGetList.
         /// </summary>
-        public static IncotermsCollection GetList(IncotermsCriteria meterCriteria)
+        public static IncotermsCollection GetList(IncotermsCriteria incotermsCriteria)
         {
             IncotermsCollection incoterms = new IncotermsCollection();
 
@@ -58,13 +58,13 @@ namespace Vellaza.Solrenex.Dal
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spIncotermsSearchList";
 
-                if (!String.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(myDbCommand, DbType.String, "@code", meterCriteria.mCode);
+                if (!String.IsNullOrEmpty(incotermsCriteria.mCode))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@code", incotermsCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(myDbCommand, DbType.String, "@name", meterCriteria.mName);
+                if (!String.IsNullOrEmpty(incotermsCriteria.mName))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@name", incotermsCriteria.mName);
 
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterCriteria.mId);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", incotermsCriteria.mId);
 
                 myDbCommand.Connection.Open();
 
@@ -89,7 +89,7 @@ namespace Vellaza.Solrenex.Dal
             return incoterms;
         }
 
-        public static int SelectCountForGetList(IncotermsCriteria meterCriteria)
+        public static int SelectCountForGetList(IncotermsCriteria incotermsCriteria)
         {
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
@@ -105,14 +105,14 @@ namespace Vellaza.Solrenex.Dal
 
                 // Code and name are sent only when non-empty, so the procedure sees them as absent
                 // rather than as empty strings.
-                if (!String.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(myDbCommand, DbType.String, "@code", meterCriteria.mCode);
+                if (!String.IsNullOrEmpty(incotermsCriteria.mCode))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@code", incotermsCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(myDbCommand, DbType.String, "@name", meterCriteria.mName);
+                if (!String.IsNullOrEmpty(incotermsCriteria.mName))
+                    Helpers.CreateParameter(myDbCommand, DbType.String, "@name", incotermsCriteria.mName);
 
                 // The id is always sent, including 0 for criteria that never set it.
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterCriteria.mId);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", incotermsCriteria.mId);
 
                 myDbCommand.Connection.Open();
                 myDbCommand.ExecuteNonQuery();

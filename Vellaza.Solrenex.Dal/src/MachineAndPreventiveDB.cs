@@ -14,11 +14,11 @@ namespace Vellaza.Solrenex.Dal
     public class MachineAndPreventiveDB
     {
         /// <summary>
-        /// Gets a MachineAndPreventive with the id meterId
+        /// Gets a MachineAndPreventive with the id machineAndPreventiveId
         /// </summary>
-        /// <param name="meterId">The id of the MachineAndPreventive</param>
+        /// <param name="machineAndPreventiveId">The id of the MachineAndPreventive</param>
         /// <returns>MachineAndPreventive</returns>
-        public static MachineAndPreventive GetItem(Int32 meterId)
+        public static MachineAndPreventive GetItem(Int32 machineAndPreventiveId)
         {
             // Stays null when no row matches the id.
             MachineAndPreventive myMachineAndPreventive = null;
@@ -27,7 +27,7 @@ namespace Vellaza.Solrenex.Dal
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spMachineAndPreventiveSelectSingleItem";
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterId);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", machineAndPreventiveId);
 
                 myDbCommand.Connection.Open();
                 using (IDataReader myDataReader = myDbCommand.ExecuteReader())
@@ -47,9 +47,9 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Gets MachineAndPreventiveCollection collection
         /// </summary>
-        /// <param name="meterCriteria">Search criteria</param>
+        /// <param name="machineAndPreventiveCriteria">Search criteria</param>
         /// <returns>MachineAndPreventiveCollection collection</returns>
-        public static MachineAndPreventiveCollection GetList(MachineAndPreventiveCriteria meterCriteria)
+        public static MachineAndPreventiveCollection GetList(MachineAndPreventiveCriteria machineAndPreventiveCriteria)
         {
             // Returns an empty collection, never null, when nothing matches.
             MachineAndPreventiveCollection myMachineAndPreventiveCollection = new MachineAndPreventiveCollection();
@@ -59,9 +59,9 @@ namespace Vellaza.Solrenex.Dal
 
                 // The criteria are sent the same way as in SelectCountForGetList, so both match.
                 myDbCommand.CommandText = "syBa_spMachineAndPreventiveSearchList";
-                if (!string.IsNullOrEmpty(meterCriteria.mCode)) Helpers.CreateParameter(myDbCommand, DbType.String, "@code", meterCriteria.mCode);
-                if (!string.IsNullOrEmpty(meterCriteria.mName)) Helpers.CreateParameter(myDbCommand, DbType.String, "@name", meterCriteria.mName);
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterCriteria.mId);
+                if (!string.IsNullOrEmpty(machineAndPreventiveCriteria.mCode)) Helpers.CreateParameter(myDbCommand, DbType.String, "@code", machineAndPreventiveCriteria.mCode);
+                if (!string.IsNullOrEmpty(machineAndPreventiveCriteria.mName)) Helpers.CreateParameter(myDbCommand, DbType.String, "@name", machineAndPreventiveCriteria.mName);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", machineAndPreventiveCriteria.mId);
 
                 myDbCommand.Connection.Open();
 
@@ -86,9 +86,9 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Get the number of total records that match the specified criteria (without paging)
         /// </summary>
-        /// <param name="meterCriteria">Search criteria</param>
+        /// <param name="machineAndPreventiveCriteria">Search criteria</param>
         /// <returns>total number of records</returns>
-        public static Int32 SelectCountForGetList(MachineAndPreventiveCriteria meterCriteria)
+        public static Int32 SelectCountForGetList(MachineAndPreventiveCriteria machineAndPreventiveCriteria)
         {
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
@@ -106,9 +106,9 @@ namespace Vellaza.Solrenex.Dal
 
                 // Code and name are added only when they are non-empty, so the procedure's own
                 // defaults apply for those filters. @id is always sent.
-                if (!string.IsNullOrEmpty(meterCriteria.mCode)) Helpers.CreateParameter(myDbCommand, DbType.String, "@code", meterCriteria.mCode);
-                if (!string.IsNullOrEmpty(meterCriteria.mName)) Helpers.CreateParameter(myDbCommand, DbType.String, "@name", meterCriteria.mName);
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", meterCriteria.mId);
+                if (!string.IsNullOrEmpty(machineAndPreventiveCriteria.mCode)) Helpers.CreateParameter(myDbCommand, DbType.String, "@code", machineAndPreventiveCriteria.mCode);
+                if (!string.IsNullOrEmpty(machineAndPreventiveCriteria.mName)) Helpers.CreateParameter(myDbCommand, DbType.String, "@name", machineAndPreventiveCriteria.mName);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", machineAndPreventiveCriteria.mId);
 
                 myDbCommand.Connection.Open();
                 myDbCommand.ExecuteNonQuery();
@@ -132,7 +132,7 @@ namespace Vellaza.Solrenex.Dal
             {
                 throw new InvalidSaveOperationException("Can't save a meter in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
-            Int32 iMeterId = 0;
+            Int32 machineAndPreventiveId = 0;
 
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
@@ -168,11 +168,11 @@ namespace Vellaza.Solrenex.Dal
                 }
                 // Read while the command is still live. This is the new id on insert or the
                 // existing id on update.
-                iMeterId = Helpers.GetBusinessBaseId(myDbCommand);
+                machineAndPreventiveId = Helpers.GetBusinessBaseId(myDbCommand);
                 myDbCommand.Connection.Close();
             }
 
-            return iMeterId;
+            return machineAndPreventiveId;
         }
 
 

@@ -15,7 +15,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Returns null when no row matches the given id.
         /// </summary>
-        public static PurchaseCharges GetItem(int meterId)
+        public static PurchaseCharges GetItem(int purchaseChargesId)
         {
             PurchaseCharges myPurchaseCharges = null;
             using (DbCommand cmd = AppConfiguration.CreateCommand())
@@ -23,7 +23,7 @@ namespace Vellaza.Solrenex.Dal
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spPurchaseChargesSelectSingleItem";
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", purchaseChargesId);
 
                 cmd.Connection.Open();
 
@@ -45,22 +45,22 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// The same filters as the count below are passed, so the two agree.
         /// </summary>
-        public static PurchaseChargesCollection GetList(PurchaseChargesCriteria meterCriteria)
+        public static PurchaseChargesCollection GetList(PurchaseChargesCriteria purchaseChargesCriteria)
         {
             // Stays empty, not null, when nothing is returned.
-            PurchaseChargesCollection meters = new PurchaseChargesCollection();
+            PurchaseChargesCollection purchaseChargesCollection = new PurchaseChargesCollection();
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spPurchaseChargesSearchList";
 
-                if (!String.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
+                if (!String.IsNullOrEmpty(purchaseChargesCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", purchaseChargesCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
+                if (!String.IsNullOrEmpty(purchaseChargesCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", purchaseChargesCriteria.mName);
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", purchaseChargesCriteria.mId);
 
                 cmd.Connection.Open();
 
@@ -68,11 +68,11 @@ namespace Vellaza.Solrenex.Dal
                 {
                     if (dataReader.HasRows)
                     {
-                        meters = new PurchaseChargesCollection();
+                        purchaseChargesCollection = new PurchaseChargesCollection();
 
                         while (dataReader.Read())
                         {
-                            meters.Add(FillDataRecord(dataReader));
+                            purchaseChargesCollection.Add(FillDataRecord(dataReader));
                         }
                         dataReader.Close();
                     }
@@ -81,13 +81,13 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Connection.Close();
             }
 
-            return meters;
+            return purchaseChargesCollection;
         }
 
         /// <summary>
         /// Unlike GetList this sends code, name and id, so the count reflects the criteria.
         /// </summary>
-        public static int SelectCountForGetList(PurchaseChargesCriteria meterCriteria)
+        public static int SelectCountForGetList(PurchaseChargesCriteria purchaseChargesCriteria)
         {
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -103,13 +103,13 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Parameters.Add(recordCountDBParam);
 
                 // Empty code or name is left out, meaning no filter on that field.
-                if (!String.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
+                if (!String.IsNullOrEmpty(purchaseChargesCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", purchaseChargesCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
+                if (!String.IsNullOrEmpty(purchaseChargesCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", purchaseChargesCriteria.mName);
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", purchaseChargesCriteria.mId);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
@@ -131,7 +131,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new InvalidSaveOperationException("Can't save a meter in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
 
-            int meterId = 0;
+            int purchaseChargesId = 0;
 
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -156,12 +156,12 @@ namespace Vellaza.Solrenex.Dal
                 }
 
                 // The id is read before closing so the value set by the procedure is picked up.
-                meterId = Helpers.GetBusinessBaseId(cmd);
+                purchaseChargesId = Helpers.GetBusinessBaseId(cmd);
 
                 cmd.Connection.Close();
             }
 
-            return meterId;
+            return purchaseChargesId;
         }
 
         /// <summary>

@@ -16,9 +16,9 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Reads a status record from the database.
         /// </summary>
-        /// <param name="meterId">Identifier of the status record to read.</param>
+        /// <param name="statusId">Identifier of the status record to read.</param>
         /// <returns>The status, or null when no record is found.</returns>
-        public static Status GetItem(int meterId)
+        public static Status GetItem(int statusId)
         {
             // Stays null unless the procedure returns a row, so callers must check for null before
             // use.
@@ -29,7 +29,7 @@ namespace Vellaza.Solrenex.Dal
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "syBa_spStatusSelectSingleItem";
                 // The record id is the only input; the procedure decides which row matches.
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@id",meterId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@id",statusId);
                 myCommand.Connection.Open();
                 try
                 {
@@ -55,9 +55,9 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Reads the status records matching the criteria from the database.
         /// </summary>
-        /// <param name="meterCriteria">Status criteria object, sent as in SelectCountForGetList.</param>
+        /// <param name="statusCriteria">Status criteria object, sent as in SelectCountForGetList.</param>
         /// <returns>The matching status records.</returns>
-        public static StatusCollection GetList(StatusCriteria meterCriteria)
+        public static StatusCollection GetList(StatusCriteria statusCriteria)
         {
             // Starts empty so that a search with no rows returns an empty collection, never null.
             StatusCollection myStatuss = new StatusCollection();
@@ -67,13 +67,13 @@ namespace Vellaza.Solrenex.Dal
                 myCommand.CommandType = CommandType.StoredProcedure;
                 // The criteria are sent the same way as in SelectCountForGetList.
                 myCommand.CommandText = "syBa_spStatusSearchList";
-                if (!string.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(myCommand, DbType.String, "@code", meterCriteria.mCode);
+                if (!string.IsNullOrEmpty(statusCriteria.mCode))
+                    Helpers.CreateParameter(myCommand, DbType.String, "@code", statusCriteria.mCode);
 
-                if (!string.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(myCommand, DbType.String, "@name", meterCriteria.mName);
+                if (!string.IsNullOrEmpty(statusCriteria.mName))
+                    Helpers.CreateParameter(myCommand, DbType.String, "@name", statusCriteria.mName);
 
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", meterCriteria.mId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", statusCriteria.mId);
                 myCommand.Connection.Open();
 
                 using (DbDataReader myDataReader = myCommand.ExecuteReader())
@@ -97,9 +97,9 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Get total number of records for the current search criteria
         /// </summary>
-        /// <param name="meterCriteria">Criteria</param>
+        /// <param name="statusCriteria">Criteria</param>
         /// <returns>Total number of filtered records.</returns>
-        public static int SelectCountForGetList(StatusCriteria meterCriteria)
+        public static int SelectCountForGetList(StatusCriteria statusCriteria)
         {
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
             {
@@ -117,15 +117,15 @@ namespace Vellaza.Solrenex.Dal
 
                 // Code and name are sent only when they are non-empty, so an empty string means no
                 // filter rather than a match on an empty value.
-                if (!string.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(myCommand, DbType.String, "@code", meterCriteria.mCode);
+                if (!string.IsNullOrEmpty(statusCriteria.mCode))
+                    Helpers.CreateParameter(myCommand, DbType.String, "@code", statusCriteria.mCode);
 
-                if (!string.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(myCommand, DbType.String, "@name", meterCriteria.mName);
+                if (!string.IsNullOrEmpty(statusCriteria.mName))
+                    Helpers.CreateParameter(myCommand, DbType.String, "@name", statusCriteria.mName);
 
                 // The id is always sent, even when it is 0, so the procedure must treat whatever
                 // value it gets as a filter.
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", meterCriteria.mId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", statusCriteria.mId);
 
 
                 myCommand.Connection.Open();

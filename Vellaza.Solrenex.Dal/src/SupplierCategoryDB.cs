@@ -16,7 +16,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// This method returns a SupplierCategory for the passed in Id
         /// </summary>
-        public static SupplierCategory GetItem(int meterId)
+        public static SupplierCategory GetItem(int supplierCategoryId)
         {
             // Stays null when no row has this id, so callers must check for null rather than
             // expect an exception.
@@ -25,7 +25,7 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spSupplierCategorySelectSingleItem";
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", supplierCategoryId);
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
@@ -45,9 +45,9 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// This methods gets a collection of all SupplierCategory objects
         /// </summary>
-        /// <param name="meterCriteria"></param>
+        /// <param name="supplierCategoryCriteria"></param>
         /// <returns></returns>
-        public static SupplierCategoryCollection GetList(SupplierCategoryCriteria meterCriteria)
+        public static SupplierCategoryCollection GetList(SupplierCategoryCriteria supplierCategoryCriteria)
         {
             // Starts as an empty collection, so when the procedure returns no rows the caller gets
             // an empty list, never null.
@@ -56,11 +56,11 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spSupplierCategorySearchList";
-                if (!string.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
-                if (!string.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                if (!string.IsNullOrEmpty(supplierCategoryCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", supplierCategoryCriteria.mCode);
+                if (!string.IsNullOrEmpty(supplierCategoryCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", supplierCategoryCriteria.mName);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", supplierCategoryCriteria.mId);
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
@@ -83,7 +83,7 @@ namespace Vellaza.Solrenex.Dal
         /// This methods gets a count of SupplierCategory returned based on critieria specified in the
         /// SupplierCategoryCriteria object passed in
         /// </summary>
-        public static int SelectCountForGetList(SupplierCategoryCriteria meterCriteria)
+        public static int SelectCountForGetList(SupplierCategoryCriteria supplierCategoryCriteria)
         {
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -100,11 +100,11 @@ namespace Vellaza.Solrenex.Dal
 
                 // Null or empty code and name are not sent at all, so no filter value goes in for
                 // them. @id is always sent, even when it is 0.
-                if (!string.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
-                if (!string.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                if (!string.IsNullOrEmpty(supplierCategoryCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", supplierCategoryCriteria.mCode);
+                if (!string.IsNullOrEmpty(supplierCategoryCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", supplierCategoryCriteria.mName);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", supplierCategoryCriteria.mId);
 
                 cmd.Connection.Open();
                 // The count comes back through the parameter, not a result set, so ExecuteNonQuery

@@ -16,7 +16,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// This method returns a TypeOfIndustry for the passed in Id
         /// </summary>
-        public static TypeOfIndustry GetItem(int meterId)
+        public static TypeOfIndustry GetItem(int typeOfIndustryId)
         {
             // Stays null when no row has this id, so callers must check for null rather than
             // expect an exception.
@@ -25,7 +25,7 @@ namespace Vellaza.Solrenex.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spTypeOfIndustrySelectSingleItem";
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", typeOfIndustryId);
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
@@ -44,47 +44,47 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// This methods gets a collection of all TypeOfIndustry objects
         /// </summary>
-        /// <param name="meterCriteria"></param>
+        /// <param name="typeOfIndustryCriteria"></param>
         /// <returns></returns>
-        public static TypeOfIndustryCollection GetList(TypeOfIndustryCriteria meterCriteria)
+        public static TypeOfIndustryCollection GetList(TypeOfIndustryCriteria typeOfIndustryCriteria)
         {
             // Starts as an empty collection, so no rows gives an empty list, never null.
-            TypeOfIndustryCollection meters = new TypeOfIndustryCollection();
+            TypeOfIndustryCollection typeOfIndustryCollection = new TypeOfIndustryCollection();
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spTypeOfIndustrySearchList";
-                if (meterCriteria != null)
+                if (typeOfIndustryCriteria != null)
                 {
-                    if (!string.IsNullOrEmpty(meterCriteria.mCode))
-                        Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
-                    if (!string.IsNullOrEmpty(meterCriteria.mName))
-                        Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
-                    Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                    if (!string.IsNullOrEmpty(typeOfIndustryCriteria.mCode))
+                        Helpers.CreateParameter(cmd, DbType.String, "@code", typeOfIndustryCriteria.mCode);
+                    if (!string.IsNullOrEmpty(typeOfIndustryCriteria.mName))
+                        Helpers.CreateParameter(cmd, DbType.String, "@name", typeOfIndustryCriteria.mName);
+                    Helpers.CreateParameter(cmd, DbType.Int32, "@id", typeOfIndustryCriteria.mId);
                 }
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
                 {
                     if (reader.HasRows)
                     {
-                        meters = new TypeOfIndustryCollection();
+                        typeOfIndustryCollection = new TypeOfIndustryCollection();
                         while (reader.Read())
                         {
-                            meters.Add(FillDataRecord(reader));
+                            typeOfIndustryCollection.Add(FillDataRecord(reader));
                         }
                         reader.Close();
                     }
                 }
                 cmd.Connection.Close();
             }
-            return meters;
+            return typeOfIndustryCollection;
         }
 
         /// <summary>
         /// This methods gets a count of TypeOfIndustry returned based on critieria specified in the
         /// TypeOfIndustryCriteria object passed in
         /// </summary>
-        public static int SelectCountForGetList(TypeOfIndustryCriteria meterCriteria)
+        public static int SelectCountForGetList(TypeOfIndustryCriteria typeOfIndustryCriteria)
         {
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -101,11 +101,11 @@ namespace Vellaza.Solrenex.Dal
 
                 // Null or empty code and name are not sent at all, so no filter value goes in for
                 // them. @id is always sent, even when it is 0.
-                if (!string.IsNullOrEmpty(meterCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", meterCriteria.mCode);
-                if (!string.IsNullOrEmpty(meterCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", meterCriteria.mName);
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", meterCriteria.mId);
+                if (!string.IsNullOrEmpty(typeOfIndustryCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", typeOfIndustryCriteria.mCode);
+                if (!string.IsNullOrEmpty(typeOfIndustryCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", typeOfIndustryCriteria.mName);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", typeOfIndustryCriteria.mId);
 
                 cmd.Connection.Open();
                 // The count comes back through the parameter, not a result set, so ExecuteNonQuery
