@@ -45,17 +45,17 @@ namespace Vellaza.Solrenex.Bll
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static OperatorCollection GetList(OperatorCriteria producttrackingCriteria)
+        public static OperatorCollection GetList(OperatorCriteria operatorCriteria)
         {
-            return GetList(producttrackingCriteria, string.Empty, -1, -1);
+            return GetList(operatorCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static OperatorCollection GetList(OperatorCriteria producttrackingCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static OperatorCollection GetList(OperatorCriteria operatorCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
             // Every matching row is loaded from the database first; sorting and paging are done in
             // memory afterwards.
-            OperatorCollection items = OperatorDB.GetList(producttrackingCriteria);
+            OperatorCollection items = OperatorDB.GetList(operatorCriteria);
             // sort the retrieved items
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -74,16 +74,16 @@ namespace Vellaza.Solrenex.Bll
         /// <summary>
         /// The count uses the same criteria but ignores paging, matching the full list.
         /// </summary>
-        public static int SelectCountForGetList(OperatorCriteria producttrackingCriteria)
+        public static int SelectCountForGetList(OperatorCriteria operatorCriteria)
         {
-            return OperatorDB.SelectCountForGetList(producttrackingCriteria);
+            return OperatorDB.SelectCountForGetList(operatorCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Operator GetItem(int id)
         {
-            Operator producttracking = OperatorDB.GetItem(id);
-            return producttracking;
+            Operator myOperator = OperatorDB.GetItem(id);
+            return myOperator;
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -23,28 +23,28 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static ShippingMethodCollection GetList()
         {
-            ShippingMethodCriteria myProductTrackingCriteria = new ShippingMethodCriteria();
-            return GetList(myProductTrackingCriteria, string.Empty, -1, -1);
+            ShippingMethodCriteria myShippingMethodCriteria = new ShippingMethodCriteria();
+            return GetList(myShippingMethodCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ShippingMethodCollection GetList(string sortExpression)
         {
-            ShippingMethodCriteria myProductTrackingCriteria = new ShippingMethodCriteria();
-            return GetList(myProductTrackingCriteria, sortExpression, -1, -1);
+            ShippingMethodCriteria myShippingMethodCriteria = new ShippingMethodCriteria();
+            return GetList(myShippingMethodCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ShippingMethodCollection GetList(int startRowIndex, int maximumRows)
         {
-            ShippingMethodCriteria myProductTrackingCriteria = new ShippingMethodCriteria();
-            return GetList(myProductTrackingCriteria, string.Empty, startRowIndex, maximumRows);
+            ShippingMethodCriteria myShippingMethodCriteria = new ShippingMethodCriteria();
+            return GetList(myShippingMethodCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ShippingMethodCollection GetList(ShippingMethodCriteria producttrackingCriteria)
+        public static ShippingMethodCollection GetList(ShippingMethodCriteria shippingMethodCriteria)
         {
-            return GetList(producttrackingCriteria, string.Empty, -1, -1);
+            return GetList(shippingMethodCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace Vellaza.Solrenex.Bll
         /// &gt;= 0 and maximumRows &gt; 0; otherwise the whole sorted list is returned.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ShippingMethodCollection GetList(ShippingMethodCriteria producttrackingCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static ShippingMethodCollection GetList(ShippingMethodCriteria shippingMethodCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            ShippingMethodCollection myShippingMethodCollection = ShippingMethodDB.GetList(producttrackingCriteria);
+            ShippingMethodCollection myShippingMethodCollection = ShippingMethodDB.GetList(shippingMethodCriteria);
 
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -74,16 +74,16 @@ namespace Vellaza.Solrenex.Bll
         /// <summary>
         /// The total comes from the database with the same criteria and ignores paging.
         /// </summary>
-        public static int SelectCountForGetList(ShippingMethodCriteria producttrackingCriteria)
+        public static int SelectCountForGetList(ShippingMethodCriteria shippingMethodCriteria)
         {
-            return ShippingMethodDB.SelectCountForGetList(producttrackingCriteria);
+            return ShippingMethodDB.SelectCountForGetList(shippingMethodCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ShippingMethod GetItem(int id)
         {
-            ShippingMethod myProductTracking = ShippingMethodDB.GetItem(id);
-            return myProductTracking;
+            ShippingMethod myShippingMethod = ShippingMethodDB.GetItem(id);
+            return myShippingMethod;
 
         }
 

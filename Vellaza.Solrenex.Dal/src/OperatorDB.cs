@@ -7,14 +7,14 @@ namespace Vellaza.Solrenex.Dal
 {
 	public class OperatorDB
     	{
-		public static Operator GetItem(int producttrackingId)
+		public static Operator GetItem(int operatorId)
 		{
 			Operator _operator = null;
             		using (DbCommand dbCommand = AppConfiguration.CreateCommand())
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "syBa_spOperatorSelectSingleItem";
-				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", producttrackingId);
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", operatorId);
 
 				dbCommand.Connection.Open();
 				using (DbDataReader dataDataReader = dbCommand.ExecuteReader())
@@ -27,35 +27,35 @@ namespace Vellaza.Solrenex.Dal
 			return _operator;
 		}
 		
-		public static OperatorCollection GetList(OperatorCriteria producttrackingCriteria)
+		public static OperatorCollection GetList(OperatorCriteria operatorCriteria)
 		{
-			OperatorCollection producttrackings = new OperatorCollection();
+			OperatorCollection operators = new OperatorCollection();
             		using (DbCommand dbCommand = AppConfiguration.CreateCommand())
 			{
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				dbCommand.CommandText = "syBa_spOperatorSearchList";
-				if (producttrackingCriteria != null)
+				if (operatorCriteria != null)
 				{
-					if (!String.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", producttrackingCriteria.mCode);
-					if (!String.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", producttrackingCriteria.mName);
-					Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", producttrackingCriteria.mId);
+					if (!String.IsNullOrEmpty(operatorCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", operatorCriteria.mCode);
+					if (!String.IsNullOrEmpty(operatorCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", operatorCriteria.mName);
+					Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", operatorCriteria.mId);
 				}
 				dbCommand.Connection.Open();
 				using (DbDataReader dataDataReader = dbCommand.ExecuteReader())
 				{
 					if (dataDataReader.HasRows)
 					{
-						producttrackings = new OperatorCollection();
-						while (dataDataReader.Read()) producttrackings.Add(FillDataRecord(dataDataReader));
+						operators = new OperatorCollection();
+						while (dataDataReader.Read()) operators.Add(FillDataRecord(dataDataReader));
 						dataDataReader.Close();
 					}
 				}
 				dbCommand.Connection.Close();
 			}
-			return producttrackings;
+			return operators;
 		}
 		
-		public static int SelectCountForGetList(OperatorCriteria producttrackingCriteria)
+		public static int SelectCountForGetList(OperatorCriteria operatorCriteria)
 		{
 			using (DbCommand dbCommand = AppConfiguration.CreateCommand())
 			{
@@ -67,9 +67,9 @@ namespace Vellaza.Solrenex.Dal
 				countParameter.ParameterName = "@record_count";
 				countParameter.Value = 0;
 				dbCommand.Parameters.Add(countParameter);
-				if (!String.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", producttrackingCriteria.mCode);
-				if (!String.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", producttrackingCriteria.mName);
-				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", producttrackingCriteria.mId);
+				if (!String.IsNullOrEmpty(operatorCriteria.mCode)) Helpers.CreateParameter(dbCommand, DbType.String, "@code", operatorCriteria.mCode);
+				if (!String.IsNullOrEmpty(operatorCriteria.mName)) Helpers.CreateParameter(dbCommand, DbType.String, "@name", operatorCriteria.mName);
+				Helpers.CreateParameter(dbCommand, DbType.Int32, "@id", operatorCriteria.mId);
 				
 				dbCommand.Connection.Open();
 				dbCommand.ExecuteNonQuery();
@@ -124,13 +124,13 @@ namespace Vellaza.Solrenex.Dal
 		
 		private static Operator FillDataRecord(IDataRecord myDataRecord)
 		{
-			Operator producttracking = new Operator();
-			producttracking.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-			producttracking.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
-			producttracking.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
-			producttracking.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-			producttracking.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
-			return producttracking;
+			Operator myOperator = new Operator();
+			myOperator.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+			myOperator.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
+			myOperator.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+			myOperator.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+			myOperator.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+			return myOperator;
 		}		
 		
     	}

@@ -17,12 +17,12 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Gets the ShippingMethod single item based on shipping method ID.
         /// </summary>
-        /// <param name="producttrackingId">The ID.</param>
-        public static ShippingMethod GetItem(int producttrackingId)
+        /// <param name="shippingMethodId">The ID.</param>
+        public static ShippingMethod GetItem(int shippingMethodId)
         {
             // Stays null when the procedure returns no row, so callers must test for null before
             // using the result.
-            ShippingMethod producttracking = null;
+            ShippingMethod shippingMethod = null;
 
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -31,7 +31,7 @@ namespace Vellaza.Solrenex.Dal
 
                 // The identifier is sent as the only input; the procedure is expected to return at
                 // most one row, and only the first is read.
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", producttrackingId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", shippingMethodId);
 
                 cmd.Connection.Open();
                 try
@@ -42,7 +42,7 @@ namespace Vellaza.Solrenex.Dal
                     // ignored.
                     if (reader.Read())
                     {
-                        producttracking = FillDataRecord(reader);
+                        shippingMethod = FillDataRecord(reader);
                     }
                     reader.Close();
                 }
@@ -53,14 +53,14 @@ namespace Vellaza.Solrenex.Dal
                 }
             }
 
-            return producttracking;
+            return shippingMethod;
         }
 
         /// <summary>
         /// Gets the list of shipping methods.
         /// </summary>
-        /// <param name="producttrackingCriteria">The search criteria.</param>
-        public static ShippingMethodCollection GetList(ShippingMethodCriteria producttrackingCriteria)
+        /// <param name="shippingMethodCriteria">The search criteria.</param>
+        public static ShippingMethodCollection GetList(ShippingMethodCriteria shippingMethodCriteria)
         {
             // The collection is created before the query so an empty result returns an empty
             // collection, never null.
@@ -73,9 +73,9 @@ namespace Vellaza.Solrenex.Dal
                 // The criteria are sent the same way as in the count method, so this list is
                 // narrowed by code, name and ID.
                 cmd.CommandText = "syBa_spShippingMethodSearchList";
-                if (!string.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(cmd, DbType.String, "@code", producttrackingCriteria.mCode);
-                if (!string.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(cmd, DbType.String, "@name", producttrackingCriteria.mName);
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", producttrackingCriteria.mId);
+                if (!string.IsNullOrEmpty(shippingMethodCriteria.mCode)) Helpers.CreateParameter(cmd, DbType.String, "@code", shippingMethodCriteria.mCode);
+                if (!string.IsNullOrEmpty(shippingMethodCriteria.mName)) Helpers.CreateParameter(cmd, DbType.String, "@name", shippingMethodCriteria.mName);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", shippingMethodCriteria.mId);
 
                 cmd.Connection.Open();
                 using (DbDataReader reader = cmd.ExecuteReader())
@@ -104,7 +104,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Selects the count for get list.
         /// </summary>
-        public static int SelectCountForGetList(ShippingMethodCriteria producttrackingCriteria)
+        public static int SelectCountForGetList(ShippingMethodCriteria shippingMethodCriteria)
         {
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -122,11 +122,11 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Parameters.Add(returnValue);
                 // Code and name are sent only when non-empty, letting the procedure fall back to
                 // its own defaults for absent filters.
-                if (!string.IsNullOrEmpty(producttrackingCriteria.mCode)) Helpers.CreateParameter(cmd, DbType.String, "@code", producttrackingCriteria.mCode);
-                if (!string.IsNullOrEmpty(producttrackingCriteria.mName)) Helpers.CreateParameter(cmd, DbType.String, "@name", producttrackingCriteria.mName);
+                if (!string.IsNullOrEmpty(shippingMethodCriteria.mCode)) Helpers.CreateParameter(cmd, DbType.String, "@code", shippingMethodCriteria.mCode);
+                if (!string.IsNullOrEmpty(shippingMethodCriteria.mName)) Helpers.CreateParameter(cmd, DbType.String, "@name", shippingMethodCriteria.mName);
                 // The ID is always sent, including zero, so the procedure decides what a zero ID
                 // means for the count.
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", producttrackingCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", shippingMethodCriteria.mId);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
@@ -227,17 +227,17 @@ namespace Vellaza.Solrenex.Dal
         /// <param name="myDataRecord">The data record.</param>
         private static ShippingMethod FillDataRecord(System.Data.IDataRecord myDataRecord)
         {
-            ShippingMethod producttracking = new ShippingMethod();
+            ShippingMethod shippingMethod = new ShippingMethod();
 
             // Columns are read by name, so the procedure may change column order but must keep
             // these names; a database null in any column throws.
-            producttracking.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            producttracking.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
-            producttracking.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
-            producttracking.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-            producttracking.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            shippingMethod.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            shippingMethod.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
+            shippingMethod.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+            shippingMethod.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+            shippingMethod.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
 
-            return producttracking;
+            return shippingMethod;
         }
         #endregion
     }
