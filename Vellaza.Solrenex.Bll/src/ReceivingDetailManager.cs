@@ -23,44 +23,44 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static ReceivingDetailCollection GetList()
         {
-            ReceivingDetailCriteria purchaseorderdetailCriteria = new ReceivingDetailCriteria();
-            return GetList(purchaseorderdetailCriteria, string.Empty, -1, -1);
+            ReceivingDetailCriteria receivingdetailCriteria = new ReceivingDetailCriteria();
+            return GetList(receivingdetailCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceivingDetailCollection GetList(string sortExpression)
         {
-            ReceivingDetailCriteria purchaseorderdetailCriteria = new ReceivingDetailCriteria();
-            return GetList(purchaseorderdetailCriteria, sortExpression, -1, -1);
+            ReceivingDetailCriteria receivingdetailCriteria = new ReceivingDetailCriteria();
+            return GetList(receivingdetailCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceivingDetailCollection GetList(int startRowIndex, int maximumRows)
         {
-            ReceivingDetailCriteria purchaseorderdetailCriteria = new ReceivingDetailCriteria();
-            return GetList(purchaseorderdetailCriteria, string.Empty, startRowIndex, maximumRows);
+            ReceivingDetailCriteria receivingdetailCriteria = new ReceivingDetailCriteria();
+            return GetList(receivingdetailCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ReceivingDetailCollection GetList(ReceivingDetailCriteria purchaseorderdetailCriteria)
+        public static ReceivingDetailCollection GetList(ReceivingDetailCriteria receivingdetailCriteria)
         {
             // Overloaded method for ObjectDataSource
-            return GetList(purchaseorderdetailCriteria, string.Empty, -1, -1);
+            return GetList(receivingdetailCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ReceivingDetailCollection GetList(ReceivingDetailCriteria purchaseorderdetailCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static ReceivingDetailCollection GetList(ReceivingDetailCriteria receivingdetailCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
             // Sorting and paging both happen in memory after the full filtered list is loaded, so
             // the cost grows with the whole result set and not with the page size.
-            ReceivingDetailCollection purchaseorderdetailCollection = ReceivingDetailDB.GetList(purchaseorderdetailCriteria);
+            ReceivingDetailCollection receivingdetailCollection = ReceivingDetailDB.GetList(receivingdetailCriteria);
 
             if (!string.IsNullOrEmpty(sortExpression))
             {
                 // The comparer returns zero for every pair, so a non-empty sort expression leaves
                 // the list order unchanged apart from whatever the sort routine itself does to
                 // equal items.
-                purchaseorderdetailCollection.Sort(new ReceivingDetailComparer(sortExpression));
+                receivingdetailCollection.Sort(new ReceivingDetailComparer(sortExpression));
             }
 
             // Paging applies only when the start index is zero or more and the page size is
@@ -68,15 +68,15 @@ namespace Vellaza.Solrenex.Bll
             // Example: start 20, max 10 returns rows 20 to 29.
             if (startRowIndex >= 0 && maximumRows > 0)
             {
-                return new ReceivingDetailCollection(purchaseorderdetailCollection.Skip(startRowIndex).Take(maximumRows).ToList());
+                return new ReceivingDetailCollection(receivingdetailCollection.Skip(startRowIndex).Take(maximumRows).ToList());
             }
 
-            return purchaseorderdetailCollection;
+            return receivingdetailCollection;
         }
 
-        public static int SelectCountForGetList(ReceivingDetailCriteria purchaseorderdetailCriteria)
+        public static int SelectCountForGetList(ReceivingDetailCriteria receivingdetailCriteria)
         {
-            return ReceivingDetailDB.SelectCountForGetList(purchaseorderdetailCriteria);
+            return ReceivingDetailDB.SelectCountForGetList(receivingdetailCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]

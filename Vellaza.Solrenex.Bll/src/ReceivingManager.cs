@@ -23,52 +23,52 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static ReceivingCollection GetList()
         {
-            ReceivingCriteria purchaseOrderCriteria = new ReceivingCriteria();
-            return GetList(purchaseOrderCriteria, string.Empty, -1, -1);
+            ReceivingCriteria receivingCriteria = new ReceivingCriteria();
+            return GetList(receivingCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceivingCollection GetList(string sortExpression)
         {
-            ReceivingCriteria purchaseOrderCriteria = new ReceivingCriteria();
-            return GetList(purchaseOrderCriteria, sortExpression, -1, -1);
+            ReceivingCriteria receivingCriteria = new ReceivingCriteria();
+            return GetList(receivingCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceivingCollection GetList(int startRowIndex, int maximumRows)
         {
-            ReceivingCriteria purchaseOrderCriteria = new ReceivingCriteria();
-            return GetList(purchaseOrderCriteria, string.Empty, startRowIndex, maximumRows);
+            ReceivingCriteria receivingCriteria = new ReceivingCriteria();
+            return GetList(receivingCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ReceivingCollection GetList(ReceivingCriteria purchaseOrderCriteria)
+        public static ReceivingCollection GetList(ReceivingCriteria receivingCriteria)
         {
             // Overloaded method for ObjectDataSource
-            return GetList(purchaseOrderCriteria, string.Empty, -1, -1);
+            return GetList(receivingCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ReceivingCollection GetList(ReceivingCriteria purchaseOrderCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static ReceivingCollection GetList(ReceivingCriteria receivingCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            ReceivingCollection purchaseOrderCollection = ReceivingDB.GetList(purchaseOrderCriteria);
+            ReceivingCollection receivingCollection = ReceivingDB.GetList(receivingCriteria);
 
             if (!string.IsNullOrEmpty(sortExpression))
             {
-                purchaseOrderCollection.Sort(new ReceivingComparer(sortExpression));
+                receivingCollection.Sort(new ReceivingComparer(sortExpression));
             }
 
             if (startRowIndex >= 0 && maximumRows > 0)
             {
-                return new ReceivingCollection(purchaseOrderCollection.Skip(startRowIndex).Take(maximumRows).ToList());
+                return new ReceivingCollection(receivingCollection.Skip(startRowIndex).Take(maximumRows).ToList());
             }
 
-            return purchaseOrderCollection;
+            return receivingCollection;
         }
 
-        public static int SelectCountForGetList(ReceivingCriteria purchaseOrderCriteria)
+        public static int SelectCountForGetList(ReceivingCriteria receivingCriteria)
         {
-            return ReceivingDB.SelectCountForGetList(purchaseOrderCriteria);
+            return ReceivingDB.SelectCountForGetList(receivingCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
