@@ -46,9 +46,9 @@ namespace Vellaza.Solrenex.Bll
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static PurchaseCreditMemoDetailCollection GetList(PurchaseCreditMemoDetailCriteria purchasedebitmemodetailCriteria)
+        public static PurchaseCreditMemoDetailCollection GetList(PurchaseCreditMemoDetailCriteria purchasecreditmemodetailCriteria)
         {
-            return GetList(purchasedebitmemodetailCriteria, string.Empty, -1, -1);
+            return GetList(purchasecreditmemodetailCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -56,12 +56,12 @@ namespace Vellaza.Solrenex.Bll
         /// which returns the full fetched collection.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static PurchaseCreditMemoDetailCollection GetList(PurchaseCreditMemoDetailCriteria purchasedebitmemodetailCriteria, string sortExpression,
+        public static PurchaseCreditMemoDetailCollection GetList(PurchaseCreditMemoDetailCriteria purchasecreditmemodetailCriteria, string sortExpression,
                                                   int startRowIndex, int maximumRows)
         {
             // All matching rows are loaded from the database first, then sorted and paged in
             // memory. The cost grows with the whole result set, not the page size.
-            PurchaseCreditMemoDetailCollection myPurchaseCreditMemoDetailCollection = PurchaseCreditMemoDetailDB.GetList(purchasedebitmemodetailCriteria);
+            PurchaseCreditMemoDetailCollection myPurchaseCreditMemoDetailCollection = PurchaseCreditMemoDetailDB.GetList(purchasecreditmemodetailCriteria);
 
             // A null or empty sort expression keeps the order the database returned.
             if (!string.IsNullOrEmpty(sortExpression))
@@ -84,16 +84,16 @@ namespace Vellaza.Solrenex.Bll
         /// The count comes from the database with the same criteria, so pagers get the total before
         /// paging.
         /// </summary>
-        public static int SelectCountForGetList(PurchaseCreditMemoDetailCriteria purchasedebitmemodetailCriteria)
+        public static int SelectCountForGetList(PurchaseCreditMemoDetailCriteria purchasecreditmemodetailCriteria)
         {
-            return PurchaseCreditMemoDetailDB.SelectCountForGetList(purchasedebitmemodetailCriteria);
+            return PurchaseCreditMemoDetailDB.SelectCountForGetList(purchasecreditmemodetailCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseCreditMemoDetail GetItem(int id)
         {
-            PurchaseCreditMemoDetail myPurchaseDebitMemoDetail = PurchaseCreditMemoDetailDB.GetItem(id);
-            return myPurchaseDebitMemoDetail;
+            PurchaseCreditMemoDetail myPurchaseCreditMemoDetail = PurchaseCreditMemoDetailDB.GetItem(id);
+            return myPurchaseCreditMemoDetail;
         }
 
         /// <summary>

@@ -82,8 +82,8 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseCreditMemo GetItem(int id)
         {
-            PurchaseCreditMemo myPurchaseDebitMemo = PurchaseCreditMemoDB.GetItem(id);
-            return myPurchaseDebitMemo;
+            PurchaseCreditMemo myPurchaseCreditMemo = PurchaseCreditMemoDB.GetItem(id);
+            return myPurchaseCreditMemo;
         }
 
         /// <summary>

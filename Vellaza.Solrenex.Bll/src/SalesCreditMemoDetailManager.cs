@@ -23,28 +23,28 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, true)]
 		public static SalesCreditMemoDetailCollection GetList()
 		{
-			SalesCreditMemoDetailCriteria salesdebitmemodetailCriteria = new SalesCreditMemoDetailCriteria();
-			return GetList(salesdebitmemodetailCriteria, String.Empty, -1, -1);
+			SalesCreditMemoDetailCriteria salescreditmemodetailCriteria = new SalesCreditMemoDetailCriteria();
+			return GetList(salescreditmemodetailCriteria, String.Empty, -1, -1);
 		}
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesCreditMemoDetailCollection GetList(string sortExpression)
         {
-            SalesCreditMemoDetailCriteria salesdebitmemodetailCriteria = new SalesCreditMemoDetailCriteria();
-            return GetList(salesdebitmemodetailCriteria, sortExpression, -1, -1);
+            SalesCreditMemoDetailCriteria salescreditmemodetailCriteria = new SalesCreditMemoDetailCriteria();
+            return GetList(salescreditmemodetailCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesCreditMemoDetailCollection GetList(int startRowIndex, int maximumRows)
         {
-            SalesCreditMemoDetailCriteria salesdebitmemodetailCriteria = new SalesCreditMemoDetailCriteria();
-            return GetList(salesdebitmemodetailCriteria, String.Empty, startRowIndex, maximumRows);
+            SalesCreditMemoDetailCriteria salescreditmemodetailCriteria = new SalesCreditMemoDetailCriteria();
+            return GetList(salescreditmemodetailCriteria, String.Empty, startRowIndex, maximumRows);
         }
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
-		public static SalesCreditMemoDetailCollection GetList(SalesCreditMemoDetailCriteria salesdebitmemodetailCriteria)
+		public static SalesCreditMemoDetailCollection GetList(SalesCreditMemoDetailCriteria salescreditmemodetailCriteria)
 		{
-			return GetList(salesdebitmemodetailCriteria, String.Empty, -1, -1);
+			return GetList(salescreditmemodetailCriteria, String.Empty, -1, -1);
 		}
 
 		/// <summary>
@@ -53,34 +53,34 @@ namespace Vellaza.Solrenex.Bll
 		/// 20 to 29, fewer near the end, and an empty list when start is past the end.
 		/// </summary>
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
-		public static SalesCreditMemoDetailCollection GetList(SalesCreditMemoDetailCriteria salesdebitmemodetailCriteria, string sortExpression, int startRowIndex, int maximumRows)
+		public static SalesCreditMemoDetailCollection GetList(SalesCreditMemoDetailCriteria salescreditmemodetailCriteria, string sortExpression, int startRowIndex, int maximumRows)
 		{
-			SalesCreditMemoDetailCollection salesdebitmemodetails = SalesCreditMemoDetailDB.GetList(salesdebitmemodetailCriteria);
+			SalesCreditMemoDetailCollection salescreditmemodetails = SalesCreditMemoDetailDB.GetList(salescreditmemodetailCriteria);
 			// With a null or empty expression the order stays as the data layer returned it.
 			if (!String.IsNullOrEmpty(sortExpression))
 			{
-				salesdebitmemodetails.Sort(new SalesCreditMemoDetailComparer(sortExpression));
+				salescreditmemodetails.Sort(new SalesCreditMemoDetailComparer(sortExpression));
 			}
 			if (startRowIndex >= 0 && maximumRows > 0)
 			{
 				SalesCreditMemoDetailCollection data = new SalesCreditMemoDetailCollection(
-					salesdebitmemodetails.Skip(startRowIndex).Take(maximumRows).ToList()
+					salescreditmemodetails.Skip(startRowIndex).Take(maximumRows).ToList()
 				);
 				return data;
 			}
-			return salesdebitmemodetails;
+			return salescreditmemodetails;
 		}
 
-		public static int SelectCountForGetList(SalesCreditMemoDetailCriteria salesdebitmemodetailCriteria)
+		public static int SelectCountForGetList(SalesCreditMemoDetailCriteria salescreditmemodetailCriteria)
 		{
-			return SalesCreditMemoDetailDB.SelectCountForGetList(salesdebitmemodetailCriteria);
+			return SalesCreditMemoDetailDB.SelectCountForGetList(salescreditmemodetailCriteria);
 		}
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static SalesCreditMemoDetail GetItem(int id)
 		{
-			SalesCreditMemoDetail salesdebitmemodetail = SalesCreditMemoDetailDB.GetItem(id);
-			return salesdebitmemodetail;
+			SalesCreditMemoDetail salescreditmemodetail = SalesCreditMemoDetailDB.GetItem(id);
+			return salescreditmemodetail;
 		}
 		#endregion
 

@@ -27,28 +27,28 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, true)]
 		public static SalesCreditMemoCollection GetList()
 		{
-			SalesCreditMemoCriteria salesdebitmemoCriteria = new SalesCreditMemoCriteria();
-			return GetList(salesdebitmemoCriteria, String.Empty, -1, -1);
+			SalesCreditMemoCriteria salescreditmemoCriteria = new SalesCreditMemoCriteria();
+			return GetList(salescreditmemoCriteria, String.Empty, -1, -1);
 		}
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesCreditMemoCollection GetList(string sortExpression)
         {
-            SalesCreditMemoCriteria salesdebitmemoCriteria = new SalesCreditMemoCriteria();
-            return GetList(salesdebitmemoCriteria, sortExpression, -1, -1);
+            SalesCreditMemoCriteria salescreditmemoCriteria = new SalesCreditMemoCriteria();
+            return GetList(salescreditmemoCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesCreditMemoCollection GetList(int startRowIndex, int maximumRows)
         {
-            SalesCreditMemoCriteria salesdebitmemoCriteria = new SalesCreditMemoCriteria();
-            return GetList(salesdebitmemoCriteria, String.Empty, startRowIndex, maximumRows);
+            SalesCreditMemoCriteria salescreditmemoCriteria = new SalesCreditMemoCriteria();
+            return GetList(salescreditmemoCriteria, String.Empty, startRowIndex, maximumRows);
         }
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
-		public static SalesCreditMemoCollection GetList(SalesCreditMemoCriteria salesdebitmemoCriteria)
+		public static SalesCreditMemoCollection GetList(SalesCreditMemoCriteria salescreditmemoCriteria)
 		{
-			return GetList(salesdebitmemoCriteria, String.Empty, -1, -1);
+			return GetList(salescreditmemoCriteria, String.Empty, -1, -1);
 		}
 
 		/// <summary>
@@ -57,33 +57,33 @@ namespace Vellaza.Solrenex.Bll
 		/// first 25 rows.
 		/// </summary>
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
-		public static SalesCreditMemoCollection GetList(SalesCreditMemoCriteria salesdebitmemoCriteria, string sortExpression, int startRowIndex, int maximumRows)
+		public static SalesCreditMemoCollection GetList(SalesCreditMemoCriteria salescreditmemoCriteria, string sortExpression, int startRowIndex, int maximumRows)
 		{
-			SalesCreditMemoCollection salesdebitmemos = SalesCreditMemoDB.GetList(salesdebitmemoCriteria);
+			SalesCreditMemoCollection salescreditmemos = SalesCreditMemoDB.GetList(salescreditmemoCriteria);
 			if (!String.IsNullOrEmpty(sortExpression))
 			{
-				salesdebitmemos.Sort(new SalesCreditMemoComparer(sortExpression));
+				salescreditmemos.Sort(new SalesCreditMemoComparer(sortExpression));
 			}
 			if (startRowIndex >= 0 && maximumRows > 0)
 			{
 				SalesCreditMemoCollection data = new SalesCreditMemoCollection(
-					salesdebitmemos.Skip(startRowIndex).Take(maximumRows).ToList()
+					salescreditmemos.Skip(startRowIndex).Take(maximumRows).ToList()
 				);
 				return data;
 			}
-			return salesdebitmemos;
+			return salescreditmemos;
 		}
 
-		public static int SelectCountForGetList(SalesCreditMemoCriteria salesdebitmemoCriteria)
+		public static int SelectCountForGetList(SalesCreditMemoCriteria salescreditmemoCriteria)
 		{
-			return SalesCreditMemoDB.SelectCountForGetList(salesdebitmemoCriteria);
+			return SalesCreditMemoDB.SelectCountForGetList(salescreditmemoCriteria);
 		}
 
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static SalesCreditMemo GetItem(int id)
 		{
-			SalesCreditMemo salesdebitmemo = SalesCreditMemoDB.GetItem(id);
-			return salesdebitmemo;
+			SalesCreditMemo salescreditmemo = SalesCreditMemoDB.GetItem(id);
+			return salescreditmemo;
 		}
 		#endregion
 

@@ -17,14 +17,14 @@ namespace Vellaza.Solrenex.Dal
         /// Returns null when the procedure yields no row; only the first row is read if more come
         /// back.
         /// </summary>
-        public static PurchaseCreditMemo GetItem(int purchasedebitmemoId)
+        public static PurchaseCreditMemo GetItem(int purchasecreditmemoId)
         {
             PurchaseCreditMemo myPurchaseCreditMemo = null;
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
                 myDbCommand.CommandText = "syBa_spPurchaseCreditMemoSelectSingleItem";
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", purchasedebitmemoId);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@id", purchasecreditmemoId);
                 myDbCommand.Connection.Open();
                 using (DbDataReader myReader = myDbCommand.ExecuteReader())
                 {
@@ -42,7 +42,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Always returns a collection, empty when nothing matches, never null.
         /// </summary>
-        public static PurchaseCreditMemoCollection GetList(PurchaseCreditMemoCriteria purchasedebitmemoCriteria)
+        public static PurchaseCreditMemoCollection GetList(PurchaseCreditMemoCriteria purchasecreditmemoCriteria)
         {
             PurchaseCreditMemoCollection myPurchaseCreditMemoCollection = new PurchaseCreditMemoCollection();
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
@@ -52,11 +52,11 @@ namespace Vellaza.Solrenex.Dal
 
                 // DateTime.MinValue means "no bound": the parameter is left off entirely, so the
                 // procedure's own default for that date applies.
-                if (purchasedebitmemoCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", purchasedebitmemoCriteria.mStartDate);
-                if (purchasedebitmemoCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", purchasedebitmemoCriteria.mEndDate);
+                if (purchasecreditmemoCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", purchasecreditmemoCriteria.mStartDate);
+                if (purchasecreditmemoCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", purchasecreditmemoCriteria.mEndDate);
 
                 // The user id is always sent, even when zero.
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@current_user", purchasedebitmemoCriteria.mUserId);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@current_user", purchasecreditmemoCriteria.mUserId);
                 myDbCommand.Connection.Open();
                 using (DbDataReader myReader = myDbCommand.ExecuteReader())
                 {
@@ -76,7 +76,7 @@ namespace Vellaza.Solrenex.Dal
             return myPurchaseCreditMemoCollection;
         }
 
-        public static int SelectCountForGetList(PurchaseCreditMemoCriteria purchasedebitmemoCriteria)
+        public static int SelectCountForGetList(PurchaseCreditMemoCriteria purchasecreditmemoCriteria)
         {
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
@@ -92,9 +92,9 @@ namespace Vellaza.Solrenex.Dal
                 // integer, since a DBNull here would make the cast throw.
                 myParam.Value = 0;
                 myDbCommand.Parameters.Add(myParam);
-                if (purchasedebitmemoCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", purchasedebitmemoCriteria.mStartDate);
-                if (purchasedebitmemoCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", purchasedebitmemoCriteria.mEndDate);
-                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@current_user", purchasedebitmemoCriteria.mUserId);
+                if (purchasecreditmemoCriteria.mStartDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", purchasecreditmemoCriteria.mStartDate);
+                if (purchasecreditmemoCriteria.mEndDate != DateTime.MinValue) Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", purchasecreditmemoCriteria.mEndDate);
+                Helpers.CreateParameter(myDbCommand, DbType.Int32, "@current_user", purchasecreditmemoCriteria.mUserId);
 
                 myDbCommand.Connection.Open();
                 myDbCommand.ExecuteNonQuery();
@@ -149,7 +149,7 @@ namespace Vellaza.Solrenex.Dal
         /// </summary>
         public static int Save(PurchaseCreditMemo myPurchaseCreditMemo)
         {
-            int purchasedebitmemoId = 0; // new purchasedebitmemo, default to 0
+            int purchasecreditmemoId = 0; // new purchasecreditmemo, default to 0
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
                 myDbCommand.CommandType = CommandType.StoredProcedure;
@@ -193,11 +193,11 @@ namespace Vellaza.Solrenex.Dal
                     throw new DBConcurrencyException("Can't update purchasedebitmemo as it has been updated by someone else");
                 }
                 // Read only after ExecuteNonQuery, since output parameters are populated by then.
-                purchasedebitmemoId = Helpers.GetBusinessBaseId(myDbCommand);
+                purchasecreditmemoId = Helpers.GetBusinessBaseId(myDbCommand);
 
                 myDbCommand.Connection.Close();
             }
-            return purchasedebitmemoId;
+            return purchasecreditmemoId;
         }
 
         /// <summary>
