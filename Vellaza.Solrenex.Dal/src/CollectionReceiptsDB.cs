@@ -155,7 +155,7 @@ namespace Vellaza.Solrenex.Dal
         /// Each returned row carries the counts for checking, cancelled, invoiced and total over
         /// the date range, not receipt details. Only those four fields are filled on each item.
         /// </summary>
-        public static CollectionReceiptsCollection GetTransactionCount(CollectionReceiptsCriteria purchaseRequestCriteria)
+        public static CollectionReceiptsCollection GetTransactionCount(CollectionReceiptsCriteria collectionreceiptsCriteria)
         {
 	        CollectionReceiptsCollection myCollectionReceiptsCollection = new CollectionReceiptsCollection();
 
@@ -168,8 +168,8 @@ namespace Vellaza.Solrenex.Dal
 				// The table-valued function call names both arguments in its text, so they must
 				// always be supplied. An unset date (DateTime.MinValue) is sent as a database
 				// null.
-				Helpers.CreateParameter(DbCommand, DbType.DateTime, "@start_date", purchaseRequestCriteria.mStartDate != DateTime.MinValue ? (object)purchaseRequestCriteria.mStartDate : DBNull.Value);
-				Helpers.CreateParameter(DbCommand, DbType.DateTime, "@end_date", purchaseRequestCriteria.mEndDate != DateTime.MinValue ? (object)purchaseRequestCriteria.mEndDate : DBNull.Value);
+				Helpers.CreateParameter(DbCommand, DbType.DateTime, "@start_date", collectionreceiptsCriteria.mStartDate != DateTime.MinValue ? (object)collectionreceiptsCriteria.mStartDate : DBNull.Value);
+				Helpers.CreateParameter(DbCommand, DbType.DateTime, "@end_date", collectionreceiptsCriteria.mEndDate != DateTime.MinValue ? (object)collectionreceiptsCriteria.mEndDate : DBNull.Value);
 
 				//connect to the database and execute the command object.
 				DbCommand.Connection.Open();

@@ -146,7 +146,7 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Each returned CustomerPO carries only the count fields, with no id, number or customer.
         /// </summary>
-        public static CustomerPOCollection GetTransactionCount(CustomerPOCriteria purchaseRequestCriteria)
+        public static CustomerPOCollection GetTransactionCount(CustomerPOCriteria customerpoCriteria)
         {
             CustomerPOCollection customerpos = new CustomerPOCollection();
 
@@ -156,8 +156,8 @@ namespace Vellaza.Solrenex.Dal
                 cmdGetCustomerPO.CommandText = @"SELECT * FROM syBa_fnGetListCustomerPOTransactionCount(@start_date, @end_date)";
 
                 //Create the parameters
-                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@start_date", (purchaseRequestCriteria.mStartDate != DateTime.MinValue) ? (object)purchaseRequestCriteria.mStartDate : DBNull.Value);
-                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@end_date", (purchaseRequestCriteria.mEndDate != DateTime.MinValue) ? (object)purchaseRequestCriteria.mEndDate : DBNull.Value);
+                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@start_date", (customerpoCriteria.mStartDate != DateTime.MinValue) ? (object)customerpoCriteria.mStartDate : DBNull.Value);
+                Helpers.CreateParameter(cmdGetCustomerPO, DbType.DateTime, "@end_date", (customerpoCriteria.mEndDate != DateTime.MinValue) ? (object)customerpoCriteria.mEndDate : DBNull.Value);
 
                 cmdGetCustomerPO.Connection.Open();
 

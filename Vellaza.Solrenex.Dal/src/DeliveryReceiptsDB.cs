@@ -155,7 +155,7 @@ namespace Vellaza.Solrenex.Dal
             return Result;
         }
 
-        public static Solrenex::DeliveryReceiptsCollection GetTransactionCount(Solrenex::DeliveryReceiptsCriteria purchaseRequestCriteria)
+        public static Solrenex::DeliveryReceiptsCollection GetTransactionCount(Solrenex::DeliveryReceiptsCriteria deliveryreceiptsCriteria)
         {
             Solrenex::DeliveryReceiptsCollection Collection = new Solrenex::DeliveryReceiptsCollection();
 
@@ -163,8 +163,8 @@ namespace Vellaza.Solrenex.Dal
             {
                 Command.CommandType = CommandType.Text;
                 Command.CommandText = "SELECT * FROM syBa_fnGetListDeliveryReceiptsTransactionCount(@start_date, @end_date)";
-                Helpers.CreateParameter(Command, DbType.DateTime, "@start_date", purchaseRequestCriteria.mStartDate != DateTime.MinValue ? purchaseRequestCriteria.mStartDate : (object)DBNull.Value);
-                Helpers.CreateParameter(Command, DbType.DateTime, "@end_date", purchaseRequestCriteria.mEndDate != DateTime.MinValue ? purchaseRequestCriteria.mEndDate : (object)DBNull.Value);
+                Helpers.CreateParameter(Command, DbType.DateTime, "@start_date", deliveryreceiptsCriteria.mStartDate != DateTime.MinValue ? deliveryreceiptsCriteria.mStartDate : (object)DBNull.Value);
+                Helpers.CreateParameter(Command, DbType.DateTime, "@end_date", deliveryreceiptsCriteria.mEndDate != DateTime.MinValue ? deliveryreceiptsCriteria.mEndDate : (object)DBNull.Value);
                 Command.Connection.Open();
 
                 using (DbDataReader Reader = Command.ExecuteReader())

@@ -108,7 +108,7 @@ namespace Vellaza.Solrenex.Dal
         /// Returns per-status counts as PurchaseCreditMemo objects whose count fields are filled
         /// and other fields left at defaults.
         /// </summary>
-        public static PurchaseCreditMemoCollection GetTransactionCount(PurchaseCreditMemoCriteria receivingCriteria)
+        public static PurchaseCreditMemoCollection GetTransactionCount(PurchaseCreditMemoCriteria purchasecreditmemoCriteria)
         {
             PurchaseCreditMemoCollection myPurchaseCreditMemoCollection = new PurchaseCreditMemoCollection();
 
@@ -120,8 +120,8 @@ namespace Vellaza.Solrenex.Dal
                 // omitted.
                 myDbCommand.CommandText = "SELECT * FROM syBa_fnGetListPurchaseCreditMemoTransactionCount(@start_date, @end_date)";
 
-                Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", receivingCriteria.mStartDate != DateTime.MinValue ? (object)receivingCriteria.mStartDate : DBNull.Value);
-                Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", receivingCriteria.mEndDate != DateTime.MinValue ? (object)receivingCriteria.mEndDate : DBNull.Value);
+                Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@start_date", purchasecreditmemoCriteria.mStartDate != DateTime.MinValue ? (object)purchasecreditmemoCriteria.mStartDate : DBNull.Value);
+                Helpers.CreateParameter(myDbCommand, DbType.DateTime, "@end_date", purchasecreditmemoCriteria.mEndDate != DateTime.MinValue ? (object)purchasecreditmemoCriteria.mEndDate : DBNull.Value);
 
                 myDbCommand.Connection.Open();
                 using (DbDataReader myReader = myDbCommand.ExecuteReader())

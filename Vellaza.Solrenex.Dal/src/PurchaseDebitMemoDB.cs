@@ -131,7 +131,7 @@ namespace Vellaza.Solrenex.Dal
         // ===========================================================
         //using syBa_fnGetListPurchaseDebitMemoTransactionCount function
         // ===========================================================
-        public static PurchaseDebitMemoCollection GetTransactionCount(PurchaseDebitMemoCriteria receivingCriteria)
+        public static PurchaseDebitMemoCollection GetTransactionCount(PurchaseDebitMemoCriteria purchasedebitmemoCriteria)
         {
 
             PurchaseDebitMemoCollection myPurchaseDebitMemoCollection = new PurchaseDebitMemoCollection();
@@ -149,12 +149,12 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter(myCommand,
                                         DbType.DateTime, 
                                         "@start_date",
-                                        (receivingCriteria.mStartDate != DateTime.MinValue) ? (object)receivingCriteria.mStartDate : DBNull.Value);
+                                        (purchasedebitmemoCriteria.mStartDate != DateTime.MinValue) ? (object)purchasedebitmemoCriteria.mStartDate : DBNull.Value);
 
                 Helpers.CreateParameter(myCommand,
                                         DbType.DateTime,
                                         "@end_date",
-                                        (receivingCriteria.mEndDate != DateTime.MinValue) ? (object)receivingCriteria.mEndDate : DBNull.Value);
+                                        (purchasedebitmemoCriteria.mEndDate != DateTime.MinValue) ? (object)purchasedebitmemoCriteria.mEndDate : DBNull.Value);
 
                 myCommand.Connection.Open();
                 using (DbDataReader myReader = myCommand.ExecuteReader())

@@ -148,7 +148,7 @@ namespace Vellaza.Solrenex.Dal
         /// Returns per-status counts for the date range, one entity per result row. Only the count
         /// fields are filled; the statement fields keep their defaults.
         /// </summary>
-        public static SalesBillingStatementCollection GetTransactionCount(SalesBillingStatementCriteria purchaseRequestCriteria)
+        public static SalesBillingStatementCollection GetTransactionCount(SalesBillingStatementCriteria salesbillingstatementCriteria)
         {
             SalesBillingStatementCollection mySalesBillingStatementCollection = new SalesBillingStatementCollection();
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
@@ -160,8 +160,8 @@ namespace Vellaza.Solrenex.Dal
 
                 // Unlike GetList, an unset date (DateTime.MinValue) is not left out but sent as
                 // DBNull, because the function call needs both arguments present.
-                Helpers.CreateParameter(myCommand, System.Data.DbType.DateTime, "@start_date", purchaseRequestCriteria.mStartDate != DateTime.MinValue ? purchaseRequestCriteria.mStartDate : (object)DBNull.Value);
-                Helpers.CreateParameter(myCommand, System.Data.DbType.DateTime, "@end_date", purchaseRequestCriteria.mEndDate != DateTime.MinValue ? purchaseRequestCriteria.mEndDate : (object)DBNull.Value);
+                Helpers.CreateParameter(myCommand, System.Data.DbType.DateTime, "@start_date", salesbillingstatementCriteria.mStartDate != DateTime.MinValue ? salesbillingstatementCriteria.mStartDate : (object)DBNull.Value);
+                Helpers.CreateParameter(myCommand, System.Data.DbType.DateTime, "@end_date", salesbillingstatementCriteria.mEndDate != DateTime.MinValue ? salesbillingstatementCriteria.mEndDate : (object)DBNull.Value);
 
                 myCommand.Connection.Open();
                 using (DbDataReader reader = myCommand.ExecuteReader())

@@ -205,9 +205,9 @@ namespace Vellaza.Solrenex.Dal
 		/// Returns per-status quotation counts, usually as a single row, from a table-valued
 		/// function queried as plain SQL text.
 		/// </summary>
-		public static SalesQuotationCollection GetTransactionCount(SalesQuotationCriteria receivingCriteria)
+		public static SalesQuotationCollection GetTransactionCount(SalesQuotationCriteria salesquotationCriteria)
         {
-            SalesQuotationCollection receivingCollection = new SalesQuotationCollection();
+            SalesQuotationCollection salesquotationCollection = new SalesQuotationCollection();
             const string spName = "SELECT * FROM syBa_fnGetListSalesQuotationTransactionCount(@start_date, @end_date)";
         
             using (DbCommand cmd = AppConfiguration.CreateCommand())
@@ -217,25 +217,25 @@ namespace Vellaza.Solrenex.Dal
 
                 // An unset date is passed as SQL NULL here instead of being omitted, because the
                 // text query always names both parameters.
-                Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", receivingCriteria.mStartDate != DateTime.MinValue ? (object)receivingCriteria.mStartDate : DBNull.Value);
-                Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date",  receivingCriteria.mEndDate != DateTime.MinValue ? (object)receivingCriteria.mEndDate : DBNull.Value);
+                Helpers.CreateParameter(cmd, DbType.DateTime, "@start_date", salesquotationCriteria.mStartDate != DateTime.MinValue ? (object)salesquotationCriteria.mStartDate : DBNull.Value);
+                Helpers.CreateParameter(cmd, DbType.DateTime, "@end_date",  salesquotationCriteria.mEndDate != DateTime.MinValue ? (object)salesquotationCriteria.mEndDate : DBNull.Value);
                 
                 cmd.Connection.Open();
                 using (DbDataReader dataReader = cmd.ExecuteReader())
                 {
                     if (dataReader.HasRows)
                     {
-                        receivingCollection = new SalesQuotationCollection();
+                        salesquotationCollection = new SalesQuotationCollection();
                         while (dataReader.Read())
                         {
-                            receivingCollection.Add(FillDataRecordOfTransactionCount(dataReader));
+                            salesquotationCollection.Add(FillDataRecordOfTransactionCount(dataReader));
                         }
                         dataReader.Close();
                     }
                 }
                 cmd.Connection.Close();
             }
-            return receivingCollection;
+            return salesquotationCollection;
         }
 		/// <summary>
 		/// Deletes a single instance of a SalesQuotation
@@ -304,13 +304,13 @@ namespace Vellaza.Solrenex.Dal
 		/// </summary>
 		private static SalesQuotation FillDataRecordOfTransactionCount(IDataRecord myDataRecord)
         {
-            SalesQuotation receivingCollection = new SalesQuotation();
-            receivingCollection.mForChecking = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForSent"));
-            receivingCollection.mForApproval = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForAccepted"));
-            receivingCollection.mApproved = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Invoiced"));
-            receivingCollection.mCancelled = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Declined"));
-            receivingCollection.mTotal = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Total"));
-            return receivingCollection;
+            SalesQuotation salesquotation = new SalesQuotation();
+            salesquotation.mForChecking = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForSent"));
+            salesquotation.mForApproval = myDataRecord.GetInt32(myDataRecord.GetOrdinal("ForAccepted"));
+            salesquotation.mApproved = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Invoiced"));
+            salesquotation.mCancelled = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Declined"));
+            salesquotation.mTotal = myDataRecord.GetInt32(myDataRecord.GetOrdinal("Total"));
+            return salesquotation;
         }
 	
 	}
