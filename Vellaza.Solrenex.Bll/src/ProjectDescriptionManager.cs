@@ -44,17 +44,17 @@ namespace Vellaza.Solrenex.Bll
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ProjectDescriptionCollection GetList(ProjectDescriptionCriteria projectCriteria)
+        public static ProjectDescriptionCollection GetList(ProjectDescriptionCriteria projectDescriptionCriteria)
         {
-            return GetList(projectCriteria, string.Empty, -1, -1);
+            return GetList(projectDescriptionCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ProjectDescriptionCollection GetList(ProjectDescriptionCriteria projectCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static ProjectDescriptionCollection GetList(ProjectDescriptionCriteria projectDescriptionCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
             // All matching rows are loaded from the database first; sorting and paging happen in
             // memory.
-            ProjectDescriptionCollection items = ProjectDescriptionDB.GetList(projectCriteria);
+            ProjectDescriptionCollection items = ProjectDescriptionDB.GetList(projectDescriptionCriteria);
             // sort the retrieved items
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -73,16 +73,16 @@ namespace Vellaza.Solrenex.Bll
         /// <summary>
         /// The count ignores paging and uses the same criteria as the list.
         /// </summary>
-        public static int SelectCountForGetList(ProjectDescriptionCriteria projectCriteria)
+        public static int SelectCountForGetList(ProjectDescriptionCriteria projectDescriptionCriteria)
         {
-            return ProjectDescriptionDB.SelectCountForGetList(projectCriteria);
+            return ProjectDescriptionDB.SelectCountForGetList(projectDescriptionCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProjectDescription GetItem(int id)
         {
-            ProjectDescription project = ProjectDescriptionDB.GetItem(id);
-            return project;
+            ProjectDescription projectDescription = ProjectDescriptionDB.GetItem(id);
+            return projectDescription;
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

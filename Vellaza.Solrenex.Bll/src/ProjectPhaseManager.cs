@@ -29,28 +29,28 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static ProjectPhaseCollection GetList()
         {
-            ProjectPhaseCriteria projectCriteria = new ProjectPhaseCriteria();
-            return GetList(projectCriteria, string.Empty, -1, -1);
+            ProjectPhaseCriteria projectPhaseCriteria = new ProjectPhaseCriteria();
+            return GetList(projectPhaseCriteria, string.Empty, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProjectPhaseCollection GetList(string sortExpression)
         {
-            ProjectPhaseCriteria projectCriteria = new ProjectPhaseCriteria();
-            return GetList(projectCriteria, sortExpression, -1, -1);
+            ProjectPhaseCriteria projectPhaseCriteria = new ProjectPhaseCriteria();
+            return GetList(projectPhaseCriteria, sortExpression, -1, -1);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProjectPhaseCollection GetList(int startRowIndex, int maximumRows)
         {
-            ProjectPhaseCriteria projectCriteria = new ProjectPhaseCriteria();
-            return GetList(projectCriteria, string.Empty, startRowIndex, maximumRows);
+            ProjectPhaseCriteria projectPhaseCriteria = new ProjectPhaseCriteria();
+            return GetList(projectPhaseCriteria, string.Empty, startRowIndex, maximumRows);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ProjectPhaseCollection GetList(ProjectPhaseCriteria projectCriteria)
+        public static ProjectPhaseCollection GetList(ProjectPhaseCriteria projectPhaseCriteria)
         {
-            return GetList(projectCriteria, string.Empty, -1, -1);
+            return GetList(projectPhaseCriteria, string.Empty, -1, -1);
         }
 
         /// <summary>
@@ -58,9 +58,9 @@ namespace Vellaza.Solrenex.Bll
         /// reads all matching rows.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static ProjectPhaseCollection GetList(ProjectPhaseCriteria projectCriteria, string sortExpression, int startRowIndex, int maximumRows)
+        public static ProjectPhaseCollection GetList(ProjectPhaseCriteria projectPhaseCriteria, string sortExpression, int startRowIndex, int maximumRows)
         {
-            ProjectPhaseCollection myProjectPhaseCollection = ProjectPhaseDB.GetList(projectCriteria);
+            ProjectPhaseCollection myProjectPhaseCollection = ProjectPhaseDB.GetList(projectPhaseCriteria);
             #region Sort
             if (!string.IsNullOrEmpty(sortExpression))
             {
@@ -135,9 +135,9 @@ namespace Vellaza.Solrenex.Bll
         /// <summary>
         /// Counts in the database with the same criteria, for paging without loading every row.
         /// </summary>
-        public static int SelectCountForGetList(ProjectPhaseCriteria projectCriteria)
+        public static int SelectCountForGetList(ProjectPhaseCriteria projectPhaseCriteria)
         {
-            return ProjectPhaseDB.SelectCountForGetList(projectCriteria);
+            return ProjectPhaseDB.SelectCountForGetList(projectPhaseCriteria);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]

@@ -17,15 +17,15 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Returns null when no row matches the id; only the first row is used.
         /// </summary>
-        public static ProjectDescription GetItem(int projectId)
+        public static ProjectDescription GetItem(int projectDescriptionId)
         {
-            ProjectDescription myProject = null;
+            ProjectDescription myProjectDescription = null;
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spProjectDescriptionSelectSingleItem";
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectDescriptionId);
 
                 cmd.Connection.Open();
 
@@ -33,7 +33,7 @@ namespace Vellaza.Solrenex.Dal
                 {
                     if (dataReader.Read())
                     {
-                        myProject = FillDataRecord(dataReader);
+                        myProjectDescription = FillDataRecord(dataReader);
                     }
 
                     dataReader.Close();
@@ -41,15 +41,15 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Connection.Close();
             }
 
-            return myProject;
+            return myProjectDescription;
         }
 
         /// <summary>
         /// Returns an empty collection, never null, when the search finds nothing.
         /// </summary>
-        public static ProjectDescriptionCollection GetList(ProjectDescriptionCriteria projectCriteria)
+        public static ProjectDescriptionCollection GetList(ProjectDescriptionCriteria projectDescriptionCriteria)
         {
-            ProjectDescriptionCollection projects = new ProjectDescriptionCollection();
+            ProjectDescriptionCollection projectDescriptions = new ProjectDescriptionCollection();
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
                 cmd.CommandType = CommandType.StoredProcedure;
@@ -57,14 +57,14 @@ namespace Vellaza.Solrenex.Dal
 
                 // Code and name are passed only when non-empty, so leaving them empty widens the
                 // search instead of matching blanks.
-                if (!String.IsNullOrEmpty(projectCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectCriteria.mCode);
+                if (!String.IsNullOrEmpty(projectDescriptionCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectDescriptionCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(projectCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectCriteria.mName);
+                if (!String.IsNullOrEmpty(projectDescriptionCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectDescriptionCriteria.mName);
 
                 // The id is always sent, including zero, leaving its meaning to the procedure.
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectDescriptionCriteria.mId);
 
                 cmd.Connection.Open();
 
@@ -72,11 +72,11 @@ namespace Vellaza.Solrenex.Dal
                 {
                     if (dataReader.HasRows)
                     {
-                        projects = new ProjectDescriptionCollection();
+                        projectDescriptions = new ProjectDescriptionCollection();
 
                         while (dataReader.Read())
                         {
-                            projects.Add(FillDataRecord(dataReader));
+                            projectDescriptions.Add(FillDataRecord(dataReader));
                         }
                         dataReader.Close();
                     }
@@ -85,14 +85,14 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Connection.Close();
             }
 
-            return projects;
+            return projectDescriptions;
         }
 
         /// <summary>
         /// Uses the same search procedure and filters as GetList so the reported count lines up
         /// with the listed rows.
         /// </summary>
-        public static int SelectCountForGetList(ProjectDescriptionCriteria projectCriteria)
+        public static int SelectCountForGetList(ProjectDescriptionCriteria projectDescriptionCriteria)
         {
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -108,13 +108,13 @@ namespace Vellaza.Solrenex.Dal
                 recordCountDBParam.Value = 0;
                 cmd.Parameters.Add(recordCountDBParam);
 
-                if (!String.IsNullOrEmpty(projectCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectCriteria.mCode);
+                if (!String.IsNullOrEmpty(projectDescriptionCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectDescriptionCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(projectCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectCriteria.mName);
+                if (!String.IsNullOrEmpty(projectDescriptionCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectDescriptionCriteria.mName);
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectDescriptionCriteria.mId);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
@@ -136,7 +136,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new InvalidSaveOperationException("Can't save a project in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
 
-            int projectId = 0;
+            int projectDescriptionId = 0;
 
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -165,12 +165,12 @@ namespace Vellaza.Solrenex.Dal
                 }
 
                 // Taken before the connection closes so the id set by the procedure is available.
-                projectId = Helpers.GetBusinessBaseId(cmd);
+                projectDescriptionId = Helpers.GetBusinessBaseId(cmd);
 
                 cmd.Connection.Close();
             }
 
-            return projectId;
+            return projectDescriptionId;
         }
 
         /// <summary>
@@ -202,17 +202,17 @@ namespace Vellaza.Solrenex.Dal
         /// </summary>
         private static ProjectDescription FillDataRecord(IDataRecord myDataRecord)
         {
-            ProjectDescription myProject = new ProjectDescription();
-            myProject.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myProject.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
-            myProject.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
-            myProject.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
-            myProject.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-            myProject.mProjectPhaseId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("project_phase_id"));
-            myProject.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
-            myProject.mProjectPhaseName = myDataRecord.GetString(myDataRecord.GetOrdinal("project_phase_name"));
+            ProjectDescription myProjectDescription = new ProjectDescription();
+            myProjectDescription.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myProjectDescription.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
+            myProjectDescription.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+            myProjectDescription.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            myProjectDescription.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+            myProjectDescription.mProjectPhaseId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("project_phase_id"));
+            myProjectDescription.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            myProjectDescription.mProjectPhaseName = myDataRecord.GetString(myDataRecord.GetOrdinal("project_phase_name"));
 
-            return myProject;
+            return myProjectDescription;
         }
     }
 }

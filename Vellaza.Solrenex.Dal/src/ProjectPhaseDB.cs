@@ -15,15 +15,15 @@ namespace Vellaza.Solrenex.Dal
         /// <summary>
         /// Returns null if the procedure returns no row.
         /// </summary>
-        public static ProjectPhase GetItem(int projectId)
+        public static ProjectPhase GetItem(int projectPhaseId)
         {
-            ProjectPhase myProject = null;
+            ProjectPhase myProjectPhase = null;
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "syBa_spProjectPhaseSelectSingleItem";
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectPhaseId);
 
                 cmd.Connection.Open();
 
@@ -31,7 +31,7 @@ namespace Vellaza.Solrenex.Dal
                 {
                     if (dataReader.Read())
                     {
-                        myProject = FillDataRecord(dataReader);
+                        myProjectPhase = FillDataRecord(dataReader);
                     }
 
                     dataReader.Close();
@@ -39,15 +39,15 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Connection.Close();
             }
 
-            return myProject;
+            return myProjectPhase;
         }
 
         /// <summary>
         /// Never returns null; no matches gives an empty collection.
         /// </summary>
-        public static ProjectPhaseCollection GetList(ProjectPhaseCriteria projectCriteria)
+        public static ProjectPhaseCollection GetList(ProjectPhaseCriteria projectPhaseCriteria)
         {
-            ProjectPhaseCollection projects = new ProjectPhaseCollection();
+            ProjectPhaseCollection projectPhases = new ProjectPhaseCollection();
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
                 cmd.CommandType = CommandType.StoredProcedure;
@@ -55,14 +55,14 @@ namespace Vellaza.Solrenex.Dal
 
                 // Empty code or name means the parameter is left out and that filter is not
                 // applied.
-                if (!String.IsNullOrEmpty(projectCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectCriteria.mCode);
+                if (!String.IsNullOrEmpty(projectPhaseCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectPhaseCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(projectCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectCriteria.mName);
+                if (!String.IsNullOrEmpty(projectPhaseCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectPhaseCriteria.mName);
 
                 // The id is always passed, even as zero.
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectPhaseCriteria.mId);
 
                 cmd.Connection.Open();
 
@@ -70,11 +70,11 @@ namespace Vellaza.Solrenex.Dal
                 {
                     if (dataReader.HasRows)
                     {
-                        projects = new ProjectPhaseCollection();
+                        projectPhases = new ProjectPhaseCollection();
 
                         while (dataReader.Read())
                         {
-                            projects.Add(FillDataRecord(dataReader));
+                            projectPhases.Add(FillDataRecord(dataReader));
                         }
                         dataReader.Close();
                     }
@@ -83,10 +83,10 @@ namespace Vellaza.Solrenex.Dal
                 cmd.Connection.Close();
             }
 
-            return projects;
+            return projectPhases;
         }
 
-        public static int SelectCountForGetList(ProjectPhaseCriteria projectCriteria)
+        public static int SelectCountForGetList(ProjectPhaseCriteria projectPhaseCriteria)
         {
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -101,13 +101,13 @@ namespace Vellaza.Solrenex.Dal
                 recordCountDBParam.Value = 0;
                 cmd.Parameters.Add(recordCountDBParam);
 
-                if (!String.IsNullOrEmpty(projectCriteria.mCode))
-                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectCriteria.mCode);
+                if (!String.IsNullOrEmpty(projectPhaseCriteria.mCode))
+                    Helpers.CreateParameter(cmd, DbType.String, "@code", projectPhaseCriteria.mCode);
 
-                if (!String.IsNullOrEmpty(projectCriteria.mName))
-                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectCriteria.mName);
+                if (!String.IsNullOrEmpty(projectPhaseCriteria.mName))
+                    Helpers.CreateParameter(cmd, DbType.String, "@name", projectPhaseCriteria.mName);
 
-                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectCriteria.mId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@id", projectPhaseCriteria.mId);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
@@ -129,7 +129,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new InvalidSaveOperationException("Can't save a project in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
 
-            int projectId = 0;
+            int projectPhaseId = 0;
 
             using (DbCommand cmd = AppConfiguration.CreateCommand())
             {
@@ -154,12 +154,12 @@ namespace Vellaza.Solrenex.Dal
                 }
 
                 // Read before the connection is closed so the procedure's id can be obtained.
-                projectId = Helpers.GetBusinessBaseId(cmd);
+                projectPhaseId = Helpers.GetBusinessBaseId(cmd);
 
                 cmd.Connection.Close();
             }
 
-            return projectId;
+            return projectPhaseId;
         }
 
         /// <summary>
@@ -190,15 +190,15 @@ namespace Vellaza.Solrenex.Dal
         /// </summary>
         private static ProjectPhase FillDataRecord(IDataRecord myDataRecord)
         {
-            ProjectPhase myProject = new ProjectPhase();
-            myProject.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
-            myProject.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
-            myProject.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
-            myProject.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
-            myProject.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
-            myProject.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
+            ProjectPhase myProjectPhase = new ProjectPhase();
+            myProjectPhase.mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id"));
+            myProjectPhase.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code"));
+            myProjectPhase.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+            myProjectPhase.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
+            myProjectPhase.mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post"));
+            myProjectPhase.mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"));
 
-            return myProject;
+            return myProjectPhase;
         }
     }
 }
