@@ -23,24 +23,24 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public static CanvassCollection GetList()
         {
-            CanvassCriteria canvassdetailCriteria = new CanvassCriteria();
+            CanvassCriteria canvassCriteria = new CanvassCriteria();
 
-            return GetList(canvassdetailCriteria);
+            return GetList(canvassCriteria);
         }
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static CanvassCollection GetList(CanvassCriteria canvassdetailCriteria)
+        public static CanvassCollection GetList(CanvassCriteria canvassCriteria)
         {
-            return CanvassDB.GetList(canvassdetailCriteria);
+            return CanvassDB.GetList(canvassCriteria);
         }
-        public static int SelectCountForGetList(CanvassCriteria canvassdetailCriteria)
+        public static int SelectCountForGetList(CanvassCriteria canvassCriteria)
         {
-            return CanvassDB.SelectCountForGetList(canvassdetailCriteria);
+            return CanvassDB.SelectCountForGetList(canvassCriteria);
         }
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Canvass GetItem(int id)
         {
-            Canvass canvassdetail = CanvassDB.GetItem(id);
-            return canvassdetail;
+            Canvass canvass = CanvassDB.GetItem(id);
+            return canvass;
         }
         /// <summary>
         /// Marks the sheet as printed in the database and audits only when the database reports

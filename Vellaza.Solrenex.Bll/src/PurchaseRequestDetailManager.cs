@@ -24,9 +24,9 @@ namespace Vellaza.Solrenex.Bll
         /// Passes the criteria straight through, with no sorting or paging applied here.
         /// </summary>
         [DataObjectMethod(DataObjectMethodType.Select, false)]
-        public static PurchaseRequestDetailCollection GetPurchaseRequestDetailRSMData(PurchaseRequestDetailCriteria canvassdetailCriteria)
+        public static PurchaseRequestDetailCollection GetPurchaseRequestDetailRSMData(PurchaseRequestDetailCriteria purchaserequestdetailCriteria)
         {
-            return PurchaseRequestDetailDB.GetPurchaseRequestDetailRSMData(canvassdetailCriteria);
+            return PurchaseRequestDetailDB.GetPurchaseRequestDetailRSMData(purchaserequestdetailCriteria);
         }
         public static PurchaseRequestDetail GetItemPurchaseRequestDetailRSM(int id)
         {

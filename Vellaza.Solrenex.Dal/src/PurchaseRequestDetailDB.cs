@@ -102,7 +102,7 @@ namespace Vellaza.Solrenex.Dal
         /// Reads one imported request line by its id from the RSM browse procedure; returns null
         /// when none is found.
         /// </summary>
-        public static PurchaseRequestDetail GetItemPurchaseRequestDetailRSM(int canvassdetailrsmId)
+        public static PurchaseRequestDetail GetItemPurchaseRequestDetailRSM(int purchaserequestdetailrsmId)
         {
             PurchaseRequestDetail purchaserequestdetailInfo = null;
 
@@ -110,7 +110,7 @@ namespace Vellaza.Solrenex.Dal
             {
                 theCommand.CommandType = CommandType.StoredProcedure;
                 theCommand.CommandText = "syBa_spApiPurchaseRequestDetailFromRSMBrowseSelectSingleItem";
-                Helpers.CreateParameter(theCommand, DbType.Int32, "@id", canvassdetailrsmId);
+                Helpers.CreateParameter(theCommand, DbType.Int32, "@id", purchaserequestdetailrsmId);
 
                 theCommand.Connection.Open();
                 using (DbDataReader myDataReader = theCommand.ExecuteReader())

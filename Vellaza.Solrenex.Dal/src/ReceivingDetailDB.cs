@@ -14,12 +14,12 @@ namespace Vellaza.Solrenex.Dal {
         /// <summary>
         /// Returns null when no row matches the id. Callers must check for null before use.
         /// </summary>
-        public static ReceivingDetail GetItem(int receivingId) {
+        public static ReceivingDetail GetItem(int receivingDetailId) {
             ReceivingDetail receivingItem = null;
             using (DbCommand myCommand = AppConfiguration.CreateCommand()) {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "syBa_spReceivingDetailSelectSingleItem";
-                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", receivingId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@id", receivingDetailId);
 
                 myCommand.Connection.Open();
                 // A single row is enough, so only the first Read() is used. Any further rows are
