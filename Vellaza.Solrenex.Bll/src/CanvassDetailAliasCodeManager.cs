@@ -207,8 +207,8 @@ namespace Vellaza.Solrenex.Bll
         /// </summary>
         private static void AuditUpdate(CanvassDetailAliasCode myCanvassDetailAliasCode)
         {
-            CanvassDetailAliasCode oldUnitMeasureRecord = GetItem(myCanvassDetailAliasCode.mId);
-            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = CanvassDetailAliasCodeAudit.Audit(myCanvassDetailAliasCode, oldUnitMeasureRecord);
+            CanvassDetailAliasCode oldCanvassDetailAliasCode = GetItem(myCanvassDetailAliasCode.mId);
+            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = CanvassDetailAliasCodeAudit.Audit(myCanvassDetailAliasCode, oldCanvassDetailAliasCode);
             if (auditRecords != null)
             {
                 foreach (Vellaza.Solrenex.BusinessEntities.Audit auditRecord in auditRecords)

@@ -125,8 +125,8 @@ namespace Vellaza.Solrenex.Bll
         /// </summary>
         private static void AuditUpdate(CanvassDetail myCanvassDetail)
         {
-            CanvassDetail oldMultiRecord = GetItem(myCanvassDetail.mId);
-            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = CanvassDetailAudit.Audit(myCanvassDetail, oldMultiRecord);
+            CanvassDetail oldCanvassDetail = GetItem(myCanvassDetail.mId);
+            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = CanvassDetailAudit.Audit(myCanvassDetail, oldCanvassDetail);
             if (auditRecords != null)
             {
                 foreach (Vellaza.Solrenex.BusinessEntities.Audit auditRecord in auditRecords)

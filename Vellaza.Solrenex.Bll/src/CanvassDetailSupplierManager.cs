@@ -102,8 +102,8 @@ namespace Vellaza.Solrenex.Bll
         /// </summary>
         private static void AuditUpdate(CanvassDetailSupplier myCanvassDetailSupplier)
         {
-            CanvassDetailSupplier oldUnitMeasureRecord = GetItem(myCanvassDetailSupplier.mId);
-            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = CanvassDetailSupplierAudit.Audit(myCanvassDetailSupplier, oldUnitMeasureRecord);
+            CanvassDetailSupplier oldCanvassDetailSupplier = GetItem(myCanvassDetailSupplier.mId);
+            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = CanvassDetailSupplierAudit.Audit(myCanvassDetailSupplier, oldCanvassDetailSupplier);
             if (auditRecords != null)
             {
                 foreach (Vellaza.Solrenex.BusinessEntities.Audit auditRecord in auditRecords)

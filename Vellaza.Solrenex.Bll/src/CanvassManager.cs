@@ -131,10 +131,10 @@ namespace Vellaza.Solrenex.Bll
                     AuditInsert(myCanvass, id);
                     // Reloads the saved sheet so the message and the notice use the number stored
                     // in the database rather than the one on the incoming object.
-                    var starTransaction = GetItem(id);
-                    MessageUtil.TransactSaved(starTransaction.mNumber);
+                    var savedCanvass = GetItem(id);
+                    MessageUtil.TransactSaved(savedCanvass.mNumber);
                     //save notification
-                    NotificationLogsDB.SaveNotif(myCanvass.mUserId, id, Convert.ToString(starTransaction.mNumber) + " " + NotificationLogsMessages.transaction_posted, Modules.Canvass.ToString(), NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(myCanvass.mUserId, id, Convert.ToString(savedCanvass.mNumber) + " " + NotificationLogsMessages.transaction_posted, Modules.Canvass.ToString(), NotificationLogsMessages.transaction);
                 }
                 // mId is written back only after every insert check above has used its original
                 // value.
@@ -177,8 +177,8 @@ namespace Vellaza.Solrenex.Bll
         }
         private static void AuditUpdate(Canvass myCanvass)
         {
-            Canvass oldMultiRecord = GetItem(myCanvass.mId);
-            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = Vellaza.Solrenex.Audit.CanvassAudit.Audit(myCanvass, oldMultiRecord);
+            Canvass oldCanvass = GetItem(myCanvass.mId);
+            Vellaza.Solrenex.BusinessEntities.AuditCollection auditRecords = Vellaza.Solrenex.Audit.CanvassAudit.Audit(myCanvass, oldCanvass);
             if (auditRecords != null)
             {
                 foreach (Vellaza.Solrenex.BusinessEntities.Audit auditRecord in auditRecords)

@@ -196,9 +196,9 @@ namespace Vellaza.Solrenex.Bll
 
                     // The header is re-read after insert, so the number used in the message and
                     // the notification is the stored one rather than the caller's copy.
-                    var newRetToPos = GetItem(returntowarehouseId);
-                    MessageUtil.TransactSaved(newRetToPos.mNumber);
-                    NotificationLogsDB.SaveNotif(myReturnToWarehouse.mUserId, returntowarehouseId, newRetToPos.mNumber + " " + NotificationLogsMessages.transaction_posted, Modules.ReturnToWarehouse.ToString(), NotificationLogsMessages.transaction);
+                    var savedReturnToWarehouse = GetItem(returntowarehouseId);
+                    MessageUtil.TransactSaved(savedReturnToWarehouse.mNumber);
+                    NotificationLogsDB.SaveNotif(myReturnToWarehouse.mUserId, returntowarehouseId, savedReturnToWarehouse.mNumber + " " + NotificationLogsMessages.transaction_posted, Modules.ReturnToWarehouse.ToString(), NotificationLogsMessages.transaction);
                 }
 
                 // The id is set last so that the new-versus-existing checks above see the original
