@@ -217,10 +217,10 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
-        /// Despite the name, this returns the total quantity already issued for the product code,
+        /// Returns the total quantity already issued for the product code,
         /// counting only issuance detail rows whose disable flag is 0.
         /// </summary>
-        public static int GetRemainingQuantity(string code)
+        public static int GetIssuedQuantity(string code)
         {
             int quantity = 0;
             using (DbCommand cmd = AppConfiguration.CreateCommand())
