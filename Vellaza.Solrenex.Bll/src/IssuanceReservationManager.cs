@@ -99,15 +99,15 @@ namespace Vellaza.Solrenex.Bll {
 
                 // The order matters. For an update, the audit has already read the stored row
                 // before this write overwrites it.
-                int affectedRows = IssuanceReservationDB.Save(myIssuanceReservation);
+                int issuanceReservationId = IssuanceReservationDB.Save(myIssuanceReservation);
 
                 // This test runs before mId is reassigned below. Reversing the two lines would
                 // stop new rows from ever being audited as created.
-                if (myIssuanceReservation.mId == 0) AuditInsert(myIssuanceReservation, affectedRows);
-                myIssuanceReservation.mId = affectedRows;
+                if (myIssuanceReservation.mId == 0) AuditInsert(myIssuanceReservation, issuanceReservationId);
+                myIssuanceReservation.mId = issuanceReservationId;
 
                 scope.Complete();
-                return affectedRows;
+                return issuanceReservationId;
             }
         }
 

@@ -85,15 +85,15 @@ namespace Vellaza.Solrenex.Bll {
                 // if we are updating update the audit 
                 if (myLandedCostDetail.mId != 0) AuditUpdate(myLandedCostDetail);
 
-                int affectedRows = LandedCostDetailDB.Save(myLandedCostDetail);
+                int landedCostDetailId = LandedCostDetailDB.Save(myLandedCostDetail);
 
                 // The test uses the mId value from before reassignment, which tells an insert
                 // apart from an update.
-                if (myLandedCostDetail.mId == 0) AuditInsert(myLandedCostDetail, affectedRows);
-                myLandedCostDetail.mId = affectedRows;
+                if (myLandedCostDetail.mId == 0) AuditInsert(myLandedCostDetail, landedCostDetailId);
+                myLandedCostDetail.mId = landedCostDetailId;
 
                 scope.Complete();
-                return affectedRows;
+                return landedCostDetailId;
             }
         }
 

@@ -90,14 +90,14 @@ namespace Vellaza.Solrenex.Bll {
 
                 // The header must be saved first, because its returned id is assigned to every
                 // line below.
-                int affectedRows = LandedCostDB.Save(myLandedCost);
+                int landedCostId = LandedCostDB.Save(myLandedCost);
 
                 if (myLandedCost.mLandedCostDetailCollection != null)
                 {
                     foreach (LandedCostDetail entry in myLandedCost.mLandedCostDetailCollection) {
                         // Setting the parent id on every line lets new headers link their lines to
                         // the freshly created row. Each line saves in its own suppressed scope.
-                        entry.mLandedCostId = affectedRows;
+                        entry.mLandedCostId = landedCostId;
                         entry.mUserId = myLandedCost.mUserId;
                         LandedCostDetailManager.Save(entry);
                     }
@@ -116,21 +116,21 @@ namespace Vellaza.Solrenex.Bll {
                 // This test must come before the mId assignment below, otherwise new headers would
                 // be treated as updates.
                 if (myLandedCost.mId == 0) {
-                    AuditInsert(myLandedCost, affectedRows);
+                    AuditInsert(myLandedCost, landedCostId);
 
                     // The header is read back by id, and the message and notification use the
                     // stored mNumber, not the value on the object passed in.
-                    LandedCost landedcost = LandedCostManager.GetItem(affectedRows);
+                    LandedCost landedcost = LandedCostManager.GetItem(landedCostId);
                     MessageUtil.TransactSaved(landedcost.mNumber);
                     // Logs the notification with the new id and a text of the form "number
                     // message". The module name comes from the LandedCost enum value.
-                    NotificationLogsDB.SaveNotif(mUserId: myLandedCost.mUserId, mTransactId: affectedRows, mTransactNumber: string.Format("{0} {1}", landedcost.mNumber, NotificationLogsMessages.transaction_posted), mFormName: Modules.LandedCost.ToString(), mTransactionType: NotificationLogsMessages.transaction);
+                    NotificationLogsDB.SaveNotif(mUserId: myLandedCost.mUserId, mTransactId: landedCostId, mTransactNumber: string.Format("{0} {1}", landedcost.mNumber, NotificationLogsMessages.transaction_posted), mFormName: Modules.LandedCost.ToString(), mTransactionType: NotificationLogsMessages.transaction);
                 }
 
-                myLandedCost.mId = affectedRows;
+                myLandedCost.mId = landedCostId;
 
                 scope.Complete();
-                return affectedRows;
+                return landedCostId;
             }
         }
 

@@ -182,17 +182,17 @@ namespace Vellaza.Solrenex.Bll
                 // compare against; after the save the stored copy would already match.
                 if (mySupplierAccreditation.mId != 0)
                     AuditUpdate(mySupplierAccreditation);
-                int iUpdate = SupplierAccreditationDB.Save(mySupplierAccreditation);
+                int supplierAccreditationId = SupplierAccreditationDB.Save(mySupplierAccreditation);
                 // This check still sees the id the record had before saving, because mId is only
                 // overwritten below. Moving the assignment above it would stop inserts from being
                 // audited.
                 if (mySupplierAccreditation.mId == 0)
-                    AuditInsert(mySupplierAccreditation, iUpdate);
+                    AuditInsert(mySupplierAccreditation, supplierAccreditationId);
                 // Write the returned key back so that a later Save of the same object is treated
                 // as an update.
-                mySupplierAccreditation.mId = iUpdate;
+                mySupplierAccreditation.mId = supplierAccreditationId;
                 scope.Complete();
-                return iUpdate;
+                return supplierAccreditationId;
             }
         }
         

@@ -179,16 +179,16 @@ namespace Vellaza.Solrenex.Bll
                 // row; after the save the stored row would equal the new values.
                 if (mySupplierAddressesDetail.mId != 0)
                     AuditUpdate(mySupplierAddressesDetail);
-                int iUpdate = SupplierAddressesDetailDB.Save(mySupplierAddressesDetail);
+                int supplierAddressesDetailId = SupplierAddressesDetailDB.Save(mySupplierAddressesDetail);
                 // mId still holds the pre-save value here; it is only replaced on the next line.
                 // Reordering would skip the insert audit.
                 if (mySupplierAddressesDetail.mId == 0)
-                    AuditInsert(mySupplierAddressesDetail, iUpdate);
+                    AuditInsert(mySupplierAddressesDetail, supplierAddressesDetailId);
                 // Storing the returned key means a second Save on the same object becomes an
                 // update.
-                mySupplierAddressesDetail.mId = iUpdate;
+                mySupplierAddressesDetail.mId = supplierAddressesDetailId;
                 scope.Complete();
-                return iUpdate;
+                return supplierAddressesDetailId;
             }
         }
         

@@ -177,16 +177,16 @@ namespace Vellaza.Solrenex.Bll
                 // precede the save.
                 if (mySupplierCategoryDetail.mId != 0)
                     AuditUpdate(mySupplierCategoryDetail);
-                int iUpdate = SupplierCategoryDetailDB.Save(mySupplierCategoryDetail);
+                int supplierCategoryDetailId = SupplierCategoryDetailDB.Save(mySupplierCategoryDetail);
                 // mId is still the pre-save value here; replacing it first would hide that this
                 // was an insert.
                 if (mySupplierCategoryDetail.mId == 0)
-                    AuditInsert(mySupplierCategoryDetail, iUpdate);
+                    AuditInsert(mySupplierCategoryDetail, supplierCategoryDetailId);
                 // The returned key is written back so that a repeat Save updates instead of
                 // inserting.
-                mySupplierCategoryDetail.mId = iUpdate;
+                mySupplierCategoryDetail.mId = supplierCategoryDetailId;
                 scope.Complete();
-                return iUpdate;
+                return supplierCategoryDetailId;
             }
         }
         

@@ -295,7 +295,7 @@ namespace Vellaza.Solrenex.Dal
         /// </summary>
         public static int Save(AcknowledgementReceipt myAcknowledgementReceipt)
         {
-            int status = 0;
+            int acknowledgementreceiptId = 0;
 
             using (DbCommand myDbCommand = AppConfiguration.CreateCommand())
             {
@@ -351,11 +351,11 @@ namespace Vellaza.Solrenex.Dal
                 // The new or existing id is read from the command after execution, so the
                 // connection must still be open and the procedure must already have run; moving
                 // this above ExecuteNonQuery would read an unset value.
-                status = Helpers.GetBusinessBaseId(myDbCommand);
+                acknowledgementreceiptId = Helpers.GetBusinessBaseId(myDbCommand);
 
                 myDbCommand.Connection.Close();
 
-                return status;
+                return acknowledgementreceiptId;
 
             }
         }

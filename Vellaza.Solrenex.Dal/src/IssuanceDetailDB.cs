@@ -170,7 +170,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new InvalidSaveOperationException("Can't save a issuancedetail in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
 
-            int iUpdCount = 0;
+            int issuancedetailId = 0;
 
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
@@ -203,11 +203,11 @@ namespace Vellaza.Solrenex.Dal
                 }
                 // Read after ExecuteNonQuery because output parameters are only filled once the
                 // procedure has finished.
-                iUpdCount = Helpers.GetBusinessBaseId(dbCommand);
+                issuancedetailId = Helpers.GetBusinessBaseId(dbCommand);
 
                 dbCommand.Connection.Close();
             }
-            return iUpdCount;
+            return issuancedetailId;
         }//eof Save
 
         /// <summary>

@@ -215,7 +215,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new InvalidSaveOperationException("Can't save a issuancereservation in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
 
-            int iUpdCount = 0;
+            int issuancereservationId = 0;
 
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
@@ -254,11 +254,11 @@ namespace Vellaza.Solrenex.Dal
                 }
                 // Output parameters are only available after ExecuteNonQuery has finished, so this
                 // must follow the execute.
-                iUpdCount = Helpers.GetBusinessBaseId(dbCommand);
+                issuancereservationId = Helpers.GetBusinessBaseId(dbCommand);
 
                 dbCommand.Connection.Close();
             }
-            return iUpdCount;
+            return issuancereservationId;
         }//eof Save
 
         /// <summary>

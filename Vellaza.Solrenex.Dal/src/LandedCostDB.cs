@@ -171,7 +171,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new InvalidSaveOperationException("Can't save a landedcost in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
 
-            int iUpdCount = 0;
+            int landedcostId = 0;
 
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
@@ -205,11 +205,11 @@ namespace Vellaza.Solrenex.Dal
                     throw new DBConcurrencyException("Can't update landedcost as it has been updated by someone else");
                 }
                 // Read after the execute, when output parameters have been filled.
-                iUpdCount = Helpers.GetBusinessBaseId(dbCommand);
+                landedcostId = Helpers.GetBusinessBaseId(dbCommand);
 
                 dbCommand.Connection.Close();
             }
-            return iUpdCount;
+            return landedcostId;
         }//eof Save
 
         /// <summary>

@@ -246,7 +246,7 @@ namespace Vellaza.Solrenex.Dal
                 throw new Validation.
                     InvalidSaveOperationException("Can't save a product in an Invalid state. Make sure that IsValid() returns true before you call Save().");
             }
-            int noOfRowsAffected = 0;
+            int productId = 0;
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
@@ -392,12 +392,12 @@ namespace Vellaza.Solrenex.Dal
                 }
                 // The value returned is whatever GetBusinessBaseId reads from the command after it
                 // has run, not the row count held in rowsAffected.
-                noOfRowsAffected = Helpers.GetBusinessBaseId(dbCommand);
+                productId = Helpers.GetBusinessBaseId(dbCommand);
 
                 dbCommand.Connection.Close();
             }//Auto Connection.Close On dispose
 
-            return noOfRowsAffected;
+            return productId;
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace Vellaza.Solrenex.Dal
         /// </summary>
         public static int SaveImportProductToTempTbl(Product myProduct)
         {
-            int noOfRowsAffected = 0;
+            int productId = 0;
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
@@ -505,12 +505,12 @@ namespace Vellaza.Solrenex.Dal
                         "Can't update product as it has been updated by someone else");
                 }
                 // Returns the value from GetBusinessBaseId, not the number of affected rows.
-                noOfRowsAffected = Helpers.GetBusinessBaseId(dbCommand);
+                productId = Helpers.GetBusinessBaseId(dbCommand);
 
                 dbCommand.Connection.Close();
             }//Auto Connection.Close On dispose
 
-            return noOfRowsAffected;
+            return productId;
         }
 
         /// <summary>
