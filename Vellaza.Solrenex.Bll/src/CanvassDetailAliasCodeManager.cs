@@ -83,8 +83,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static CanvassDetailAliasCode GetItem(int id)
         {
-            CanvassDetailAliasCode canvassdetailaliascode = CanvassDetailAliasCodeDB.GetItem(id);
-            return canvassdetailaliascode;
+            return CanvassDetailAliasCodeDB.GetItem(id);
         }
         /// <summary>
         /// A positive return value is the stored row id. The entity's mId decides between insert

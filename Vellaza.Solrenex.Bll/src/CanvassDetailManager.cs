@@ -43,8 +43,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static CanvassDetail GetItem(int id)
         {
-            CanvassDetail canvassdetail = CanvassDetailDB.GetItem(id);
-            return canvassdetail;
+            return CanvassDetailDB.GetItem(id);
         }
         /// <summary>
         /// Returns the line id. The supplier quotes are saved under that id, whether the line is

@@ -35,8 +35,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static CanvassDetailSupplier GetItem(int id)
         {
-            CanvassDetailSupplier canvassdetailsupplier = CanvassDetailSupplierDB.GetItem(id);
-            return canvassdetailsupplier;
+            return CanvassDetailSupplierDB.GetItem(id);
         }
         /// <summary>
         /// Returns the quote id. A zero mId inserts a new quote and any other value updates the

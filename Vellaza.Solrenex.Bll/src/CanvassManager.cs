@@ -39,8 +39,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Canvass GetItem(int id)
         {
-            Canvass canvass = CanvassDB.GetItem(id);
-            return canvass;
+            return CanvassDB.GetItem(id);
         }
         /// <summary>
         /// Marks the sheet as printed in the database and audits only when the database reports

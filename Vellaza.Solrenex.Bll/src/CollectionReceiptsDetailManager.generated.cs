@@ -122,8 +122,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static CollectionReceiptsDetail GetItem(int id)
 		{
-			CollectionReceiptsDetail myCollectionReceiptsDetail = CollectionReceiptsDetailDB.GetItem(id);			
-			return myCollectionReceiptsDetail;
+			return CollectionReceiptsDetailDB.GetItem(id);
 		}
 		#endregion
 		#region Save, Delete methods

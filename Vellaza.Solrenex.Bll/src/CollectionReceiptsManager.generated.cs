@@ -119,8 +119,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static CollectionReceipts GetItem(int id)
 		{
-			CollectionReceipts myCollectionReceipts = CollectionReceiptsDB.GetItem(id);			
-			return myCollectionReceipts;
+			return CollectionReceiptsDB.GetItem(id);
 		}
 		#endregion
 		#region Save, Delete methods

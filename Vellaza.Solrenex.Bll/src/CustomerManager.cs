@@ -83,8 +83,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)] 
         public static Customer GetItem(int id)
         {
-            Customer customer = CustomerDB.GetItem(id);
-            return customer;
+            return CustomerDB.GetItem(id);
         }
         #endregion
 

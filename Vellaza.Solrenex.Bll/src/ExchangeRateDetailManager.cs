@@ -132,8 +132,7 @@ namespace Vellaza.Solrenex.Bll
         public static ExchangeRateDetail GetItem(int id)
         {
             // Null is passed back unchanged when no row matches, so callers must check for it.
-            ExchangeRateDetail myExchangeRateDetail = ExchangeRateDetailDB.GetItem(id);
-            return myExchangeRateDetail;
+            return ExchangeRateDetailDB.GetItem(id);
         }
  
 

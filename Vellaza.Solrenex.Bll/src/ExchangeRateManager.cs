@@ -86,8 +86,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static ExchangeRate GetItem(int id)
 		{
-			ExchangeRate exchangerate = ExchangeRateDB.GetItem(id);
-			return exchangerate;
+			return ExchangeRateDB.GetItem(id);
 		}
 
 		#endregion

@@ -84,8 +84,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static Incoterms GetItem(int id)
 		{
-			Incoterms incoterms = IncotermsDB.GetItem(id);
-			return incoterms;
+			return IncotermsDB.GetItem(id);
 		}
 
 		#endregion

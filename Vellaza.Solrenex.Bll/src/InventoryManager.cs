@@ -84,8 +84,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static Inventory GetItem(int id)
 		{
-			Inventory inventory = InventoryDB.GetItem(id);
-			return inventory;
+			return InventoryDB.GetItem(id);
 		}
 
 		#endregion

@@ -82,8 +82,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Issuance GetItem(int id)
         {
-            Issuance item = IssuanceDB.GetItem(id);
-            return item;
+            return IssuanceDB.GetItem(id);
         }
 
         /// <summary>

@@ -73,14 +73,12 @@ namespace Vellaza.Solrenex.Bll {
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static IssuanceReservation GetItem(int id) {
-            IssuanceReservation issuancereservation = IssuanceReservationDB.GetItem(id);
-            return issuancereservation;
+            return IssuanceReservationDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static IssuanceReservation GetItemDetail(int id) {
-            IssuanceReservation issuancereservation = IssuanceReservationDB.GetItemDetail(id);
-            return issuancereservation;
+            return IssuanceReservationDB.GetItemDetail(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -67,8 +67,7 @@ namespace Vellaza.Solrenex.Bll {
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static LandedCostDetail GetItem(int id) {
-            LandedCostDetail landedcostdetail = LandedCostDetailDB.GetItem(id);
-            return landedcostdetail;
+            return LandedCostDetailDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -67,8 +67,7 @@ namespace Vellaza.Solrenex.Bll {
 
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static LandedCost GetItem(int id) {
-            LandedCost landedcost = LandedCostDB.GetItem(id);
-            return landedcost;
+            return LandedCostDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -93,8 +93,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static MachineAndPreventive GetItem(int id)
         {
-            MachineAndPreventive myMachineAndPreventive = MachineAndPreventiveDB.GetItem(id);
-            return myMachineAndPreventive;
+            return MachineAndPreventiveDB.GetItem(id);
         }
 
         #endregion

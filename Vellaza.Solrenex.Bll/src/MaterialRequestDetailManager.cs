@@ -102,8 +102,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static MaterialRequestDetail GetItem(int id)
         {
-            MaterialRequestDetail myMaterialRequestDetail = MaterialRequestDetailDB.GetItem(id);
-            return myMaterialRequestDetail;
+            return MaterialRequestDetailDB.GetItem(id);
         }
         #endregion
 

@@ -103,8 +103,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static MaterialRequest GetItem(int id)
         {
-            MaterialRequest myMaterialRequest = MaterialRequestDB.GetItem(id);
-            return myMaterialRequest;
+            return MaterialRequestDB.GetItem(id);
         }
         #endregion
 

@@ -85,8 +85,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static NotificationLogs GetItem(int id)
         {
-            NotificationLogs notificationlogs = NotificationLogsDB.GetItem(id);
-            return notificationlogs;
+            return NotificationLogsDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -82,8 +82,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Operator GetItem(int id)
         {
-            Operator myOperator = OperatorDB.GetItem(id);
-            return myOperator;
+            return OperatorDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -129,8 +129,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Personnel GetItem(int id)
         {
-            Personnel item = Dal.PersonnelDB.GetItem(id);
-            return item;
+            return Dal.PersonnelDB.GetItem(id);
         }
 
         #endregion

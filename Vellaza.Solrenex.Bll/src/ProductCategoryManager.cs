@@ -164,8 +164,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProductCategory GetItem(int id)
         {
-            ProductCategory myProductCategory = ProductCategoryDB.GetItem(id);
-            return myProductCategory;
+            return ProductCategoryDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -132,8 +132,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProductGrouping GetItem(int id)
         {
-            ProductGrouping item = Dal.ProductGroupingDB.GetItem(id);
-            return item;
+            return Dal.ProductGroupingDB.GetItem(id);
         }
 
         #endregion

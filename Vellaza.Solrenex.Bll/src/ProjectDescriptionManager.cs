@@ -81,8 +81,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProjectDescription GetItem(int id)
         {
-            ProjectDescription projectDescription = ProjectDescriptionDB.GetItem(id);
-            return projectDescription;
+            return ProjectDescriptionDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -144,8 +144,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Project GetItem(int id)
         {
-            Project myProject = ProjectDB.GetItem(id);
-            return myProject;
+            return ProjectDB.GetItem(id);
         }
 
         #endregion

@@ -143,8 +143,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProjectPhase GetItem(int id)
         {
-            ProjectPhase myProjectPhase = ProjectPhaseDB.GetItem(id);
-            return myProjectPhase;
+            return ProjectPhaseDB.GetItem(id);
         }
 
         #endregion

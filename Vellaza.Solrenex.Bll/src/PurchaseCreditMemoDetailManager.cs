@@ -92,8 +92,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseCreditMemoDetail GetItem(int id)
         {
-            PurchaseCreditMemoDetail myPurchaseCreditMemoDetail = PurchaseCreditMemoDetailDB.GetItem(id);
-            return myPurchaseCreditMemoDetail;
+            return PurchaseCreditMemoDetailDB.GetItem(id);
         }
 
         /// <summary>

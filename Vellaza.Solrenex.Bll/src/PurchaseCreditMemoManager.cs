@@ -82,8 +82,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseCreditMemo GetItem(int id)
         {
-            PurchaseCreditMemo myPurchaseCreditMemo = PurchaseCreditMemoDB.GetItem(id);
-            return myPurchaseCreditMemo;
+            return PurchaseCreditMemoDB.GetItem(id);
         }
 
         /// <summary>

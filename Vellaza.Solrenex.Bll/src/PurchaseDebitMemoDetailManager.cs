@@ -82,8 +82,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseDebitMemoDetail GetItem(int id)
         {
-            PurchaseDebitMemoDetail myPurchaseDebitMemoDetail = PurchaseDebitMemoDetailDB.GetItem(id);
-            return myPurchaseDebitMemoDetail;
+            return PurchaseDebitMemoDetailDB.GetItem(id);
         }
 
         /// <summary>

@@ -129,8 +129,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseDebitMemo GetItem(int id)
         {
-            PurchaseDebitMemo item = Dal.PurchaseDebitMemoDB.GetItem(id);
-            return item;
+            return Dal.PurchaseDebitMemoDB.GetItem(id);
         }
 
         #endregion

@@ -80,8 +80,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseOrderDetail GetItem(int id)
         {
-            PurchaseOrderDetail myPurchaseOrderDetail = PurchaseOrderDetailDB.GetItem(id);
-            return myPurchaseOrderDetail;
+            return PurchaseOrderDetailDB.GetItem(id);
         }
 
 

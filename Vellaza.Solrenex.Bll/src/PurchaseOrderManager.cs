@@ -84,8 +84,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseOrder GetItem(int id)
         {
-            PurchaseOrder myPurchaseOrder = PurchaseOrderDB.GetItem(id);
-            return myPurchaseOrder;
+            return PurchaseOrderDB.GetItem(id);
         }
         #endregion
         #region Save, Delete

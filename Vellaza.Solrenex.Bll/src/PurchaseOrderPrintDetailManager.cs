@@ -167,8 +167,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseOrderPrintDetail GetItem(int id)
         {
-            PurchaseOrderPrintDetail myPurchaseOrderPrintDetail = PurchaseOrderPrintDetailDB.GetItem(id);
-            return myPurchaseOrderPrintDetail;
+            return PurchaseOrderPrintDetailDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

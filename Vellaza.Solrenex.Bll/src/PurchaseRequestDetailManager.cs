@@ -31,8 +31,7 @@ namespace Vellaza.Solrenex.Bll
         public static PurchaseRequestDetail GetItemPurchaseRequestDetailRSM(int id)
         {
 
-            PurchaseRequestDetail myPurchaseRequestDetail = PurchaseRequestDetailDB.GetItemPurchaseRequestDetailRSM(id);
-            return myPurchaseRequestDetail;
+            return PurchaseRequestDetailDB.GetItemPurchaseRequestDetailRSM(id);
 
         }
         /// <summary>
@@ -95,8 +94,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseRequestDetail GetItem(int id)
         {
-            PurchaseRequestDetail myPurchaseRequestDetail = PurchaseRequestDetailDB.GetItem(id);
-            return myPurchaseRequestDetail;
+            return PurchaseRequestDetailDB.GetItem(id);
         }
         #endregion
         #region Save, Delete

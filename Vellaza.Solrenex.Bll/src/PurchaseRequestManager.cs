@@ -132,8 +132,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseRequest GetItem(int id)
         {
-            PurchaseRequest myPurchaseRequest = PurchaseRequestDB.GetItem(id);
-            return myPurchaseRequest;
+            return PurchaseRequestDB.GetItem(id);
         }
 
         public static int PrintUpdate(PurchaseRequest myPurchaseRequest)

@@ -156,8 +156,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Purchasing GetItem(int id)
         {
-            Purchasing myPurchasing = PurchasingDB.GetItem(id);
-            return myPurchasing;
+            return PurchasingDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

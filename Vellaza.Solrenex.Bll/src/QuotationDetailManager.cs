@@ -125,8 +125,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static QuotationDetail GetItem(int id)
         {
-            QuotationDetail myQuotationDetail = QuotationDetailDB.GetItem(id);
-            return myQuotationDetail;
+            return QuotationDetailDB.GetItem(id);
         }
 
         /// <summary>

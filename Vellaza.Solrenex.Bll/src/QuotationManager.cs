@@ -122,8 +122,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Quotation GetItem(int id)
         {
-            Quotation myQuotation = QuotationDB.GetItem(id);
-            return myQuotation;
+            return QuotationDB.GetItem(id);
         }
 
         /// <summary>

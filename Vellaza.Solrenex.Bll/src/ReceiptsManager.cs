@@ -34,8 +34,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceiptsCollection GetListBeginningEntry(ReceiptsCriteria receiptsCriteria)
         {
-            ReceiptsCollection myData = ReceiptsDB.GetListBeginningEntry(receiptsCriteria);
-            return myData;
+            return ReceiptsDB.GetListBeginningEntry(receiptsCriteria);
         }
         #endregion
         #region MaterialInspection

@@ -82,14 +82,12 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceivingDetail GetItem(int id)
         {
-            ReceivingDetail myReceivingDetail = ReceivingDetailDB.GetItem(id);
-            return myReceivingDetail;
+            return ReceivingDetailDB.GetItem(id);
         }
 
         public static ReceivingDetail GetItemReceivingDetail(int id)
         {
-            ReceivingDetail myReceivingDetail = ReceivingDetailDB.GetItemReceivingDetail(id);
-            return myReceivingDetail;
+            return ReceivingDetailDB.GetItemReceivingDetail(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -74,8 +74,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Receiving GetItem(int id)
         {
-            Receiving myReceiving = ReceivingDB.GetItem(id);
-            return myReceiving;
+            return ReceivingDB.GetItem(id);
         }
 
         /// <summary>

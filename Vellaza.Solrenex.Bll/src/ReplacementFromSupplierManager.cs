@@ -78,8 +78,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReplacementFromSupplier GetItem(int id)
         {
-            ReplacementFromSupplier replacementfromsupplierItem = ReplacementFromSupplierDB.GetItem(id);
-            return replacementfromsupplierItem;
+            return ReplacementFromSupplierDB.GetItem(id);
         }
 
         /// <summary>

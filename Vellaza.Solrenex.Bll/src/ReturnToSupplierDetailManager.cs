@@ -80,8 +80,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReturnToSupplierDetail GetItem(int id)
         {
-            ReturnToSupplierDetail returntosupplierdetailItem = ReturnToSupplierDetailDB.GetItem(id);
-            return returntosupplierdetailItem;
+            return ReturnToSupplierDetailDB.GetItem(id);
         }
 
         /// <summary>

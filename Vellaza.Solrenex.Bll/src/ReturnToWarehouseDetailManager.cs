@@ -115,8 +115,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReturnToWarehouseDetail GetItem(int id)
         {
-            var myReturnToWarehouseDetail = ReturnToWarehouseDetailDB.GetItem(id);
-            return myReturnToWarehouseDetail;
+            return ReturnToWarehouseDetailDB.GetItem(id);
         }
 
         #endregion Read Methods

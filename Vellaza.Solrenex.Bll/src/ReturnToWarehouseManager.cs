@@ -108,8 +108,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReturnToWarehouse GetItem(int id)
         {
-            var myReturnToWarehouse = ReturnToWarehouseDB.GetItem(id);
-            return myReturnToWarehouse;
+            return ReturnToWarehouseDB.GetItem(id);
         }
 
         #endregion Read Methods

@@ -111,8 +111,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static RoleAccessDetail GetItem(int id)
         {
-            var myRoleAccessDetail = RoleAccessDetailDB.GetItem(id);
-            return myRoleAccessDetail;
+            return RoleAccessDetailDB.GetItem(id);
         }
 
         #endregion Read Methods

@@ -79,8 +79,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static RoleAccess GetItem(int id)
         {
-            RoleAccess myRoleAccess = RoleAccessDB.GetItem(id);
-            return myRoleAccess;
+            return RoleAccessDB.GetItem(id);
         }
 
         #endregion

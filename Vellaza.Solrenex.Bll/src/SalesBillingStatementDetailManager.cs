@@ -76,8 +76,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesBillingStatementDetail GetItem(int id)
         {
-            SalesBillingStatementDetail mySalesBillingStatementDetail = SalesBillingStatementDetailDB.GetItem(id);
-            return mySalesBillingStatementDetail;
+            return SalesBillingStatementDetailDB.GetItem(id);
         }
         #endregion
 

@@ -76,8 +76,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesBillingStatement GetItem(int id)
         {
-            SalesBillingStatement mySalesBillingStatement = SalesBillingStatementDB.GetItem(id);
-            return mySalesBillingStatement;
+            return SalesBillingStatementDB.GetItem(id);
         }
         #endregion
 

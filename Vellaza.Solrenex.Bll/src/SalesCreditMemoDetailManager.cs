@@ -63,10 +63,9 @@ namespace Vellaza.Solrenex.Bll
 			}
 			if (startRowIndex >= 0 && maximumRows > 0)
 			{
-				SalesCreditMemoDetailCollection data = new SalesCreditMemoDetailCollection(
+				return new SalesCreditMemoDetailCollection(
 					salescreditmemodetails.Skip(startRowIndex).Take(maximumRows).ToList()
 				);
-				return data;
 			}
 			return salescreditmemodetails;
 		}
@@ -79,8 +78,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static SalesCreditMemoDetail GetItem(int id)
 		{
-			SalesCreditMemoDetail salescreditmemodetail = SalesCreditMemoDetailDB.GetItem(id);
-			return salescreditmemodetail;
+			return SalesCreditMemoDetailDB.GetItem(id);
 		}
 		#endregion
 

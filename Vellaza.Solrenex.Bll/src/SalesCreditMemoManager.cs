@@ -66,10 +66,9 @@ namespace Vellaza.Solrenex.Bll
 			}
 			if (startRowIndex >= 0 && maximumRows > 0)
 			{
-				SalesCreditMemoCollection data = new SalesCreditMemoCollection(
+				return new SalesCreditMemoCollection(
 					salescreditmemos.Skip(startRowIndex).Take(maximumRows).ToList()
 				);
-				return data;
 			}
 			return salescreditmemos;
 		}
@@ -82,8 +81,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static SalesCreditMemo GetItem(int id)
 		{
-			SalesCreditMemo salescreditmemo = SalesCreditMemoDB.GetItem(id);
-			return salescreditmemo;
+			return SalesCreditMemoDB.GetItem(id);
 		}
 		#endregion
 

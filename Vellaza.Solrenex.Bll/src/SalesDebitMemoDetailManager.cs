@@ -61,10 +61,9 @@ namespace Vellaza.Solrenex.Bll
 			}
 			if (startRowIndex >= 0 && maximumRows > 0)
 			{
-				SalesDebitMemoDetailCollection data = new SalesDebitMemoDetailCollection(
+				return new SalesDebitMemoDetailCollection(
 					salesdebitmemodetails.Skip(startRowIndex).Take(maximumRows).ToList()
 				);
-				return data;
 			}
 			return salesdebitmemodetails;
 		}
@@ -77,8 +76,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static SalesDebitMemoDetail GetItem(int id)
 		{
-			SalesDebitMemoDetail salesdebitmemodetail = SalesDebitMemoDetailDB.GetItem(id);
-			return salesdebitmemodetail;
+			return SalesDebitMemoDetailDB.GetItem(id);
 		}
 		#endregion
 

@@ -92,8 +92,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesDebitMemo GetItem(int id)
         {
-            SalesDebitMemo salesdebitmemo = SalesDebitMemoDB.GetItem(id);
-            return salesdebitmemo;
+            return SalesDebitMemoDB.GetItem(id);
         }
 
         /* Use this section for methods that UPDATE data */

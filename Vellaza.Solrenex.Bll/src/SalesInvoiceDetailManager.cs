@@ -90,8 +90,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesInvoiceDetail GetItem(int id)
         {
-            SalesInvoiceDetail salesinvoicedetail = SalesInvoiceDetailDB.GetItem(id);
-            return salesinvoicedetail;
+            return SalesInvoiceDetailDB.GetItem(id);
         }
 
         /// <summary>
@@ -99,8 +98,7 @@ namespace Vellaza.Solrenex.Bll
         /// </summary>
         public static SalesInvoiceDetail GetItemBrowse(int id)
         {
-            SalesInvoiceDetail salesinvoicedetail = SalesInvoiceDetailDB.GetItemBrowse(id);
-            return salesinvoicedetail;
+            return SalesInvoiceDetailDB.GetItemBrowse(id);
         }
 
         /* Use this section for methods that UPDATE data */

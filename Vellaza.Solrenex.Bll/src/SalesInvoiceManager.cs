@@ -124,8 +124,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesInvoice GetItem(int myId)
         {
-            SalesInvoice myItem = SalesInvoiceDB.GetItem(myId);
-            return myItem;
+            return SalesInvoiceDB.GetItem(myId);
         }
 
         /// <summary>

@@ -116,8 +116,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesQuotationDetail GetItem(int myId)
         {
-            SalesQuotationDetail myItem = SalesQuotationDetailDB.GetItem(myId);
-            return myItem;
+            return SalesQuotationDetailDB.GetItem(myId);
         }
 
         /// <summary>

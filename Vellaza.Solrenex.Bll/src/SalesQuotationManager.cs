@@ -133,8 +133,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SalesQuotation GetItem(int id)
         {
-            SalesQuotation mySalesQuotation = SalesQuotationDB.GetItem(id);
-            return mySalesQuotation;
+            return SalesQuotationDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -125,8 +125,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Section GetItem(int id)
         {
-            Section mySection = SectionDB.GetItem(id);
-            return mySection;
+            return SectionDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -103,8 +103,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ServiceInvoiceDetail GetItem(int id)
         {
-            ServiceInvoiceDetail myServiceInvoiceDetail = ServiceInvoiceDetailDB.GetItem(id);
-            return myServiceInvoiceDetail;
+            return ServiceInvoiceDetailDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

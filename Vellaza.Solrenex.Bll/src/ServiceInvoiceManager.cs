@@ -86,8 +86,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ServiceInvoice GetItem(int id)
         {
-            ServiceInvoice myServiceInvoice = ServiceInvoiceDB.GetItem(id);
-            return myServiceInvoice;
+            return ServiceInvoiceDB.GetItem(id);
 
         }
 

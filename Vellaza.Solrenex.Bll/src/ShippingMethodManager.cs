@@ -82,8 +82,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ShippingMethod GetItem(int id)
         {
-            ShippingMethod myShippingMethod = ShippingMethodDB.GetItem(id);
-            return myShippingMethod;
+            return ShippingMethodDB.GetItem(id);
 
         }
 

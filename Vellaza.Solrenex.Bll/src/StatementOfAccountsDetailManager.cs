@@ -83,8 +83,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static StatementOfAccountsDetail GetItem(int id)
         {
-            StatementOfAccountsDetail myStatementOfAccountsDetail = StatementOfAccountsDetailDB.GetItem(id);
-            return myStatementOfAccountsDetail;
+            return StatementOfAccountsDetailDB.GetItem(id);
 
         }
 

@@ -151,8 +151,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierAccreditation GetItem(int id)
         {
-            SupplierAccreditation item = SupplierAccreditationDB.GetItem(id);
-            return item;
+            return SupplierAccreditationDB.GetItem(id);
         }
         /// <summary>
         /// Save (Insert or update) the Supplier Accreditation. 

@@ -148,8 +148,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierAddressesDetail GetItem(int id)
         {
-            SupplierAddressesDetail item = SupplierAddressesDetailDB.GetItem(id);
-            return item;
+            return SupplierAddressesDetailDB.GetItem(id);
         }
         /// <summary>
         /// Save (Insert or update) the Supplier Addresses. 

@@ -147,8 +147,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierCategoryDetail GetItem(int id)
         {
-            SupplierCategoryDetail item = SupplierCategoryDetailDB.GetItem(id);
-            return item;
+            return SupplierCategoryDetailDB.GetItem(id);
         }
         /// <summary>
         /// Save (Insert or update) the Supplie Category. 

@@ -134,8 +134,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierCategory GetItem(int id)
         {
-            SupplierCategory mySupplierCategory = SupplierCategoryDB.GetItem(id);
-            return mySupplierCategory;
+            return SupplierCategoryDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -119,8 +119,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SystemConfiguration GetItem(int id)
         {
-            SystemConfiguration mySystemConfiguration = SystemConfigurationDB.GetItem(id);
-            return mySystemConfiguration;
+            return SystemConfigurationDB.GetItem(id);
         }
         /// <summary>
         /// Save records an audit entry for both an insert and an update of a setting.

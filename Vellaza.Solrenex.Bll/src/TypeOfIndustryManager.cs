@@ -131,8 +131,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static TypeOfIndustry GetItem(int id)
         {
-            TypeOfIndustry myTypeOfIndustry = TypeOfIndustryDB.GetItem(id);
-            return myTypeOfIndustry;
+            return TypeOfIndustryDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

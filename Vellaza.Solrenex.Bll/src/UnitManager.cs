@@ -86,8 +86,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)] 
         public static Unit GetItem(int id)
         {
-            Unit unit = UnitDB.GetItem(id);
-            return unit;
+            return UnitDB.GetItem(id);
         }
         #endregion
 

@@ -78,8 +78,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Warehouse GetItem(int id)
         {
-            Warehouse myWarehouse = WarehouseDB.GetItem(id);
-            return myWarehouse;
+            return WarehouseDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -86,8 +86,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static WorkAccomplishment GetItem(int id)
         {
-            WorkAccomplishment myWorkAccomplishment = WorkAccomplishmentDB.GetItem(id);
-            return myWorkAccomplishment;
+            return WorkAccomplishmentDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

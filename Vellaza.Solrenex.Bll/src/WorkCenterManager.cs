@@ -74,8 +74,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static WorkCenter GetItem(int id)
         {
-            WorkCenter myWorkCenter = WorkCenterDB.GetItem(id);
-            return myWorkCenter;
+            return WorkCenterDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

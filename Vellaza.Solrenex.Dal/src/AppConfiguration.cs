@@ -23,8 +23,7 @@ namespace Vellaza.Solrenex.Dal
             DbProviderFactory factory = DbProviderFactories.GetFactory(settings.ProviderName);
             DbConnection connection = factory.CreateConnection();
             connection.ConnectionString = settings.ConnectionString;
-            DbCommand command = connection.CreateCommand();
-            return command;
+            return connection.CreateCommand();
         }
     }
 }

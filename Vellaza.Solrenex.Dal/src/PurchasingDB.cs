@@ -238,7 +238,7 @@ namespace Vellaza.Solrenex.Dal
         {
             // Disable is read from the row but is not sent by Save. Every column must be non-null,
             // because the typed getters throw on a database NULL.
-            var myPurchasing = new Purchasing
+            return new Purchasing
                         {
                             mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id")),
                             mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("code")),
@@ -246,7 +246,6 @@ namespace Vellaza.Solrenex.Dal
                             mPost = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("post")),
                             mDisable = myDataRecord.GetBoolean(myDataRecord.GetOrdinal("disable"))
                         };
-            return myPurchasing;
         }
         #endregion
     }
