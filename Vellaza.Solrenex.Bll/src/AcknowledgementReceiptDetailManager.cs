@@ -83,9 +83,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AcknowledgementReceiptDetail GetItem(int id)
         {
-            AcknowledgementReceiptDetail acknowledgementreceiptdetail = AcknowledgementReceiptDetailDB.GetItem(id);
-
-            return acknowledgementreceiptdetail;
+            return AcknowledgementReceiptDetailDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

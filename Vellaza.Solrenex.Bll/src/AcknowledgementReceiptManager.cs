@@ -76,9 +76,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static AcknowledgementReceipt GetItem(int id)
         {
-            AcknowledgementReceipt acknowledgementreceipt = AcknowledgementReceiptDB.GetItem(id);
-
-            return acknowledgementreceipt;
+            return AcknowledgementReceiptDB.GetItem(id);
         }
 
         /// <summary>

@@ -75,9 +75,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ActualAmountEntry GetItem(int id)
         {
-            ActualAmountEntry actualamountentry = ActualAmountEntryDB.GetItem(id);
-
-            return actualamountentry;
+            return ActualAmountEntryDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -116,9 +116,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static BudgetRequestDetail GetItem(int id)
 		{
-			BudgetRequestDetail budgetrequestdetail = BudgetRequestDetailDB.GetItem(id);
-			
-			return budgetrequestdetail;
+			return BudgetRequestDetailDB.GetItem(id);
 		}
 
 		

@@ -135,9 +135,7 @@ namespace Vellaza.Solrenex.Bll
 		[DataObjectMethod(DataObjectMethodType.Select, false)]
 		public static BudgetRequest GetItem(int id)
 		{
-			BudgetRequest budgetrequest = BudgetRequestDB.GetItem(id);
-			
-			return budgetrequest;
+			return BudgetRequestDB.GetItem(id);
 		}
 
 		

@@ -120,9 +120,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static CustomerAddressesDetail GetItem(int id)
         {
-            var customeraddressesdetail = CustomerAddressesDetailDB.GetItem(id);
-
-            return customeraddressesdetail;
+            return CustomerAddressesDetailDB.GetItem(id);
         } 
 
         #endregion

@@ -118,9 +118,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static CustomerPODetail GetItem(int id)
         {
-            var customerpodetail = CustomerPODetailDB.GetItem(id);
-
-            return customerpodetail;
+            return CustomerPODetailDB.GetItem(id);
         } 
 
         #endregion

@@ -111,9 +111,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static CustomerPO GetItem(int id)
         {
-            CustomerPO myCustomerPO = CustomerPODB.GetItem(id);   
-
-            return myCustomerPO;
+            return CustomerPODB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -102,9 +102,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static DateSignatoriesConfirmed GetItem(int id)
         {
-            DateSignatoriesConfirmed myDateSignatoriesConfirmed = DateSignatoriesConfirmedDB.GetItem(id);   
-
-            return myDateSignatoriesConfirmed;
+            return DateSignatoriesConfirmedDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

@@ -101,9 +101,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static DefaultApproverSignatories GetItem(int id)
         {
-            DefaultApproverSignatories myDefaultApproverSignatories = DefaultApproverSignatoriesDB.GetItem(id);   
-
-            return myDefaultApproverSignatories;
+            return DefaultApproverSignatoriesDB.GetItem(id);
         }
 
         [DataObjectMethod(DataObjectMethodType.Update, true)]

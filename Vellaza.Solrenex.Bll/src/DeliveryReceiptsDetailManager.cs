@@ -86,9 +86,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static DeliveryReceiptsDetail GetItem(int id)
         {
-            DeliveryReceiptsDetail deliveryreceiptsdetail = DeliveryReceiptsDetailDB.GetItem(id);
-
-            return deliveryreceiptsdetail;
+            return DeliveryReceiptsDetailDB.GetItem(id);
         }
 
         /// <summary>

@@ -85,9 +85,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static DeliveryReceipts GetItem(int id)
         {
-            DeliveryReceipts deliveryreceipts = DeliveryReceiptsDB.GetItem(id);
-
-            return deliveryreceipts;
+            return DeliveryReceiptsDB.GetItem(id);
         }
 
         /// <summary>

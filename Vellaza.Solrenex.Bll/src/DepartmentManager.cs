@@ -81,9 +81,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Department GetItem(int id)
         {
-            Department department = DepartmentDB.GetItem(id);
-
-            return department;
+            return DepartmentDB.GetItem(id);
         }
 
         /// <summary>

@@ -138,9 +138,7 @@ namespace Vellaza.Solrenex.Bll
         public static Division GetItem(int id)
         {
             // Null is passed back unchanged when no row matches, so callers must check for it.
-            Division myDivision = DivisionDB.GetItem(id);
-
-            return myDivision;
+            return DivisionDB.GetItem(id);
         }
  
 

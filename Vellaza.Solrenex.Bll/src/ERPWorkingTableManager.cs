@@ -136,9 +136,7 @@ namespace Vellaza.Solrenex.Bll
         public static ERPWorkingTable GetItem(int id)
         {
             // Null is passed back unchanged when no row matches.
-            ERPWorkingTable myERPWorkingTable = ERPWorkingTableDB.GetItem(id);
-
-            return myERPWorkingTable;
+            return ERPWorkingTableDB.GetItem(id);
         }
  
 

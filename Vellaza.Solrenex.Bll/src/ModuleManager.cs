@@ -87,9 +87,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Module GetItem(int id)
         {
-            Module myModule = ModuleDB.GetItem(id);
-
-            return myModule;
+            return ModuleDB.GetItem(id);
         }
         #endregion
         #endregion

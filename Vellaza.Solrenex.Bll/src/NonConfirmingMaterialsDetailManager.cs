@@ -80,9 +80,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static NonConfirmingMaterialsDetail GetItem(int id)
         {
-            NonConfirmingMaterialsDetail myNonConfirmingMaterialsDetail = NonConfirmingMaterialsDetailDB.GetItem(id);
-
-            return myNonConfirmingMaterialsDetail;
+            return NonConfirmingMaterialsDetailDB.GetItem(id);
         }
         #endregion
         #endregion

@@ -80,9 +80,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static NonConfirmingMaterials GetItem(int id)
         {
-            NonConfirmingMaterials myNonConfirmingMaterials = NonConfirmingMaterialsDB.GetItem(id);
-
-            return myNonConfirmingMaterials;
+            return NonConfirmingMaterialsDB.GetItem(id);
         }
         #endregion
         #endregion

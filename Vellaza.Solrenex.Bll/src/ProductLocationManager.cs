@@ -83,9 +83,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProductLocation GetItem(int id)
         {
-            ProductLocation productlocation = ProductLocationDB.GetItem(id);
-            
-            return productlocation;
+            return ProductLocationDB.GetItem(id);
         }
 
         /// <summary>

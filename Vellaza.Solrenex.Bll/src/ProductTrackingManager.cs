@@ -83,9 +83,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProductTracking GetItem(int id)
         {
-            ProductTracking producttracking = ProductTrackingDB.GetItem(id);
-            
-            return producttracking;
+            return ProductTrackingDB.GetItem(id);
         }
 
         /// <summary>

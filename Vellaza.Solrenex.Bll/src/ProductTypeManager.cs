@@ -82,9 +82,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ProductType GetItem(int id)
         {
-            ProductType productType = ProductTypeDB.GetItem(id);
-            
-            return productType;
+            return ProductTypeDB.GetItem(id);
         }
 
         /// <summary>

@@ -140,9 +140,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static PurchaseCharges GetItem(int id)
         {
-            PurchaseCharges myPurchaseCharges = PurchaseChargesDB.GetItem(id);
-
-            return myPurchaseCharges;
+            return PurchaseChargesDB.GetItem(id);
         }
 
         #endregion

@@ -40,9 +40,7 @@ namespace Vellaza.Solrenex.Bll
         #region MaterialInspection
         public static  Receipts GetMaterialInspectionMonitoringItem(int id)
         {
-             Receipts myData = ReceiptsDB.GetMaterialInspectionMonitoringItem(id);
-            
-             return myData;
+             return ReceiptsDB.GetMaterialInspectionMonitoringItem(id);
         }
         [DataObjectMethod(DataObjectMethodType.Update, true)]
         public static int SaveMaterialInspection(Receipts myReceipts)

@@ -100,16 +100,12 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static  ReceiptsMaterialBarcode GetItem(int id)
         {
-             ReceiptsMaterialBarcode myData = ReceiptsMaterialBarcodeDB.GetItem(id);
-            
-             return myData;
+             return ReceiptsMaterialBarcodeDB.GetItem(id);
         }
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReceiptsMaterialBarcode GetItemDetail(int id)
         {
-            ReceiptsMaterialBarcode myData = ReceiptsMaterialBarcodeDB.GetItemDetail(id);
-
-            return myData;
+            return ReceiptsMaterialBarcodeDB.GetItemDetail(id);
         }
 
         /// <summary>

@@ -194,9 +194,7 @@ namespace Vellaza.Solrenex.Bll
         {
             // This updates only the inspection deadline, with no validation and no audit. The
             // value returned is whatever the DB update reports.
-            int id = ReceivingDB.Update(myReceiving.mId, myReceiving.mInspectionTimeLimit);
-
-            return id;
+            return ReceivingDB.Update(myReceiving.mId, myReceiving.mInspectionTimeLimit);
         }
 
         #region AUDIT

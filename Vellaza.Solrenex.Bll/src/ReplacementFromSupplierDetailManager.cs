@@ -96,9 +96,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static  ReplacementFromSupplierDetail GetItem(int id)
         {
-             ReplacementFromSupplierDetail myData = ReplacementFromSupplierDetailDB.GetItem(id);
-            
-             return myData;
+             return ReplacementFromSupplierDetailDB.GetItem(id);
         }
 
 

@@ -75,9 +75,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReturnToSupplier GetItem(int id)
         {
-            ReturnToSupplier myReturnToSupplier = ReturnToSupplierDB.GetItem(id);
-
-            return myReturnToSupplier;
+            return ReturnToSupplierDB.GetItem(id);
         }
 
 

@@ -73,9 +73,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static ReturnToSupplierShippingLabel GetItem(int id)
         {
-            ReturnToSupplierShippingLabel myReturnToSupplierShippingLabel = ReturnToSupplierShippingLabelDB.GetItem(id);
-
-            return myReturnToSupplierShippingLabel;
+            return ReturnToSupplierShippingLabelDB.GetItem(id);
         }
 
 

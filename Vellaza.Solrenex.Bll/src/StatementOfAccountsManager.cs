@@ -77,9 +77,7 @@ namespace Vellaza.Solrenex.Bll
 		[System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
 		public static StatementOfAccounts GetItem(int id)
 		{
-			StatementOfAccounts myStatementOfAccounts = StatementOfAccountsDB.GetItem(id);
-
-			return myStatementOfAccounts;
+			return StatementOfAccountsDB.GetItem(id);
 		}
 
 

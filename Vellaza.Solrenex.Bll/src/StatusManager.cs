@@ -98,9 +98,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Status GetItem(int id)
         {
-            Status myStatus = StatusDB.GetItem(id);
-
-            return myStatus;
+            return StatusDB.GetItem(id);
         }
 
         #endregion

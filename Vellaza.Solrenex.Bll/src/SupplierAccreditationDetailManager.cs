@@ -99,9 +99,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierAccreditationDetail GetItem(int id)
         {
-            SupplierAccreditationDetail mySupplierAccreditationDetail = SupplierAccreditationDetailDB.GetItem(id);
-
-            return mySupplierAccreditationDetail;
+            return SupplierAccreditationDetailDB.GetItem(id);
         }
 
         #endregion

@@ -85,9 +85,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static Supplier GetItem(int id)
         {
-            Supplier supplier = SupplierDB.GetItem(id);
-
-            return supplier;
+            return SupplierDB.GetItem(id);
         }
 
         #endregion

@@ -75,9 +75,7 @@ namespace Vellaza.Solrenex.Bll
 		[System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, false)]
 		public static SupplierStatementOfAccountDetail GetItem(int id)
 		{
-			SupplierStatementOfAccountDetail mySupplierStatementOfAccountDetail = SupplierStatementOfAccountDetailDB.GetItem(id);
-
-			return mySupplierStatementOfAccountDetail;
+			return SupplierStatementOfAccountDetailDB.GetItem(id);
 		}
 
 

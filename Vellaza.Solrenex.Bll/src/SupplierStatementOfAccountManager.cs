@@ -109,9 +109,7 @@ namespace Vellaza.Solrenex.Bll
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public static SupplierStatementOfAccount GetItem(int id)
         {
-            SupplierStatementOfAccount mySupplierStatementOfAccount = SupplierStatementOfAccountDB.GetItem(id);
-
-            return mySupplierStatementOfAccount;
+            return SupplierStatementOfAccountDB.GetItem(id);
         }
 
         #endregion

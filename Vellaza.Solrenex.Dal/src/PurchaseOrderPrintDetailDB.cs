@@ -276,7 +276,7 @@ namespace Vellaza.Solrenex.Dal
         {
             // Every column is read with a typed getter that throws on a database NULL, so the
             // procedures must return non-null values for all six columns.
-            PurchaseOrderPrintDetail myPurchaseOrderPrintDetail = new PurchaseOrderPrintDetail
+            return new PurchaseOrderPrintDetail
                         {
 				            mId = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "id")),
 				            mPurchaseOrderId = myDataRecord.GetInt32(i: myDataRecord.GetOrdinal(name: "purchase_order_id")),
@@ -285,8 +285,6 @@ namespace Vellaza.Solrenex.Dal
 				            mPrintedBy = myDataRecord.GetString(i: myDataRecord.GetOrdinal(name: "printed_by")),
 				            mStatus = myDataRecord.GetString(i: myDataRecord.GetOrdinal(name: "status"))
                         };
-
-            return myPurchaseOrderPrintDetail;
         }
         #endregion
 

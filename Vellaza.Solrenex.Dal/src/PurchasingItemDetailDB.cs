@@ -121,7 +121,7 @@ namespace Vellaza.Solrenex.Dal
         {
             // Reads thirteen named columns. The quantities map to decimal and the ids to int, and
             // each getter throws if the column holds a database NULL or a value of another type.
-            var myPurchasingItemDetail = new PurchasingItemDetail
+            return new PurchasingItemDetail
                                              {
                                                  mId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("id")),
                                                  mSupplierId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("supplier_id")),
@@ -137,8 +137,6 @@ namespace Vellaza.Solrenex.Dal
                                                  mCanvassDetailSupplierId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("canvass_detail_supplier_id")),
                                                  mCanvassDetailCurrencyId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("canvass_detail_currency_id"))
                                              };
-
-            return myPurchasingItemDetail;
         }
         #endregion
 
