@@ -188,7 +188,7 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = myBudgetRequestDetail.mUserId;
-            myAudit.mTableId = (short)Tables.BudgetRequestDetail_93;
+            myAudit.mTableId = (short)Tables.syBa_BudgetRequestDetail;
             myAudit.mRowId = id;
             myAudit.mActionId = (byte)ActionsDone.Insert_1;
             AuditDB.Save(myAudit);
@@ -198,7 +198,7 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = myBudgetRequestDetail.mUserId;
-            myAudit.mTableId = (short)Tables.BudgetRequestDetail_93;
+            myAudit.mTableId = (short)Tables.syBa_BudgetRequestDetail;
             myAudit.mRowId = myBudgetRequestDetail.mId;
             myAudit.mActionId = (byte)ActionsDone.Delete_3;
             AuditDB.Save(myAudit);

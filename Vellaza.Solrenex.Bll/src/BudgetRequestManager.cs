@@ -286,7 +286,7 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = myBudgetRequest.mUserId;
-            myAudit.mTableId = (short)Tables.BudgetRequest_100;
+            myAudit.mTableId = (short)Tables.syBa_BudgetRequest;
             myAudit.mRowId = id;
             myAudit.mActionId = (byte)ActionsDone.Insert_1;
             AuditDB.Save(myAudit);
@@ -296,7 +296,7 @@ namespace Vellaza.Solrenex.Bll
         {
             Audit myAudit = new Audit();
             myAudit.mUserId = myBudgetRequest.mUserId;
-            myAudit.mTableId = (short)Tables.BudgetRequest_100;
+            myAudit.mTableId = (short)Tables.syBa_BudgetRequest;
             myAudit.mRowId = myBudgetRequest.mId;
             myAudit.mActionId = (byte)ActionsDone.Delete_3;
             AuditDB.Save(myAudit);

@@ -411,11 +411,10 @@ namespace Vellaza.Solrenex.BusinessEntities
         SalesBillingStatement = syBa_SalesBillingStatement,
         ShippingMethod = syBa_ShippingMethod,
         StatementOfAccountsDetail = syBa_StatementOfAccountsDetail,
-        budget_request_detail = syBa_BudgetRequestDetail, BudgetRequestDetail_93 = syBa_BudgetRequestDetail,
+        budget_request_detail = syBa_BudgetRequestDetail,
         Module = syBa_Module,
         tWorkAccomplishment = syBa_WorkAccomplishment,
         ServiceInvoice = syBa_ServiceInvoice,
-        BudgetRequest_100 = syBa_BudgetRequest,
 
         /// <summary>
         /// Tables with no member above get new ids, after the highest one.
