@@ -67,7 +67,7 @@ namespace Vellaza.Solrenex.Bll
             // maximumRows 10 returns items 20 to 29, or fewer near the end.
             if (startRowIndex >= 0 && maximumRows > 0)
             {
-                return new SupplierCollection((IList<Supplier>) supplierCollection.Skip(startRowIndex).Take(maximumRows).ToList());
+                return new SupplierCollection(supplierCollection.Skip(startRowIndex).Take(maximumRows).ToList());
             }
 
             return supplierCollection;

@@ -210,14 +210,14 @@ namespace Vellaza.Solrenex.Dal
                 Helpers.CreateParameter(cmdSave, DbType.Int32, "@prepared_by_id", myCustomerPO.mPreparedById);
                 // DBNull.Value.ToString() gives an empty string, so a null CancelledBy is stored
                 // as "" and not as NULL.
-                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_by", myCustomerPO.mCancelledBy ?? ((Object)DBNull.Value).ToString());
+                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_by", myCustomerPO.mCancelledBy ?? DBNull.Value.ToString());
                 // An unset cancel date (MinValue) is stored as NULL, since MinValue falls outside
                 // the SQL Server datetime range.
                 if (myCustomerPO.mCancelledDate != DateTime.MinValue)
                     Helpers.CreateParameter(cmdSave, DbType.DateTime, "@cancelled_date", myCustomerPO.mCancelledDate);
                 else
                     Helpers.CreateParameter(cmdSave, DbType.DateTime, "@cancelled_date", DBNull.Value);
-                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_remarks", myCustomerPO.mCancelledRemarks ?? ((Object)DBNull.Value).ToString());
+                Helpers.CreateParameter(cmdSave, DbType.String, "@cancelled_remarks", myCustomerPO.mCancelledRemarks ?? DBNull.Value.ToString());
                 //Create all the other parameters
                 Helpers.SetSaveParameters(cmdSave, myCustomerPO);
                 cmdSave.Connection.Open();

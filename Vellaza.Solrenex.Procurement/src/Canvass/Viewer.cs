@@ -96,7 +96,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
         private void SavePrintHistory(ReportDocument report, CrystalDecisions.Windows.Forms.CrystalReportViewer viewer)
         {
             Bitmap printscreen = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
-            Graphics graphics = Graphics.FromImage(printscreen as Image);
+            Graphics graphics = Graphics.FromImage(printscreen);
             graphics.CopyFromScreen(0, 0, 0, 0, printscreen.Size);
             System.IO.Stream stream = report.ExportToStream(ExportFormatType.PortableDocFormat);
             byte[] bytes = new byte[16384];
@@ -115,7 +115,7 @@ namespace Vellaza.Solrenex.Procurement.Canvass
                 hp.mReportName = report.ToString();
                 hp.mPrintBy = SessionUtil.user_full_name;
                 hp.mRemarks = this.GetType().FullName + " - " + report.ToString();
-                hp.mScreenCapture = FileUtil.ImageToByte(printscreen as Image);
+                hp.mScreenCapture = FileUtil.ImageToByte(printscreen);
                 hp.mPdfFile = ms.ToArray();
                 hp.mUserFullName = SessionUtil.user_full_name;
                 HistoryPrintManager.Save(hp);

@@ -75,7 +75,7 @@ namespace Vellaza.Solrenex.Sales.CollectionReceipts
         private void SavePrintHistory()
         {
             Bitmap printscreen = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
-            Graphics graphics = Graphics.FromImage(printscreen as Image);
+            Graphics graphics = Graphics.FromImage(printscreen);
             graphics.CopyFromScreen(0, 0, 0, 0, printscreen.Size);
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
             {
@@ -87,7 +87,7 @@ namespace Vellaza.Solrenex.Sales.CollectionReceipts
                 hp.mReportName = rd.ToString();
                 hp.mPrintBy = SessionUtil.user_full_name;
                 hp.mRemarks = this.GetType().FullName + " - " + rd.ToString();
-                hp.mScreenCapture = FileUtil.ImageToByte(printscreen as Image);
+                hp.mScreenCapture = FileUtil.ImageToByte(printscreen);
                 hp.mPdfFile = ms.ToArray();
                 hp.mUserFullName = SessionUtil.user_full_name;
                 HistoryPrintManager.Save(hp);

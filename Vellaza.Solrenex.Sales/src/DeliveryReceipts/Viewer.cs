@@ -103,7 +103,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
         {
             // Captures the whole primary screen, not just this form.
             Bitmap printscreen = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
-            Graphics graphics = Graphics.FromImage(printscreen as Image);
+            Graphics graphics = Graphics.FromImage(printscreen);
             graphics.CopyFromScreen(0, 0, 0, 0, printscreen.Size);
             System.IO.Stream stream = rd.ExportToStream(ExportFormatType.PortableDocFormat);
             byte[] bytes = new byte[16384];
@@ -124,7 +124,7 @@ namespace Vellaza.Solrenex.Sales.DeliveryReceipts
                 hp.mReportName = rd.ToString();
                 hp.mPrintBy = SessionUtil.user_full_name;
                 hp.mRemarks = this.GetType().FullName + " - " + rd.ToString();
-                hp.mScreenCapture = FileUtil.ImageToByte(printscreen as Image);
+                hp.mScreenCapture = FileUtil.ImageToByte(printscreen);
                 hp.mPdfFile = ms.ToArray();
                 hp.mUserFullName = SessionUtil.user_full_name;
                 HistoryPrintManager.Save(hp);
