@@ -252,7 +252,7 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@company_names_id", myPaymentVoucher.mCompanyNamesId);
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@branch_id", myPaymentVoucher.mBranchId);
                 Helpers.CreateParameter(myCommand, DbType.DateTime, "@transaction_date", myPaymentVoucher.mTransactionDate);
-                Helpers.CreateParameter(myCommand, DbType.String, "@trx_no", myPaymentVoucher.mTrxNo);
+                Helpers.CreateParameter(myCommand, DbType.String, "@trx_no", myPaymentVoucher.mTrxNo != null && myPaymentVoucher.mTrxNo.StartsWith("PV", StringComparison.Ordinal) ? myPaymentVoucher.mTrxNo.Substring(2) : myPaymentVoucher.mTrxNo);
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@payment_type_id", myPaymentVoucher.mPaymentTypeId);
                 Helpers.CreateParameter(myCommand, DbType.String, "@or_number", myPaymentVoucher.mOrNumber);
                 Helpers.CreateParameter(myCommand, DbType.Int32, "@payee_information", myPaymentVoucher.mPayeeInformation);
@@ -363,8 +363,8 @@ namespace Vellaza.Pelnonix.Dal
             myPaymentVoucher.mDateCreated = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("date_created"));
             myPaymentVoucher.mTransactionDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("transaction_date"));
             // The "PV" prefix is added only when the voucher is loaded for display or editing. For
-            // example, a stored trx_no of "000123" becomes "PV000123". Save sends TrxNo back
-            // unchanged, so a voucher that was loaded here carries the prefix into @trx_no.
+            // example, a stored trx_no of "000123" becomes "PV000123". Save removes the prefix
+            // again before sending @trx_no.
             myPaymentVoucher.mTrxNo = "PV" + myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
             myPaymentVoucher.mPaymentTypeId = myDataRecord.GetInt32(myDataRecord.GetOrdinal("payment_type_id"));
             myPaymentVoucher.mOrNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("or_number"));
