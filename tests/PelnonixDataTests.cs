@@ -116,5 +116,16 @@ namespace Vellaza.Tests
             CashReceiptVoucherDB.Save(stored);
             Assert.Equal("CRV0001", CashReceiptVoucherDB.GetItem(id).mTrxNo);
         }
+
+        [Fact]
+        public void PayrollVoucherSearchAndCountKeepToThePayrollSetup()
+        {
+            PaymentVoucherPayrollDB.Save(new PaymentVoucherPayroll { mPayrollSetupId = 7, mGroupPayrollId = 3, mGroupPayrollIdName = "Office Staff" });
+            PaymentVoucherPayrollDB.Save(new PaymentVoucherPayroll { mPayrollSetupId = 8, mGroupPayrollId = 4, mGroupPayrollIdName = "Field Staff" });
+
+            var criteria = new PaymentVoucherPayrollCriteria { mPayrollSetupId = 7 };
+            Assert.Equal("Office Staff", PaymentVoucherPayrollDB.GetList(criteria).Single().mGroupPayrollIdName);
+            Assert.Equal(1, PaymentVoucherPayrollDB.SelectCountForGetList(criteria));
+        }
     }
 }

@@ -120,6 +120,8 @@ namespace Vellaza.Pelnonix.Dal
             {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spPaymentVoucherPayrollSearchList";
+                Helpers.CreateParameter(cmd, DbType.Int32, "@payroll_setup_id", paymentvoucherpayrollCriteria.mPayrollSetupId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@group_payroll_id", paymentvoucherpayrollCriteria.mGroupPayrollId);
 
                 cmd.Connection.Open();
 
@@ -155,6 +157,8 @@ namespace Vellaza.Pelnonix.Dal
                 prmRecordCount.ParameterName = "@record_count";
                 prmRecordCount.Value = 0;
                 cmd.Parameters.Add(prmRecordCount);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@payroll_setup_id", paymentvoucherpayrollCriteria.mPayrollSetupId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@group_payroll_id", paymentvoucherpayrollCriteria.mGroupPayrollId);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
