@@ -127,5 +127,16 @@ namespace Vellaza.Tests
             Assert.Equal("Office Staff", PaymentVoucherPayrollDB.GetList(criteria).Single().mGroupPayrollIdName);
             Assert.Equal(1, PaymentVoucherPayrollDB.SelectCountForGetList(criteria));
         }
+
+        [Fact]
+        public void CashReceiptVoucherInvoiceLinesComeBackWithTheirVoucherOnly()
+        {
+            CashReceiptVoucherSIDB.Save(new CashReceiptVoucherSI { mCashReceiptVoucherId = 1, mReceivingId = 11, mSalesType = "cash" });
+            CashReceiptVoucherSIDB.Save(new CashReceiptVoucherSI { mCashReceiptVoucherId = 2, mReceivingId = 12, mSalesType = "cash" });
+
+            var criteria = new CashReceiptVoucherSICriteria { mCashReceiptVoucherId = 1 };
+            Assert.Equal(11, CashReceiptVoucherSIDB.GetList(criteria).Single().mReceivingId);
+            Assert.Equal(1, CashReceiptVoucherSIDB.SelectCountForGetList(criteria));
+        }
     }
 }

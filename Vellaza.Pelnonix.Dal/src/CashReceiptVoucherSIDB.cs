@@ -55,6 +55,7 @@ namespace Vellaza.Pelnonix.Dal
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spCashReceiptVoucherSISearchList";
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@cash_receipt_voucher_id", cashreceiptvouchersiCriteria.mCashReceiptVoucherId);
 
                 myCommand.Connection.Open();
 
@@ -96,6 +97,7 @@ namespace Vellaza.Pelnonix.Dal
                 recordCount.ParameterName = "@record_count";
                 recordCount.Value = 0;
                 myCommand.Parameters.Add(recordCount);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@cash_receipt_voucher_id", cashreceiptvouchersiCriteria.mCashReceiptVoucherId);
 
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
