@@ -138,5 +138,16 @@ namespace Vellaza.Tests
             Assert.Equal(11, CashReceiptVoucherSIDB.GetList(criteria).Single().mReceivingId);
             Assert.Equal(1, CashReceiptVoucherSIDB.SelectCountForGetList(criteria));
         }
+
+        [Fact]
+        public void PettyCashCancellationSearchKeepsToTheCancelledVoucher()
+        {
+            PettyCashVoucherCancelledDB.Save(new PettyCashVoucherCancelled { mReferenceId = 5, mEncodedBy = "admin" });
+            PettyCashVoucherCancelledDB.Save(new PettyCashVoucherCancelled { mReferenceId = 6, mEncodedBy = "clerk" });
+
+            var criteria = new PettyCashVoucherCancelledCriteria { mReferenceId = 5 };
+            Assert.Equal("admin", PettyCashVoucherCancelledDB.GetList(criteria).Single().mEncodedBy);
+            Assert.Equal(1, PettyCashVoucherCancelledDB.SelectCountForGetList(criteria));
+        }
     }
 }

@@ -87,7 +87,9 @@ namespace Vellaza.Pelnonix.Dal
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPettyCashVoucherCancelledSearchList";
 
-                // The criteria argument is never passed on, so every call runs the same search.
+                // The search keeps to the cancelled voucher and the reversing entry of the criteria.
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@reference_id", pettycashvouchercancelledCriteria.mReferenceId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@reverse_id", pettycashvouchercancelledCriteria.mReverseId);
                 myCommand.Connection.Open();
 
                 // Create the DataReader
@@ -125,6 +127,8 @@ namespace Vellaza.Pelnonix.Dal
                 myParameter.ParameterName = "@record_count";
                 myParameter.Value = 0;
                 myCommand.Parameters.Add(myParameter);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@reference_id", pettycashvouchercancelledCriteria.mReferenceId);
+                Helpers.CreateParameter(myCommand, DbType.Int32, "@reverse_id", pettycashvouchercancelledCriteria.mReverseId);
                 myCommand.Connection.Open();
                 myCommand.ExecuteNonQuery();
                 myCommand.Connection.Close();
