@@ -31,6 +31,13 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void SearchesCountTheRowsTheirListsReturn()
+        {
+            var accepted = new StatusCriteria { mName = "Accepted" };
+            Assert.Equal((1, 1), (StatusDB.GetList(accepted).Count, StatusDB.SelectCountForGetList(accepted)));
+        }
+
+        [Fact]
         public void EntityBreakingARuleNeverReachesTheStore()
         {
             Assert.Throws<InvalidSaveOperationException>(() => WarehouseManager.Save(new Warehouse { mCode = "", mName = "No code" }));
