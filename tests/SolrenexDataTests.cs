@@ -35,6 +35,11 @@ namespace Vellaza.Tests
         {
             var accepted = new StatusCriteria { mName = "Accepted" };
             Assert.Equal((1, 1), (StatusDB.GetList(accepted).Count, StatusDB.SelectCountForGetList(accepted)));
+
+            AcknowledgementReceiptDB.Save(new AcknowledgementReceipt { mDate = new DateTime(2024, 3, 5) });
+            AcknowledgementReceiptDB.Save(new AcknowledgementReceipt { mDate = new DateTime(2024, 4, 5) });
+            var march = new AcknowledgementReceiptCriteria { mStartDate = new DateTime(2024, 3, 1), mEndDate = new DateTime(2024, 3, 31) };
+            Assert.Equal((1, 1), (AcknowledgementReceiptDB.GetList(march).Count, AcknowledgementReceiptDB.SelectCountForGetList(march)));
         }
 
         [Fact]
