@@ -40,6 +40,10 @@ namespace Vellaza.Tests
             AcknowledgementReceiptDB.Save(new AcknowledgementReceipt { mDate = new DateTime(2024, 4, 5) });
             var march = new AcknowledgementReceiptCriteria { mStartDate = new DateTime(2024, 3, 1), mEndDate = new DateTime(2024, 3, 31) };
             Assert.Equal((1, 1), (AcknowledgementReceiptDB.GetList(march).Count, AcknowledgementReceiptDB.SelectCountForGetList(march)));
+
+            ReceiptsMaterialBarcodeDB.Save(new ReceiptsMaterialBarcode { mGenerateCode = "B-1", mSerialNo = "S-1" });
+            var before = new ReceiptsMaterialBarcodeCriteria { mStartDate = march.mStartDate, mEndDate = march.mEndDate };
+            Assert.Equal((0, 0), (ReceiptsMaterialBarcodeDB.GetList(before).Count, ReceiptsMaterialBarcodeDB.SelectCountForGetList(before)));
         }
 
         [Fact]
