@@ -47,6 +47,15 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ANewSettingIsSavedAndAuditedUnderTheIdItIsGiven()
+        {
+            int id = SystemConfigurationManager.Save(new SystemConfiguration { mMetaField = "smtp_host", mMetaValue = "localhost", mUserId = 1 });
+
+            Assert.Equal("smtp_host", SystemConfigurationManager.GetItem(id).mMetaField);
+            Assert.Equal(id, Rows("SELECT * FROM syBa_Audit WHERE action_id = 1").Rows.Cast<DataRow>().Single()["row_id"]);
+        }
+
+        [Fact]
         public void EntityBreakingARuleNeverReachesTheStore()
         {
             Assert.Throws<InvalidSaveOperationException>(() => WarehouseManager.Save(new Warehouse { mCode = "", mName = "No code" }));
