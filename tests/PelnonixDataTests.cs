@@ -100,6 +100,20 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void PayeeLedgerLinkAuditNamesThePaymentVoucherColumn()
+        {
+            int id = PaymentVoucherPLDManager.Save(new PaymentVoucherPLD { mPaymentVoucherId = 3, mPayeeInformationLedgerDetailsId = 7, mUserFullName = "System Administrator" });
+            PaymentVoucherPLD stored = PaymentVoucherPLDManager.GetItem(id);
+            stored.mPaymentVoucherId = 4;
+            stored.mUserFullName = "System Administrator";
+            PaymentVoucherPLDManager.Save(stored);
+
+            DataRow change = Rows("SELECT * FROM qaQt_Audit WHERE row_id = " + id + " AND action = 2").Rows.Cast<DataRow>().Single();
+            Assert.Equal("payment_voucher_id", change["field"]);
+            Assert.Equal("3 -> 4", (string)change["old_value"] + " -> " + (string)change["new_value"]);
+        }
+
+        [Fact]
         public void DeleteOfUnknownIdReturnsZeroAndWritesNoAudit()
         {
             Assert.Equal(0, AccountTypeManager.Delete(new AccountType { mId = 4242 }));

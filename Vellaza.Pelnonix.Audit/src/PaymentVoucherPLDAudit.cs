@@ -22,9 +22,7 @@ namespace Vellaza.Pelnonix.Audit
             {
                 audit = new Audit();
                 LoadCommonData(ref audit, paymentvoucherpld);
-                    // The field label is written exactly as this string, and audit consumers see
-                    // this name for the voucher id change.
-                    audit.mField="cash_receipt_voucher_id";
+                    audit.mField="payment_voucher_id";
                 audit.mOldValue = paymentvoucherpldOld.mPaymentVoucherId.ToString() ;
                 audit.mNewValue = paymentvoucherpld.mPaymentVoucherId.ToString();
                 audits.Add(audit);
