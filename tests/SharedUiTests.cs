@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using Vellaza.Pelnonix.Utilities;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Controls;
@@ -41,6 +43,25 @@ namespace Vellaza.Tests
             ControlUtil.TextBoxNumericDecimal_KeyPress(null, decimalKey);
             Assert.Equal(droppedByInt, intKey.Handled);
             Assert.Equal(droppedByDecimal, decimalKey.Handled);
+        }
+
+        [Fact]
+        public void ArrowKeysInAGridMoveToTheCellOnTheirSide()
+        {
+            var grid = new UltraGrid();
+            var form = new Form();
+            form.Controls.Add(grid);
+            form.Show();
+            grid.SetDataBinding(new List<Vellaza.Pelnonix.BusinessEntities.AccountType> { new Vellaza.Pelnonix.BusinessEntities.AccountType() }, null, false);
+            grid.KeyDown += ControlUtil.ultraGrid_KeyDown;
+            grid.Rows[0].Cells[2].Activate();
+            MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.Right) });
+            Assert.Equal(3, grid.ActiveCell.Column.Index);
+            keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.Left) });
+            keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.Left) });
+            Assert.Equal(1, grid.ActiveCell.Column.Index);
         }
 
         [Fact]

@@ -290,12 +290,12 @@ namespace Vellaza.Pelnonix.Utilities
             switch (key)
             {
                 case Keys.Right:
-                    grid.PerformAction(UltraGridAction.PrevCell, false, false);
+                    grid.PerformAction(UltraGridAction.NextCell, false, false);
                     grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
                     e.Handled = true;
                     break;
                 case Keys.Left:
-                    grid.PerformAction(UltraGridAction.NextCell, false, false);
+                    grid.PerformAction(UltraGridAction.PrevCell, false, false);
                     grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
 
                     e.Handled = true;
