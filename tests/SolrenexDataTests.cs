@@ -81,6 +81,17 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void StatementTextFilledOrClearedIsAuditedWithAnEmptySide()
+        {
+            var audits = Vellaza.Solrenex.Audit.StatementOfAccountsAudit.Audit(
+                new StatementOfAccounts { mRemarks = "Paid in full" },
+                new StatementOfAccounts { mNotes = "Net 30" });
+
+            Assert.Equal(new[] { ("remarks", "", "Paid in full"), ("notes", "Net 30", "") },
+                audits.Select(a => (a.mField, a.mOldValue, a.mNewValue)));
+        }
+
+        [Fact]
         public void PurchaseOrderIsSavedWithItsLinesAndAudited()
         {
             var order = new PurchaseOrder { mUserId = 1, mUserFullName = "System Administrator" };

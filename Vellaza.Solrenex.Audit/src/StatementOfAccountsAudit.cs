@@ -61,10 +61,10 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
                 audit.mField = "attention";
-                // Values are written as ToString text, so the old and new values show the stored
-                // text of each version.
-                audit.mOldValue = statementofaccountsOld.mAttention.ToString();
-                audit.mNewValue = statementofaccounts.mAttention.ToString();
+                // Values are written as text, a null one as an empty string, so the old and new
+                // values show the stored text of each version.
+                audit.mOldValue = statementofaccountsOld.mAttention ?? string.Empty;
+                audit.mNewValue = statementofaccounts.mAttention ?? string.Empty;
 
                 audits.Add(audit);
             }
@@ -73,8 +73,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
                 audit.mField = "remarks";
-                audit.mOldValue = statementofaccountsOld.mRemarks.ToString();
-                audit.mNewValue = statementofaccounts.mRemarks.ToString();
+                audit.mOldValue = statementofaccountsOld.mRemarks ?? string.Empty;
+                audit.mNewValue = statementofaccounts.mRemarks ?? string.Empty;
 
                 audits.Add(audit);
             }
@@ -93,8 +93,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
                 audit.mField = "subject_for_email";
-                audit.mOldValue = statementofaccountsOld.mSubjectForEmail.ToString();
-                audit.mNewValue = statementofaccounts.mSubjectForEmail.ToString();
+                audit.mOldValue = statementofaccountsOld.mSubjectForEmail ?? string.Empty;
+                audit.mNewValue = statementofaccounts.mSubjectForEmail ?? string.Empty;
 
                 audits.Add(audit);
             }
@@ -103,8 +103,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
                 audit.mField = "notes";
-                audit.mOldValue = statementofaccountsOld.mNotes.ToString();
-                audit.mNewValue = statementofaccounts.mNotes.ToString();
+                audit.mOldValue = statementofaccountsOld.mNotes ?? string.Empty;
+                audit.mNewValue = statementofaccounts.mNotes ?? string.Empty;
 
                 audits.Add(audit);
             }
@@ -123,8 +123,8 @@ namespace Vellaza.Solrenex.Audit
                 audit = new Audit();
                 LoadCommonData(ref audit, statementofaccounts);
                 audit.mField = "required_type";
-                audit.mOldValue = statementofaccountsOld.mRequiredType.ToString();
-                audit.mNewValue = statementofaccounts.mRequiredType.ToString();
+                audit.mOldValue = statementofaccountsOld.mRequiredType ?? string.Empty;
+                audit.mNewValue = statementofaccounts.mRequiredType ?? string.Empty;
 
                 audits.Add(audit);
             }
