@@ -701,7 +701,7 @@ namespace Vellaza.Pelnonix.Dal
                 Helpers.CreateParameter(cmd, DbType.DateTime, "@date_created", myAccountsPayable.mDateCreated);
                 Helpers.CreateParameter(cmd, DbType.DateTime, "@delivery_date", myAccountsPayable.mDeliveryDate);
                 Helpers.CreateParameter(cmd, DbType.DateTime, "@due_date", myAccountsPayable.mDueDate);
-                Helpers.CreateParameter(cmd, DbType.String, "@trx_no", myAccountsPayable.mTrxNo);
+                Helpers.CreateParameter(cmd, DbType.String, "@trx_no", myAccountsPayable.mTrxNo != null && myAccountsPayable.mTrxNo.StartsWith("AP", StringComparison.Ordinal) ? myAccountsPayable.mTrxNo.Substring(2) : myAccountsPayable.mTrxNo);
                 Helpers.CreateParameter(cmd, DbType.String, "@dr_no", myAccountsPayable.mDrNo);
                 Helpers.CreateParameter(cmd, DbType.String, "@si_no", myAccountsPayable.mSiNo);
                 Helpers.CreateParameter(cmd, DbType.String, "@rr_no", myAccountsPayable.mRrNo);

@@ -505,7 +505,7 @@ namespace Vellaza.Pelnonix.Dal
 				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@date_created", myAccountsReceivable.mDateCreated);
 				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@delivery_date", myAccountsReceivable.mDeliveryDate);
 				Helpers.CreateParameter(dbCommand, DbType.DateTime, "@due_date", myAccountsReceivable.mDueDate);
-				Helpers.CreateParameter(dbCommand, DbType.String, "@trx_no", myAccountsReceivable.mTrxNo);
+				Helpers.CreateParameter(dbCommand, DbType.String, "@trx_no", myAccountsReceivable.mTrxNo != null && myAccountsReceivable.mTrxNo.StartsWith("AR", StringComparison.Ordinal) ? myAccountsReceivable.mTrxNo.Substring(2) : myAccountsReceivable.mTrxNo);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@dr_no", myAccountsReceivable.mDrNo);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@si_no", myAccountsReceivable.mSiNo);
 				Helpers.CreateParameter(dbCommand, DbType.String, "@rr_no", myAccountsReceivable.mRrNo);
@@ -620,8 +620,8 @@ namespace Vellaza.Pelnonix.Dal
             myAccountsReceivable.mDeliveryDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("delivery_date"));
             myAccountsReceivable.mDueDate = myDataRecord.GetDateTime(myDataRecord.GetOrdinal("due_date"));
             // The "AR" prefix is added on read only; the stored trx_no has no prefix. Example:
-            // stored "000123" shows as "AR000123". Saving an entity read here sends the prefixed
-            // value back.
+            // stored "000123" shows as "AR000123". Save takes the prefix off again before sending
+            // @trx_no.
             myAccountsReceivable.mTrxNo = "AR" + myDataRecord.GetString(myDataRecord.GetOrdinal("trx_no"));
             myAccountsReceivable.mDrNo = myDataRecord.GetString(myDataRecord.GetOrdinal("dr_no"));
             myAccountsReceivable.mSiNo = myDataRecord.GetString(myDataRecord.GetOrdinal("si_no"));

@@ -138,8 +138,7 @@ namespace Vellaza.SqlServerStandIn
         /// A voucher's save. A new one gets its trx_no from the module's active series (BIR Prefix
         /// No: module_prefix, state and doc_type set): the number after the highest one of that
         /// series already given, else start_number, padded with zeros to pad_left_value digits (the
-        /// readers put the prefix before it). An update keeps the stored number, since the caller
-        /// sends back the number as it read it, prefix and all.
+        /// readers put the prefix before it). An update keeps the stored number.
         /// </summary>
         private Result Numbered(string entity, string prefix, IList<DbParameter> parameters)
         {
