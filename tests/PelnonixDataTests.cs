@@ -132,36 +132,32 @@ namespace Vellaza.Tests
         }
 
         [Fact]
-        public void PayrollVoucherSearchAndCountKeepToThePayrollSetup()
+        public void SearchesAndTheirCountsKeepToTheCriteria()
         {
             PaymentVoucherPayrollDB.Save(new PaymentVoucherPayroll { mPayrollSetupId = 7, mGroupPayrollId = 3, mGroupPayrollIdName = "Office Staff" });
             PaymentVoucherPayrollDB.Save(new PaymentVoucherPayroll { mPayrollSetupId = 8, mGroupPayrollId = 4, mGroupPayrollIdName = "Field Staff" });
+            var payroll = new PaymentVoucherPayrollCriteria { mPayrollSetupId = 7 };
+            Assert.Equal(("Office Staff", 1), (PaymentVoucherPayrollDB.GetList(payroll).Single().mGroupPayrollIdName, PaymentVoucherPayrollDB.SelectCountForGetList(payroll)));
 
-            var criteria = new PaymentVoucherPayrollCriteria { mPayrollSetupId = 7 };
-            Assert.Equal("Office Staff", PaymentVoucherPayrollDB.GetList(criteria).Single().mGroupPayrollIdName);
-            Assert.Equal(1, PaymentVoucherPayrollDB.SelectCountForGetList(criteria));
-        }
-
-        [Fact]
-        public void CashReceiptVoucherInvoiceLinesComeBackWithTheirVoucherOnly()
-        {
             CashReceiptVoucherSIDB.Save(new CashReceiptVoucherSI { mCashReceiptVoucherId = 1, mReceivingId = 11, mSalesType = "cash" });
             CashReceiptVoucherSIDB.Save(new CashReceiptVoucherSI { mCashReceiptVoucherId = 2, mReceivingId = 12, mSalesType = "cash" });
+            var invoiceLines = new CashReceiptVoucherSICriteria { mCashReceiptVoucherId = 1 };
+            Assert.Equal((11, 1), (CashReceiptVoucherSIDB.GetList(invoiceLines).Single().mReceivingId, CashReceiptVoucherSIDB.SelectCountForGetList(invoiceLines)));
 
-            var criteria = new CashReceiptVoucherSICriteria { mCashReceiptVoucherId = 1 };
-            Assert.Equal(11, CashReceiptVoucherSIDB.GetList(criteria).Single().mReceivingId);
-            Assert.Equal(1, CashReceiptVoucherSIDB.SelectCountForGetList(criteria));
-        }
+            AccountsReceivableSalesDB.Save(new AccountsReceivableSales { mAccountsReceivableId = 1, mReceivingId = 21 });
+            AccountsReceivableSalesDB.Save(new AccountsReceivableSales { mAccountsReceivableId = 2, mReceivingId = 22 });
+            var salesLines = new AccountsReceivableSalesCriteria { mAccountsReceivableId = 1 };
+            Assert.Equal((21, 1), (AccountsReceivableSalesDB.GetList(salesLines).Single().mReceivingId, AccountsReceivableSalesDB.SelectCountForGetList(salesLines)));
 
-        [Fact]
-        public void PettyCashCancellationSearchKeepsToTheCancelledVoucher()
-        {
             PettyCashVoucherCancelledDB.Save(new PettyCashVoucherCancelled { mReferenceId = 5, mEncodedBy = "admin" });
             PettyCashVoucherCancelledDB.Save(new PettyCashVoucherCancelled { mReferenceId = 6, mEncodedBy = "clerk" });
+            var pettyCash = new PettyCashVoucherCancelledCriteria { mReferenceId = 5 };
+            Assert.Equal(("admin", 1), (PettyCashVoucherCancelledDB.GetList(pettyCash).Single().mEncodedBy, PettyCashVoucherCancelledDB.SelectCountForGetList(pettyCash)));
 
-            var criteria = new PettyCashVoucherCancelledCriteria { mReferenceId = 5 };
-            Assert.Equal("admin", PettyCashVoucherCancelledDB.GetList(criteria).Single().mEncodedBy);
-            Assert.Equal(1, PettyCashVoucherCancelledDB.SelectCountForGetList(criteria));
+            CashReceiptVoucherCancelledDB.Save(new CashReceiptVoucherCancelled { mReferenceId = 5, mEncodedBy = "admin" });
+            CashReceiptVoucherCancelledDB.Save(new CashReceiptVoucherCancelled { mReferenceId = 6, mEncodedBy = "clerk" });
+            var receipts = new CashReceiptVoucherCancelledCriteria { mReferenceId = 6 };
+            Assert.Equal(("clerk", 1), (CashReceiptVoucherCancelledDB.GetList(receipts).Single().mEncodedBy, CashReceiptVoucherCancelledDB.SelectCountForGetList(receipts)));
         }
     }
 }

@@ -144,9 +144,8 @@ namespace Vellaza.Pelnonix.Dal
             using (DbCommand dbCommand = AppConfiguration.CreateCommand())
             {
                 dbCommand.CommandType = CommandType.StoredProcedure;
-                // The criteria argument is not bound to any parameter here, so the procedure runs
-                // with its own defaults.
                 dbCommand.CommandText = "qaQt_spAccountsReceivableSalesSearchList";
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@accounts_receivable_id", accountsreceivablesalesCriteria.mAccountsReceivableId);
 
 
                 dbCommand.Connection.Open();
@@ -194,6 +193,7 @@ namespace Vellaza.Pelnonix.Dal
                 totalRowsParameter.Value = 0;
 
                 dbCommand.Parameters.Add(totalRowsParameter);
+                Helpers.CreateParameter(dbCommand, DbType.Int32, "@accounts_receivable_id", accountsreceivablesalesCriteria.mAccountsReceivableId);
 
                 dbCommand.Connection.Open();
                 dbCommand.ExecuteNonQuery();

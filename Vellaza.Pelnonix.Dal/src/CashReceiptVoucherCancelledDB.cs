@@ -76,6 +76,8 @@ namespace Vellaza.Pelnonix.Dal {
             using (DbCommand cmd = AppConfiguration.CreateCommand()) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledSearchList";
+                Helpers.CreateParameter(cmd, DbType.Int32, "@reference_id", cashreceiptvouchercancelledCriteria.mReferenceId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@reverse_id", cashreceiptvouchercancelledCriteria.mReverseId);
 
                 cmd.Connection.Open();
                 using (DbDataReader dr = cmd.ExecuteReader()) {
@@ -108,14 +110,15 @@ namespace Vellaza.Pelnonix.Dal {
                 prmRecordCount.ParameterName = "@record_count";
                 prmRecordCount.Value = 0;
                 cmd.Parameters.Add(prmRecordCount);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@reference_id", cashreceiptvouchercancelledCriteria.mReferenceId);
+                Helpers.CreateParameter(cmd, DbType.Int32, "@reverse_id", cashreceiptvouchercancelledCriteria.mReverseId);
 
                 cmd.Connection.Open();
                 cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
 
                 // The count arrives only through the @record_count output parameter, which is read
-                // after ExecuteNonQuery returns; the criteria argument is never sent, so the count
-                // covers the same unfiltered search that GetList reads.
+                // after ExecuteNonQuery returns; it covers the same search that GetList reads.
                 return (int)cmd.Parameters["@record_count"].Value;
             }
         }
