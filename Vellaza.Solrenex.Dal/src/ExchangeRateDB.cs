@@ -16,6 +16,7 @@ namespace Vellaza.Solrenex.Dal
             BusinessEntities.ExchangeRate exchangerate = null;
 
             using (System.Data.Common.DbCommand dbCommand = AppConfiguration.CreateCommand())
+            using (dbCommand.Connection)
             {
                 dbCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spExchangeRateSelectSingleItem";
@@ -43,6 +44,7 @@ namespace Vellaza.Solrenex.Dal
             BusinessEntities.ExchangeRateCollection MyExchangeRates = new BusinessEntities.ExchangeRateCollection();
 
             using (System.Data.Common.DbCommand dbCommand = AppConfiguration.CreateCommand())
+            using (dbCommand.Connection)
             {
                 dbCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spExchangeRateSearchList";
@@ -72,6 +74,7 @@ namespace Vellaza.Solrenex.Dal
         public static int SelectCountForGetList(BusinessEntities.ExchangeRate exchangerateCriteria)
         {
             using (System.Data.Common.DbCommand dbCommand = AppConfiguration.CreateCommand())
+            using (dbCommand.Connection)
             {
                 dbCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spExchangeRateSearchList";
@@ -100,6 +103,7 @@ namespace Vellaza.Solrenex.Dal
         {
             int result = 0;
             using (System.Data.Common.DbCommand dbCommand = AppConfiguration.CreateCommand())
+            using (dbCommand.Connection)
             {
                 dbCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spExchangeRateInsertUpdateSingleItem";
@@ -139,6 +143,7 @@ namespace Vellaza.Solrenex.Dal
         {
             int intRowAffected = 0;
             using (System.Data.Common.DbCommand dbCommand = AppConfiguration.CreateCommand())
+            using (dbCommand.Connection)
             {
                 dbCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 dbCommand.CommandText = "syBa_spExchangeRateDeleteSingleItem";
