@@ -36,6 +36,7 @@ namespace Vellaza.Solrenex.Dal
 			const string spName = "syBa_spSalesInvoiceDetailSelectSingleItem";
 
 			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			using (cmd.Connection)
 			{
 				cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = spName;		
@@ -66,6 +67,7 @@ namespace Vellaza.Solrenex.Dal
 			const string spName = "syBa_spSalesInvoiceDetailBrowseSelectSingleItem";
 
 			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			using (cmd.Connection)
 			{
 				cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = spName;
@@ -96,6 +98,7 @@ namespace Vellaza.Solrenex.Dal
 			const string spName = "syBa_spSalesInvoiceDetailSearchList";
 
 			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			using (cmd.Connection)
 			{
 			    cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = spName;			    
@@ -129,6 +132,7 @@ namespace Vellaza.Solrenex.Dal
 			const string spName = "syBa_spSalesInvoiceDetailSearchList";
 		
 			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			using (cmd.Connection)
 			{
 				cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = spName;
@@ -177,6 +181,7 @@ namespace Vellaza.Solrenex.Dal
 			const string spName = "syBa_spSalesInvoiceDetailInsertUpdateSingleItem";
 			
 			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			using (cmd.Connection)
 			{
 				cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = spName;
@@ -232,6 +237,7 @@ namespace Vellaza.Solrenex.Dal
 			const string spName = "syBa_spSalesInvoiceDetailDeleteSingleItem";
 			
 			using (DbCommand cmd = AppConfiguration.CreateCommand())
+			using (cmd.Connection)
 			{
 				cmd.CommandType = CommandType.StoredProcedure;
 				cmd.CommandText = spName;
