@@ -126,8 +126,8 @@ namespace Vellaza.Solrenex.Dal
         }
 
         /// <summary>
-        /// Calls the same search procedure as GetList, but passes the dates unchanged, so an unset
-        /// DateTime.MinValue date is not replaced by SqlDateTime.MinValue here.
+        /// Calls the same search procedure as GetList and, like it, sends an unset DateTime.MinValue
+        /// date as SqlDateTime.MinValue, since it is outside the SQL Server datetime range.
         /// </summary>
         public static ReceiptsMaterialBarcodeCollection GetListDetailBarcodeReport(ReceiptsMaterialBarcodeCriteria receiptsmaterialbarcodeCriteria)
         {
@@ -138,8 +138,8 @@ namespace Vellaza.Solrenex.Dal
                 DbCommand.CommandType = CommandType.StoredProcedure;
                 DbCommand.CommandText = "syBa_spReceiptsMaterialBarcodeSearchList";
 
-                Helpers.CreateParameter(DbCommand, DbType.DateTime, "@start_date", receiptsmaterialbarcodeCriteria.mStartDate);
-                Helpers.CreateParameter(DbCommand, DbType.DateTime, "@end_date", receiptsmaterialbarcodeCriteria.mEndDate);
+                Helpers.CreateParameter(DbCommand, DbType.DateTime, "@start_date", receiptsmaterialbarcodeCriteria.mStartDate == DateTime.MinValue ? SqlDateTime.MinValue.Value : receiptsmaterialbarcodeCriteria.mStartDate);
+                Helpers.CreateParameter(DbCommand, DbType.DateTime, "@end_date", receiptsmaterialbarcodeCriteria.mEndDate == DateTime.MinValue ? SqlDateTime.MinValue.Value : receiptsmaterialbarcodeCriteria.mEndDate);
 
                 Helpers.CreateParameter(DbCommand, DbType.Boolean, "@is_assigned", receiptsmaterialbarcodeCriteria.mIsBarcoded);
 
