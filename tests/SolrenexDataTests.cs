@@ -160,6 +160,14 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void InventoryDetailLineKeepsItsItemName()
+        {
+            Insert("ReceiptsInventoryDetail", ("item_code", "B-1"), ("item_name", "Hex bolt"), ("name", "Acme Supply"));
+
+            Assert.Equal("Hex bolt", ReceiptsDB.GetListReceiptsInventoryDetail(new ReceiptsCriteria()).Single().mName);
+        }
+
+        [Fact]
         public void EachAuditTrailListsOnlyItsOwnRows()
         {
             Vellaza.Pelnonix.Utilities.SessionUtil.user_id = 1;

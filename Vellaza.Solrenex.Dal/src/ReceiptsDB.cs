@@ -826,7 +826,7 @@ namespace Vellaza.Solrenex.Dal
                 myReceivings.mCode = myDataRecord.GetString(myDataRecord.GetOrdinal("item_code"));
                 myReceivings.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("item_name"));
                 myReceivings.mUnit = myDataRecord.GetString(myDataRecord.GetOrdinal("unit_name"));
-                myReceivings.mName = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
+                myReceivings.mSupplier = myDataRecord.GetString(myDataRecord.GetOrdinal("name"));
                 myReceivings.mRemarks = myDataRecord.GetString(myDataRecord.GetOrdinal("remarks"));
                 myReceivings.mRrNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("rr_no"));
                 myReceivings.mPoNumber = myDataRecord.GetString(myDataRecord.GetOrdinal("po_no"));
