@@ -328,6 +328,21 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void PettyCashLineEditedToZeroIsStoredAsZeroAndABlankNewLineIsNotStored()
+        {
+            var line = new PettyCashVoucherDetail { mChartOfAccountId = 1, mRemarks = "", mAmount = 150 };
+            var blank = new PettyCashVoucherDetail { mChartOfAccountId = 1, mRemarks = "" };
+            int id = PettyCashVoucherManager.Save(new PettyCashVoucher { mDateCreated = DateTime.Today, mRemarks = "", mUserFullName = "System Administrator",
+                mPettyCashVoucherDetailCollection = new PettyCashVoucherDetailCollection { line, blank } });
+            PettyCashVoucher voucher = PettyCashVoucherManager.GetItem(id);
+            voucher.mUserFullName = "System Administrator";
+            voucher.mPettyCashVoucherDetailCollection = new PettyCashVoucherDetailCollection { line, blank };
+            line.mAmount = 0;
+            PettyCashVoucherManager.Save(voucher);
+            Assert.Equal(new[] { 0.0 }, PettyCashVoucherDetailManager.GetList(new PettyCashVoucherDetailCriteria { mPettyCashVoucherId = id }).Select(l => l.mAmount));
+        }
+
+        [Fact]
         public void TransactionCloseListsTheEntriesThatCloseThePeriodsAccountsIntoTheirClosingAccount()
         {
             int summary = ChartOfAccountManager.Save(new ChartOfAccount { mCode = "3900", mName = "Income Summary" });

@@ -123,9 +123,9 @@ if (myPettyCashVoucher.mId != 0) //if it is not new
             {
                 foreach (PettyCashVoucherDetail pettycashvoucherdetail in myPettyCashVoucher.mPettyCashVoucherDetailCollection)
                 { 
-                    // Lines with an amount of zero are neither saved nor deleted here. An existing
-                    // zero-amount line keeps its stored values.
-                    if (pettycashvoucherdetail.mAmount == 0)
+                    // New lines with an amount of zero are not saved. An existing line is saved
+                    // whatever its amount, so one edited to zero stores zero.
+                    if (pettycashvoucherdetail.mAmount == 0 && pettycashvoucherdetail.mId == 0)
                         continue;
                     
                     // Uses the id returned by the save, so lines of a newly inserted voucher point
