@@ -328,7 +328,7 @@ namespace Vellaza.Tests
         }
 
         [Fact]
-        public void PettyCashLineEditedToZeroIsStoredAsZeroAndABlankNewLineIsNotStored()
+        public void AVoucherLineEditedToZeroIsStoredAsZeroAndABlankNewLineIsNotStored()
         {
             var line = new PettyCashVoucherDetail { mChartOfAccountId = 1, mRemarks = "", mAmount = 150 };
             var blank = new PettyCashVoucherDetail { mChartOfAccountId = 1, mRemarks = "" };
@@ -340,6 +340,29 @@ namespace Vellaza.Tests
             line.mAmount = 0;
             PettyCashVoucherManager.Save(voucher);
             Assert.Equal(new[] { 0.0 }, PettyCashVoucherDetailManager.GetList(new PettyCashVoucherDetailCriteria { mPettyCashVoucherId = id }).Select(l => l.mAmount));
+
+            // the A.P and A.R vouchers keep their lines the same way
+            var apLine = new AccountsPayableDetails { mChartOfAccountId = 1, mRemarks = "", mAmount = 150 };
+            var ap = new AccountsPayable { mCompanyNamesId = 1, mBranchId = 1, mDateCreated = DateTime.Today, mUserFullName = "admin", mCancelledBy = "",
+                mAccountsPayableDetailsCollection = new AccountsPayableDetailsCollection { apLine, new AccountsPayableDetails { mChartOfAccountId = 1, mRemarks = "" } } };
+            ap.mId = AccountsPayableManager.Save(ap);
+            ap = AccountsPayableManager.GetItem(ap.mId);
+            ap.mUserFullName = "admin";
+            ap.mAccountsPayableDetailsCollection = new AccountsPayableDetailsCollection { apLine };
+            apLine.mAmount = 0;
+            AccountsPayableManager.Save(ap);
+            Assert.Equal(new[] { 0.0 }, AccountsPayableDetailsManager.GetList(new AccountsPayableDetailsCriteria { mAccountsPayableId = ap.mId }).Select(l => l.mAmount));
+
+            var arLine = new AccountsReceivableDetails { mChartOfAccountId = 1, mAmount = 150 };
+            var ar = new AccountsReceivable { mCompanyNamesId = 1, mBranchId = 1, mDateCreated = DateTime.Today, mUserFullName = "admin", mCancelledBy = "",
+                mAccountsReceivableDetailsCollection = new AccountsReceivableDetailsCollection { arLine, new AccountsReceivableDetails { mChartOfAccountId = 1 } } };
+            ar.mId = AccountsReceivableManager.Save(ar);
+            ar = AccountsReceivableManager.GetItem(ar.mId);
+            ar.mUserFullName = "admin";
+            ar.mAccountsReceivableDetailsCollection = new AccountsReceivableDetailsCollection { arLine };
+            arLine.mAmount = 0;
+            AccountsReceivableManager.Save(ar);
+            Assert.Equal(new[] { 0.0 }, AccountsReceivableDetailsManager.GetList(new AccountsReceivableDetailsCriteria { mAccountsReceivableId = ar.mId }).Select(l => l.mAmount));
         }
 
         [Fact]

@@ -300,10 +300,9 @@ namespace Vellaza.Pelnonix.Bll
                 {
                     foreach (AccountsPayableDetails obj in myAccountsPayable.mAccountsPayableDetailsCollection)
                     {
-                        // Account lines with a zero amount are skipped entirely, so they are
-                        // neither inserted nor updated. An existing row whose amount was changed
-                        // to 0 keeps its old stored amount.
-                        if (obj.mAmount == 0) continue;
+                        // New account lines with a zero amount are not inserted. An existing
+                        // row is saved whatever its amount, so one changed to 0 stores 0.
+                        if (obj.mAmount == 0 && obj.mId == 0) continue;
 
                         obj.mAccountsPayableId = intAccountsPayableId;
                         obj.mUserFullName = myAccountsPayable.mUserFullName;

@@ -241,10 +241,9 @@ namespace Vellaza.Pelnonix.Bll
 				{
 					foreach (AccountsReceivableDetails myAccountsReceivableDetails in myAccountsReceivable.mAccountsReceivableDetailsCollection)
 					{
-						// A detail line with an amount of 0 is never saved or audited, whether it
-						// is new or already stored. An already stored line keeps its old values in
-						// the database.
-						if (myAccountsReceivableDetails.mAmount == 0)
+						// A new detail line with an amount of 0 is not saved or audited. An already
+						// stored line is saved whatever its amount, so one changed to 0 stores 0.
+						if (myAccountsReceivableDetails.mAmount == 0 && myAccountsReceivableDetails.mId == 0)
 						{
 							continue;	// skip saving
 						}
