@@ -158,6 +158,11 @@ namespace Vellaza.Tests
             CashReceiptVoucherCancelledDB.Save(new CashReceiptVoucherCancelled { mReferenceId = 6, mEncodedBy = "clerk" });
             var receipts = new CashReceiptVoucherCancelledCriteria { mReferenceId = 6 };
             Assert.Equal(("clerk", 1), (CashReceiptVoucherCancelledDB.GetList(receipts).Single().mEncodedBy, CashReceiptVoucherCancelledDB.SelectCountForGetList(receipts)));
+
+            PayeeInformationDB.Save(new PayeeInformation { mName = "Santos Trading", mPayeeType = "S", mTinNo = "111" });
+            PayeeInformationDB.Save(new PayeeInformation { mName = "Acme Trading", mPayeeType = "C", mTinNo = "222" });
+            var payees = new PayeeInformationCriteria { mPayeeType = "C" };
+            Assert.Equal(("222", 1), (PayeeInformationDB.GetList(payees).Single().mTinNo, PayeeInformationDB.SelectCountForGetList(payees)));
         }
     }
 }

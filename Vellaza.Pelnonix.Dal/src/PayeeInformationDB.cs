@@ -93,9 +93,11 @@ namespace Vellaza.Pelnonix.Dal
          using (DbCommand myCommand = AppConfiguration.CreateCommand())
          {
             myCommand.CommandType = CommandType.StoredProcedure;
-            // The criteria argument is not passed on, so the procedure runs with its own defaults
-            // and returns the same list whatever criteria are given.
+            // The search keeps to the name and payee type of the criteria; left unset, they filter
+            // nothing.
             myCommand.CommandText = "qaQt_spPayeeInformationSearchList";
+            Helpers.CreateParameter(myCommand, DbType.String, "@name", payeeinformationCriteria.mName);
+            Helpers.CreateParameter(myCommand, DbType.String, "@payee_type", payeeinformationCriteria.mPayeeType);
 
             myCommand.Connection.Open();
 
@@ -134,6 +136,8 @@ namespace Vellaza.Pelnonix.Dal
              myParameter.ParameterName = "@record_count";
              myParameter.Value = 0;
              myCommand.Parameters.Add(myParameter);
+            Helpers.CreateParameter(myCommand, DbType.String, "@name", payeeinformationCriteria.mName);
+            Helpers.CreateParameter(myCommand, DbType.String, "@payee_type", payeeinformationCriteria.mPayeeType);
 
             myCommand.Connection.Open();
             myCommand.ExecuteNonQuery();
