@@ -19,7 +19,8 @@ namespace Vellaza.Pelnonix.Dal {
                                              string encoded_by) {
             int result = 0;
             
-            using (DbCommand cmd = AppConfiguration.CreateCommand()) {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            using (cmd.Connection) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledInsertUpdateByIdEncodedBy";
                 
@@ -44,7 +45,8 @@ namespace Vellaza.Pelnonix.Dal {
         public static CashReceiptVoucherCancelled GetItem(int cashreceiptvouchercancelledId) {
             CashReceiptVoucherCancelled myCashReceiptVoucherCancelled = null;
             
-            using (DbCommand cmd = AppConfiguration.CreateCommand()) {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            using (cmd.Connection) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledSelectSingleItem";
                 
@@ -73,7 +75,8 @@ namespace Vellaza.Pelnonix.Dal {
         public static CashReceiptVoucherCancelledCollection GetList(CashReceiptVoucherCancelledCriteria cashreceiptvouchercancelledCriteria) {
             CashReceiptVoucherCancelledCollection myList = new CashReceiptVoucherCancelledCollection();
             
-            using (DbCommand cmd = AppConfiguration.CreateCommand()) {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            using (cmd.Connection) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledSearchList";
                 Helpers.CreateParameter(cmd, DbType.Int32, "@reference_id", cashreceiptvouchercancelledCriteria.mReferenceId);
@@ -100,7 +103,8 @@ namespace Vellaza.Pelnonix.Dal {
         #region SelectCountForGetList
         public static int SelectCountForGetList(CashReceiptVoucherCancelledCriteria cashreceiptvouchercancelledCriteria) {
             
-            using (DbCommand cmd = AppConfiguration.CreateCommand()) {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            using (cmd.Connection) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledSearchList";
 
@@ -136,7 +140,8 @@ namespace Vellaza.Pelnonix.Dal {
             
             int result = 0;
             
-            using (DbCommand cmd = AppConfiguration.CreateCommand()) {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            using (cmd.Connection) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledInsertUpdateSingleItem";
 
@@ -178,7 +183,8 @@ namespace Vellaza.Pelnonix.Dal {
         public static bool Delete(int id) {
             int result = 0;
             
-            using (DbCommand cmd = AppConfiguration.CreateCommand()) {
+            using (DbCommand cmd = AppConfiguration.CreateCommand())
+            using (cmd.Connection) {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "qaQt_spCashReceiptVoucherCancelledDeleteSingleItem";
 
