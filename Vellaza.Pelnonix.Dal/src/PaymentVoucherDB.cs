@@ -23,6 +23,7 @@ namespace Vellaza.Pelnonix.Dal
             PaymentVoucherCollection paymentvouchers = new PaymentVoucherCollection();
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherPrintVoucherAP";
@@ -62,6 +63,7 @@ namespace Vellaza.Pelnonix.Dal
             PaymentVoucherCollection paymentvouchers = new PaymentVoucherCollection();
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherSummary";
@@ -102,6 +104,7 @@ namespace Vellaza.Pelnonix.Dal
             PaymentVoucherCollection paymentvouchers = new PaymentVoucherCollection();
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherPrintVoucher";
@@ -136,6 +139,7 @@ namespace Vellaza.Pelnonix.Dal
             PaymentVoucher paymentvoucher = null;
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherSelectSingleItem";
@@ -168,6 +172,7 @@ namespace Vellaza.Pelnonix.Dal
             PaymentVoucherCollection paymentvouchers = new PaymentVoucherCollection();
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherSearchList";
@@ -201,6 +206,7 @@ namespace Vellaza.Pelnonix.Dal
         public static int SelectCountForGetList(PaymentVoucherCriteria paymentvoucherCriteria)
         {
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherSearchList";
@@ -245,6 +251,7 @@ namespace Vellaza.Pelnonix.Dal
             int id = 0;
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherInsertUpdateSingleItem";
@@ -332,6 +339,7 @@ namespace Vellaza.Pelnonix.Dal
             int rowsAffected = 0;
 
             using (DbCommand myCommand = AppConfiguration.CreateCommand())
+            using (myCommand.Connection)
             {
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.CommandText = "qaQt_spPaymentVoucherDeleteSingleItem";
