@@ -126,8 +126,8 @@ namespace Vellaza.Pelnonix.AccountsReceivable
         private void SearchListOpenReceiving_Load(object sender, EventArgs e)
         {
             ThemeUtil.ControlsWithoutUpperCase(this);
-            // The account, company, branch and customer lists are filled before the defaults are
-            // applied, so the default ids have items to match.
+            // The account, company, branch, customer and currency lists are filled before the
+            // defaults are applied, so the default ids have items to match.
             UltraComboUtil.ChartOfAccount(CoaIdultraCombo);
             UltraComboUtil.ChartOfAccount(TaxCoaIdultraCombo);
             UltraComboUtil.ChartOfAccount(DiscountultraCombo);
@@ -135,6 +135,7 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             UltraComboUtil.CompanyNames(CompanyultraCombo);
             UltraComboUtil.Branch(BranchultraCombo);
             UltraComboUtil.Customer(SupplierultraCombo);
+            UltraComboUtil.Currency(CurrencyIdultraCombo);
 
             // Only accounts whose module type contains "AR" are kept for the session.
             ChartOfAccountCollection myChartOfAccountCollection = new ChartOfAccountCollection(
@@ -148,7 +149,6 @@ namespace Vellaza.Pelnonix.AccountsReceivable
             LoadDefaultModuleSettings("AR");
 
             UltraComboUtil.TransactionBook(TransactionBookultraCombo, "AR");
-            UltraComboUtil.Currency(CurrencyIdultraCombo);
             UltraComboUtil.AtcCode(AtcCodeultraCombo);
 
             // The grid starts with the list for id 0 until a customer is picked.
