@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Vellaza.Pelnonix.Utilities;
+using Vellaza.Pelnonix.Win;
 using Vellaza.Solrenex.BusinessEntities;
 using Vellaza.Solrenex.Controls;
 using Vellaza.Solrenex.Dal;
@@ -11,7 +14,8 @@ using Xunit;
 namespace Vellaza.Tests
 {
     /// <summary>
-    /// The shared UI layer the modules rest on: access rights, key filters, the customer search.
+    /// The shared UI layer the modules rest on: access rights, key filters, the customer search,
+    /// the main window's menu panel.
     /// </summary>
     public class SharedUiTests : FreshStore
     {
@@ -98,6 +102,30 @@ namespace Vellaza.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search.mUltraGrid, new object[] { new KeyEventArgs(Keys.Enter) });
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search.mUltraGrid, new object[] { new KeyPressEventArgs('\r') });
             Assert.Equal("Maria Cruz;", chosen);
+        }
+
+        [Fact]
+        public void ClosingTheLastModuleWindowShowsTheMenuPanelAgain()
+        {
+            SessionUtil.user_id = 1;
+            SessionUtil.mUser = Vellaza.Pelnonix.Bll.UserManager.GetItem(1);
+            Global.Plugins.FindPlugins(Path.GetDirectoryName(new Uri(typeof(MasterForm).Assembly.CodeBase).LocalPath));
+            using (var master = new MasterForm())
+            {
+                var collapse = (ToolStripMenuItem)typeof(MasterForm).GetField("collapseMenuToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(master);
+                var closed = (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), master, "ChildForm_FormClosed");
+                // The windows get handles, as on screen, so that Close raises FormClosed.
+                master.Handle.ToString();
+                master.ViewModule("Warehouse");
+                master.ViewModule("AtcCode");
+                Form[] children = master.MdiChildren;
+                foreach (Form child in children) { child.Handle.ToString(); child.FormClosed += closed; }
+
+                Answering(children[0].Close);
+                Assert.False(collapse.Checked);
+                Answering(children[1].Close);
+                Assert.True(collapse.Checked);
+            }
         }
 
         [Fact]

@@ -337,10 +337,10 @@ namespace Vellaza.Pelnonix.Win
 
         private void ChildForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Runs for child forms, so MdiParent is this window. When the last child closes, the
-            // menu panel is shown again. While any child is still open, the panel is collapsed.
-            bool state = MdiParent.MdiChildren.Length == 0;
-            ((MasterForm)(MdiParent)).collapseMenuToolStripMenuItem.Checked = state;
+            // Runs on this window for its child forms. When the last child closes, the menu panel
+            // is shown again. While any child is still open, the panel is collapsed.
+            bool state = MdiChildren.Length == 0;
+            collapseMenuToolStripMenuItem.Checked = state;
 
         }
 
