@@ -371,6 +371,28 @@ namespace Vellaza.Tests
         }
 
         [Fact]
+        public void ServiceInvoiceWithAVatRateThatIsNotAWholeNumberIsSavedWithVatZero()
+        {
+            WorkAccomplishment(NewCustomer("Acme Builders"));
+            Series("SI");
+            Form form = Open(new Sales.ServiceInvoice.Default());
+
+            Answering(() => Call(form, "browsecustomButton_Click", form, EventArgs.Empty), picker =>
+            {
+                var list = Field<UltraGrid>(picker, "ultraGrid1");
+                list.ActiveRow = list.Rows[0];
+                Call(picker, "Selectbutton_Click", picker, EventArgs.Empty);
+            });
+            Field<DataGridView>(form, "ItemsdataGridView").Rows[0].Cells["mGrossAmount"].Value = 1120m;
+            Field<RadioButton>(form, "VatcheckBox").Checked = true;
+            Field<TextBox>(form, "VATValuetextBox").Text = "12.5";
+            int id = SaveReceipt(form);
+
+            Assert.NotEqual(0, id);
+            Assert.Equal(0, ServiceInvoiceManager.GetItem(id).mVatValue);
+        }
+
+        [Fact]
         public void ServiceInvoiceTakesEveryTickedWorkAccomplishment()
         {
             int customer = NewCustomer("Acme Builders");

@@ -304,12 +304,12 @@ namespace Vellaza.Solrenex.Sales.ServiceInvoice
             myServiceInvoice.mRemarks = RemarksultraTextEditor.Text;
             myServiceInvoice.mPost = PostcheckBox.Checked;
             myServiceInvoice.mIsVat = VatcheckBox.Checked;
-            // An empty VAT box saves as 0. Any other text must be a whole number, because
-            // int.Parse throws on "12.5" or on letters.
+            // The VAT value is a whole number. An empty VAT box saves as 0, and so does text that
+            // is not a whole number, such as "12.5" or letters.
             if (string.IsNullOrEmpty(VATValuetextBox.Text))
                 myServiceInvoice.mVatValue = 0;
             else
-                myServiceInvoice.mVatValue = int.Parse(VATValuetextBox.Text);
+                myServiceInvoice.mVatValue = int.TryParse(VATValuetextBox.Text, out int vatValue) ? vatValue : 0;
             myServiceInvoice.mIsVatInclusive = VatInclusivecheckBox.Checked;
             myServiceInvoice.mIsExempt = ExemptcheckBox.Checked;
             // Anything other than the percentage option is saved as "Peso".
