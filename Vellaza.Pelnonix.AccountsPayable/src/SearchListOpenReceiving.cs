@@ -167,6 +167,7 @@ namespace Vellaza.Pelnonix.AccountsPayable
             UltraComboUtil.CompanyNames(CompanyultraCombo);
             UltraComboUtil.Branch(BranchultraCombo);
             UltraComboUtil.Supplier(SupplierultraCombo);
+            UltraComboUtil.Currency(CurrencyIdultraCombo);
 
             // Only accounts whose module type contains "AP" are kept for the session. Other
             // screens reading SessionUtil see this filtered list.
@@ -181,7 +182,6 @@ namespace Vellaza.Pelnonix.AccountsPayable
             LoadDefaultModuleSettings("AP");
 
             UltraComboUtil.TransactionBook(TransactionBookultraCombo, "AP");
-            UltraComboUtil.Currency(CurrencyIdultraCombo);
 
             UltraComboUtil.AtcCode(AtcCodeultraCombo);
 
