@@ -362,34 +362,16 @@ namespace Vellaza.Tests
             });
             var grid = Field<DataGridView>(form, "ItemsdataGridView");
             grid.Rows[0].Cells["mGrossAmount"].Value = 1120m;
-            int id = SaveReceipt(form);
-
-            Assert.NotEqual(0, id);
-            ServiceInvoiceDetail line = ServiceInvoiceDetailManager.GetList(new ServiceInvoiceDetailCriteria { mServiceInvoiceId = id }).Single();
-            Assert.Equal(wac, line.mWorkAccomplishmentId);
-            Assert.Equal(1120m, line.mGrossAmount);
-        }
-
-        [Fact]
-        public void ServiceInvoiceWithAVatRateThatIsNotAWholeNumberIsSavedWithVatZero()
-        {
-            WorkAccomplishment(NewCustomer("Acme Builders"));
-            Series("SI");
-            Form form = Open(new Sales.ServiceInvoice.Default());
-
-            Answering(() => Call(form, "browsecustomButton_Click", form, EventArgs.Empty), picker =>
-            {
-                var list = Field<UltraGrid>(picker, "ultraGrid1");
-                list.ActiveRow = list.Rows[0];
-                Call(picker, "Selectbutton_Click", picker, EventArgs.Empty);
-            });
-            Field<DataGridView>(form, "ItemsdataGridView").Rows[0].Cells["mGrossAmount"].Value = 1120m;
+            // a VAT rate that is not a whole number is saved as 0 instead of stopping the save
             Field<RadioButton>(form, "VatcheckBox").Checked = true;
             Field<TextBox>(form, "VATValuetextBox").Text = "12.5";
             int id = SaveReceipt(form);
 
             Assert.NotEqual(0, id);
             Assert.Equal(0, ServiceInvoiceManager.GetItem(id).mVatValue);
+            ServiceInvoiceDetail line = ServiceInvoiceDetailManager.GetList(new ServiceInvoiceDetailCriteria { mServiceInvoiceId = id }).Single();
+            Assert.Equal(wac, line.mWorkAccomplishmentId);
+            Assert.Equal(1120m, line.mGrossAmount);
         }
 
         [Fact]
